@@ -1,0 +1,3 @@
+public class AbnormalTable : SingletonSD< AbnormalTable, int, RecAbnormalTable >
+{
+}

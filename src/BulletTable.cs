@@ -1,0 +1,3 @@
+public class BulletTable : SingletonSD< BulletTable, int, RecBulletTable >
+{
+}

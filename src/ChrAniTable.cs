@@ -1,0 +1,3 @@
+public class ChrAniTable : SingletonSD< ChrAniTable, int, RecChrAniTable >
+{
+}

@@ -1,0 +1,3 @@
+public class FontTable :  SingletonSD< FontTable, string, RecFontTable >
+{
+}

@@ -1,0 +1,102 @@
+using UnityEngine;
+
+public class JsonFileTable : SingletonSD<JsonFileTable, ETableID, string> {
+	private string m_JSonFileFolder = "Tables/";
+	
+	public JsonFileTable() {
+		AddRecord( ETableID.SystemInfoTable, m_JSonFileFolder + "SystemInfoTable_json" );
+		
+		AddRecord( ETableID.LanguageTable, m_JSonFileFolder + "LanguageTable_json");
+		
+		AddRecord( ETableID.LanguageFontTable, m_JSonFileFolder + "LanguageFontTable_json");		
+		AddRecord( ETableID.FontTable, m_JSonFileFolder + "FontTable_json");
+		AddRecord( ETableID.TestLangTable, m_JSonFileFolder + "TestLangTable_json");
+
+		AddRecord( ETableID.AbnormalTable, m_JSonFileFolder + "AbnormalTable_json");
+		AddRecord( ETableID.AnimationEventTable, m_JSonFileFolder + "AnimationEventTable_json");
+		AddRecord( ETableID.AttackTable, m_JSonFileFolder + "AttackTable_json");
+		AddRecord( ETableID.BulletTable, m_JSonFileFolder + "BulletTable_json");
+		AddRecord( ETableID.ChrAniTable, m_JSonFileFolder + "ChrAniTable_json");
+		AddRecord( ETableID.ItemExpTable, m_JSonFileFolder + "ItemExpTable_json");
+		AddRecord( ETableID.ItemTable, m_JSonFileFolder + "ItemTable_json");
+		AddRecord( ETableID.NpcAttackPatternTable, m_JSonFileFolder + "NpcAttackPatternTable_json");
+		AddRecord( ETableID.NpcFxTable, m_JSonFileFolder + "NpcFxTable_json");
+		AddRecord( ETableID.NpcTable, m_JSonFileFolder + "NpcTable_json");
+		AddRecord( ETableID.PcBaseTable, m_JSonFileFolder + "PcBaseTable_json");
+		AddRecord( ETableID.PcExpTable, m_JSonFileFolder + "PcExpTable_json");
+		AddRecord( ETableID.PcLevelTable, m_JSonFileFolder + "PcLevelTable_json");
+		AddRecord( ETableID.PetAniTable, m_JSonFileFolder + "PetAniTable_json");
+		AddRecord( ETableID.PetLevelTable, m_JSonFileFolder + "PetLevelTable_json");
+		AddRecord( ETableID.PetTable, m_JSonFileFolder + "PetTable_json");
+		AddRecord( ETableID.PetDetailTable, m_JSonFileFolder + "PetDetailTable_json");
+		AddRecord( ETableID.SkillTable, m_JSonFileFolder + "SkillTable_json");
+		AddRecord( ETableID.SkillLevelTable, m_JSonFileFolder + "SkillLevelTable_json");
+		AddRecord( ETableID.SkillUnlockTable, m_JSonFileFolder + "SkillUnlockTable_json");
+		AddRecord( ETableID.SkillBuffTable, m_JSonFileFolder + "SkillBuffTable_json");
+		AddRecord( ETableID.SkillPassiveTable, m_JSonFileFolder + "SkillPassiveTable_json");
+		AddRecord( ETableID.BookContentsTable, m_JSonFileFolder + "BookContentsTable_json");
+		AddRecord( ETableID.EventSceneTable, m_JSonFileFolder + "EventSceneTable_json");
+		AddRecord( ETableID.BookDetailTable, m_JSonFileFolder + "BookDetailTable_json");
+		AddRecord( ETableID.NpcExtraTable, m_JSonFileFolder + "NpcExtraTable_json");
+		AddRecord( ETableID.SoundTable, m_JSonFileFolder + "SoundTable_json");
+		AddRecord( ETableID.ScriptTable, m_JSonFileFolder + "ScriptTable_json");
+		AddRecord( ETableID.PVPTable, m_JSonFileFolder + "PVPTable_json");
+		AddRecord( ETableID.PVPRankTable, m_JSonFileFolder + "PVPRankTable_json");
+		AddRecord( ETableID.ShakeCameraTable, m_JSonFileFolder + "ShakeCameraTable_json");
+		AddRecord( ETableID.AimTable, m_JSonFileFolder + "AimTable_json");
+		AddRecord( ETableID.EntityTable, m_JSonFileFolder + "EntityTable_json");
+		AddRecord( ETableID.PetExpTable, m_JSonFileFolder + "PetExpTable_json");
+		AddRecord( ETableID.ItemSetOptionTable, m_JSonFileFolder + "ItemSetOptionTable_json" );
+		AddRecord( ETableID.ItemOptionTable, m_JSonFileFolder + "ItemOptionTable_json");
+		AddRecord( ETableID.ItemOptionGroupTable, m_JSonFileFolder + "ItemOptionGroupTable_json");;
+		AddRecord( ETableID.ShopTable, m_JSonFileFolder + "ShopTable_json");
+		AddRecord( ETableID.ItemSetTable, m_JSonFileFolder + "ItemSetTable_json");
+		AddRecord( ETableID.PageRewardInfoTable, m_JSonFileFolder + "PageRewardInfoTable_json");		
+		AddRecord( ETableID.PageRewardGroupTable, m_JSonFileFolder + "PageRewardGroupTable_json");
+		AddRecord( ETableID.InfinityTowerTable, m_JSonFileFolder + "InfinityTowerTable_json");
+		AddRecord( ETableID.SummonTable, m_JSonFileFolder + "SummonTable_json");
+		AddRecord( ETableID.InfinityRewardInfoTable, m_JSonFileFolder + "InfinityRewardInfoTable_json");
+		AddRecord( ETableID.PcCreateTable, m_JSonFileFolder + "PcCreateTable_json");
+		AddRecord( ETableID.PetItemStageTable, m_JSonFileFolder + "PetItemStageTable_json");
+		AddRecord( ETableID.PetItemCombineTable, m_JSonFileFolder + "PetitemCombinetable_json");
+		AddRecord( ETableID.MissionTable, m_JSonFileFolder + "MissionTable_json");
+		AddRecord( ETableID.MissionAimTable, m_JSonFileFolder + "MissionAimTable_json");
+		AddRecord( ETableID.QuestAimTable, m_JSonFileFolder + "QuestAimTable_json");		
+		AddRecord( ETableID.QuestTable, m_JSonFileFolder + "QuestTable_json");
+		AddRecord( ETableID.RaidContentsTable, m_JSonFileFolder + "RaidContentsTable_json");
+		AddRecord( ETableID.RaidResultTable, m_JSonFileFolder + "RaidResultTable_json");
+		AddRecord( ETableID.PetCreateTable, m_JSonFileFolder + "PetCreateTable_json");
+		AddRecord( ETableID.BookWorldmapTable, m_JSonFileFolder + "BookWorldmapTable_json");
+		AddRecord( ETableID.GuildShopTable, m_JSonFileFolder + "GuildShopTable_json");
+		AddRecord( ETableID.GuildEmblemTable, m_JSonFileFolder + "GuildEmblemTable_json");
+		AddRecord( ETableID.GuildGradeTable, m_JSonFileFolder + "GuildGradeTable_json");
+		AddRecord( ETableID.CheatBaseItemTable, m_JSonFileFolder + "CheatBaseItemTable_json");
+		AddRecord( ETableID.TutorialTable, m_JSonFileFolder + "TutorialTable_json");
+		AddRecord( ETableID.DisplayTable, m_JSonFileFolder + "DisplayTable_json");
+		AddRecord( ETableID.DisplayErrorTable, m_JSonFileFolder + "DisplayErrorTable_json");
+		AddRecord (ETableID.EmoticonTable, m_JSonFileFolder + "EmoticonTable_json");
+		AddRecord (ETableID.ItemEnchantVariableTable, m_JSonFileFolder + "ItemEnchantVariableTable_json");
+		AddRecord (ETableID.CameraTable, m_JSonFileFolder + "CameraTable_json");
+		AddRecord (ETableID.EventFxTable, m_JSonFileFolder + "EventFxTable_json");
+		AddRecord (ETableID.EventMasterTable, m_JSonFileFolder + "EventMasterTable_json");
+		AddRecord (ETableID.EventAttendTable, m_JSonFileFolder + "EventAttendTable_json");
+		AddRecord (ETableID.GambleBoxTable, m_JSonFileFolder + "GambleBoxTable_json");
+		AddRecord (ETableID.ContentsUseLevelTable, m_JSonFileFolder + "ContentsUseLevelTable_json");
+		AddRecord( ETableID.PCLevelRefTable, m_JSonFileFolder + "PCLevelRefTable_json");
+		AddRecord( ETableID.PetEnchantTable, m_JSonFileFolder + "PetEnchantTable_json");
+		AddRecord( ETableID.BalanceTable, m_JSonFileFolder + "BalanceTable_json");
+		AddRecord( ETableID.RouletteTable, m_JSonFileFolder + "RulletTable_json");
+		AddRecord( ETableID.LoadingTable, m_JSonFileFolder + "LoadingTable_json");
+		AddRecord( ETableID.PetCombinationTable, m_JSonFileFolder + "PetCombinationTable_json");
+		AddRecord( ETableID.WeaponSynthesisTable, m_JSonFileFolder + "WeaponSynthesisTable_json");
+		AddRecord( ETableID.ArmorSynthesisTable, m_JSonFileFolder + "ArmorSynthesisTable_json");
+		AddRecord( ETableID.HeadSynthesisTable, m_JSonFileFolder + "HeadSynthesisTable_json");
+		AddRecord( ETableID.NecklaceSynthesisTable, m_JSonFileFolder + "NecklaceSynthesisTable_json");
+		AddRecord( ETableID.RingSynthesisTable, m_JSonFileFolder + "RingSynthesisTable_json");
+		AddRecord( ETableID.GachaTable, m_JSonFileFolder + "GachaTable_json");
+		AddRecord( ETableID.WeaponGachaTable, m_JSonFileFolder + "WeaponGachaTable_json");
+		AddRecord( ETableID.ArmorGachaTable, m_JSonFileFolder + "ArmorGachaTable_json");
+		AddRecord( ETableID.AccessoryGachaTable, m_JSonFileFolder + "AccessoryGachaTable_json");
+		AddRecord( ETableID.DailyDungeonContentsTable, m_JSonFileFolder + "DailyDungeonContentsTable_json");
+	}
+}

@@ -1,0 +1,7 @@
+namespace LANLETEC
+{
+	//--------------------------------------------------------------------
+	public class UINetLoadingPopup : UIBaseRoot
+	{
+	}
+}

@@ -1,0 +1,4 @@
+public class PetAniTable : SingletonSD<PetAniTable, int, RecPetAniTable>
+{
+    public PetAniTable() : base(null) { }
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Singleton table of KSummon entries keyed by string.
+/// </summary>
+public class SmContainer : SingletonSD<SmContainer, string, KSummon>
+{
+}

@@ -1,0 +1,3 @@
+public class SystemInfoTable : SingletonSD< SystemInfoTable, int, RecSystemInfoTable >
+{
+}

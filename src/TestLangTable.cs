@@ -1,0 +1,3 @@
+public class TestLangTable : SingletonSD< TestLangTable, int, RecTestLangTable >
+{
+}

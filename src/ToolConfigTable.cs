@@ -1,0 +1,3 @@
+public class ToolConfigTable : SingletonSD< ToolConfigTable, int, RecToolConfigTable >
+{
+}

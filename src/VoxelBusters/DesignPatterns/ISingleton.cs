@@ -1,0 +1,14 @@
+namespace VoxelBusters.DesignPatterns
+{
+	//====================================================================================================
+	/// <summary>
+	/// Singleton interface class
+	/// </summary>
+	public interface ISingleton
+	{
+		/// <summary>
+		/// Destroys the instance.
+		/// </summary>
+		void ForceDestroy ();
+	}
+}

@@ -1,0 +1,10 @@
+namespace VoxelBusters.NativePlugins 
+{
+	public enum eShareResult
+	{
+		/// <summary>
+		/// CLOSED is the only result and has the value 0.
+		/// </summary>
+		CLOSED
+	}
+}
