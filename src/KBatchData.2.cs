@@ -132,7 +132,7 @@ public class KBatchWaypointPathData : KBatchData
 /// <summary>
 /// Camera paths are not filled in here; pathes stays null after serializing.
 /// </summary>
-public class KBatchCameraData : KBatchData
+public partial class KBatchCameraData : KBatchData
 {
 	public KBatchCameraPathData[] pathes;
 

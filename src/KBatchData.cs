@@ -210,7 +210,7 @@ public class KBatchPetData : KBatchData
 /// <summary>
 /// Adds no fields. KBatchCamera casts its data to this type.
 /// </summary>
-public class KBatchCameraData : KBatchData
+public partial class KBatchCameraData : KBatchData
 {
 
 }

@@ -1,4 +1,4 @@
-using KMessageBox;
+using static KMessageBox;
 using UnityEngine;
 using GameC2S;
 

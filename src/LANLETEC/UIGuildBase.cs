@@ -2,7 +2,7 @@ using UnityEngine;
 
 using GameC2S;
 
-using KMessageBox;
+using static KMessageBox;
 using UnityEngine.SocialPlatforms;
 using Shared;
 

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-using KMessageBox;
+using static KMessageBox;
 using GameC2S;
 
 namespace LANLETEC

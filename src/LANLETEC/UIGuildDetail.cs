@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 
-using KMessageBox;
+using static KMessageBox;
 using Shared;
 using GameC2S;
 

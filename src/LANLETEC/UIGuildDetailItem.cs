@@ -1,6 +1,6 @@
 using UnityEngine;
 
-using KMessageBox;
+using static KMessageBox;
 using Shared;
 
 namespace LANLETEC

@@ -507,7 +507,7 @@ namespace LANLETEC {
                     // The window is refreshed only while it is open. A hidden window gets its data
                     // the next time it is initialised.
                     if (this.petInventoryPage.JewalEquipWindow != null && this.petInventoryPage.JewalEquipWindow.gameObject.activeSelf) {
-                        GameCore.Shared.DbPetData dbPetData = KGlobalData.Ins.MyUserData.GetPetData(petData.PetUID);
+                        Shared.DbPetData dbPetData = KGlobalData.Ins.MyUserData.GetPetData(petData.PetUID);
                         this.petInventoryPage.JewalEquipWindow.InitItemData(dbPetData);
                     }
 
@@ -584,7 +584,7 @@ namespace LANLETEC {
                     serverState = ServerState.Success; 
                     KGlobalData.Ins.MyUserData.CopyPetData(petData);
                     if (this.petInventoryPage.JewalEquipWindow != null && this.petInventoryPage.JewalEquipWindow.gameObject.activeSelf) {
-                        GameCore.Shared.DbPetData dbPetData = KGlobalData.Ins.MyUserData.GetPetData(petData.PetUID);
+                        Shared.DbPetData dbPetData = KGlobalData.Ins.MyUserData.GetPetData(petData.PetUID);
                         this.petInventoryPage.JewalEquipWindow.InitItemData(dbPetData);
                     }
                     petData = null;

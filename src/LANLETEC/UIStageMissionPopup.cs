@@ -8,7 +8,7 @@
 using System;
 using UnityEngine;
 using System.Collections.Generic;
-using KDefine;
+using static KDefine;
 using Protocol;
 using Nettention.Proud;
 

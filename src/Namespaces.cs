@@ -1,0 +1,23 @@
+// Namespaces that files name in a using line and take nothing from.
+namespace ABCommon {}
+namespace AbyssEngine {}
+namespace AssetBundles {}
+namespace CallbackDefs {}
+namespace Choice {}
+namespace DBDATA {}
+namespace EGO.Script {}
+namespace ENGINE {}
+namespace GameCore {}
+namespace GameMessageCommon {}
+namespace KWarKEngine {}
+namespace KWeb {}
+namespace Layer {}
+namespace Network {}
+namespace Protocol {}
+namespace ProtocolMessage {}
+namespace ProtoBuf {}
+namespace ProudNet {}
+namespace SimpleDBNameSpaceforClient {}
+namespace Table {}
+namespace Task {}
+namespace TelsaLia {}
