@@ -65,9 +65,9 @@ public class ItemTable : SingletonSD<ItemTable, int, RecItemTable>
             if (item.Value.Class != (int)job
                 && item.Value.Class != (int)CHARCLASS.COMMON) continue;
             //  EquipType과 Kind 확인
-            if ((equipType == eEquipType.Weapon && item.Value.Kind == (int)eItemKind.Weapon)
-                || ((equipType == eEquipType.Armor || equipType == eEquipType.Hat) && (item.Value.Kind == (int)eItemKind.Armor || item.Value.Kind == (int)eItemKind.Hat))
-                || ((equipType == eEquipType.Necklace || equipType == eEquipType.Ring) && (item.Value.Kind == (int)eItemKind.Ring || item.Value.Kind == (int)eItemKind.Necklace)))
+            if ((equipType == eEquipType.Weapon && item.Value.Kind == (int)eEquipType.Weapon)
+                || ((equipType == eEquipType.Armor || equipType == eEquipType.Hat) && (item.Value.Kind == (int)eEquipType.Armor || item.Value.Kind == (int)eEquipType.Hat))
+                || ((equipType == eEquipType.Necklace || equipType == eEquipType.Ring) && (item.Value.Kind == (int)eEquipType.Ring || item.Value.Kind == (int)eEquipType.Necklace)))
             {
                 if (item.Value.Rare >= rare
                     && item.Value.Rare <= maxRare

@@ -15,11 +15,11 @@ public class KBitFlagCheck_Attack
         bool result = false;
 
         //! PVP 등 특수 게임모드에서 스킬 사용처 판정
-        if (GameData.KGlobalData.Ins.isPVP)
+        if (KGlobalData.Ins.isPVP)
         {
             result = IsApplyTarget_PVP(byBitField, attacker, target);
         }
-        else if (GameData.KGlobalData.Ins.isPetPVP)
+        else if (KGlobalData.Ins.isPetPVP)
         {
             result = IsApplyTarget_PetPVP(byBitField, attacker, target);
         }

@@ -1259,7 +1259,7 @@ public partial class KEnemy : KCharacter
                         SetNavMeshAgentEnable(true);
 
                         if (attackTarget != null) {                            
-                            float distance = Mathf.Min(recNpcTable.BackDistance, attackRange);
+                            float distance = Mathf.Min(recNpcTable.backDistance, attackRange);
                             Vector3 direction = (transform.position - attackTarget.transform.position).normalized;
                             direction.y = 0;
 
@@ -1502,7 +1502,7 @@ public partial class KEnemy : KCharacter
             // Shake record 4 must exist; a missing record throws here.
             RecShakeCameraTable recSkake = SingletonSD<ShakeCameraTable, int, RecShakeCameraTable>.Ins.GetRecord(4);
 
-            KIngameUI.Ins.SmoothFollwCamera.ShakeingCamera(recSkake.TmpIntensity, recSkake.ShakeIntensity);
+            KIngameUI.Ins.SmoothFollwCamera.ShakeingCamera(recSkake.tmpIntensity, recSkake.shakeIntensity);
         }
     }
 
@@ -1585,7 +1585,7 @@ public partial class KEnemy : KCharacter
         {
             RecShakeCameraTable recSkake = SingletonSD<ShakeCameraTable, int, RecShakeCameraTable>.Ins.GetRecord(4);
 
-            KIngameUI.Ins.SmoothFollwCamera.ShakeingCamera(recSkake.TmpIntensity, recSkake.ShakeIntensity);
+            KIngameUI.Ins.SmoothFollwCamera.ShakeingCamera(recSkake.tmpIntensity, recSkake.shakeIntensity);
         }
     }
 
@@ -2166,7 +2166,7 @@ public partial class KEnemy : KCharacter
         EActionAttack actionAttack = kParam.eActionAttack;
         switch (actionAttack) {
 
-            case EActionAttack.DASH: {
+            case EActionAttack.Dash: {
                 if (kParam.eAttackSystemType == EAttackSystemType.Skill) {
                     range = (float)kParam.recSkill.Range;
                     speed = (float)kParam.recSkill.MoveSpeed;

@@ -255,7 +255,7 @@ public class KEnemyAnimationEvents : MonoBehaviour
             shakeCameraTable = SingletonSD<ShakeCameraTable, int, RecShakeCameraTable>.Ins.GetRecord(mEnemy.recentUseAttack.ShakeCamTID);
             if (shakeCameraTable != null)
             {
-                Invoke("CallShakeCamera", shakeCameraTable.Delay);
+                Invoke("CallShakeCamera", shakeCameraTable.delay);
             }
         }
     }
@@ -268,7 +268,7 @@ public class KEnemyAnimationEvents : MonoBehaviour
     {
         if(shakeCameraTable != null)
 		{
-			KIngameUI.Ins.SmoothFollwCamera.ShakeingCamera(shakeCameraTable.TmpIntensity, shakeCameraTable.ShakeIntensity);
+			KIngameUI.Ins.SmoothFollwCamera.ShakeingCamera(shakeCameraTable.tmpIntensity, shakeCameraTable.shakeIntensity);
 		}
     }
 

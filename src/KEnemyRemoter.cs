@@ -9,7 +9,7 @@ public class KEnemyRemoter : KObject
 {
     public float broadcastCoolTime;
 
-    private PositionFollower _positionFollower;
+    private KPositionFollower _positionFollower;
     private KAngleFollower _angleFollower;
     private KEnemy _enemy;
 
@@ -23,7 +23,7 @@ public class KEnemyRemoter : KObject
     {
         base.OnCreate();
 
-        _positionFollower = new PositionFollower();
+        _positionFollower = new KPositionFollower();
         _angleFollower = new KAngleFollower();
 
         IsHost = KGlobalData.Ins.isHost;
@@ -66,9 +66,8 @@ public class KEnemyRemoter : KObject
 
     public void OnReceiveTransform(UnityEngine.Vector3 position, float direction, float speed)
     {
-        _positionFollower.TargetPosition = Nettention.Proud.Vector3.From(position.x, position.y, position.z);
-        // The single speed value is used for all three velocity axes.
-        _positionFollower.FollowerVelocity = Nettention.Proud.Vector3.From(speed, speed, speed);
+        _positionFollower.TargetPosition = position;
+        _positionFollower.FollowerVelocity = speed;
 
         _angleFollower.TargetAngle = direction;
         _angleFollower.FollowerAngleVelocity = 30;
@@ -96,7 +95,7 @@ public class KEnemyRemoter : KObject
             if (enemy.currentAttackType == KEnemy.AttackType.Attack)
                 enemy.attackRange = enemy.recentUseAttack.Range;
             else if (enemy.currentAttackType == KEnemy.AttackType.Skill)
-                enemy.attackRange = enemy.recentUseSkill.Range;
+                enemy.attackRange = enemy.recentUseSkill.range;
 
             // pick the attacktarget in below function.
             _enemy.IsEnableStruckAttackTarget = isEnableStruckAttackTarget;
@@ -117,8 +116,8 @@ public class KEnemyRemoter : KObject
     /// </summary>
     public void SetTransform(UnityEngine.Vector3 position, float direction)
     {
-        _positionFollower.FollowerPosition = Nettention.Proud.Vector3.From(position.x, position.y, position.z);
-        _positionFollower.TargetPosition = Nettention.Proud.Vector3.From(position.x, position.y, position.z);
+        _positionFollower.FollowerPosition = position;
+        _positionFollower.TargetPosition = position;
 
         _angleFollower.FollowerAngle = direction;
         _angleFollower.TargetAngle = direction;

@@ -141,7 +141,7 @@ public class KEntity : KCharacter
                         if (entityTarget.hitDelayTime <= 0.0f)
                         {
                             Action(entityTarget.target);
-                            entityTarget.hitDelayTime = recEntityTable.HitRepeatTime;
+                            entityTarget.hitDelayTime = recEntityTable.hitRepeatTime;
                         }
                     }
                 }
@@ -273,7 +273,7 @@ public class KEntity : KCharacter
                 {
                     KEntityTarget entityTarget = new KEntityTarget();
                     entityTarget.target = target;
-                    entityTarget.hitDelayTime = recEntityTable.HitRepeatTime;
+                    entityTarget.hitDelayTime = recEntityTable.hitRepeatTime;
 
                     targets.Add(entityTarget);
 

@@ -329,7 +329,7 @@ public class KGameScene : KScene
         if(KGlobalData.Ins.isPetPVP == true)
         {
             var tmpUIOBJ = AssetBundleMgr.LoadBundle("UI/KInGame/InGameUI PetPVP", false, ".txt") as GameObject;
-            var uiOBJ = Instantiate(tmpUIOBJ, new Vector3(1000, 1000, -1), Quaternion.identity);
+            var uiOBJ = UnityEngine.Object.Instantiate(tmpUIOBJ, new Vector3(1000, 1000, -1), Quaternion.identity);
             uiOBJ.name = "InGameUI";
             KPetPVPIngameUI.Ins.SmoothFollwCamera = mainCamera;
             KPetPVPIngameUI.Ins.Timer = KGlobalData.Ins.gameStopwatch.TimeToString();
@@ -340,7 +340,7 @@ public class KGameScene : KScene
         else
         {
             var tmpUIOBJ = AssetBundleMgr.LoadBundle("UI/KInGame/InGameUI Root", false, ".txt") as GameObject;
-            var uiOBJ = Instantiate(tmpUIOBJ, new Vector3(1000, 1000, -1), Quaternion.identity);
+            var uiOBJ = UnityEngine.Object.Instantiate(tmpUIOBJ, new Vector3(1000, 1000, -1), Quaternion.identity);
             uiOBJ.name = "InGameUI";
             KIngameUI.Ins.SmoothFollwCamera = mainCamera;
             KIngameUI.Ins.InitVirtualPad(myChar);

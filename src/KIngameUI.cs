@@ -187,7 +187,7 @@ public class KIngameUI : LANLETEC.UIBaseRoot
             KPartyInfoUI pInfo;
             if (playerChar && partyInfoUI.TryGetValue(playerChar.Info.CharUID, out pInfo))
             {
-                pInfo.UpdateHP(playerChar.BaseAbility);
+                pInfo.UpdateHP(playerChar.BaseAbility, playerChar.buffHP);
             }
         }
         catch (System.Exception)

@@ -457,7 +457,7 @@ public class KLocalCharacter :  KPlayerCharacter
 				// replaces the previous handler.
 				TemplateServerEvent<BattleServerEvent, PvPS2C.Stub, PvPC2S.Proxy>.Ins.Stub.ResurrectionRet	= (HostID remote, RmiContext rmiContext, int errorCode) => {
 					KErrorCodeMgr.SetErrorCode( errorCode );
-					if( errorCode == (int)ErrorCode.E_Success ) {
+					if( errorCode == (int)ErrorCode.Success ) {
 						RegenCharacter();
 
 						//파티나 레이드일 경우엔 다른 클라들에게 자신이 부활되었다는 정보를 전해준다.
@@ -1470,7 +1470,7 @@ public class KLocalCharacter :  KPlayerCharacter
 					SetPetAttackTarget( playerChr );
 				}
 			}
-			else if(sendType == (int)CHARACTER_TYPE.PET_BASIC)
+			else if(sendType == (int)CHARACTER_TYPE.PET)
 			{
 				KPetBase petBase = KSingleton<KPetManager>.ins.GetPetData(sendType);
 				if (petBase != null)
@@ -1482,7 +1482,7 @@ public class KLocalCharacter :  KPlayerCharacter
 		}
 		else {
 			//pvp가 아닌 경우에 몬스터를 공격할 경우 펫은 몬스터를 공격함.
-			if( sendType == (int)CHARACTER_TYPE.ENEMY ) {
+			if( sendType == (int)CHARACTER_TYPE.MOB ) {
 				KEnemy enemy			= KSingleton<KCharacterManager>.ins.Find<KEnemy>( sendUniqueID );
 				//몬스터 찾고... 몬스터를 찾았으면 펫이 몬스터를 때림..
 
@@ -1499,7 +1499,7 @@ public class KLocalCharacter :  KPlayerCharacter
 		base.SkillStruck( sendType, sendUniqueID, skillTID, statDamage );
 
 		//펫입장에서 pvp 또는 몹의 공격을 한 경우 타겟팅을 함.
-		if( (int)CHARACTER_TYPE.ENEMY == sendType ) {
+		if( (int)CHARACTER_TYPE.MOB == sendType ) {
 			KEnemy enemy			= KSingleton<KCharacterManager>.ins.Find<KEnemy>( sendUniqueID );
 			SetPetAttackTarget( enemy );
 		}

@@ -438,7 +438,7 @@ public class KLocalPet : KPetBase
         {
             if (true == KGlobalData.Ins.isPVP)
             {
-                targetCharacter = SearchTarget(owner, petTableData.TgRange, 0.0f);
+                targetCharacter = SearchTarget(owner, petTableData.tgRange, 0.0f);
 
                 if (targetCharacter == null)
                 {
@@ -447,7 +447,7 @@ public class KLocalPet : KPetBase
             }
             else
             {
-                targetCharacter = SearchTarget(owner, petTableData.TgRange, 0.0f);
+                targetCharacter = SearchTarget(owner, petTableData.tgRange, 0.0f);
 
                 if (targetCharacter != null)
                 {
@@ -471,7 +471,7 @@ public class KLocalPet : KPetBase
             // interval. Any other target uses move speed and attack range.
             if (parent.UniqID == targetCharacter.UniqID)
             {
-                navMeshAgent.speed = petTableData.NARS;
+                navMeshAgent.speed = petTableData.nARS;
                 navMeshAgent.stoppingDistance = GetInterval();
             }
             else

@@ -21,7 +21,7 @@ public class KLogoScene : KScene
 
         if (ResLogoObj != null)
 		{
-			logoUIObj = (GameObject)Instantiate(ResLogoObj);
+			logoUIObj = (GameObject)Object.Instantiate(ResLogoObj);
 		
 			if (KSystemInfo.IsBusiness)
 			{
@@ -58,7 +58,7 @@ public class KLogoScene : KScene
 		// 로고가 담긴 프리팹 제거
 		if (logoUIObj)
 		{
-			Destroy(logoUIObj);
+			Object.Destroy(logoUIObj);
 			logoUIObj = null;
 		}
 	}

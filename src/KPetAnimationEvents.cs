@@ -123,7 +123,7 @@ public class KPetAnimationEvents : MonoBehaviour
             {
                 // Invoke looks the method up by name, so renaming CallShakeCamera stops the
                 // delayed shake.
-                Invoke("CallShakeCamera", shakeCameraTable.Delay);
+                Invoke("CallShakeCamera", shakeCameraTable.delay);
             }
         }
     }
@@ -132,7 +132,7 @@ public class KPetAnimationEvents : MonoBehaviour
     {
         if (shakeCameraTable != null)
         {
-            KIngameUI.Ins.SmoothFollwCamera.ShakeingCamera(shakeCameraTable.TmpIntensity, shakeCameraTable.ShakeIntensity);
+            KIngameUI.Ins.SmoothFollwCamera.ShakeingCamera(shakeCameraTable.tmpIntensity, shakeCameraTable.shakeIntensity);
         }
     }
 

@@ -1,6 +1,8 @@
 /*
- * Holds the player's current play state: village, dungeon loading, or dungeon.
+ * Holds the player's current play state: village, dungeon loading, or dungeon, and how the last
+ * stage ended.
  */
+global using EPlayState = KPlayInfo.EPlayState;
 using UnityEngine;
 
 public class KPlayInfo
@@ -10,6 +12,9 @@ public class KPlayInfo
 		VILLAGE,
 		DUNGEON_LOAD,
 		DUNGEON,
+		Clear,
+		Fail,
+		GiveUp,
 	};
 
 	public EPlayState	ePlayState;

@@ -131,7 +131,7 @@ public class KPlayerAnimationEvents : MonoBehaviour
 
             if (shakeCameraTable != null)
             {
-                Invoke("CallShakeCamera", shakeCameraTable.Delay);
+                Invoke("CallShakeCamera", shakeCameraTable.delay);
             }
         }
 	}
@@ -140,7 +140,7 @@ public class KPlayerAnimationEvents : MonoBehaviour
     {
         if (shakeCameraTable != null)
         {
-            KIngameUI.Ins.SmoothFollwCamera.ShakeingCamera(shakeCameraTable.TmpIntensity, shakeCameraTable.ShakeIntensity);
+            KIngameUI.Ins.SmoothFollwCamera.ShakeingCamera(shakeCameraTable.tmpIntensity, shakeCameraTable.shakeIntensity);
         }
     }
 	

@@ -420,7 +420,7 @@ public class KPlayerManager : KSingleton<KPlayerManager>
     /// </summary>
     public void OffAutoMode()
     {
-        if ((characterList[MyClientID] as KLocalCharacter).AUTOMODE != AUTO_STATE.OFF)
+        if ((characterList[MyClientID] as KLocalCharacter).AUTOMODE != KLocalCharacter.AUTO_MODE.NONE)
             (characterList[MyClientID] as KLocalCharacter).AutoModeOff();
     }
 

@@ -32,7 +32,7 @@ public class KUpdateHost : KSingleton<KUpdateHost>
     {
         // In pet battle mode this check is skipped entirely, so the host data is never deleted
         // here.
-        if (GameData.KGlobalData.Ins.isPetPVP)
+        if (KGlobalData.Ins.isPetPVP)
             return;
 
         #region 호스트 체크
@@ -41,7 +41,7 @@ public class KUpdateHost : KSingleton<KUpdateHost>
         if (KSingleton<KPlayerManager>.ins.IsDeadAll)//! 전멸해서 인원수 0명
         {
             // ! kill코드 
-            KSingleton<KClientNetwork>.ins.P2P_Send_DeleteHostData(GameData.KGlobalData.Ins.groupID, true, true, true, true);
+            KSingleton<KClientNetwork>.ins.P2P_Send_DeleteHostData(KGlobalData.Ins.groupID, true, true, true, true);
             // The peers are notified first, then the local host data is removed with the same four
             // flags.
             KUtil.DeleteHostData(true,true,true,true);
@@ -55,13 +55,13 @@ public class KUpdateHost : KSingleton<KUpdateHost>
     {
 
         // This is the same check as in OnUpdate, for callers who want it run on demand.
-        if (GameData.KGlobalData.Ins.isPetPVP)
+        if (KGlobalData.Ins.isPetPVP)
             return;
         #region 호스트 체크
         if (KSingleton<KPlayerManager>.ins.IsDeadAll)//! 전멸해서 인원수 0명
         {
             // ! kill코드 
-            KSingleton<KClientNetwork>.ins.P2P_Send_DeleteHostData(GameData.KGlobalData.Ins.groupID, true, true, true, true);
+            KSingleton<KClientNetwork>.ins.P2P_Send_DeleteHostData(KGlobalData.Ins.groupID, true, true, true, true);
             KUtil.DeleteHostData(true, true, true, true);
 
         }

@@ -484,12 +484,12 @@ public class KUserData
 	{
 		List<byte> mailTypeList = new List<byte>();
 
-		// The first assignment is overwritten at once; the loop starts one past All.
-		byte	 	byMail 					= (byte)eMailType.All;
-									byMail 	= (byte)eMailType.All + 1;
-		// Adds every byte value from just after All up to, but not including, Max, so the enum
+		// The first assignment is overwritten at once; the loop starts one past None.
+		byte	 	byMail 					= (byte)eMailType.None;
+									byMail 	= (byte)eMailType.None + 1;
+		// Adds every byte value from just after None up to, but not including, MaxCount, so the enum
 		// values in that range are treated as contiguous.
-		for( int i = byMail ; i < (byte)eMailType.Max ; ++i )
+		for( int i = byMail ; i < (byte)eMailType.MaxCount ; ++i )
 		{
 			mailTypeList.Add( (byte) i );
 		}

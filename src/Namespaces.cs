@@ -7,7 +7,6 @@ namespace Choice {}
 namespace DBDATA {}
 namespace EGO.Script {}
 namespace ENGINE {}
-namespace GameCore {}
 namespace GameMessageCommon {}
 namespace KWarKEngine {}
 namespace KWeb {}

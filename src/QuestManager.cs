@@ -218,7 +218,7 @@ public class QuestManager : SingletonSD<QuestManager,int, QuestData> {
             count = 0;
             item = pValue.Value;
 
-            if ( item.recQuest.GroupLogic == (int)EQuestGoupLogic.OR ) {
+            if ( item.recQuest.GroupLogic == (int)EQuestGroupLogic._2_AND ) {
                 for (int i = 0; i < item.aimList.Count; i++) {
                     if ( item.aimList[i].bCompletedAtServer ) {
                         item.bCompletedAllAim = true;
@@ -259,7 +259,7 @@ public class QuestManager : SingletonSD<QuestManager,int, QuestData> {
     /// 7 sets resultCount to 7.
     /// </summary>
     public void Report_QuestAim(EQAimCategory eAimCategory, EQAimSubCategory eAimSubCategory, int inIDInfo, 
-        int targetUID = 0, byte enchantItemLevel = (byte)0)
+        int targetUID = 0, int enchantItemLevel = 0)
     {
         if ( IsWorking == false ) {
             return;
@@ -286,7 +286,7 @@ public class QuestManager : SingletonSD<QuestManager,int, QuestData> {
                 }
 
                 // at single play. send immediate.
-                if ( Qdata.recQuest.GroupLogic == (int)EQuestGoupLogic.AND &&
+                if ( Qdata.recQuest.GroupLogic == (int)EQuestGroupLogic._3_MultiAND &&
                     eAimSubCategory != EQAimSubCategory.Stage_SingleEnter ) {
                     continue;
                 }
@@ -413,7 +413,7 @@ public class QuestManager : SingletonSD<QuestManager,int, QuestData> {
         {
             Qdata = pData.Value;
 
-            if ( Qdata.recQuest.GroupLogic != (int)EQuestGoupLogic.AND ) {
+            if ( Qdata.recQuest.GroupLogic != (int)EQuestGroupLogic._3_MultiAND ) {
                 continue;
             }
 
@@ -457,7 +457,7 @@ public class QuestManager : SingletonSD<QuestManager,int, QuestData> {
         {
             Qdata = pData.Value;
 
-            if ( Qdata.recQuest.GroupLogic != (int)EQuestGoupLogic.AND ) {
+            if ( Qdata.recQuest.GroupLogic != (int)EQuestGroupLogic._3_MultiAND ) {
                 continue;
             }
 
@@ -633,7 +633,7 @@ public class QuestManager : SingletonSD<QuestManager,int, QuestData> {
         {
             Qdata = item.Value;
 
-            if ( Qdata.recQuest.GroupLogic == (int)EQuestGoupLogic.AND ) {
+            if ( Qdata.recQuest.GroupLogic == (int)EQuestGroupLogic._3_MultiAND ) {
                 continue;
             }
 
@@ -679,7 +679,7 @@ public class QuestManager : SingletonSD<QuestManager,int, QuestData> {
         {
             Qdata = item.Value;
 
-            if ( Qdata.recQuest.GroupLogic != (int)EQuestGoupLogic.AND ) {
+            if ( Qdata.recQuest.GroupLogic != (int)EQuestGroupLogic._3_MultiAND ) {
                 continue;
             }
 
@@ -758,7 +758,7 @@ public class QuestManager : SingletonSD<QuestManager,int, QuestData> {
             KUtil.CheckErrorMsg(strSvrErrTitle, errorCode);
         }
 
-        if ( errorCode != (int)Shared.ERROR_CODE.OK ) 
+        if ( errorCode != (int)Shared.ErrorCode.Success ) 
         {
             SetCompleteAim(QuestTID, aimTID, false);
             return;
@@ -774,7 +774,7 @@ public class QuestManager : SingletonSD<QuestManager,int, QuestData> {
             KUtil.CheckErrorMsg(strSvrErrTitle, errorCode);
         }
 
-        if ( errorCode != (int)Shared.ERROR_CODE.OK ) 
+        if ( errorCode != (int)Shared.ErrorCode.Success ) 
         {
             SetCompleteAllAim(QuestTID, false);
             return;

@@ -283,7 +283,7 @@ public class SkillLevelTable : SingletonSD<SkillLevelTable, int, RecSkillLevelTa
         {
             RecSkillLevelTable record = item.Value;
 
-            if (record.SkillType == (byte)SkillType.Passive)
+            if (record.SkillType == (byte)ESkillType.Passive)
             {
                 KGlobalData.Ins.MyUserData.mySkillList.EquipIfExist(record.SkillTID, (int)SlotNumberType.Passive0);
             }

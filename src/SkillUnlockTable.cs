@@ -37,7 +37,7 @@ public class SkillUnlockTable : SingletonSD<SkillUnlockTable, int, RecSkillUnloc
         byte bySlotID, byte bySkillGroupID)
     {
         // 1. 패시브라면 무조건 True로 해준다.
-        if (bySkillType == (byte)SkillType.Passive)
+        if (bySkillType == (byte)ESkillType.Passive)
         {
             return true;
         }

@@ -16,7 +16,7 @@ namespace GameS2C
 	{
 		/// <summary>
 		/// Sends the costume equip result to every host in remotes. For example,
-		/// EquipCostumeItemRet(remotes, ctx, 0, 1234, 3) puts RmiID_EquipCostumeItemRet, then 0,
+		/// EquipCostumeItemRet(remotes, ctx, 0, 1234, 3) puts Common.EquipCostumeItemRet, then 0,
 		/// 1234 and 3, in that order. equipPos is a byte, so a caller holding an int must cast it:
 		/// (byte)300 becomes 44 in an unchecked context, and the receiver gets 44.
 		/// </summary>
@@ -28,7 +28,7 @@ namespace GameS2C
 			// The mode is copied from the core before the first Write, so the whole message, from
 			// the ID on, is written under the core's current packet mode.
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID rmiId = global::GameS2C.RmiID.RmiID_EquipCostumeItemRet;
+			Nettention.Proud.RmiID rmiId = global::GameS2C.Common.EquipCostumeItemRet;
 			// The RmiID goes first so the receiver can tell which reply this is before it reads
 			// any argument.
 			__msg.Write(rmiId);
@@ -40,7 +40,7 @@ namespace GameS2C
 			Nettention.Proud.Marshaler.Write(__msg, equipPos) ;
 			// The RmiID is passed to RmiSend as well as written into the body, together with the
 			// matching RmiName_ value. RmiSend's bool result is returned to the caller unchanged.
-			return RmiSend(remotes, rmiContext, __msg, RmiName_EquipCostumeItemRet, global::GameS2C.RmiID.RmiID_EquipCostumeItemRet);
+			return RmiSend(remotes, rmiContext, __msg, RmiName_EquipCostumeItemRet, global::GameS2C.Common.EquipCostumeItemRet);
 		}
 		/// <summary>
 		/// Single-target overload for the gold balance. The body is a single int, totalGold, which
@@ -50,14 +50,14 @@ namespace GameS2C
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID rmiId = global::GameS2C.RmiID.RmiID_UpdateGoldRet;
+			Nettention.Proud.RmiID rmiId = global::GameS2C.Common.UpdateGoldRet;
 			__msg.Write(rmiId);
 			Nettention.Proud.Marshaler.Write(__msg, totalGold) ;
 			// The lone target is wrapped in a new one-element array, so both overloads end in the
 			// same RmiSend call. The array is allocated on every send.
 			Nettention.Proud.HostID[] remotes = new Nettention.Proud.HostID[1];
 			remotes[0] = remote;
-			return RmiSend(remotes, rmiContext, __msg, RmiName_UpdateGoldRet, global::GameS2C.RmiID.RmiID_UpdateGoldRet);
+			return RmiSend(remotes, rmiContext, __msg, RmiName_UpdateGoldRet, global::GameS2C.Common.UpdateGoldRet);
 		}
 		/// <summary>
 		/// Array overload of the gold update. It holds the same message layout as the single-target
@@ -67,10 +67,10 @@ namespace GameS2C
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID rmiId = global::GameS2C.RmiID.RmiID_UpdateGoldRet;
+			Nettention.Proud.RmiID rmiId = global::GameS2C.Common.UpdateGoldRet;
 			__msg.Write(rmiId);
 			Nettention.Proud.Marshaler.Write(__msg, totalGold) ;
-			return RmiSend(remotes, rmiContext, __msg, RmiName_UpdateGoldRet, global::GameS2C.RmiID.RmiID_UpdateGoldRet);
+			return RmiSend(remotes, rmiContext, __msg, RmiName_UpdateGoldRet, global::GameS2C.Common.UpdateGoldRet);
 		}
 		/// <summary>
 		/// Sends the unequip result with three fields: errorCode, itemUID, then isCostume. The bool
@@ -80,7 +80,7 @@ namespace GameS2C
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID rmiId = global::GameS2C.RmiID.RmiID_TakeOffEquipitemRet;
+			Nettention.Proud.RmiID rmiId = global::GameS2C.Common.TakeOffEquipitemRet;
 			__msg.Write(rmiId);
 			Nettention.Proud.Marshaler.Write(__msg, errorCode) ;
 			Nettention.Proud.Marshaler.Write(__msg, itemUID) ;
@@ -89,7 +89,7 @@ namespace GameS2C
 			Nettention.Proud.Marshaler.Write(__msg, isCostume) ;
 			Nettention.Proud.HostID[] remotes = new Nettention.Proud.HostID[1];
 			remotes[0] = remote;
-			return RmiSend(remotes, rmiContext, __msg, RmiName_TakeOffEquipitemRet, global::GameS2C.RmiID.RmiID_TakeOffEquipitemRet);
+			return RmiSend(remotes, rmiContext, __msg, RmiName_TakeOffEquipitemRet, global::GameS2C.Common.TakeOffEquipitemRet);
 		}
 		/// <summary>
 		/// Same unequip reply as above, sent to every host in remotes instead of one.
@@ -98,12 +98,12 @@ namespace GameS2C
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID rmiId = global::GameS2C.RmiID.RmiID_TakeOffEquipitemRet;
+			Nettention.Proud.RmiID rmiId = global::GameS2C.Common.TakeOffEquipitemRet;
 			__msg.Write(rmiId);
 			Nettention.Proud.Marshaler.Write(__msg, errorCode) ;
 			Nettention.Proud.Marshaler.Write(__msg, itemUID) ;
 			Nettention.Proud.Marshaler.Write(__msg, isCostume) ;
-			return RmiSend(remotes, rmiContext, __msg, RmiName_TakeOffEquipitemRet, global::GameS2C.RmiID.RmiID_TakeOffEquipitemRet);
+			return RmiSend(remotes, rmiContext, __msg, RmiName_TakeOffEquipitemRet, global::GameS2C.Common.TakeOffEquipitemRet);
 		}
 		/// <summary>
 		/// Sends the item build-up result with errorCode, itemUID, curExp and curLv. curExp is an
@@ -113,7 +113,7 @@ namespace GameS2C
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID rmiId = global::GameS2C.RmiID.RmiID_BuildUpItemRet;
+			Nettention.Proud.RmiID rmiId = global::GameS2C.Common.BuildUpItemRet;
 			__msg.Write(rmiId);
 			Nettention.Proud.Marshaler.Write(__msg, errorCode) ;
 			Nettention.Proud.Marshaler.Write(__msg, itemUID) ;
@@ -123,7 +123,7 @@ namespace GameS2C
 			Nettention.Proud.Marshaler.Write(__msg, curLv) ;
 			Nettention.Proud.HostID[] remotes = new Nettention.Proud.HostID[1];
 			remotes[0] = remote;
-			return RmiSend(remotes, rmiContext, __msg, RmiName_BuildUpItemRet, global::GameS2C.RmiID.RmiID_BuildUpItemRet);
+			return RmiSend(remotes, rmiContext, __msg, RmiName_BuildUpItemRet, global::GameS2C.Common.BuildUpItemRet);
 		}
 		/// <summary>
 		/// Multi-target build-up reply. It uses the same four fields in the same order as the
@@ -133,13 +133,13 @@ namespace GameS2C
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID rmiId = global::GameS2C.RmiID.RmiID_BuildUpItemRet;
+			Nettention.Proud.RmiID rmiId = global::GameS2C.Common.BuildUpItemRet;
 			__msg.Write(rmiId);
 			Nettention.Proud.Marshaler.Write(__msg, errorCode) ;
 			Nettention.Proud.Marshaler.Write(__msg, itemUID) ;
 			Nettention.Proud.Marshaler.Write(__msg, curExp) ;
 			Nettention.Proud.Marshaler.Write(__msg, curLv) ;
-			return RmiSend(remotes, rmiContext, __msg, RmiName_BuildUpItemRet, global::GameS2C.RmiID.RmiID_BuildUpItemRet);
+			return RmiSend(remotes, rmiContext, __msg, RmiName_BuildUpItemRet, global::GameS2C.Common.BuildUpItemRet);
 		}
 		/// <summary>
 		/// Gem socket insertion result for one host. The body is only the errorCode after the
@@ -149,12 +149,12 @@ namespace GameS2C
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID rmiId = global::GameS2C.RmiID.RmiID_InsertJemOnSocketRet;
+			Nettention.Proud.RmiID rmiId = global::GameS2C.Common.InsertJemOnSocketRet;
 			__msg.Write(rmiId);
 			Nettention.Proud.Marshaler.Write(__msg, errorCode) ;
 			Nettention.Proud.HostID[] remotes = new Nettention.Proud.HostID[1];
 			remotes[0] = remote;
-			return RmiSend(remotes, rmiContext, __msg, RmiName_InsertJemOnSocketRet, global::GameS2C.RmiID.RmiID_InsertJemOnSocketRet);
+			return RmiSend(remotes, rmiContext, __msg, RmiName_InsertJemOnSocketRet, global::GameS2C.Common.InsertJemOnSocketRet);
 		}
 		/// <summary>
 		/// Gem socket insertion result for several hosts. Its layout is identical to the
@@ -164,26 +164,26 @@ namespace GameS2C
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID rmiId = global::GameS2C.RmiID.RmiID_InsertJemOnSocketRet;
+			Nettention.Proud.RmiID rmiId = global::GameS2C.Common.InsertJemOnSocketRet;
 			__msg.Write(rmiId);
 			Nettention.Proud.Marshaler.Write(__msg, errorCode) ;
-			return RmiSend(remotes, rmiContext, __msg, RmiName_InsertJemOnSocketRet, global::GameS2C.RmiID.RmiID_InsertJemOnSocketRet);
+			return RmiSend(remotes, rmiContext, __msg, RmiName_InsertJemOnSocketRet, global::GameS2C.Common.InsertJemOnSocketRet);
 		}
 		/// <summary>
 		/// Reply for the item join operation that carries only an errorCode. It is sent under
-		/// RmiID_JoinedItemReq and RmiName_JoinedItemReq, and those two must stay paired with each
+		/// Common.JoinedItemReq and RmiName_JoinedItemReq, and those two must stay paired with each
 		/// other.
 		/// </summary>
 		public bool JoinedItemReq(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext , int errorCode)
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID rmiId = global::GameS2C.RmiID.RmiID_JoinedItemReq;
+			Nettention.Proud.RmiID rmiId = global::GameS2C.Common.JoinedItemReq;
 			__msg.Write(rmiId);
 			Nettention.Proud.Marshaler.Write(__msg, errorCode) ;
 			Nettention.Proud.HostID[] remotes = new Nettention.Proud.HostID[1];
 			remotes[0] = remote;
-			return RmiSend(remotes, rmiContext, __msg, RmiName_JoinedItemReq, global::GameS2C.RmiID.RmiID_JoinedItemReq);
+			return RmiSend(remotes, rmiContext, __msg, RmiName_JoinedItemReq, global::GameS2C.Common.JoinedItemReq);
 		}
 		/// <summary>
 		/// Array form of JoinedItemReq. Every host listed in remotes receives the same single
@@ -193,10 +193,10 @@ namespace GameS2C
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID rmiId = global::GameS2C.RmiID.RmiID_JoinedItemReq;
+			Nettention.Proud.RmiID rmiId = global::GameS2C.Common.JoinedItemReq;
 			__msg.Write(rmiId);
 			Nettention.Proud.Marshaler.Write(__msg, errorCode) ;
-			return RmiSend(remotes, rmiContext, __msg, RmiName_JoinedItemReq, global::GameS2C.RmiID.RmiID_JoinedItemReq);
+			return RmiSend(remotes, rmiContext, __msg, RmiName_JoinedItemReq, global::GameS2C.Common.JoinedItemReq);
 		}
 		/// <summary>
 		/// Gem compose result, errorCode only, for one host.
@@ -205,12 +205,12 @@ namespace GameS2C
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID rmiId = global::GameS2C.RmiID.RmiID_JemStoneComposeRet;
+			Nettention.Proud.RmiID rmiId = global::GameS2C.Common.JemStoneComposeRet;
 			__msg.Write(rmiId);
 			Nettention.Proud.Marshaler.Write(__msg, errorCode) ;
 			Nettention.Proud.HostID[] remotes = new Nettention.Proud.HostID[1];
 			remotes[0] = remote;
-			return RmiSend(remotes, rmiContext, __msg, RmiName_JemStoneComposeRet, global::GameS2C.RmiID.RmiID_JemStoneComposeRet);
+			return RmiSend(remotes, rmiContext, __msg, RmiName_JemStoneComposeRet, global::GameS2C.Common.JemStoneComposeRet);
 		}
 		/// <summary>
 		/// Gem compose result, errorCode only, for each host in remotes.
@@ -219,10 +219,10 @@ namespace GameS2C
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID rmiId = global::GameS2C.RmiID.RmiID_JemStoneComposeRet;
+			Nettention.Proud.RmiID rmiId = global::GameS2C.Common.JemStoneComposeRet;
 			__msg.Write(rmiId);
 			Nettention.Proud.Marshaler.Write(__msg, errorCode) ;
-			return RmiSend(remotes, rmiContext, __msg, RmiName_JemStoneComposeRet, global::GameS2C.RmiID.RmiID_JemStoneComposeRet);
+			return RmiSend(remotes, rmiContext, __msg, RmiName_JemStoneComposeRet, global::GameS2C.Common.JemStoneComposeRet);
 		}
 		/// <summary>
 		/// Gem extraction result sent to one host. Like the other errorCode-only replies, it is
@@ -232,12 +232,12 @@ namespace GameS2C
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID rmiId = global::GameS2C.RmiID.RmiID_ExtractJemStoneRet;
+			Nettention.Proud.RmiID rmiId = global::GameS2C.Common.ExtractJemStoneRet;
 			__msg.Write(rmiId);
 			Nettention.Proud.Marshaler.Write(__msg, errorCode) ;
 			Nettention.Proud.HostID[] remotes = new Nettention.Proud.HostID[1];
 			remotes[0] = remote;
-			return RmiSend(remotes, rmiContext, __msg, RmiName_ExtractJemStoneRet, global::GameS2C.RmiID.RmiID_ExtractJemStoneRet);
+			return RmiSend(remotes, rmiContext, __msg, RmiName_ExtractJemStoneRet, global::GameS2C.Common.ExtractJemStoneRet);
 		}
 		/// <summary>
 		/// Gem extraction result sent to a set of hosts.
@@ -246,10 +246,10 @@ namespace GameS2C
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID rmiId = global::GameS2C.RmiID.RmiID_ExtractJemStoneRet;
+			Nettention.Proud.RmiID rmiId = global::GameS2C.Common.ExtractJemStoneRet;
 			__msg.Write(rmiId);
 			Nettention.Proud.Marshaler.Write(__msg, errorCode) ;
-			return RmiSend(remotes, rmiContext, __msg, RmiName_ExtractJemStoneRet, global::GameS2C.RmiID.RmiID_ExtractJemStoneRet);
+			return RmiSend(remotes, rmiContext, __msg, RmiName_ExtractJemStoneRet, global::GameS2C.Common.ExtractJemStoneRet);
 		}
 		/// <summary>
 		/// Ruby balance for one host, sent as the total in a single int.
@@ -258,12 +258,12 @@ namespace GameS2C
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID rmiId = global::GameS2C.RmiID.RmiID_UpdateRubyRet;
+			Nettention.Proud.RmiID rmiId = global::GameS2C.Common.UpdateRubyRet;
 			__msg.Write(rmiId);
 			Nettention.Proud.Marshaler.Write(__msg, totalRuby) ;
 			Nettention.Proud.HostID[] remotes = new Nettention.Proud.HostID[1];
 			remotes[0] = remote;
-			return RmiSend(remotes, rmiContext, __msg, RmiName_UpdateRubyRet, global::GameS2C.RmiID.RmiID_UpdateRubyRet);
+			return RmiSend(remotes, rmiContext, __msg, RmiName_UpdateRubyRet, global::GameS2C.Common.UpdateRubyRet);
 		}
 		/// <summary>
 		/// Ruby balance for several hosts. The same totalRuby value goes to every recipient.
@@ -272,10 +272,10 @@ namespace GameS2C
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID rmiId = global::GameS2C.RmiID.RmiID_UpdateRubyRet;
+			Nettention.Proud.RmiID rmiId = global::GameS2C.Common.UpdateRubyRet;
 			__msg.Write(rmiId);
 			Nettention.Proud.Marshaler.Write(__msg, totalRuby) ;
-			return RmiSend(remotes, rmiContext, __msg, RmiName_UpdateRubyRet, global::GameS2C.RmiID.RmiID_UpdateRubyRet);
+			return RmiSend(remotes, rmiContext, __msg, RmiName_UpdateRubyRet, global::GameS2C.Common.UpdateRubyRet);
 		}
 		/// <summary>
 		/// Shop purchase result for one host: errorCode, then the list of GambleItemOutput entries.
@@ -285,7 +285,7 @@ namespace GameS2C
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID rmiId = global::GameS2C.RmiID.RmiID_BuyShopItemRet;
+			Nettention.Proud.RmiID rmiId = global::GameS2C.Common.BuyShopItemRet;
 			__msg.Write(rmiId);
 			Nettention.Proud.Marshaler.Write(__msg, errorCode) ;
 			// The list is written by Shared.DataMarshaler, not Nettention.Proud.Marshaler, because
@@ -294,7 +294,7 @@ namespace GameS2C
 			global::Shared.DataMarshaler.Write(__msg, outputList) ;
 			Nettention.Proud.HostID[] remotes = new Nettention.Proud.HostID[1];
 			remotes[0] = remote;
-			return RmiSend(remotes, rmiContext, __msg, RmiName_BuyShopItemRet, global::GameS2C.RmiID.RmiID_BuyShopItemRet);
+			return RmiSend(remotes, rmiContext, __msg, RmiName_BuyShopItemRet, global::GameS2C.Common.BuyShopItemRet);
 		}
 		/// <summary>
 		/// Multi-target purchase result. It has the same errorCode-then-list layout, and the one
@@ -304,11 +304,11 @@ namespace GameS2C
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID rmiId = global::GameS2C.RmiID.RmiID_BuyShopItemRet;
+			Nettention.Proud.RmiID rmiId = global::GameS2C.Common.BuyShopItemRet;
 			__msg.Write(rmiId);
 			Nettention.Proud.Marshaler.Write(__msg, errorCode) ;
 			global::Shared.DataMarshaler.Write(__msg, outputList) ;
-			return RmiSend(remotes, rmiContext, __msg, RmiName_BuyShopItemRet, global::GameS2C.RmiID.RmiID_BuyShopItemRet);
+			return RmiSend(remotes, rmiContext, __msg, RmiName_BuyShopItemRet, global::GameS2C.Common.BuyShopItemRet);
 		}
 		/// <summary>
 		/// Result of sending a shop item as a gift, for one host. Its layout matches
@@ -319,13 +319,13 @@ namespace GameS2C
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID rmiId = global::GameS2C.RmiID.RmiID_PresentShopItemRet;
+			Nettention.Proud.RmiID rmiId = global::GameS2C.Common.PresentShopItemRet;
 			__msg.Write(rmiId);
 			Nettention.Proud.Marshaler.Write(__msg, errorCode) ;
 			global::Shared.DataMarshaler.Write(__msg, outputList) ;
 			Nettention.Proud.HostID[] remotes = new Nettention.Proud.HostID[1];
 			remotes[0] = remote;
-			return RmiSend(remotes, rmiContext, __msg, RmiName_PresentShopItemRet, global::GameS2C.RmiID.RmiID_PresentShopItemRet);
+			return RmiSend(remotes, rmiContext, __msg, RmiName_PresentShopItemRet, global::GameS2C.Common.PresentShopItemRet);
 		}
 		/// <summary>
 		/// Gift result for several hosts, with errorCode followed by outputList written through
@@ -335,11 +335,11 @@ namespace GameS2C
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID rmiId = global::GameS2C.RmiID.RmiID_PresentShopItemRet;
+			Nettention.Proud.RmiID rmiId = global::GameS2C.Common.PresentShopItemRet;
 			__msg.Write(rmiId);
 			Nettention.Proud.Marshaler.Write(__msg, errorCode) ;
 			global::Shared.DataMarshaler.Write(__msg, outputList) ;
-			return RmiSend(remotes, rmiContext, __msg, RmiName_PresentShopItemRet, global::GameS2C.RmiID.RmiID_PresentShopItemRet);
+			return RmiSend(remotes, rmiContext, __msg, RmiName_PresentShopItemRet, global::GameS2C.Common.PresentShopItemRet);
 		}
 		/// <summary>
 		/// Reward point total for one host, sent as a single int.
@@ -348,12 +348,12 @@ namespace GameS2C
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID rmiId = global::GameS2C.RmiID.RmiID_UpdateRewardPointRet;
+			Nettention.Proud.RmiID rmiId = global::GameS2C.Common.UpdateRewardPointRet;
 			__msg.Write(rmiId);
 			Nettention.Proud.Marshaler.Write(__msg, totalRewardPoint) ;
 			Nettention.Proud.HostID[] remotes = new Nettention.Proud.HostID[1];
 			remotes[0] = remote;
-			return RmiSend(remotes, rmiContext, __msg, RmiName_UpdateRewardPointRet, global::GameS2C.RmiID.RmiID_UpdateRewardPointRet);
+			return RmiSend(remotes, rmiContext, __msg, RmiName_UpdateRewardPointRet, global::GameS2C.Common.UpdateRewardPointRet);
 		}
 		/// <summary>
 		/// Reward point total for several hosts.
@@ -362,10 +362,10 @@ namespace GameS2C
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID rmiId = global::GameS2C.RmiID.RmiID_UpdateRewardPointRet;
+			Nettention.Proud.RmiID rmiId = global::GameS2C.Common.UpdateRewardPointRet;
 			__msg.Write(rmiId);
 			Nettention.Proud.Marshaler.Write(__msg, totalRewardPoint) ;
-			return RmiSend(remotes, rmiContext, __msg, RmiName_UpdateRewardPointRet, global::GameS2C.RmiID.RmiID_UpdateRewardPointRet);
+			return RmiSend(remotes, rmiContext, __msg, RmiName_UpdateRewardPointRet, global::GameS2C.Common.UpdateRewardPointRet);
 		}
 		/// <summary>
 		/// Friendship total for one host. Like the other balance updates, it carries only the
@@ -375,12 +375,12 @@ namespace GameS2C
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID rmiId = global::GameS2C.RmiID.RmiID_UpdateFriendshipRet;
+			Nettention.Proud.RmiID rmiId = global::GameS2C.Common.UpdateFriendshipRet;
 			__msg.Write(rmiId);
 			Nettention.Proud.Marshaler.Write(__msg, totalFriendship) ;
 			Nettention.Proud.HostID[] remotes = new Nettention.Proud.HostID[1];
 			remotes[0] = remote;
-			return RmiSend(remotes, rmiContext, __msg, RmiName_UpdateFriendshipRet, global::GameS2C.RmiID.RmiID_UpdateFriendshipRet);
+			return RmiSend(remotes, rmiContext, __msg, RmiName_UpdateFriendshipRet, global::GameS2C.Common.UpdateFriendshipRet);
 		}
 		/// <summary>
 		/// Friendship total for several hosts.
@@ -389,10 +389,10 @@ namespace GameS2C
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID rmiId = global::GameS2C.RmiID.RmiID_UpdateFriendshipRet;
+			Nettention.Proud.RmiID rmiId = global::GameS2C.Common.UpdateFriendshipRet;
 			__msg.Write(rmiId);
 			Nettention.Proud.Marshaler.Write(__msg, totalFriendship) ;
-			return RmiSend(remotes, rmiContext, __msg, RmiName_UpdateFriendshipRet, global::GameS2C.RmiID.RmiID_UpdateFriendshipRet);
+			return RmiSend(remotes, rmiContext, __msg, RmiName_UpdateFriendshipRet, global::GameS2C.Common.UpdateFriendshipRet);
 		}
 		/// <summary>
 		/// Pet upgrade stone total for one host.
@@ -401,12 +401,12 @@ namespace GameS2C
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID rmiId = global::GameS2C.RmiID.RmiID_UpdatePetUpgradeStoneRet;
+			Nettention.Proud.RmiID rmiId = global::GameS2C.Common.UpdatePetUpgradeStoneRet;
 			__msg.Write(rmiId);
 			Nettention.Proud.Marshaler.Write(__msg, totalPetUpgradeStone) ;
 			Nettention.Proud.HostID[] remotes = new Nettention.Proud.HostID[1];
 			remotes[0] = remote;
-			return RmiSend(remotes, rmiContext, __msg, RmiName_UpdatePetUpgradeStoneRet, global::GameS2C.RmiID.RmiID_UpdatePetUpgradeStoneRet);
+			return RmiSend(remotes, rmiContext, __msg, RmiName_UpdatePetUpgradeStoneRet, global::GameS2C.Common.UpdatePetUpgradeStoneRet);
 		}
 		/// <summary>
 		/// Pet upgrade stone total for several hosts.
@@ -415,10 +415,10 @@ namespace GameS2C
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID rmiId = global::GameS2C.RmiID.RmiID_UpdatePetUpgradeStoneRet;
+			Nettention.Proud.RmiID rmiId = global::GameS2C.Common.UpdatePetUpgradeStoneRet;
 			__msg.Write(rmiId);
 			Nettention.Proud.Marshaler.Write(__msg, totalPetUpgradeStone) ;
-			return RmiSend(remotes, rmiContext, __msg, RmiName_UpdatePetUpgradeStoneRet, global::GameS2C.RmiID.RmiID_UpdatePetUpgradeStoneRet);
+			return RmiSend(remotes, rmiContext, __msg, RmiName_UpdatePetUpgradeStoneRet, global::GameS2C.Common.UpdatePetUpgradeStoneRet);
 		}
 		/// <summary>
 		/// Activity point state for one host: activePoint, bonusActivePoint, then latelyUpdateTick.
@@ -428,7 +428,7 @@ namespace GameS2C
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID rmiId = global::GameS2C.RmiID.RmiID_UpdateActivityPointRet;
+			Nettention.Proud.RmiID rmiId = global::GameS2C.Common.UpdateActivityPointRet;
 			__msg.Write(rmiId);
 			Nettention.Proud.Marshaler.Write(__msg, activePoint) ;
 			Nettention.Proud.Marshaler.Write(__msg, bonusActivePoint) ;
@@ -437,7 +437,7 @@ namespace GameS2C
 			Nettention.Proud.Marshaler.Write(__msg, latelyUpdateTick) ;
 			Nettention.Proud.HostID[] remotes = new Nettention.Proud.HostID[1];
 			remotes[0] = remote;
-			return RmiSend(remotes, rmiContext, __msg, RmiName_UpdateActivityPointRet, global::GameS2C.RmiID.RmiID_UpdateActivityPointRet);
+			return RmiSend(remotes, rmiContext, __msg, RmiName_UpdateActivityPointRet, global::GameS2C.Common.UpdateActivityPointRet);
 		}
 		/// <summary>
 		/// Multi-target activity point update. It uses the int, int, long layout, and the tick is
@@ -447,12 +447,12 @@ namespace GameS2C
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID rmiId = global::GameS2C.RmiID.RmiID_UpdateActivityPointRet;
+			Nettention.Proud.RmiID rmiId = global::GameS2C.Common.UpdateActivityPointRet;
 			__msg.Write(rmiId);
 			Nettention.Proud.Marshaler.Write(__msg, activePoint) ;
 			Nettention.Proud.Marshaler.Write(__msg, bonusActivePoint) ;
 			Nettention.Proud.Marshaler.Write(__msg, latelyUpdateTick) ;
-			return RmiSend(remotes, rmiContext, __msg, RmiName_UpdateActivityPointRet, global::GameS2C.RmiID.RmiID_UpdateActivityPointRet);
+			return RmiSend(remotes, rmiContext, __msg, RmiName_UpdateActivityPointRet, global::GameS2C.Common.UpdateActivityPointRet);
 		}
 		/// <summary>
 		/// Item use result for one host: errorCode, itemUID and useCount. useCount is a byte, so
@@ -462,7 +462,7 @@ namespace GameS2C
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID rmiId = global::GameS2C.RmiID.RmiID_UseItemRet;
+			Nettention.Proud.RmiID rmiId = global::GameS2C.Common.UseItemRet;
 			__msg.Write(rmiId);
 			Nettention.Proud.Marshaler.Write(__msg, errorCode) ;
 			Nettention.Proud.Marshaler.Write(__msg, itemUID) ;
@@ -471,7 +471,7 @@ namespace GameS2C
 			Nettention.Proud.Marshaler.Write(__msg, useCount) ;
 			Nettention.Proud.HostID[] remotes = new Nettention.Proud.HostID[1];
 			remotes[0] = remote;
-			return RmiSend(remotes, rmiContext, __msg, RmiName_UseItemRet, global::GameS2C.RmiID.RmiID_UseItemRet);
+			return RmiSend(remotes, rmiContext, __msg, RmiName_UseItemRet, global::GameS2C.Common.UseItemRet);
 		}
 		/// <summary>
 		/// Item use result for several hosts, with the same three fields in the same order.
@@ -480,12 +480,12 @@ namespace GameS2C
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID rmiId = global::GameS2C.RmiID.RmiID_UseItemRet;
+			Nettention.Proud.RmiID rmiId = global::GameS2C.Common.UseItemRet;
 			__msg.Write(rmiId);
 			Nettention.Proud.Marshaler.Write(__msg, errorCode) ;
 			Nettention.Proud.Marshaler.Write(__msg, itemUID) ;
 			Nettention.Proud.Marshaler.Write(__msg, useCount) ;
-			return RmiSend(remotes, rmiContext, __msg, RmiName_UseItemRet, global::GameS2C.RmiID.RmiID_UseItemRet);
+			return RmiSend(remotes, rmiContext, __msg, RmiName_UseItemRet, global::GameS2C.Common.UseItemRet);
 		}
 		/// <summary>
 		/// Item compose result for one host: errorCode, the two item UIDs, then resultItemTID, all
@@ -495,7 +495,7 @@ namespace GameS2C
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID rmiId = global::GameS2C.RmiID.RmiID_ItemComposeRet;
+			Nettention.Proud.RmiID rmiId = global::GameS2C.Common.ItemComposeRet;
 			__msg.Write(rmiId);
 			Nettention.Proud.Marshaler.Write(__msg, errorCode) ;
 			// The two UIDs are written in parameter order, itemUID_1 before itemUID_2. Passing
@@ -506,7 +506,7 @@ namespace GameS2C
 			Nettention.Proud.Marshaler.Write(__msg, resultItemTID) ;
 			Nettention.Proud.HostID[] remotes = new Nettention.Proud.HostID[1];
 			remotes[0] = remote;
-			return RmiSend(remotes, rmiContext, __msg, RmiName_ItemComposeRet, global::GameS2C.RmiID.RmiID_ItemComposeRet);
+			return RmiSend(remotes, rmiContext, __msg, RmiName_ItemComposeRet, global::GameS2C.Common.ItemComposeRet);
 		}
 		/// <summary>
 		/// Multi-target item compose reply. The four ints go in the same order as in the
@@ -516,13 +516,13 @@ namespace GameS2C
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID rmiId = global::GameS2C.RmiID.RmiID_ItemComposeRet;
+			Nettention.Proud.RmiID rmiId = global::GameS2C.Common.ItemComposeRet;
 			__msg.Write(rmiId);
 			Nettention.Proud.Marshaler.Write(__msg, errorCode) ;
 			Nettention.Proud.Marshaler.Write(__msg, itemUID_1) ;
 			Nettention.Proud.Marshaler.Write(__msg, itemUID_2) ;
 			Nettention.Proud.Marshaler.Write(__msg, resultItemTID) ;
-			return RmiSend(remotes, rmiContext, __msg, RmiName_ItemComposeRet, global::GameS2C.RmiID.RmiID_ItemComposeRet);
+			return RmiSend(remotes, rmiContext, __msg, RmiName_ItemComposeRet, global::GameS2C.Common.ItemComposeRet);
 		}
 		/// <summary>
 		/// Duplicate e-mail check result for one host, errorCode only.
@@ -531,12 +531,12 @@ namespace GameS2C
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID rmiId = global::GameS2C.RmiID.RmiID_CheckSameEmailRet;
+			Nettention.Proud.RmiID rmiId = global::GameS2C.Common.CheckSameEmailRet;
 			__msg.Write(rmiId);
 			Nettention.Proud.Marshaler.Write(__msg, errorCode) ;
 			Nettention.Proud.HostID[] remotes = new Nettention.Proud.HostID[1];
 			remotes[0] = remote;
-			return RmiSend(remotes, rmiContext, __msg, RmiName_CheckSameEmailRet, global::GameS2C.RmiID.RmiID_CheckSameEmailRet);
+			return RmiSend(remotes, rmiContext, __msg, RmiName_CheckSameEmailRet, global::GameS2C.Common.CheckSameEmailRet);
 		}
 		/// <summary>
 		/// Duplicate e-mail check result for several hosts.
@@ -545,10 +545,10 @@ namespace GameS2C
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID rmiId = global::GameS2C.RmiID.RmiID_CheckSameEmailRet;
+			Nettention.Proud.RmiID rmiId = global::GameS2C.Common.CheckSameEmailRet;
 			__msg.Write(rmiId);
 			Nettention.Proud.Marshaler.Write(__msg, errorCode) ;
-			return RmiSend(remotes, rmiContext, __msg, RmiName_CheckSameEmailRet, global::GameS2C.RmiID.RmiID_CheckSameEmailRet);
+			return RmiSend(remotes, rmiContext, __msg, RmiName_CheckSameEmailRet, global::GameS2C.Common.CheckSameEmailRet);
 		}
 		/// <summary>
 		/// Duplicate nickname check result for one host, errorCode only.
@@ -557,12 +557,12 @@ namespace GameS2C
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID rmiId = global::GameS2C.RmiID.RmiID_CheckSameNickNameRet;
+			Nettention.Proud.RmiID rmiId = global::GameS2C.Common.CheckSameNickNameRet;
 			__msg.Write(rmiId);
 			Nettention.Proud.Marshaler.Write(__msg, errorCode) ;
 			Nettention.Proud.HostID[] remotes = new Nettention.Proud.HostID[1];
 			remotes[0] = remote;
-			return RmiSend(remotes, rmiContext, __msg, RmiName_CheckSameNickNameRet, global::GameS2C.RmiID.RmiID_CheckSameNickNameRet);
+			return RmiSend(remotes, rmiContext, __msg, RmiName_CheckSameNickNameRet, global::GameS2C.Common.CheckSameNickNameRet);
 		}
 		/// <summary>
 		/// Duplicate nickname check result for several hosts.
@@ -571,10 +571,10 @@ namespace GameS2C
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID rmiId = global::GameS2C.RmiID.RmiID_CheckSameNickNameRet;
+			Nettention.Proud.RmiID rmiId = global::GameS2C.Common.CheckSameNickNameRet;
 			__msg.Write(rmiId);
 			Nettention.Proud.Marshaler.Write(__msg, errorCode) ;
-			return RmiSend(remotes, rmiContext, __msg, RmiName_CheckSameNickNameRet, global::GameS2C.RmiID.RmiID_CheckSameNickNameRet);
+			return RmiSend(remotes, rmiContext, __msg, RmiName_CheckSameNickNameRet, global::GameS2C.Common.CheckSameNickNameRet);
 		}
 		/// <summary>
 		/// Account ID creation result for one host, carried only as an errorCode.
@@ -583,12 +583,12 @@ namespace GameS2C
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID rmiId = global::GameS2C.RmiID.RmiID_CreateAccountIdRet;
+			Nettention.Proud.RmiID rmiId = global::GameS2C.Common.CreateAccountIdRet;
 			__msg.Write(rmiId);
 			Nettention.Proud.Marshaler.Write(__msg, errorCode) ;
 			Nettention.Proud.HostID[] remotes = new Nettention.Proud.HostID[1];
 			remotes[0] = remote;
-			return RmiSend(remotes, rmiContext, __msg, RmiName_CreateAccountIdRet, global::GameS2C.RmiID.RmiID_CreateAccountIdRet);
+			return RmiSend(remotes, rmiContext, __msg, RmiName_CreateAccountIdRet, global::GameS2C.Common.CreateAccountIdRet);
 		}
 		/// <summary>
 		/// Account ID creation result for several hosts.
@@ -597,10 +597,10 @@ namespace GameS2C
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID rmiId = global::GameS2C.RmiID.RmiID_CreateAccountIdRet;
+			Nettention.Proud.RmiID rmiId = global::GameS2C.Common.CreateAccountIdRet;
 			__msg.Write(rmiId);
 			Nettention.Proud.Marshaler.Write(__msg, errorCode) ;
-			return RmiSend(remotes, rmiContext, __msg, RmiName_CreateAccountIdRet, global::GameS2C.RmiID.RmiID_CreateAccountIdRet);
+			return RmiSend(remotes, rmiContext, __msg, RmiName_CreateAccountIdRet, global::GameS2C.Common.CreateAccountIdRet);
 		}
 		/// <summary>
 		/// Nickname creation result for one host, errorCode only.
@@ -609,12 +609,12 @@ namespace GameS2C
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID rmiId = global::GameS2C.RmiID.RmiID_CreateNickNameRet;
+			Nettention.Proud.RmiID rmiId = global::GameS2C.Common.CreateNickNameRet;
 			__msg.Write(rmiId);
 			Nettention.Proud.Marshaler.Write(__msg, errorCode) ;
 			Nettention.Proud.HostID[] remotes = new Nettention.Proud.HostID[1];
 			remotes[0] = remote;
-			return RmiSend(remotes, rmiContext, __msg, RmiName_CreateNickNameRet, global::GameS2C.RmiID.RmiID_CreateNickNameRet);
+			return RmiSend(remotes, rmiContext, __msg, RmiName_CreateNickNameRet, global::GameS2C.Common.CreateNickNameRet);
 		}
 		/// <summary>
 		/// Nickname creation result for several hosts.
@@ -623,10 +623,10 @@ namespace GameS2C
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID rmiId = global::GameS2C.RmiID.RmiID_CreateNickNameRet;
+			Nettention.Proud.RmiID rmiId = global::GameS2C.Common.CreateNickNameRet;
 			__msg.Write(rmiId);
 			Nettention.Proud.Marshaler.Write(__msg, errorCode) ;
-			return RmiSend(remotes, rmiContext, __msg, RmiName_CreateNickNameRet, global::GameS2C.RmiID.RmiID_CreateNickNameRet);
+			return RmiSend(remotes, rmiContext, __msg, RmiName_CreateNickNameRet, global::GameS2C.Common.CreateNickNameRet);
 		}
 		/// <summary>
 		/// Login result for one host: errorCode, then accountUID. accountUID is written whatever
@@ -636,14 +636,14 @@ namespace GameS2C
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID rmiId = global::GameS2C.RmiID.RmiID_UserLoginRet;
+			Nettention.Proud.RmiID rmiId = global::GameS2C.Common.UserLoginRet;
 			__msg.Write(rmiId);
 			Nettention.Proud.Marshaler.Write(__msg, errorCode) ;
 			// accountUID follows errorCode, so the receiver reads two ints in that order.
 			Nettention.Proud.Marshaler.Write(__msg, accountUID) ;
 			Nettention.Proud.HostID[] remotes = new Nettention.Proud.HostID[1];
 			remotes[0] = remote;
-			return RmiSend(remotes, rmiContext, __msg, RmiName_UserLoginRet, global::GameS2C.RmiID.RmiID_UserLoginRet);
+			return RmiSend(remotes, rmiContext, __msg, RmiName_UserLoginRet, global::GameS2C.Common.UserLoginRet);
 		}
 		/// <summary>
 		/// Login result for several hosts. Every recipient gets the same errorCode and accountUID.
@@ -652,11 +652,11 @@ namespace GameS2C
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID rmiId = global::GameS2C.RmiID.RmiID_UserLoginRet;
+			Nettention.Proud.RmiID rmiId = global::GameS2C.Common.UserLoginRet;
 			__msg.Write(rmiId);
 			Nettention.Proud.Marshaler.Write(__msg, errorCode) ;
 			Nettention.Proud.Marshaler.Write(__msg, accountUID) ;
-			return RmiSend(remotes, rmiContext, __msg, RmiName_UserLoginRet, global::GameS2C.RmiID.RmiID_UserLoginRet);
+			return RmiSend(remotes, rmiContext, __msg, RmiName_UserLoginRet, global::GameS2C.Common.UserLoginRet);
 		}
 		/// <summary>
 		/// Character display data for one host. The body is only the DisplayCharInfo list, with no
@@ -666,14 +666,14 @@ namespace GameS2C
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID rmiId = global::GameS2C.RmiID.RmiID_DisplayCharsDataRet;
+			Nettention.Proud.RmiID rmiId = global::GameS2C.Common.DisplayCharsDataRet;
 			__msg.Write(rmiId);
 			// The list is written by Shared.DataMarshaler directly after the RmiID, so it is the
 			// first thing the receiver reads after the ID.
 			global::Shared.DataMarshaler.Write(__msg, displayInfo) ;
 			Nettention.Proud.HostID[] remotes = new Nettention.Proud.HostID[1];
 			remotes[0] = remote;
-			return RmiSend(remotes, rmiContext, __msg, RmiName_DisplayCharsDataRet, global::GameS2C.RmiID.RmiID_DisplayCharsDataRet);
+			return RmiSend(remotes, rmiContext, __msg, RmiName_DisplayCharsDataRet, global::GameS2C.Common.DisplayCharsDataRet);
 		}
 		/// <summary>
 		/// Character display data for several hosts. The one list is written once and the same
@@ -683,10 +683,10 @@ namespace GameS2C
 		{
 			Nettention.Proud.Message __msg = new Nettention.Proud.Message();
 			__msg.SimplePacketMode = this.core.IsSimplePacketMode();
-			Nettention.Proud.RmiID rmiId = global::GameS2C.RmiID.RmiID_DisplayCharsDataRet;
+			Nettention.Proud.RmiID rmiId = global::GameS2C.Common.DisplayCharsDataRet;
 			__msg.Write(rmiId);
 			global::Shared.DataMarshaler.Write(__msg, displayInfo) ;
-			return RmiSend(remotes, rmiContext, __msg, RmiName_DisplayCharsDataRet, global::GameS2C.RmiID.RmiID_DisplayCharsDataRet);
+			return RmiSend(remotes, rmiContext, __msg, RmiName_DisplayCharsDataRet, global::GameS2C.Common.DisplayCharsDataRet);
 		}
 	} // end of class Proxy
 } // end of namespace

@@ -1,6 +1,8 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Shared;
+using Net;
+using Nettention.Proud;
 
 namespace LANLETEC
 {

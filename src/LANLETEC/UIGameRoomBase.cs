@@ -136,12 +136,12 @@ namespace LANLETEC
 							if (this is UIRaidRoom)
 							{
                                 TemplateServerEvent<GameServerEvent,GameS2C.Stub,GameC2S.Proxy>.Ins.Proxy.BuyStageBuffShopGoodsReq(HostID.HostID_Server, RmiContext.ReliableSend,
-									KGlobalData.Ins.SelectRaidStageTID, (int)StageBuffShopGoodsType.POWER_DURATION, (int)buffSlot.TID);
+									KGlobalData.Ins.SelectRaidStageTID, (int)Shared.eStageShopGoodsType.Buff, (int)buffSlot.TID);
 							}
 							else
 							{
                                 TemplateServerEvent<GameServerEvent, GameS2C.Stub, GameC2S.Proxy>.Ins.Proxy.BuyStageBuffShopGoodsReq(HostID.HostID_Server, RmiContext.ReliableSend,
-									KGlobalData.Ins.SelectStageTID, (int)StageBuffShopGoodsType.POWER_DURATION, (int)buffSlot.TID);
+									KGlobalData.Ins.SelectStageTID, (int)Shared.eStageShopGoodsType.Buff, (int)buffSlot.TID);
 							}
 							StartCoroutine(RecvBuffShop(buffSlot));
 						}
@@ -168,12 +168,12 @@ namespace LANLETEC
 							if (this is UIRaidRoom)
 							{
 								TemplateServerEvent<GameServerEvent,GameS2C.Stub,GameC2S.Proxy>.Ins.Proxy.BuyStageBuffShopGoodsReq(HostID.HostID_Server, RmiContext.ReliableSend
-									, KGlobalData.Ins.SelectRaidStageTID, selectItem.Kind == (int)ConsumableItemType.RECOVER ? (int)StageBuffShopGoodsType.RECOVER_CONSUMABLE : (int)StageBuffShopGoodsType.USE_CONSUMABLE, itemSlot.TID);
+									, KGlobalData.Ins.SelectRaidStageTID, selectItem.Kind == (int)Shared.eEquipType.Potion_Health ? (int)Shared.eStageShopGoodsType.PotionHealth : (int)Shared.eStageShopGoodsType.PotionMana, itemSlot.TID);
 							}
 							else
 							{
 								TemplateServerEvent<GameServerEvent,GameS2C.Stub,GameC2S.Proxy>.Ins.Proxy.BuyStageBuffShopGoodsReq(HostID.HostID_Server, RmiContext.ReliableSend
-									, KGlobalData.Ins.SelectStageTID, selectItem.Kind == (int)ConsumableItemType.RECOVER ? (int)StageBuffShopGoodsType.RECOVER_CONSUMABLE : (int)StageBuffShopGoodsType.USE_CONSUMABLE, itemSlot.TID);
+									, KGlobalData.Ins.SelectStageTID, selectItem.Kind == (int)Shared.eEquipType.Potion_Health ? (int)Shared.eStageShopGoodsType.PotionHealth : (int)Shared.eStageShopGoodsType.PotionMana, itemSlot.TID);
 							}
 
 							// A potion purchase is also expected to return an equip result, so
@@ -290,11 +290,11 @@ namespace LANLETEC
 					oldItem.EquipPos = 0;
 				}
 
-				if (itemtable.Kind == (int)ConsumableItemType.RECOVER)
+				if (itemtable.Kind == (int)Shared.eEquipType.Potion_Health)
 				{
 					buyBuffs[(int)PowerUpType.HP_POTION] = true;
 				}
-				else if (itemtable.Kind == (int)ConsumableItemType.USE)
+				else if (itemtable.Kind == (int)Shared.eEquipType.Potion_Mana)
 				{
 					buyBuffs[(int)PowerUpType.MP_POTION] = true;
 				}

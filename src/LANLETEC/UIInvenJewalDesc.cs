@@ -2,7 +2,7 @@ namespace LANLETEC {
     using System.Collections;
     using System.Collections.Generic;
     using UnityEngine;
-    using Shared = GameCore.Shared;
+    using Shared;
 
     /// <summary>
     /// Popup describing one gem. InitDesc sets which action buttons show, and each action sends one

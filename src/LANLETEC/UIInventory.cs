@@ -1328,7 +1328,7 @@ namespace LANLETEC
 			Net.TemplateServerEvent<Net.GameServerEvent,GameS2C.Stub,GameC2S.Proxy>.Ins.Stub.SellItemRet = delegate( Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, int errorCode, int sellTotalGold ) 
 			{
 				KErrorCodeMgr.SetErrorCode( errorCode );
-				if( errorCode == (int)ErrorCode.Success )
+				if( errorCode == (int)Shared.ErrorCode.Success )
 				{
 					serverState = ServerState.Success;
 					resultSellTotalGold = sellTotalGold;

@@ -395,7 +395,7 @@ namespace LANLETEC
             Net.TemplateServerEvent<Net.GameServerEvent, GameS2C.Stub, GameC2S.Proxy>.Ins.Stub.IABPurchaseRet = delegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, int errorCode)
                 {
                     KErrorCodeMgr.SetErrorCode(errorCode);
-                    if(errorCode == (int) ErrorCode.SUCCESS){
+                    if(errorCode == (int)Shared.ErrorCode.Success){
                         serverState = ServerState.Success;
                     }
                     else{
@@ -434,7 +434,7 @@ namespace LANLETEC
             Net.TemplateServerEvent<Net.GameServerEvent,GameS2C.Stub,GameC2S.Proxy>.Ins.Stub.PresentShopItemRet = delegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, int errorCode,List<Shared.GambleItemOutput> outputList)
                 {
                     KErrorCodeMgr.SetErrorCode(errorCode);
-                    if( errorCode == (int) ErrorCode.SUCCESS){
+                    if( errorCode == (int)Shared.ErrorCode.Success){
                         serverState = ServerState.Success;
                         resultList = outputList;
                     }
@@ -473,7 +473,7 @@ namespace LANLETEC
 			Net.TemplateServerEvent<Net.GameServerEvent,GameS2C.Stub,GameC2S.Proxy>.Ins.Stub.BuyShopItemRet = delegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, int errorCode,List<Shared.GambleItemOutput> outputList)
                 {
                     KErrorCodeMgr.SetErrorCode(errorCode);
-                    if( errorCode == (int) ErrorCode.SUCCESS){
+                    if( errorCode == (int)Shared.ErrorCode.Success){
                         resultItemList = outputList;
                         serverState = ServerState.Success;
                     }

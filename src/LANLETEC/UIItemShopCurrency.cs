@@ -135,7 +135,7 @@ namespace LANLETEC
 
             // Only ruby (SOB) and gold items get an event tag. Other types keep the tag they had
             // before.
-            if (tableItem.Type == (int)Shared.EItemCustomType.SOB)
+            if (tableItem.Type == (int)Shared.eItemType.Ruby)
             {
                 if (KGlobalData.Ins.IsEvent(GAMEEVENTTYPE.RUBY))
                 {
@@ -146,7 +146,7 @@ namespace LANLETEC
                     SetEventTag(EVENTTAG.NONE);
                 }
             }
-            else if (tableItem.Type == (int)Shared.EItemCustomType.GOLD)
+            else if (tableItem.Type == (int)Shared.eItemType.Gold)
             {
                 if (KGlobalData.Ins.IsEvent(GAMEEVENTTYPE.GOLD))
                 {

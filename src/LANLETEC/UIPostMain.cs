@@ -201,10 +201,10 @@ namespace LANLETEC
 				mailTypeList = KGlobalData.Ins.MyUserData.Mail_GetMailType_ItemTab();
 				break;
 			case EPostTabType.Gift : 
-				mailTypeList.Add((byte)EMailType.Present);
+				mailTypeList.Add((byte)eMailType.Present);
 				break;
 			case EPostTabType.Point : 
-				mailTypeList.Add((byte)EMailType.Friendship);
+				mailTypeList.Add((byte)eMailType.Friendship);
 				break;
 			}
 			
@@ -320,7 +320,7 @@ namespace LANLETEC
 			}
 			
 			List<MailInfo> mailList = 
-				KGlobalData.Ins.MyUserData.Mail_GetList((byte)EMailType.Present);
+				KGlobalData.Ins.MyUserData.Mail_GetList((byte)eMailType.Present);
 				
 			itemDraggablePanel.TemplatePrefab =  ABI.AssetBundleMgr.LoadBundle("UI/IxroLia/Post/PostItem_Gift", false, ".txt") as GameObject;
 			itemDraggablePanel.Init(mailList.Count, false,
@@ -353,7 +353,7 @@ namespace LANLETEC
 			}
 			
 			List<MailInfo> mailList = 
-				KGlobalData.Ins.MyUserData.Mail_GetList((byte)EMailType.Friendship);
+				KGlobalData.Ins.MyUserData.Mail_GetList((byte)eMailType.Friendship);
 				
 			itemDraggablePanel.TemplatePrefab =  ABI.AssetBundleMgr.LoadBundle("UI/IxroLia/Post/PostItem_Point", false, ".txt") as GameObject;
 			itemDraggablePanel.Init(mailList.Count, false,
@@ -421,7 +421,7 @@ namespace LANLETEC
 		public void OnShowGambleBoxOpenning(int errorCode, MailInfo mailInfo, List<GambleItemOutput> outputList)
 		{
 			// Only package items get the opening effect; other item types show nothing here.
-			if(mailInfo.ItemType == (byte)ITEM_CATEGORY.PACKAGEITEM)
+			if(mailInfo.ItemType == (byte)eMailItemType.GambleBox)
 			{
 				// A single output shows one reward result, and several outputs show a list popup.
 				// An empty list shows nothing, and neither does a single output whose item record

@@ -210,7 +210,7 @@ namespace LANLETEC
                     return;
                 }
 
-                if( ItemInfo.Type != (byte)Shared.ItemType.EQUIP && ItemInfo.Type != (byte)Shared.ItemType.COSTUME )
+                if( ItemInfo.Type != (byte)Shared.eItemType.Parts && ItemInfo.Type != (byte)Shared.eItemType.Costume )
                 {
                     return;
                 }
@@ -241,7 +241,7 @@ namespace LANLETEC
             {
                 RecItemTable ItemInfo = SingletonSD<ItemTable, int, RecItemTable>.Ins.GetRecord(partsItemInfo.ItemTID);
 
-                if( ItemInfo.Type != (byte)Shared.ItemType.EQUIP && ItemInfo.Type != (byte)Shared.ItemType.COSTUME )
+                if( ItemInfo.Type != (byte)Shared.eItemType.Parts && ItemInfo.Type != (byte)Shared.eItemType.Costume )
                 {
                     return;
                 }

@@ -457,7 +457,7 @@ namespace Net
 
         bool CreatePetRet(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, int errorCode, System.Collections.Generic.List<Shared.DbPetData> createPet)
         {
-            if (errorCode == (int)Shared.ErrorCode.None)
+            if (errorCode == (int)Shared.ErrorCode.Success)
             {
                 for (int count = 0; count < createPet.Count; count++)
                 {
@@ -536,7 +536,7 @@ namespace Net
 
         bool DetachMailItemRet(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, int errorCode, int mailUID, System.Collections.Generic.List<Shared.GambleItemOutput> outputList)
         {
-            if (errorCode == (int)Shared.ErrorCode.None)
+            if (errorCode == (int)Shared.ErrorCode.Success)
             {
                 MailInfo info = KGlobalData.Ins.MyUserData.Mail_GetItemInfo(mailUID);
                 // The gamble box opening plays before the mail is deleted, so the mail's ItemType
@@ -572,7 +572,7 @@ namespace Net
 
         bool DeleteMailRet(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, int errorCode, int mailUID)
         {
-            if (errorCode == (int)Shared.ErrorCode.None)
+            if (errorCode == (int)Shared.ErrorCode.Success)
             {
                 KGlobalData.Ins.MyUserData.Mail_Delete(mailUID);
             }
@@ -697,7 +697,7 @@ namespace Net
             LANLETEC.CUIHomeManager.Ins.CloseNetWaitPopup();
             // The error shows a message and re-enables the stage select button. The page selection
             // is reset on both paths.
-            if (errorCode == (int)Shared.ErrorCode.None)
+            if (errorCode == (int)Shared.ErrorCode.Success)
             {
                 // A nonzero RecentStageSelectByPage sends the connection through the page-select
                 // flow instead of a direct battle server connect.
@@ -985,7 +985,7 @@ namespace Net
 
         bool LearnSkillRet(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, int errorCode, System.Collections.Generic.List<Shared.LearnSkillInfo> skillInfoList)
         {
-            if (errorCode != (int)Shared.ErrorCode.None)
+            if (errorCode != (int)Shared.ErrorCode.Success)
             {
                 if (KSystemInfo.IsLog)
                 {
@@ -1353,7 +1353,7 @@ namespace Net
         {
             ErrorCode ecode = (ErrorCode)errorCode;
             Debug.Log("--------- Recv FriendListRet !! : " + ecode.ToString() + ", " + friendList.Count + "---------------");
-            if (ecode == ErrorCode.None)
+            if (ecode == ErrorCode.Success)
             {
                 KGlobalData.Ins.SetFriendList(friendList);
                 KGlobalData.Ins.SetRequestFriendList(requestList);
@@ -1442,7 +1442,7 @@ namespace Net
 
         bool ProgressQuestRet(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, int errorCode, int QuestTID, int aimTID)
         {
-            if (errorCode == (int)ErrorCode.None)
+            if (errorCode == (int)ErrorCode.Success)
             {
                 KGlobalData.Ins.MyUserData.Quest_AddAim(QuestTID, aimTID);
             }
@@ -1457,7 +1457,7 @@ namespace Net
             // Reads the aim list before the result check. On success every aim of the quest is
             // marked.
             System.Collections.Generic.List<int> aimTIDList = QuestManager.Ins.GetAimTidList(questTID);
-            if (errorCode == (int)ErrorCode.None)
+            if (errorCode == (int)ErrorCode.Success)
             {
                 for(int count = 0; count<aimTIDList.Count; count++)
                 {
@@ -1472,7 +1472,7 @@ namespace Net
 
         bool FinishQuestRet(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, int errorCode, int QuestTID)
         {
-            if (errorCode == (int)ErrorCode.None)
+            if (errorCode == (int)ErrorCode.Success)
             {
                 KGlobalData.Ins.MyUserData.Quest_Finish(QuestTID);
             }
@@ -1490,11 +1490,11 @@ namespace Net
 
         bool ProgressMissionRet(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, int errorCode, int MissionTID)
         {
-            if (errorCode == (int)ErrorCode.None)
+            if (errorCode == (int)ErrorCode.Success)
             {
                 // Mission progress is filed under the book currently open in MissionManager, not
                 // under a book ID sent in the reply.
-                int currbookDetailTID = Shared.MissionManager.Ins.currBookDetailTID;
+                int currbookDetailTID = SingletonSD<MissionManager, int, MissionData>.Ins.currBookDetailTID;
                 KGlobalData.Ins.MyUserData.Mission_AddMissionData(currbookDetailTID, MissionTID);
             }
             KEventManager.Ins.Notify(CHARACTER_TYPE.SYSTEM, "MissionManager", KEventType.ProgressMissionRet, errorCode, MissionTID);
@@ -1503,16 +1503,16 @@ namespace Net
 
         bool FinishMissionRet(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, int errorCode, int missionTID, byte clearCount)
         {
-            if (errorCode == (int)ErrorCode.None)
+            if (errorCode == (int)ErrorCode.Success)
             {
-                int currbookDetailTID = Shared.MissionManager.Ins.currBookDetailTID;
+                int currbookDetailTID = SingletonSD<MissionManager, int, MissionData>.Ins.currBookDetailTID;
                 KGlobalData.Ins.MyUserData.Mission_FinishMissionRet(currbookDetailTID, missionTID, clearCount);
             }
             KEventManager.Ins.Notify(CHARACTER_TYPE.SYSTEM, "MissionManager", KEventType.FinishMissionRet, errorCode, missionTID, clearCount);
 
             // Sends the repeat count to the stage mission popup on success only, after the general
             // mission notification.
-            if (errorCode == (int)Shared.ErrorCode.None)
+            if (errorCode == (int)Shared.ErrorCode.Success)
             {
                 KEventManager.Ins.Notify(CHARACTER_TYPE.SYSTEM, "UIStageMissionPopup", KEventType.UpdateMissionRepeatCount, missionTID, clearCount);
             }
@@ -1522,7 +1522,7 @@ namespace Net
 
         bool CompleteAllMissionRet(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, int errorCode, int bookDetailTID)
         {
-            if (errorCode == (int)ErrorCode.None)
+            if (errorCode == (int)ErrorCode.Success)
             {
                 KGlobalData.Ins.MyUserData.Mission_CompleteAllMissionRet(bookDetailTID);
             }
@@ -1533,7 +1533,7 @@ namespace Net
         {
             ErrorCode ecode = (ErrorCode)errorCode;
             Debug.Log("--------- Recv GetGuildInfoRet !! : " + ecode.ToString() + " ---------------");
-            if (errorCode == (int)ErrorCode.None)
+            if (errorCode == (int)ErrorCode.Success)
             {
                 KGlobalData.Ins.SetMyGuild(guildInfo);
             }
@@ -1846,7 +1846,7 @@ namespace Net
             if (KErrorCodeMgr.IsSuccess() == false)
             {
                 var msg = KErrorCodeMgr.ParseMsg();
-                KGlobalData.Ins.ChatData.Push(EDisplayTableType.DisplayErrorTable, (int)Shared.eChattingType.CharToGuild, 0, string.Empty, string.Empty, 0, msg);
+                KGlobalData.Ins.ChatData.Push(EDisplayTableType.DisplayErrorTable, (int)Shared.E_CHATTING_TYPE.Guild, 0, string.Empty, string.Empty, 0, msg);
             }
             else
             {
@@ -1866,7 +1866,7 @@ namespace Net
                 {
                     Shared.ChattingMsg msg = guildMsgList[count];
 
-                    if(msg.ChattingType == (int)Shared.eChattingType.CharToGuild)
+                    if(msg.ChattingType == (int)Shared.E_CHATTING_TYPE.Guild)
                     {
                         //길드 정보가 없는 경우. 이 부분에서 처리하지 못한 gray 처리
                         //길드 들어갔을때는 msg.Grade = 3(일반유저)이나 gameServer로 redis 통해 돌아와서 msg.Grade = 1 이 되버림.

@@ -11,7 +11,7 @@ namespace PvPS2C
 	{
 		/// <summary>
 		/// These names appear in logging, profiling summaries and not-implemented warnings. They do
-		/// not take part in message dispatch, which goes by Common.MessageID.
+		/// not take part in message dispatch, which goes by the Common IDs.
 		/// </summary>
 		private const string RmiName_StartMatchingRet = "StartMatchingRet";
 		private const string RmiName_MatchingTimeOverRet = "MatchingTimeOverRet";
@@ -231,12 +231,12 @@ namespace PvPS2C
 				packet.ReadOffset = messageOriginalOffset;
 				return false;
 			}
-			// The RMI ID is compared as a ushort against Common.MessageID values. Any change to
+			// The RMI ID is compared as a ushort against the Common IDs. Any change to
 			// those values must be matched on the sending side, or messages will land in the wrong
 			// case or fall through.
 			switch((ushort)rmiID)
 			{
-			case (ushort)Common.MessageID.PvP_StartMatchingRet:
+			case (ushort)Common.StartMatchingRet:
 				{
 					// A new context is created per message. It copies the transport facts the
 					// handler may need: sender, whether the message was relayed, the host tag, and
@@ -262,13 +262,13 @@ namespace PvPS2C
 					{
 						string strLog = string.Empty;
 						strLog += errorCode.ToString() + ",";
-						NotifyCallFromStub((Nettention.Proud.RmiID)Common.MessageID.PvP_StartMatchingRet, RmiName_StartMatchingRet, strLog);
+						NotifyCallFromStub((Nettention.Proud.RmiID)Common.StartMatchingRet, RmiName_StartMatchingRet, strLog);
 					}
 
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.BeforeRmiSummary summary = new Nettention.Proud.BeforeRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_StartMatchingRet;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.StartMatchingRet;
 						summary.rmiName = RmiName_StartMatchingRet;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -294,7 +294,7 @@ namespace PvPS2C
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.AfterRmiSummary summary = new Nettention.Proud.AfterRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_StartMatchingRet;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.StartMatchingRet;
 						summary.rmiName = RmiName_StartMatchingRet;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -306,7 +306,7 @@ namespace PvPS2C
 				// The ID matched this stub, so the message is reported as handled even if the
 				// handler returned false.
 				return true;
-			case (ushort)Common.MessageID.PvP_MatchingTimeOverRet:
+			case (ushort)Common.MatchingTimeOverRet:
 				{
 					Nettention.Proud.RmiContext rmiContext = new Nettention.Proud.RmiContext();
 					rmiContext.sentFrom = pa.RemoteHostID;
@@ -322,13 +322,13 @@ namespace PvPS2C
 					{
 						string strLog = string.Empty;
 						// With no fields, the logged argument string is empty.
-						NotifyCallFromStub((Nettention.Proud.RmiID)Common.MessageID.PvP_MatchingTimeOverRet, RmiName_MatchingTimeOverRet, strLog);
+						NotifyCallFromStub((Nettention.Proud.RmiID)Common.MatchingTimeOverRet, RmiName_MatchingTimeOverRet, strLog);
 					}
 
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.BeforeRmiSummary summary = new Nettention.Proud.BeforeRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_MatchingTimeOverRet;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.MatchingTimeOverRet;
 						summary.rmiName = RmiName_MatchingTimeOverRet;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -344,7 +344,7 @@ namespace PvPS2C
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.AfterRmiSummary summary = new Nettention.Proud.AfterRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_MatchingTimeOverRet;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.MatchingTimeOverRet;
 						summary.rmiName = RmiName_MatchingTimeOverRet;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -354,7 +354,7 @@ namespace PvPS2C
 
 				}
 				return true;
-			case (ushort)Common.MessageID.PvP_NotifyBattleMemberInfoRet:
+			case (ushort)Common.NotifyBattleMemberInfoRet:
 				{
 					Nettention.Proud.RmiContext rmiContext = new Nettention.Proud.RmiContext();
 					rmiContext.sentFrom = pa.RemoteHostID;
@@ -390,13 +390,13 @@ namespace PvPS2C
 						strLog += peerCharUIDList + ",";
 						strLog += pvpRecordList + ",";
 						strLog += passiveSkillList + ",";
-						NotifyCallFromStub((Nettention.Proud.RmiID)Common.MessageID.PvP_NotifyBattleMemberInfoRet, RmiName_NotifyBattleMemberInfoRet, strLog);
+						NotifyCallFromStub((Nettention.Proud.RmiID)Common.NotifyBattleMemberInfoRet, RmiName_NotifyBattleMemberInfoRet, strLog);
 					}
 
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.BeforeRmiSummary summary = new Nettention.Proud.BeforeRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_NotifyBattleMemberInfoRet;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.NotifyBattleMemberInfoRet;
 						summary.rmiName = RmiName_NotifyBattleMemberInfoRet;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -413,7 +413,7 @@ namespace PvPS2C
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.AfterRmiSummary summary = new Nettention.Proud.AfterRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_NotifyBattleMemberInfoRet;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.NotifyBattleMemberInfoRet;
 						summary.rmiName = RmiName_NotifyBattleMemberInfoRet;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -423,7 +423,7 @@ namespace PvPS2C
 
 				}
 				return true;
-			case (ushort)Common.MessageID.PvP_NotifyStartBattleRet:
+			case (ushort)Common.NotifyStartBattleRet:
 				{
 					Nettention.Proud.RmiContext rmiContext = new Nettention.Proud.RmiContext();
 					rmiContext.sentFrom = pa.RemoteHostID;
@@ -436,13 +436,13 @@ namespace PvPS2C
 					if(enableNotifyCallFromStub)
 					{
 						string strLog = string.Empty;
-						NotifyCallFromStub((Nettention.Proud.RmiID)Common.MessageID.PvP_NotifyStartBattleRet, RmiName_NotifyStartBattleRet, strLog);
+						NotifyCallFromStub((Nettention.Proud.RmiID)Common.NotifyStartBattleRet, RmiName_NotifyStartBattleRet, strLog);
 					}
 
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.BeforeRmiSummary summary = new Nettention.Proud.BeforeRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_NotifyStartBattleRet;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.NotifyStartBattleRet;
 						summary.rmiName = RmiName_NotifyStartBattleRet;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -458,7 +458,7 @@ namespace PvPS2C
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.AfterRmiSummary summary = new Nettention.Proud.AfterRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_NotifyStartBattleRet;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.NotifyStartBattleRet;
 						summary.rmiName = RmiName_NotifyStartBattleRet;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -468,7 +468,7 @@ namespace PvPS2C
 
 				}
 				return true;
-			case (ushort)Common.MessageID.PvP_NotifyBattleOverRet:
+			case (ushort)Common.NotifyBattleOverRet:
 				{
 					Nettention.Proud.RmiContext rmiContext = new Nettention.Proud.RmiContext();
 					rmiContext.sentFrom = pa.RemoteHostID;
@@ -481,13 +481,13 @@ namespace PvPS2C
 					if(enableNotifyCallFromStub)
 					{
 						string strLog = string.Empty;
-						NotifyCallFromStub((Nettention.Proud.RmiID)Common.MessageID.PvP_NotifyBattleOverRet, RmiName_NotifyBattleOverRet, strLog);
+						NotifyCallFromStub((Nettention.Proud.RmiID)Common.NotifyBattleOverRet, RmiName_NotifyBattleOverRet, strLog);
 					}
 
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.BeforeRmiSummary summary = new Nettention.Proud.BeforeRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_NotifyBattleOverRet;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.NotifyBattleOverRet;
 						summary.rmiName = RmiName_NotifyBattleOverRet;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -503,7 +503,7 @@ namespace PvPS2C
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.AfterRmiSummary summary = new Nettention.Proud.AfterRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_NotifyBattleOverRet;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.NotifyBattleOverRet;
 						summary.rmiName = RmiName_NotifyBattleOverRet;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -513,7 +513,7 @@ namespace PvPS2C
 
 				}
 				return true;
-			case (ushort)Common.MessageID.PvP_UpdatePvPResultRet:
+			case (ushort)Common.UpdatePvPResultRet:
 				{
 					Nettention.Proud.RmiContext rmiContext = new Nettention.Proud.RmiContext();
 					rmiContext.sentFrom = pa.RemoteHostID;
@@ -557,13 +557,13 @@ namespace PvPS2C
 						// "12.5" or "12,5".
 						strLog += myPercentRaning.ToString() + ",";
 						strLog += particiateCnt.ToString() + ",";
-						NotifyCallFromStub((Nettention.Proud.RmiID)Common.MessageID.PvP_UpdatePvPResultRet, RmiName_UpdatePvPResultRet, strLog);
+						NotifyCallFromStub((Nettention.Proud.RmiID)Common.UpdatePvPResultRet, RmiName_UpdatePvPResultRet, strLog);
 					}
 
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.BeforeRmiSummary summary = new Nettention.Proud.BeforeRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_UpdatePvPResultRet;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.UpdatePvPResultRet;
 						summary.rmiName = RmiName_UpdatePvPResultRet;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -579,7 +579,7 @@ namespace PvPS2C
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.AfterRmiSummary summary = new Nettention.Proud.AfterRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_UpdatePvPResultRet;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.UpdatePvPResultRet;
 						summary.rmiName = RmiName_UpdatePvPResultRet;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -589,7 +589,7 @@ namespace PvPS2C
 
 				}
 				return true;
-			case (ushort)Common.MessageID.PvP_NotifyMemberLeaveRet:
+			case (ushort)Common.NotifyMemberLeaveRet:
 				{
 					Nettention.Proud.RmiContext rmiContext = new Nettention.Proud.RmiContext();
 					rmiContext.sentFrom = pa.RemoteHostID;
@@ -613,13 +613,13 @@ namespace PvPS2C
 						strLog += captainCharUID.ToString() + ",";
 						strLog += charUID.ToString() + ",";
 						strLog += isGameOver.ToString() + ",";
-						NotifyCallFromStub((Nettention.Proud.RmiID)Common.MessageID.PvP_NotifyMemberLeaveRet, RmiName_NotifyMemberLeaveRet, strLog);
+						NotifyCallFromStub((Nettention.Proud.RmiID)Common.NotifyMemberLeaveRet, RmiName_NotifyMemberLeaveRet, strLog);
 					}
 
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.BeforeRmiSummary summary = new Nettention.Proud.BeforeRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_NotifyMemberLeaveRet;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.NotifyMemberLeaveRet;
 						summary.rmiName = RmiName_NotifyMemberLeaveRet;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -635,7 +635,7 @@ namespace PvPS2C
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.AfterRmiSummary summary = new Nettention.Proud.AfterRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_NotifyMemberLeaveRet;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.NotifyMemberLeaveRet;
 						summary.rmiName = RmiName_NotifyMemberLeaveRet;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -645,7 +645,7 @@ namespace PvPS2C
 
 				}
 				return true;
-			case (ushort)Common.MessageID.PvP_ReadyDoneRet:
+			case (ushort)Common.ReadyDoneRet:
 				{
 					Nettention.Proud.RmiContext rmiContext = new Nettention.Proud.RmiContext();
 					rmiContext.sentFrom = pa.RemoteHostID;
@@ -658,13 +658,13 @@ namespace PvPS2C
 					if(enableNotifyCallFromStub)
 					{
 						string strLog = string.Empty;
-						NotifyCallFromStub((Nettention.Proud.RmiID)Common.MessageID.PvP_ReadyDoneRet, RmiName_ReadyDoneRet, strLog);
+						NotifyCallFromStub((Nettention.Proud.RmiID)Common.ReadyDoneRet, RmiName_ReadyDoneRet, strLog);
 					}
 
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.BeforeRmiSummary summary = new Nettention.Proud.BeforeRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_ReadyDoneRet;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.ReadyDoneRet;
 						summary.rmiName = RmiName_ReadyDoneRet;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -680,7 +680,7 @@ namespace PvPS2C
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.AfterRmiSummary summary = new Nettention.Proud.AfterRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_ReadyDoneRet;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.ReadyDoneRet;
 						summary.rmiName = RmiName_ReadyDoneRet;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -690,7 +690,7 @@ namespace PvPS2C
 
 				}
 				return true;
-			case (ushort)Common.MessageID.PvP_InviteReserveSlotRet:
+			case (ushort)Common.InviteReserveSlotRet:
 				{
 					Nettention.Proud.RmiContext rmiContext = new Nettention.Proud.RmiContext();
 					rmiContext.sentFrom = pa.RemoteHostID;
@@ -706,13 +706,13 @@ namespace PvPS2C
 					{
 						string strLog = string.Empty;
 						strLog += errorCode.ToString() + ",";
-						NotifyCallFromStub((Nettention.Proud.RmiID)Common.MessageID.PvP_InviteReserveSlotRet, RmiName_InviteReserveSlotRet, strLog);
+						NotifyCallFromStub((Nettention.Proud.RmiID)Common.InviteReserveSlotRet, RmiName_InviteReserveSlotRet, strLog);
 					}
 
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.BeforeRmiSummary summary = new Nettention.Proud.BeforeRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_InviteReserveSlotRet;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.InviteReserveSlotRet;
 						summary.rmiName = RmiName_InviteReserveSlotRet;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -728,7 +728,7 @@ namespace PvPS2C
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.AfterRmiSummary summary = new Nettention.Proud.AfterRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_InviteReserveSlotRet;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.InviteReserveSlotRet;
 						summary.rmiName = RmiName_InviteReserveSlotRet;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -738,7 +738,7 @@ namespace PvPS2C
 
 				}
 				return true;
-			case (ushort)Common.MessageID.PvP_NotifyReleaseSlot:
+			case (ushort)Common.NotifyReleaseSlot:
 				{
 					Nettention.Proud.RmiContext rmiContext = new Nettention.Proud.RmiContext();
 					rmiContext.sentFrom = pa.RemoteHostID;
@@ -759,13 +759,13 @@ namespace PvPS2C
 						string strLog = string.Empty;
 						strLog += errorCode.ToString() + ",";
 						strLog += slot.ToString() + ",";
-						NotifyCallFromStub((Nettention.Proud.RmiID)Common.MessageID.PvP_NotifyReleaseSlot, RmiName_NotifyReleaseSlot, strLog);
+						NotifyCallFromStub((Nettention.Proud.RmiID)Common.NotifyReleaseSlot, RmiName_NotifyReleaseSlot, strLog);
 					}
 
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.BeforeRmiSummary summary = new Nettention.Proud.BeforeRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_NotifyReleaseSlot;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.NotifyReleaseSlot;
 						summary.rmiName = RmiName_NotifyReleaseSlot;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -781,7 +781,7 @@ namespace PvPS2C
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.AfterRmiSummary summary = new Nettention.Proud.AfterRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_NotifyReleaseSlot;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.NotifyReleaseSlot;
 						summary.rmiName = RmiName_NotifyReleaseSlot;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -791,7 +791,7 @@ namespace PvPS2C
 
 				}
 				return true;
-			case (ushort)Common.MessageID.PvP_EnterStoryBookServerRet:
+			case (ushort)Common.EnterStoryBookServerRet:
 				{
 					Nettention.Proud.RmiContext rmiContext = new Nettention.Proud.RmiContext();
 					rmiContext.sentFrom = pa.RemoteHostID;
@@ -812,13 +812,13 @@ namespace PvPS2C
 						string strLog = string.Empty;
 						strLog += errorCode.ToString() + ",";
 						strLog += roomType.ToString() + ",";
-						NotifyCallFromStub((Nettention.Proud.RmiID)Common.MessageID.PvP_EnterStoryBookServerRet, RmiName_EnterStoryBookServerRet, strLog);
+						NotifyCallFromStub((Nettention.Proud.RmiID)Common.EnterStoryBookServerRet, RmiName_EnterStoryBookServerRet, strLog);
 					}
 
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.BeforeRmiSummary summary = new Nettention.Proud.BeforeRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_EnterStoryBookServerRet;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.EnterStoryBookServerRet;
 						summary.rmiName = RmiName_EnterStoryBookServerRet;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -834,7 +834,7 @@ namespace PvPS2C
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.AfterRmiSummary summary = new Nettention.Proud.AfterRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_EnterStoryBookServerRet;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.EnterStoryBookServerRet;
 						summary.rmiName = RmiName_EnterStoryBookServerRet;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -844,7 +844,7 @@ namespace PvPS2C
 
 				}
 				return true;
-			case (ushort)Common.MessageID.PvP_GoStoryBookServerRet:
+			case (ushort)Common.GoStoryBookServerRet:
 				{
 					Nettention.Proud.RmiContext rmiContext = new Nettention.Proud.RmiContext();
 					rmiContext.sentFrom = pa.RemoteHostID;
@@ -863,13 +863,13 @@ namespace PvPS2C
 						string strLog = string.Empty;
 						strLog += errorCode.ToString() + ",";
 						strLog += roomType.ToString() + ",";
-						NotifyCallFromStub((Nettention.Proud.RmiID)Common.MessageID.PvP_GoStoryBookServerRet, RmiName_GoStoryBookServerRet, strLog);
+						NotifyCallFromStub((Nettention.Proud.RmiID)Common.GoStoryBookServerRet, RmiName_GoStoryBookServerRet, strLog);
 					}
 
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.BeforeRmiSummary summary = new Nettention.Proud.BeforeRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_GoStoryBookServerRet;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.GoStoryBookServerRet;
 						summary.rmiName = RmiName_GoStoryBookServerRet;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -885,7 +885,7 @@ namespace PvPS2C
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.AfterRmiSummary summary = new Nettention.Proud.AfterRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_GoStoryBookServerRet;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.GoStoryBookServerRet;
 						summary.rmiName = RmiName_GoStoryBookServerRet;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -895,7 +895,7 @@ namespace PvPS2C
 
 				}
 				return true;
-			case (ushort)Common.MessageID.PvP_SendRoomInfoNotify:
+			case (ushort)Common.SendRoomInfoNotify:
 				{
 					Nettention.Proud.RmiContext rmiContext = new Nettention.Proud.RmiContext();
 					rmiContext.sentFrom = pa.RemoteHostID;
@@ -930,13 +930,13 @@ namespace PvPS2C
 						strLog += passiveSkillList + ",";
 						strLog += activeSkillList + ",";
 						strLog += buyDungeonBuffList + ",";
-						NotifyCallFromStub((Nettention.Proud.RmiID)Common.MessageID.PvP_SendRoomInfoNotify, RmiName_SendRoomInfoNotify, strLog);
+						NotifyCallFromStub((Nettention.Proud.RmiID)Common.SendRoomInfoNotify, RmiName_SendRoomInfoNotify, strLog);
 					}
 
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.BeforeRmiSummary summary = new Nettention.Proud.BeforeRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_SendRoomInfoNotify;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.SendRoomInfoNotify;
 						summary.rmiName = RmiName_SendRoomInfoNotify;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -952,7 +952,7 @@ namespace PvPS2C
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.AfterRmiSummary summary = new Nettention.Proud.AfterRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_SendRoomInfoNotify;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.SendRoomInfoNotify;
 						summary.rmiName = RmiName_SendRoomInfoNotify;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -962,7 +962,7 @@ namespace PvPS2C
 
 				}
 				return true;
-			case (ushort)Common.MessageID.PvP_LeaveStoryBookRet:
+			case (ushort)Common.LeaveStoryBookRet:
 				{
 					Nettention.Proud.RmiContext rmiContext = new Nettention.Proud.RmiContext();
 					rmiContext.sentFrom = pa.RemoteHostID;
@@ -978,13 +978,13 @@ namespace PvPS2C
 					{
 						string strLog = string.Empty;
 						strLog += errorCode.ToString() + ",";
-						NotifyCallFromStub((Nettention.Proud.RmiID)Common.MessageID.PvP_LeaveStoryBookRet, RmiName_LeaveStoryBookRet, strLog);
+						NotifyCallFromStub((Nettention.Proud.RmiID)Common.LeaveStoryBookRet, RmiName_LeaveStoryBookRet, strLog);
 					}
 
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.BeforeRmiSummary summary = new Nettention.Proud.BeforeRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_LeaveStoryBookRet;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.LeaveStoryBookRet;
 						summary.rmiName = RmiName_LeaveStoryBookRet;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -1000,7 +1000,7 @@ namespace PvPS2C
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.AfterRmiSummary summary = new Nettention.Proud.AfterRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_LeaveStoryBookRet;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.LeaveStoryBookRet;
 						summary.rmiName = RmiName_LeaveStoryBookRet;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -1010,7 +1010,7 @@ namespace PvPS2C
 
 				}
 				return true;
-			case (ushort)Common.MessageID.PvP_LeaveStoryBookNotify:
+			case (ushort)Common.LeaveStoryBookNotify:
 				{
 					Nettention.Proud.RmiContext rmiContext = new Nettention.Proud.RmiContext();
 					rmiContext.sentFrom = pa.RemoteHostID;
@@ -1026,13 +1026,13 @@ namespace PvPS2C
 					{
 						string strLog = string.Empty;
 						strLog += charUID.ToString() + ",";
-						NotifyCallFromStub((Nettention.Proud.RmiID)Common.MessageID.PvP_LeaveStoryBookNotify, RmiName_LeaveStoryBookNotify, strLog);
+						NotifyCallFromStub((Nettention.Proud.RmiID)Common.LeaveStoryBookNotify, RmiName_LeaveStoryBookNotify, strLog);
 					}
 
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.BeforeRmiSummary summary = new Nettention.Proud.BeforeRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_LeaveStoryBookNotify;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.LeaveStoryBookNotify;
 						summary.rmiName = RmiName_LeaveStoryBookNotify;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -1048,7 +1048,7 @@ namespace PvPS2C
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.AfterRmiSummary summary = new Nettention.Proud.AfterRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_LeaveStoryBookNotify;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.LeaveStoryBookNotify;
 						summary.rmiName = RmiName_LeaveStoryBookNotify;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -1058,7 +1058,7 @@ namespace PvPS2C
 
 				}
 				return true;
-			case (ushort)Common.MessageID.PvP_StartStoryBookRet:
+			case (ushort)Common.StartStoryBookRet:
 				{
 					Nettention.Proud.RmiContext rmiContext = new Nettention.Proud.RmiContext();
 					rmiContext.sentFrom = pa.RemoteHostID;
@@ -1074,13 +1074,13 @@ namespace PvPS2C
 					{
 						string strLog = string.Empty;
 						strLog += errorCode.ToString() + ",";
-						NotifyCallFromStub((Nettention.Proud.RmiID)Common.MessageID.PvP_StartStoryBookRet, RmiName_StartStoryBookRet, strLog);
+						NotifyCallFromStub((Nettention.Proud.RmiID)Common.StartStoryBookRet, RmiName_StartStoryBookRet, strLog);
 					}
 
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.BeforeRmiSummary summary = new Nettention.Proud.BeforeRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_StartStoryBookRet;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.StartStoryBookRet;
 						summary.rmiName = RmiName_StartStoryBookRet;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -1096,7 +1096,7 @@ namespace PvPS2C
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.AfterRmiSummary summary = new Nettention.Proud.AfterRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_StartStoryBookRet;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.StartStoryBookRet;
 						summary.rmiName = RmiName_StartStoryBookRet;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -1106,7 +1106,7 @@ namespace PvPS2C
 
 				}
 				return true;
-			case (ushort)Common.MessageID.PvP_StartStoryNotify:
+			case (ushort)Common.StartStoryNotify:
 				{
 					Nettention.Proud.RmiContext rmiContext = new Nettention.Proud.RmiContext();
 					rmiContext.sentFrom = pa.RemoteHostID;
@@ -1122,13 +1122,13 @@ namespace PvPS2C
 					{
 						string strLog = string.Empty;
 						strLog += roomID.ToString() + ",";
-						NotifyCallFromStub((Nettention.Proud.RmiID)Common.MessageID.PvP_StartStoryNotify, RmiName_StartStoryNotify, strLog);
+						NotifyCallFromStub((Nettention.Proud.RmiID)Common.StartStoryNotify, RmiName_StartStoryNotify, strLog);
 					}
 
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.BeforeRmiSummary summary = new Nettention.Proud.BeforeRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_StartStoryNotify;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.StartStoryNotify;
 						summary.rmiName = RmiName_StartStoryNotify;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -1144,7 +1144,7 @@ namespace PvPS2C
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.AfterRmiSummary summary = new Nettention.Proud.AfterRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_StartStoryNotify;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.StartStoryNotify;
 						summary.rmiName = RmiName_StartStoryNotify;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -1154,7 +1154,7 @@ namespace PvPS2C
 
 				}
 				return true;
-			case (ushort)Common.MessageID.PvP_PartyPeerRankNotify:
+			case (ushort)Common.PartyPeerRankNotify:
 				{
 					Nettention.Proud.RmiContext rmiContext = new Nettention.Proud.RmiContext();
 					rmiContext.sentFrom = pa.RemoteHostID;
@@ -1175,13 +1175,13 @@ namespace PvPS2C
 						string strLog = string.Empty;
 						strLog += roomID.ToString() + ",";
 						strLog += peerCharUID + ",";
-						NotifyCallFromStub((Nettention.Proud.RmiID)Common.MessageID.PvP_PartyPeerRankNotify, RmiName_PartyPeerRankNotify, strLog);
+						NotifyCallFromStub((Nettention.Proud.RmiID)Common.PartyPeerRankNotify, RmiName_PartyPeerRankNotify, strLog);
 					}
 
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.BeforeRmiSummary summary = new Nettention.Proud.BeforeRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_PartyPeerRankNotify;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.PartyPeerRankNotify;
 						summary.rmiName = RmiName_PartyPeerRankNotify;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -1197,7 +1197,7 @@ namespace PvPS2C
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.AfterRmiSummary summary = new Nettention.Proud.AfterRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_PartyPeerRankNotify;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.PartyPeerRankNotify;
 						summary.rmiName = RmiName_PartyPeerRankNotify;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -1207,7 +1207,7 @@ namespace PvPS2C
 
 				}
 				return true;
-			case (ushort)Common.MessageID.PvP_SavePointStoryRet:
+			case (ushort)Common.SavePointStoryRet:
 				{
 					Nettention.Proud.RmiContext rmiContext = new Nettention.Proud.RmiContext();
 					rmiContext.sentFrom = pa.RemoteHostID;
@@ -1226,13 +1226,13 @@ namespace PvPS2C
 						string strLog = string.Empty;
 						strLog += errorCode.ToString() + ",";
 						strLog += roomID.ToString() + ",";
-						NotifyCallFromStub((Nettention.Proud.RmiID)Common.MessageID.PvP_SavePointStoryRet, RmiName_SavePointStoryRet, strLog);
+						NotifyCallFromStub((Nettention.Proud.RmiID)Common.SavePointStoryRet, RmiName_SavePointStoryRet, strLog);
 					}
 
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.BeforeRmiSummary summary = new Nettention.Proud.BeforeRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_SavePointStoryRet;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.SavePointStoryRet;
 						summary.rmiName = RmiName_SavePointStoryRet;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -1248,7 +1248,7 @@ namespace PvPS2C
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.AfterRmiSummary summary = new Nettention.Proud.AfterRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_SavePointStoryRet;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.SavePointStoryRet;
 						summary.rmiName = RmiName_SavePointStoryRet;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -1258,7 +1258,7 @@ namespace PvPS2C
 
 				}
 				return true;
-			case (ushort)Common.MessageID.PvP_SavePointStoryNotify:
+			case (ushort)Common.SavePointStoryNotify:
 				{
 					Nettention.Proud.RmiContext rmiContext = new Nettention.Proud.RmiContext();
 					rmiContext.sentFrom = pa.RemoteHostID;
@@ -1274,13 +1274,13 @@ namespace PvPS2C
 					{
 						string strLog = string.Empty;
 						strLog += roomID.ToString() + ",";
-						NotifyCallFromStub((Nettention.Proud.RmiID)Common.MessageID.PvP_SavePointStoryNotify, RmiName_SavePointStoryNotify, strLog);
+						NotifyCallFromStub((Nettention.Proud.RmiID)Common.SavePointStoryNotify, RmiName_SavePointStoryNotify, strLog);
 					}
 
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.BeforeRmiSummary summary = new Nettention.Proud.BeforeRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_SavePointStoryNotify;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.SavePointStoryNotify;
 						summary.rmiName = RmiName_SavePointStoryNotify;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -1296,7 +1296,7 @@ namespace PvPS2C
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.AfterRmiSummary summary = new Nettention.Proud.AfterRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_SavePointStoryNotify;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.SavePointStoryNotify;
 						summary.rmiName = RmiName_SavePointStoryNotify;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -1306,7 +1306,7 @@ namespace PvPS2C
 
 				}
 				return true;
-			case (ushort)Common.MessageID.PvP_EndStoryRet:
+			case (ushort)Common.EndStoryRet:
 				{
 					Nettention.Proud.RmiContext rmiContext = new Nettention.Proud.RmiContext();
 					rmiContext.sentFrom = pa.RemoteHostID;
@@ -1325,13 +1325,13 @@ namespace PvPS2C
 						string strLog = string.Empty;
 						strLog += errorCode.ToString() + ",";
 						strLog += roomID.ToString() + ",";
-						NotifyCallFromStub((Nettention.Proud.RmiID)Common.MessageID.PvP_EndStoryRet, RmiName_EndStoryRet, strLog);
+						NotifyCallFromStub((Nettention.Proud.RmiID)Common.EndStoryRet, RmiName_EndStoryRet, strLog);
 					}
 
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.BeforeRmiSummary summary = new Nettention.Proud.BeforeRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_EndStoryRet;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.EndStoryRet;
 						summary.rmiName = RmiName_EndStoryRet;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -1347,7 +1347,7 @@ namespace PvPS2C
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.AfterRmiSummary summary = new Nettention.Proud.AfterRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_EndStoryRet;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.EndStoryRet;
 						summary.rmiName = RmiName_EndStoryRet;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -1357,7 +1357,7 @@ namespace PvPS2C
 
 				}
 				return true;
-			case (ushort)Common.MessageID.PvP_EndStoryNotify:
+			case (ushort)Common.EndStoryNotify:
 				{
 					Nettention.Proud.RmiContext rmiContext = new Nettention.Proud.RmiContext();
 					rmiContext.sentFrom = pa.RemoteHostID;
@@ -1378,13 +1378,13 @@ namespace PvPS2C
 						string strLog = string.Empty;
 						strLog += roomID.ToString() + ",";
 						strLog += StoryBookResult + ",";
-						NotifyCallFromStub((Nettention.Proud.RmiID)Common.MessageID.PvP_EndStoryNotify, RmiName_EndStoryNotify, strLog);
+						NotifyCallFromStub((Nettention.Proud.RmiID)Common.EndStoryNotify, RmiName_EndStoryNotify, strLog);
 					}
 
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.BeforeRmiSummary summary = new Nettention.Proud.BeforeRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_EndStoryNotify;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.EndStoryNotify;
 						summary.rmiName = RmiName_EndStoryNotify;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -1400,7 +1400,7 @@ namespace PvPS2C
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.AfterRmiSummary summary = new Nettention.Proud.AfterRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_EndStoryNotify;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.EndStoryNotify;
 						summary.rmiName = RmiName_EndStoryNotify;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -1410,7 +1410,7 @@ namespace PvPS2C
 
 				}
 				return true;
-			case (ushort)Common.MessageID.PvP_LoadingDoneRet:
+			case (ushort)Common.LoadingDoneRet:
 				{
 					Nettention.Proud.RmiContext rmiContext = new Nettention.Proud.RmiContext();
 					rmiContext.sentFrom = pa.RemoteHostID;
@@ -1426,13 +1426,13 @@ namespace PvPS2C
 					{
 						string strLog = string.Empty;
 						strLog += errorCode.ToString() + ",";
-						NotifyCallFromStub((Nettention.Proud.RmiID)Common.MessageID.PvP_LoadingDoneRet, RmiName_LoadingDoneRet, strLog);
+						NotifyCallFromStub((Nettention.Proud.RmiID)Common.LoadingDoneRet, RmiName_LoadingDoneRet, strLog);
 					}
 
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.BeforeRmiSummary summary = new Nettention.Proud.BeforeRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_LoadingDoneRet;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.LoadingDoneRet;
 						summary.rmiName = RmiName_LoadingDoneRet;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -1448,7 +1448,7 @@ namespace PvPS2C
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.AfterRmiSummary summary = new Nettention.Proud.AfterRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_LoadingDoneRet;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.LoadingDoneRet;
 						summary.rmiName = RmiName_LoadingDoneRet;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -1458,7 +1458,7 @@ namespace PvPS2C
 
 				}
 				return true;
-			case (ushort)Common.MessageID.PvP_AllReadyStartGame:
+			case (ushort)Common.AllReadyStartGame:
 				{
 					Nettention.Proud.RmiContext rmiContext = new Nettention.Proud.RmiContext();
 					rmiContext.sentFrom = pa.RemoteHostID;
@@ -1471,13 +1471,13 @@ namespace PvPS2C
 					if(enableNotifyCallFromStub)
 					{
 						string strLog = string.Empty;
-						NotifyCallFromStub((Nettention.Proud.RmiID)Common.MessageID.PvP_AllReadyStartGame, RmiName_AllReadyStartGame, strLog);
+						NotifyCallFromStub((Nettention.Proud.RmiID)Common.AllReadyStartGame, RmiName_AllReadyStartGame, strLog);
 					}
 
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.BeforeRmiSummary summary = new Nettention.Proud.BeforeRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_AllReadyStartGame;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.AllReadyStartGame;
 						summary.rmiName = RmiName_AllReadyStartGame;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -1493,7 +1493,7 @@ namespace PvPS2C
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.AfterRmiSummary summary = new Nettention.Proud.AfterRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_AllReadyStartGame;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.AllReadyStartGame;
 						summary.rmiName = RmiName_AllReadyStartGame;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -1503,7 +1503,7 @@ namespace PvPS2C
 
 				}
 				return true;
-			case (ushort)Common.MessageID.PvP_KillMonsterRet:
+			case (ushort)Common.KillMonsterRet:
 				{
 					Nettention.Proud.RmiContext rmiContext = new Nettention.Proud.RmiContext();
 					rmiContext.sentFrom = pa.RemoteHostID;
@@ -1530,13 +1530,13 @@ namespace PvPS2C
 						strLog += roomID.ToString() + ",";
 						strLog += charUID.ToString() + ",";
 						strLog += trgMonsterTID.ToString() + ",";
-						NotifyCallFromStub((Nettention.Proud.RmiID)Common.MessageID.PvP_KillMonsterRet, RmiName_KillMonsterRet, strLog);
+						NotifyCallFromStub((Nettention.Proud.RmiID)Common.KillMonsterRet, RmiName_KillMonsterRet, strLog);
 					}
 
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.BeforeRmiSummary summary = new Nettention.Proud.BeforeRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_KillMonsterRet;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.KillMonsterRet;
 						summary.rmiName = RmiName_KillMonsterRet;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -1552,7 +1552,7 @@ namespace PvPS2C
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.AfterRmiSummary summary = new Nettention.Proud.AfterRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_KillMonsterRet;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.KillMonsterRet;
 						summary.rmiName = RmiName_KillMonsterRet;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -1562,7 +1562,7 @@ namespace PvPS2C
 
 				}
 				return true;
-			case (ushort)Common.MessageID.PvP_GiveupStoryNotify:
+			case (ushort)Common.GiveupStoryNotify:
 				{
 					Nettention.Proud.RmiContext rmiContext = new Nettention.Proud.RmiContext();
 					rmiContext.sentFrom = pa.RemoteHostID;
@@ -1579,13 +1579,13 @@ namespace PvPS2C
 					{
 						string strLog = string.Empty;
 						strLog += characterUID.ToString() + ",";
-						NotifyCallFromStub((Nettention.Proud.RmiID)Common.MessageID.PvP_GiveupStoryNotify, RmiName_GiveupStoryNotify, strLog);
+						NotifyCallFromStub((Nettention.Proud.RmiID)Common.GiveupStoryNotify, RmiName_GiveupStoryNotify, strLog);
 					}
 
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.BeforeRmiSummary summary = new Nettention.Proud.BeforeRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_GiveupStoryNotify;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.GiveupStoryNotify;
 						summary.rmiName = RmiName_GiveupStoryNotify;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -1601,7 +1601,7 @@ namespace PvPS2C
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.AfterRmiSummary summary = new Nettention.Proud.AfterRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_GiveupStoryNotify;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.GiveupStoryNotify;
 						summary.rmiName = RmiName_GiveupStoryNotify;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -1611,7 +1611,7 @@ namespace PvPS2C
 
 				}
 				return true;
-			case (ushort)Common.MessageID.PvP_UserLevelupNotify:
+			case (ushort)Common.UserLevelupNotify:
 				{
 					Nettention.Proud.RmiContext rmiContext = new Nettention.Proud.RmiContext();
 					rmiContext.sentFrom = pa.RemoteHostID;
@@ -1634,13 +1634,13 @@ namespace PvPS2C
 						strLog += roomID.ToString() + ",";
 						strLog += charUID.ToString() + ",";
 						strLog += afterLevel.ToString() + ",";
-						NotifyCallFromStub((Nettention.Proud.RmiID)Common.MessageID.PvP_UserLevelupNotify, RmiName_UserLevelupNotify, strLog);
+						NotifyCallFromStub((Nettention.Proud.RmiID)Common.UserLevelupNotify, RmiName_UserLevelupNotify, strLog);
 					}
 
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.BeforeRmiSummary summary = new Nettention.Proud.BeforeRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_UserLevelupNotify;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.UserLevelupNotify;
 						summary.rmiName = RmiName_UserLevelupNotify;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -1656,7 +1656,7 @@ namespace PvPS2C
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.AfterRmiSummary summary = new Nettention.Proud.AfterRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_UserLevelupNotify;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.UserLevelupNotify;
 						summary.rmiName = RmiName_UserLevelupNotify;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -1666,7 +1666,7 @@ namespace PvPS2C
 
 				}
 				return true;
-			case (ushort)Common.MessageID.PvP_UpdatePetLevelRet:
+			case (ushort)Common.UpdatePetLevelRet:
 				{
 					Nettention.Proud.RmiContext rmiContext = new Nettention.Proud.RmiContext();
 					rmiContext.sentFrom = pa.RemoteHostID;
@@ -1688,13 +1688,13 @@ namespace PvPS2C
 						strLog += petUID.ToString() + ",";
 						strLog += level.ToString() + ",";
 						strLog += curExp.ToString() + ",";
-						NotifyCallFromStub((Nettention.Proud.RmiID)Common.MessageID.PvP_UpdatePetLevelRet, RmiName_UpdatePetLevelRet, strLog);
+						NotifyCallFromStub((Nettention.Proud.RmiID)Common.UpdatePetLevelRet, RmiName_UpdatePetLevelRet, strLog);
 					}
 
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.BeforeRmiSummary summary = new Nettention.Proud.BeforeRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_UpdatePetLevelRet;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.UpdatePetLevelRet;
 						summary.rmiName = RmiName_UpdatePetLevelRet;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -1710,7 +1710,7 @@ namespace PvPS2C
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.AfterRmiSummary summary = new Nettention.Proud.AfterRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_UpdatePetLevelRet;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.UpdatePetLevelRet;
 						summary.rmiName = RmiName_UpdatePetLevelRet;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -1720,7 +1720,7 @@ namespace PvPS2C
 
 				}
 				return true;
-			case (ushort)Common.MessageID.PvP_RoomStartCountRet:
+			case (ushort)Common.RoomStartCountRet:
 				{
 					Nettention.Proud.RmiContext rmiContext = new Nettention.Proud.RmiContext();
 					rmiContext.sentFrom = pa.RemoteHostID;
@@ -1739,13 +1739,13 @@ namespace PvPS2C
 						string strLog = string.Empty;
 						strLog += errorCode.ToString() + ",";
 						strLog += roomID.ToString() + ",";
-						NotifyCallFromStub((Nettention.Proud.RmiID)Common.MessageID.PvP_RoomStartCountRet, RmiName_RoomStartCountRet, strLog);
+						NotifyCallFromStub((Nettention.Proud.RmiID)Common.RoomStartCountRet, RmiName_RoomStartCountRet, strLog);
 					}
 
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.BeforeRmiSummary summary = new Nettention.Proud.BeforeRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_RoomStartCountRet;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.RoomStartCountRet;
 						summary.rmiName = RmiName_RoomStartCountRet;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -1761,7 +1761,7 @@ namespace PvPS2C
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.AfterRmiSummary summary = new Nettention.Proud.AfterRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_RoomStartCountRet;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.RoomStartCountRet;
 						summary.rmiName = RmiName_RoomStartCountRet;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -1771,7 +1771,7 @@ namespace PvPS2C
 
 				}
 				return true;
-			case (ushort)Common.MessageID.PvP_RoomStartCountNotify:
+			case (ushort)Common.RoomStartCountNotify:
 				{
 					Nettention.Proud.RmiContext rmiContext = new Nettention.Proud.RmiContext();
 					rmiContext.sentFrom = pa.RemoteHostID;
@@ -1784,13 +1784,13 @@ namespace PvPS2C
 					if(enableNotifyCallFromStub)
 					{
 						string strLog = string.Empty;
-						NotifyCallFromStub((Nettention.Proud.RmiID)Common.MessageID.PvP_RoomStartCountNotify, RmiName_RoomStartCountNotify, strLog);
+						NotifyCallFromStub((Nettention.Proud.RmiID)Common.RoomStartCountNotify, RmiName_RoomStartCountNotify, strLog);
 					}
 
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.BeforeRmiSummary summary = new Nettention.Proud.BeforeRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_RoomStartCountNotify;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.RoomStartCountNotify;
 						summary.rmiName = RmiName_RoomStartCountNotify;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -1806,7 +1806,7 @@ namespace PvPS2C
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.AfterRmiSummary summary = new Nettention.Proud.AfterRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_RoomStartCountNotify;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.RoomStartCountNotify;
 						summary.rmiName = RmiName_RoomStartCountNotify;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -1816,7 +1816,7 @@ namespace PvPS2C
 
 				}
 				return true;
-			case (ushort)Common.MessageID.PvP_OpenMyRoomSlotQuickJoinRet:
+			case (ushort)Common.OpenMyRoomSlotQuickJoinRet:
 				{
 					Nettention.Proud.RmiContext rmiContext = new Nettention.Proud.RmiContext();
 					rmiContext.sentFrom = pa.RemoteHostID;
@@ -1835,13 +1835,13 @@ namespace PvPS2C
 						string strLog = string.Empty;
 						strLog += errorCode.ToString() + ",";
 						strLog += slotNumber.ToString() + ",";
-						NotifyCallFromStub((Nettention.Proud.RmiID)Common.MessageID.PvP_OpenMyRoomSlotQuickJoinRet, RmiName_OpenMyRoomSlotQuickJoinRet, strLog);
+						NotifyCallFromStub((Nettention.Proud.RmiID)Common.OpenMyRoomSlotQuickJoinRet, RmiName_OpenMyRoomSlotQuickJoinRet, strLog);
 					}
 
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.BeforeRmiSummary summary = new Nettention.Proud.BeforeRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_OpenMyRoomSlotQuickJoinRet;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.OpenMyRoomSlotQuickJoinRet;
 						summary.rmiName = RmiName_OpenMyRoomSlotQuickJoinRet;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -1857,7 +1857,7 @@ namespace PvPS2C
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.AfterRmiSummary summary = new Nettention.Proud.AfterRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_OpenMyRoomSlotQuickJoinRet;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.OpenMyRoomSlotQuickJoinRet;
 						summary.rmiName = RmiName_OpenMyRoomSlotQuickJoinRet;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -1867,7 +1867,7 @@ namespace PvPS2C
 
 				}
 				return true;
-			case (ushort)Common.MessageID.PvP_InviteRoomFriendOrGuildRet:
+			case (ushort)Common.InviteRoomFriendOrGuildRet:
 				{
 					Nettention.Proud.RmiContext rmiContext = new Nettention.Proud.RmiContext();
 					rmiContext.sentFrom = pa.RemoteHostID;
@@ -1886,13 +1886,13 @@ namespace PvPS2C
 						string strLog = string.Empty;
 						strLog += errorCode.ToString() + ",";
 						strLog += slotNumber.ToString() + ",";
-						NotifyCallFromStub((Nettention.Proud.RmiID)Common.MessageID.PvP_InviteRoomFriendOrGuildRet, RmiName_InviteRoomFriendOrGuildRet, strLog);
+						NotifyCallFromStub((Nettention.Proud.RmiID)Common.InviteRoomFriendOrGuildRet, RmiName_InviteRoomFriendOrGuildRet, strLog);
 					}
 
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.BeforeRmiSummary summary = new Nettention.Proud.BeforeRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_InviteRoomFriendOrGuildRet;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.InviteRoomFriendOrGuildRet;
 						summary.rmiName = RmiName_InviteRoomFriendOrGuildRet;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -1908,7 +1908,7 @@ namespace PvPS2C
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.AfterRmiSummary summary = new Nettention.Proud.AfterRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_InviteRoomFriendOrGuildRet;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.InviteRoomFriendOrGuildRet;
 						summary.rmiName = RmiName_InviteRoomFriendOrGuildRet;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -1918,7 +1918,7 @@ namespace PvPS2C
 
 				}
 				return true;
-			case (ushort)Common.MessageID.PvP_ChangeRoomSlotStateNotify:
+			case (ushort)Common.ChangeRoomSlotStateNotify:
 				{
 					Nettention.Proud.RmiContext rmiContext = new Nettention.Proud.RmiContext();
 					rmiContext.sentFrom = pa.RemoteHostID;
@@ -1939,13 +1939,13 @@ namespace PvPS2C
 						string strLog = string.Empty;
 						strLog += roomID.ToString() + ",";
 						strLog += roomSlotArray + ",";
-						NotifyCallFromStub((Nettention.Proud.RmiID)Common.MessageID.PvP_ChangeRoomSlotStateNotify, RmiName_ChangeRoomSlotStateNotify, strLog);
+						NotifyCallFromStub((Nettention.Proud.RmiID)Common.ChangeRoomSlotStateNotify, RmiName_ChangeRoomSlotStateNotify, strLog);
 					}
 
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.BeforeRmiSummary summary = new Nettention.Proud.BeforeRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_ChangeRoomSlotStateNotify;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.ChangeRoomSlotStateNotify;
 						summary.rmiName = RmiName_ChangeRoomSlotStateNotify;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -1961,7 +1961,7 @@ namespace PvPS2C
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.AfterRmiSummary summary = new Nettention.Proud.AfterRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_ChangeRoomSlotStateNotify;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.ChangeRoomSlotStateNotify;
 						summary.rmiName = RmiName_ChangeRoomSlotStateNotify;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -1971,7 +1971,7 @@ namespace PvPS2C
 
 				}
 				return true;
-			case (ushort)Common.MessageID.PvP_ReconnectStoryBookRet:
+			case (ushort)Common.ReconnectStoryBookRet:
 				{
 					Nettention.Proud.RmiContext rmiContext = new Nettention.Proud.RmiContext();
 					rmiContext.sentFrom = pa.RemoteHostID;
@@ -1987,13 +1987,13 @@ namespace PvPS2C
 					{
 						string strLog = string.Empty;
 						strLog += errorCode.ToString() + ",";
-						NotifyCallFromStub((Nettention.Proud.RmiID)Common.MessageID.PvP_ReconnectStoryBookRet, RmiName_ReconnectStoryBookRet, strLog);
+						NotifyCallFromStub((Nettention.Proud.RmiID)Common.ReconnectStoryBookRet, RmiName_ReconnectStoryBookRet, strLog);
 					}
 
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.BeforeRmiSummary summary = new Nettention.Proud.BeforeRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_ReconnectStoryBookRet;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.ReconnectStoryBookRet;
 						summary.rmiName = RmiName_ReconnectStoryBookRet;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -2009,7 +2009,7 @@ namespace PvPS2C
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.AfterRmiSummary summary = new Nettention.Proud.AfterRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_ReconnectStoryBookRet;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.ReconnectStoryBookRet;
 						summary.rmiName = RmiName_ReconnectStoryBookRet;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -2019,7 +2019,7 @@ namespace PvPS2C
 
 				}
 				return true;
-			case (ushort)Common.MessageID.PvP_ResurrectionRet:
+			case (ushort)Common.ResurrectionRet:
 				{
 					Nettention.Proud.RmiContext rmiContext = new Nettention.Proud.RmiContext();
 					rmiContext.sentFrom = pa.RemoteHostID;
@@ -2035,13 +2035,13 @@ namespace PvPS2C
 					{
 						string strLog = string.Empty;
 						strLog += errorCode.ToString() + ",";
-						NotifyCallFromStub((Nettention.Proud.RmiID)Common.MessageID.PvP_ResurrectionRet, RmiName_ResurrectionRet, strLog);
+						NotifyCallFromStub((Nettention.Proud.RmiID)Common.ResurrectionRet, RmiName_ResurrectionRet, strLog);
 					}
 
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.BeforeRmiSummary summary = new Nettention.Proud.BeforeRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_ResurrectionRet;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.ResurrectionRet;
 						summary.rmiName = RmiName_ResurrectionRet;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;
@@ -2057,7 +2057,7 @@ namespace PvPS2C
 					if(enableStubProfiling)
 					{
 						Nettention.Proud.AfterRmiSummary summary = new Nettention.Proud.AfterRmiSummary();
-						summary.rmiID = (Nettention.Proud.RmiID)Common.MessageID.PvP_ResurrectionRet;
+						summary.rmiID = (Nettention.Proud.RmiID)Common.ResurrectionRet;
 						summary.rmiName = RmiName_ResurrectionRet;
 						summary.hostID = remote;
 						summary.hostTag = hostTag;

@@ -26,6 +26,6 @@ namespace Shared
         /// </summary>
         public short    BuySkillPoint;   //캐릭터의 구매 스킬 포인트(잘못된 설계로 추가됨)
         public DateTime LastClearTimeDailyDungeon;//마지막 던전 정복 시간. - 클라에서 던전 데이터 저장하는 용도로 사용한다.
-        public ENGINE.PcLevelData CharBaseData;//캐릭터 기본 능력치.
+        public RecPcLevelTable CharBaseData;//캐릭터 기본 능력치.
     }
 }

@@ -23,9 +23,9 @@ namespace Shared
         public int	    Socket2		;   // 펫의 소켓 아이템 ID
 
         // Client PC 개인에게 있는 펫 정보
-        public PetData		    refPetDataDesc;
-        public PetDetailData	refPetDataDetail;
-        public PetLevelData	    refPetDataStat;
+        public RecPetTable		    refPetDataDesc;
+        public RecPetDetailTable	refPetDataDetail;
+        public RecPetLevelTable	    refPetDataStat;
 
         public byte		Strengthen;    // (아이템) 강화수치와 plus를 해야하기 때문에 별도로 클라에서 관리함.
 

@@ -108,7 +108,7 @@ namespace Shared
         public ItemInfo GetEquipItemInfo(eEquipType type, bool costume = false)
         {
             // NONE never matches a slot, so it returns null without scanning.
-            if (eEquipType.NONE == type) return null;
+            if (eEquipType.None == type) return null;
 
             List<ItemInfo> checkList = costume ? CostumeItemList : EquipItemList;
             for (int i = 0; i < checkList.Count; i++)
@@ -254,7 +254,7 @@ namespace Shared
             // Slots run from 0 to 8 only, so an item with EquipPos 9 is never counted here.
             for (int i = 0; i < 9; i++)
             {
-                if (eEquipType.NONE == (eEquipType)i) continue;
+                if (eEquipType.None == (eEquipType)i) continue;
 
                 // 착용한 파츠의 옵션 능력치 계산
                 ItemInfo itemInfo = GetEquipItemInfo((eEquipType)i);

@@ -29,7 +29,7 @@ namespace Shared
         public long             Option2         ;
         public long             Option3         ;
 
-        public ItemData RefItemData;  // 셀렉한 아이템에 대한 상품 정보
+        public RecItemTable RefItemData;  // 셀렉한 아이템에 대한 상품 정보
 
         /// <summary>
         /// Shallow copy: RefItemData stays shared with the original item.

@@ -9,7 +9,7 @@ namespace Shared
     {
         public int       SkillTID;
         public byte      EquipPos;
-        public SkillLevelData RefSkillLvData;
+        public RecSkillLevelTable RefSkillLvData;
     }
 
     public class PassiveSkillInfo

@@ -1,0 +1,6 @@
+/// <summary>
+/// Who a log file belongs to.
+/// </summary>
+public enum ELogUser
+{
+}

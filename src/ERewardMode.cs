@@ -1,0 +1,9 @@
+/// <summary>
+/// Where the reward screen is shown.
+/// </summary>
+public enum ERewardMode
+{
+	Home = 0,
+	GameInfinityTower,
+	GameOther,
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Skill table Kind of a recovery skill: what it restores.
+/// </summary>
+public enum ESRecoveryKind
+{
+	HP,
+	MP,
+}

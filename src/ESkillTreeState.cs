@@ -1,0 +1,9 @@
+/// <summary>
+/// Mode of the skill tree screen.
+/// </summary>
+public enum ESkillTreeState
+{
+	Normal = 0,
+	VirtualLearn,
+	VirtualEquip,
+}

@@ -1,0 +1,11 @@
+/// <summary>
+/// Summon table Type.
+/// </summary>
+public enum ESmType
+{
+	PoisonCircle,
+	EffectArea,
+	EffectAct,
+	Tornado,
+	MachineGun,
+}

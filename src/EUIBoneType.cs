@@ -1,0 +1,9 @@
+/// <summary>
+/// Kind of widget a UI bone holds.
+/// </summary>
+public enum EUIBoneType
+{
+	None = 0,
+	UISprite,
+	UITexture,
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Item option rows keyed by TID.
+/// </summary>
+public class ItemOptionTable : SingletonSD<ItemOptionTable, int, RecItemOptionTable>
+{
+}

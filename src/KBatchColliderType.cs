@@ -1,0 +1,7 @@
+/// <summary>
+/// Kind of collider saved with a batch object.
+/// </summary>
+public enum KBatchColliderType
+{
+	Box = 0,
+}

@@ -1,0 +1,14 @@
+namespace KClient
+{
+	/// <summary>
+	/// Item division (ItemTable.Type).
+	/// </summary>
+	public enum ITEMDIVTYPE
+	{
+		EQUIP = 1,
+		COSTUME,
+		GOODS,
+		GEM,
+		PET,
+	}
+}

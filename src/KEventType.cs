@@ -1,0 +1,36 @@
+/// <summary>
+/// Event ids KEventManager keys its delegates on; a key holds the member name.
+/// </summary>
+public enum KEventType
+{
+	GetCharReference,
+	ReleaseAbnormalStruck,
+	CreateHeadUpFx,
+	CreateFootFx,
+	ApplyAbnormalStruck,
+	DisplayCurrentMailTab,
+	ShowGambleBoxOpenning,
+	GoToNormalState,
+	LearnSkillRet,
+	EquipSkillRet,
+	ResetSkillRet,
+	ResetQuest,
+	DisplayQuestList,
+	ProgressQuestRet,
+	ProgressQuest_MultiAndRet,
+	FinishQuestRet,
+	ProgressMissionRet,
+	FinishMissionRet,
+	UpdateMissionRepeatCount,
+	RegisterOGPCouponRet,
+	RegisterCommonCouponRet,
+	UseSkill,
+	ReleaseSkillBuffStruck,
+	CreateHeadUpFxSB,
+	ApplySkillBuffStruck,
+	SynchronizeSummon,
+	CreateBulletFx,
+	ApplyActionAttack,
+	ReleaseActionAttack,
+	SelectDefaultQuestItem,
+}

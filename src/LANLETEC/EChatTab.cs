@@ -1,0 +1,13 @@
+namespace LANLETEC
+{
+    /// <summary>
+    /// Tabs of the chat popup.
+    /// </summary>
+    public enum EChatTab
+    {
+        Normal,
+        Party,
+        Whisper,
+        Guild,
+    }
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Character level reference rows keyed by TID.
+/// </summary>
+public class PCLevelRefTable : SingletonSD<PCLevelRefTable, int, RecPCLevelRefTable>
+{
+}

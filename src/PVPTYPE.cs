@@ -1,0 +1,7 @@
+/// <summary>
+/// PvP kind (PVPTable.Type).
+/// </summary>
+public enum PVPTYPE
+{
+	PETPVP = 2,
+}

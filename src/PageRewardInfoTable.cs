@@ -1,0 +1,6 @@
+/// <summary>
+/// Page reward rows keyed by TID.
+/// </summary>
+public class PageRewardInfoTable : SingletonSD<PageRewardInfoTable, int, RecPageRewardInfoTable>
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Character creation rows keyed by Class.
+/// </summary>
+public class PcCreateTable : SingletonSD<PcCreateTable, int, RecPcCreateTable>
+{
+}

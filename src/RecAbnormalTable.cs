@@ -1,0 +1,4 @@
+public class RecAbnormalTable
+{
+	public int TID;
+}

@@ -1,0 +1,4 @@
+public class RecAimTable
+{
+	public int TID;
+}

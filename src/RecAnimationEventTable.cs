@@ -1,0 +1,4 @@
+public class RecAnimationEventTable
+{
+	public int TID;
+}

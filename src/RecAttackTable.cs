@@ -1,0 +1,4 @@
+public class RecAttackTable
+{
+	public int TID;
+}

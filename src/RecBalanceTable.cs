@@ -1,0 +1,4 @@
+public class RecBalanceTable
+{
+	public int TID;
+}

@@ -1,0 +1,4 @@
+public class RecBookContentsTable
+{
+	public int TID;
+}

@@ -1,0 +1,4 @@
+public class RecBookDetailTable
+{
+	public int TID;
+}

@@ -1,0 +1,4 @@
+public class RecBookWorldmapTable
+{
+	public int TID;
+}

@@ -1,0 +1,4 @@
+public class RecBulletTable
+{
+	public int TID;
+}

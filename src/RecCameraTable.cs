@@ -1,0 +1,4 @@
+public class RecCameraTable
+{
+	public int TID;
+}

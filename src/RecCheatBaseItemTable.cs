@@ -1,0 +1,4 @@
+public class RecCheatBaseItemTable
+{
+	public int TID;
+}

@@ -1,0 +1,4 @@
+public class RecChrAniTable
+{
+	public int TID;
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Stage kind whose passive skills are looked up.
+/// </summary>
+public enum STAGEMODE
+{
+	INFINITYTOWER = 1,
+}

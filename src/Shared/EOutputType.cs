@@ -1,0 +1,9 @@
+namespace Shared
+{
+    // GambleItemOutput.OutputType
+    public enum EOutputType
+    {
+        Item,
+        ItemSet,
+    }
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Summon rows keyed by TID.
+/// </summary>
+public class SummonTable : SingletonSD<SummonTable, int, RecSummonTable>
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Tutorial rows keyed by TID.
+/// </summary>
+public class TutorialTable : SingletonSD<TutorialTable, int, RecTutorialTable>
+{
+}

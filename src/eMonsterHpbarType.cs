@@ -1,0 +1,7 @@
+/// <summary>
+/// Npc table HpbarType.
+/// </summary>
+public enum eMonsterHpbarType
+{
+	HIDDEN = 0,
+}

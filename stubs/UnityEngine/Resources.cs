@@ -1,0 +1,123 @@
+// Stand-in for the Unity engine: Resources, TextAsset, PlayerPrefs and Debug.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Text;
+using System.Text.Json;
+
+namespace UnityEngine
+{
+	public class TextAsset : Object
+	{
+		readonly byte[] m_Bytes;
+		public TextAsset() : this(new byte[0]) { }
+		internal TextAsset(byte[] bytes) { m_Bytes = bytes; }
+		public string text { get { return new UTF8Encoding(false).GetString(m_Bytes).TrimStart('\uFEFF'); } }
+		public byte[] bytes { get { return m_Bytes; } }
+		public override string ToString() { return text; }
+	}
+
+	// Only text assets are files here; art is not shipped, so loading it gives null as for a missing asset.
+	public static class Resources
+	{
+		static readonly string[] s_TextExtensions = { ".txt", ".json", ".bytes", ".xml", ".csv" };
+		static readonly Dictionary<string, TextAsset> s_Loaded = new Dictionary<string, TextAsset>();
+
+		public static Object Load(string path) { return Load(path, typeof(Object)); }
+		public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
+		public static Object Load(string path, Type systemTypeInstance)
+		{
+			if (!systemTypeInstance.IsAssignableFrom(typeof(TextAsset))) return null;
+			string full = Path.Combine(UnityPlayer.ResourcesPath, path);
+			foreach (string ext in s_TextExtensions)
+			{
+				string file = full + ext;
+				if (!File.Exists(file)) continue;
+				lock (s_Loaded)
+				{
+					if (s_Loaded.TryGetValue(file, out TextAsset cached) && cached) return cached;
+					TextAsset asset = new TextAsset(File.ReadAllBytes(file));
+					asset.name = Path.GetFileName(path);
+					s_Loaded[file] = asset;
+					return asset;
+				}
+			}
+			return null;
+		}
+		public static AsyncOperation UnloadUnusedAssets()
+		{
+			lock (s_Loaded) s_Loaded.Clear();
+			return new AsyncOperation { m_IsDone = true };
+		}
+	}
+
+	public static class PlayerPrefs
+	{
+		static Dictionary<string, string> s_Values;
+
+		static string FilePath { get { return Path.Combine(UnityPlayer.PersistentDataPath, "PlayerPrefs.json"); } }
+		static Dictionary<string, string> Values
+		{
+			get
+			{
+				if (s_Values != null) return s_Values;
+				s_Values = new Dictionary<string, string>();
+				try
+				{
+					if (File.Exists(FilePath)) s_Values = JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(FilePath)) ?? s_Values;
+				}
+				catch (Exception e) { Debug.LogWarning("PlayerPrefs: " + e.Message); }
+				return s_Values;
+			}
+		}
+		internal static void Reload() { s_Values = null; }
+
+		static void Set(string key, string value) { Values[key] = value; Save(); }
+		static bool TryGet(string key, char kind, out string value)
+		{
+			value = null;
+			if (!Values.TryGetValue(key, out string v) || v.Length < 2 || v[0] != kind) return false;
+			value = v.Substring(2);
+			return true;
+		}
+
+		public static void SetInt(string key, int value) { Set(key, "i:" + value.ToString(CultureInfo.InvariantCulture)); }
+		public static void SetFloat(string key, float value) { Set(key, "f:" + value.ToString("R", CultureInfo.InvariantCulture)); }
+		public static void SetString(string key, string value) { Set(key, "s:" + value); }
+		public static int GetInt(string key, int defaultValue = 0) { return TryGet(key, 'i', out string v) ? int.Parse(v, CultureInfo.InvariantCulture) : defaultValue; }
+		public static float GetFloat(string key, float defaultValue = 0f) { return TryGet(key, 'f', out string v) ? float.Parse(v, CultureInfo.InvariantCulture) : defaultValue; }
+		public static string GetString(string key, string defaultValue = "") { return TryGet(key, 's', out string v) ? v : defaultValue; }
+		public static bool HasKey(string key) { return Values.ContainsKey(key); }
+		public static void DeleteKey(string key) { if (Values.Remove(key)) Save(); }
+		public static void DeleteAll() { Values.Clear(); Save(); }
+		public static void Save()
+		{
+			try
+			{
+				Directory.CreateDirectory(UnityPlayer.PersistentDataPath);
+				File.WriteAllText(FilePath, JsonSerializer.Serialize(Values));
+			}
+			catch (Exception e) { Debug.LogWarning("PlayerPrefs: " + e.Message); }
+		}
+	}
+
+	public static class Debug
+	{
+		static void Write(LogType type, string message, string stackTrace)
+		{
+			if (type == LogType.Log) Console.Out.WriteLine(message);
+			else Console.Error.WriteLine(type + ": " + message);
+			Application.LogCallback callback = Application.s_LogCallback;
+			if (callback != null) callback(message, stackTrace ?? "", type);
+		}
+		public static void Log(object message) { Write(LogType.Log, message != null ? message.ToString() : "Null", null); }
+		public static void Log(object message, Object context) { Log(message); }
+		public static void LogWarning(object message) { Write(LogType.Warning, message != null ? message.ToString() : "Null", null); }
+		public static void LogWarning(object message, Object context) { LogWarning(message); }
+		public static void LogError(object message) { Write(LogType.Error, message != null ? message.ToString() : "Null", null); }
+		public static void LogError(object message, Object context) { LogError(message); }
+		public static void LogException(Exception exception) { Write(LogType.Exception, exception.GetType().Name + ": " + exception.Message, exception.StackTrace); }
+		public static void Break() { Write(LogType.Warning, "Debug.Break", null); }
+	}
+}
