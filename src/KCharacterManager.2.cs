@@ -156,7 +156,7 @@ public class KCharacterManager : KSingleton<KCharacterManager>
 			// The facing direction points from the local character to the final spawn point.
 			Vector3 direction = (pos - localCharacter.transform.position).normalized;
 
-			KEnemy.CreateDynamicEnemy(npcTID, pos, direction);
+			KEnemy.CreateDynamicEnemy(npcTID, pos, direction, false);
 		}
 
 		return "Success.";

@@ -81,7 +81,7 @@ public class KItemShopBuyMessageBox : KMessageBox
 		{
 			petIcons[j].SetActive(false);
 		}
-		if (tabType == LANLETEC.SHOP_TAB.ITEM_EQUIP)
+		if (tabType == LANLETEC.SHOP_TAB.EQUIP)
 		{
 			itemBox[0].gameObject.SetActive(true);
 			itemBox[0].InitItem(shopTable);

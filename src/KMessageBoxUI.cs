@@ -340,7 +340,7 @@ public class KMessageBoxUI : LANLETEC.UIBaseRootEx
         StartCoroutine(DoShow(messageBox, recItemTable.Name, onMessageBoxEvent));
     }
 
-    public void ShowItemBuyResult(string titleName, RecShopTable shopTable, RecItemTable itemTable, OnMessageBoxEvent onMessageBoxEvent)
+    public void ShowItemBuyResult(string titleName, RecShopTable shopTable, RecItemTable itemTable, OnMessageBoxEvent onMessageBoxEvent = null)
     {
         // Buy results share the item result prefab and its cache field with compound results.
         if (itemCompoundAsset == null)
@@ -558,7 +558,7 @@ public class KMessageBoxUI : LANLETEC.UIBaseRootEx
     /// <summary>
     /// The guild detail popup gets its callback directly and is not run through a DoShow coroutine.
     /// </summary>
-    public void ShowGuildDetailPopup(LANLETEC.UIGuildDetailPopup.POPUPTYPE type, OnMessageBoxEvent onMessageBoxEvent)
+    public void ShowGuildDetailPopup(LANLETEC.UIGuildDetailPopup.POPUPTYPE type, OnMessageBoxEvent onMessageBoxEvent = null)
     {
         if (guildDetailPopupAsset == null)
             guildDetailPopupAsset = ABI.AssetBundleMgr.LoadBundle("UI/IxroLia/Guild/GuildDetailPopup", false, ".txt");

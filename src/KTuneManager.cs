@@ -204,8 +204,8 @@ public class KTuneManager : KImmortalSingleton<KTuneManager>
 		eventParam.eventName = "LoginType";
 		// Login and OS events put the user's serial id in attribute1 so they can be tied to a
 		// player.
-		eventParam.itemName = FrontProxy.Ins.SelectedSNSLoginType.ToString();
-		eventParam.itemAttr1 = FrontProxy.Ins.UserSerialID; //server's personal id
+		eventParam.itemName = FrontServerEvent.Ins.SelectedSNSLoginType.ToString();
+		eventParam.itemAttr1 = FrontServerEvent.Ins.UserSerialID; //server's personal id
 
 		MATSDK.MATEvent matEvent = Make_MATEvent(eventParam);
         MATSDK.MATBinding.MeasureEvent(matEvent);
@@ -219,8 +219,8 @@ public class KTuneManager : KImmortalSingleton<KTuneManager>
 
 		MATEventParam eventParam = new MATEventParam();
 		eventParam.eventName = "OSType";
-		eventParam.itemName = FrontProxy.Ins.SelectedPlatformType.ToString();
-		eventParam.itemAttr1 = FrontProxy.Ins.UserSerialID; //server's personal id
+		eventParam.itemName = FrontServerEvent.Ins.SelectedPlatformType.ToString();
+		eventParam.itemAttr1 = FrontServerEvent.Ins.UserSerialID; //server's personal id
 
 		MATSDK.MATEvent matEvent = Make_MATEvent(eventParam);
         MATSDK.MATBinding.MeasureEvent(matEvent);

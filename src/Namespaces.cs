@@ -12,9 +12,12 @@ namespace KWarKEngine {}
 namespace KWeb {}
 namespace Layer {}
 namespace Network {}
+namespace P31.Task {}
+namespace P31RestKit.MiniJSON {}
 namespace Protocol {}
 namespace ProtocolMessage {}
 namespace ProtoBuf {}
+namespace Proud {}
 namespace ProudNet {}
 namespace SimpleDBNameSpaceforClient {}
 namespace Table {}

@@ -51,12 +51,12 @@ public class FinalDisplayData
     /// Functions
     ////////////////////////////////////////////////////////////////////////////////////////////////
 
-    public FinalDisplayData(Shared.E_CHATTING_TYPE ChatType, EDisplayTableType DisplayType, int DisplayTID, string DisplayMsg)
+    public FinalDisplayData(Shared.E_CHATTING_TYPE ChattingType, EDisplayTableType Type, int TID, string Msg)
     {
-        ChattingType = ChatType;
-        Type = DisplayType;
-        TID = DisplayTID;
-        Msg = DisplayMsg;
+        this.ChattingType = ChattingType;
+        this.Type = Type;
+        this.TID = TID;
+        this.Msg = Msg;
         // View stays 0 when the type names no table or the TID has no record.
         View = 0;
 

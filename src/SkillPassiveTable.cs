@@ -19,18 +19,18 @@ public class SkillPassiveTable : SingletonSD<SkillPassiveTable, int, RecSkillPas
             // The ushort cast wraps TIDs above 65535.
             if (item.Value.TID == (ushort)TID)
             {
-                passiveAttr[(int)eAbilType.스테AP] = item.Value.AP;
-                passiveAttr[(int)eAbilType.쿨감소] = item.Value.CD;
-                passiveAttr[(int)eAbilType.스킬공속] = item.Value.CR;
+                passiveAttr[(int)eAbilType.스테AP] = item.Value.APf;
+                passiveAttr[(int)eAbilType.쿨감소] = item.Value.CDf;
+                passiveAttr[(int)eAbilType.스킬공속] = item.Value.CRf;
                 passiveAttr[(int)eAbilType.발동쿨타임] = item.Value.coolTime;
-                passiveAttr[(int)eAbilType.스테DP] = item.Value.DP;
-                passiveAttr[(int)eAbilType.스테HP] = item.Value.HP;
-                passiveAttr[(int)eAbilType.HP회복] = item.Value.HPRegen;
-                passiveAttr[(int)eAbilType.스테MP] = item.Value.MP;
-                passiveAttr[(int)eAbilType.MP회복] = item.Value.MPRegen;
-                passiveAttr[(int)eAbilType.스테MR] = item.Value.MR;
-                passiveAttr[(int)eAbilType.명중률DODGE] = item.Value.SD;
-                passiveAttr[(int)eAbilType.스테SP] = item.Value.SP;
+                passiveAttr[(int)eAbilType.스테DP] = item.Value.DPf;
+                passiveAttr[(int)eAbilType.스테HP] = item.Value.HPf;
+                passiveAttr[(int)eAbilType.HP회복] = item.Value.hPRegen;
+                passiveAttr[(int)eAbilType.스테MP] = item.Value.MPf;
+                passiveAttr[(int)eAbilType.MP회복] = item.Value.mPRegen;
+                passiveAttr[(int)eAbilType.스테MR] = item.Value.MRf;
+                passiveAttr[(int)eAbilType.명중률DODGE] = item.Value.SDf;
+                passiveAttr[(int)eAbilType.스테SP] = item.Value.SPf;
 
                 return item.Value;
             }

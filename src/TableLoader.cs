@@ -86,7 +86,7 @@ public class TableLoader : Singleton<TableLoader>
         try
         {
 			// The ".txt" extension is passed because the JSON is stored as a Unity TextAsset.
-			TextAsset txtJson = ABI.AssetBundleMgr.LoadBundle(strFileName, assetExtName: ".txt") as TextAsset; 
+			TextAsset txtJson = ABI.AssetBundleMgr.LoadBundle(strFileName, Ext: ".txt") as TextAsset; 
 			
 			if (txtJson == null)
 			{

@@ -57,7 +57,7 @@ namespace LANLETEC
 
 			expGauge = transform.Find("Exp").gameObject.AddComponent<UIGaugeGroup>();
 
-			expGauge.InitGauge("bar", "Value");
+			expGauge.InitGauge("bar", "Value", string.Empty);
 
 
 

@@ -151,7 +151,7 @@ namespace LANLETEC
 		{
 			if (grid != null)
 			{
-				DestroyImmediateItems("EventAttendList");
+				DestroyImmediateItems("EventAttendList", true);
 			}
 		}
 	}

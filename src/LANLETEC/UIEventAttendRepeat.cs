@@ -108,7 +108,7 @@ namespace LANLETEC
 		{
 			if (grid != null)
 			{
-				DestroyImmediateItems("EventAttendList");
+				DestroyImmediateItems("EventAttendList", true);
 			}
 		}
 	}

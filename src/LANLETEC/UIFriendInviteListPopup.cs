@@ -141,7 +141,7 @@ namespace LANLETEC
 		/// </summary>
 		private IEnumerator DoDestroyItem(UIFriendInviteListPopupItem item)
 		{
-			DestroyItem(item);
+			DestroyItem(item, true);
 			// 이 뒤로는 이 아이템은 실제로 아직 붙어 있음.
 
 			yield return null;

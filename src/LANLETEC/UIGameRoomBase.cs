@@ -4,6 +4,7 @@ using UnityEngine;
 
 using Net;
 using Nettention.Proud;
+using Shared;
 
 namespace LANLETEC
 {
@@ -201,7 +202,7 @@ namespace LANLETEC
 					= (HostID remote, RmiContext rmiContext, int errorCode, int GoodsType, int GoodsTID) =>
 					{
 						KErrorCodeMgr.SetErrorCode(errorCode);
-						if (errorCode == ErrorCode.Success)
+						if (errorCode == (int)ErrorCode.Success)
 						{
 							serverState = ServerState.Success;
 							
@@ -258,7 +259,7 @@ namespace LANLETEC
 				= (HostID remote, RmiContext rmiContext, int errorCode, int equitItemUID, int unringItemUID, byte equipPos) =>
 				{
 					KErrorCodeMgr.SetErrorCode(errorCode);
-					if (errorCode == ErrorCode.Success)
+					if (errorCode == (int)ErrorCode.Success)
 					{
 						serverResult = ServerState.Success;
 						newEquipUID = equitItemUID;

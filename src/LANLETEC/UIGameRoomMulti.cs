@@ -290,14 +290,14 @@ namespace LANLETEC
 			{
 				eRoomSlotState roomSlotState = (eRoomSlotState)Slot.SlotState;
 
-				if (roomSlotState == eRoomSlotState.Empty || roomSlotState == eRoomSlotState.QuickJoin)
+				if (roomSlotState == eRoomSlotState.EmptySlot || roomSlotState == eRoomSlotState.QuickJoin)
 				{
-					if (roomSlotState == eRoomSlotState.Empty) 
+					if (roomSlotState == eRoomSlotState.EmptySlot) 
 						InviteButtonEnable = true;
 
 					RoomSlotList[Slot.SlotNumber].NoneSlot();
 
-					if (roomSlotState == eRoomSlotState.Empty)
+					if (roomSlotState == eRoomSlotState.EmptySlot)
 						RoomSlotList[Slot.SlotNumber].PublicSlot = false;
 					else if (roomSlotState == eRoomSlotState.QuickJoin)
 						RoomSlotList[Slot.SlotNumber].PublicSlot = true;

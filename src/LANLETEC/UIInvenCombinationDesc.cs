@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using Net;
+using Nettention.Proud;
 using UnityEngine;
 
 namespace LANLETEC
@@ -205,27 +206,27 @@ namespace LANLETEC
 			//무기
 			if (tableInfo.Kind == 1)
 			{
-				return SingletonSD<WeaponSynthesisTable, int, RecWeaponSynthesisTable>.Ins.IsExist((int)tableInfo.Rare, (int)tableInfo.Class);
+				return SingletonSD<WeaponSynthesisTable, int, RecWeaponSynthesisTable>.Ins.IsExist(tableInfo.Rare, tableInfo.Class);
 			}
 			//방어구
 			else if (tableInfo.Kind == 2)
 			{
-				return SingletonSD<ArmorSynthesisTable, int, RecArmorSynthesisTable>.Ins.IsExist((int)tableInfo.Rare, (int)tableInfo.Class);
+				return SingletonSD<ArmorSynthesisTable, int, RecArmorSynthesisTable>.Ins.IsExist(tableInfo.Rare, tableInfo.Class);
 			}
 			//머리
 			else if (tableInfo.Kind == 3)
 			{
-				return SingletonSD<HeadSynthesisTable, int, RecHeadSynthesisTable>.Ins.IsExist((int)tableInfo.Rare, (int)tableInfo.Class);
+				return SingletonSD<HeadSynthesisTable, int, RecHeadSynthesisTable>.Ins.IsExist(tableInfo.Rare, tableInfo.Class);
 			}
 			//목걸이
 			else if (tableInfo.Kind == 5)
 			{
-				return SingletonSD<NecklaceSynthesisTable, int, RecNecklaceSynthesisTable>.Ins.IsExist((int)tableInfo.Rare);
+				return SingletonSD<NecklaceSynthesisTable, int, RecNecklaceSynthesisTable>.Ins.IsExist(tableInfo.Rare);
 			}
 			//반지
 			else if (tableInfo.Kind == 4)
 			{
-				return SingletonSD<RingSynthesisTable, int, RecRingSynthesisTable>.Ins.IsExist((int)tableInfo.Rare);
+				return SingletonSD<RingSynthesisTable, int, RecRingSynthesisTable>.Ins.IsExist(tableInfo.Rare);
 			}
 
 			return false;
@@ -242,7 +243,7 @@ namespace LANLETEC
 			if (itemTableInfo.Type != 1)
 				return false;
 			
-			if (!SingletonSD<ItemExpTable, int, RecItemExpTable>.Ins.IsMaxLevel((int)itemTableInfo.Kind, (int)itemTableInfo.Rare, ItemInfo.ItemLv))
+			if (!SingletonSD<ItemExpTable, int, RecItemExpTable>.Ins.IsMaxLevel(itemTableInfo.Kind, itemTableInfo.Rare, ItemInfo.ItemLv))
 				return false;
 
 			if (ItemInfo.EquipPos != 0)

@@ -124,7 +124,7 @@ namespace LANLETEC
             RecItemTable itemTable = SingletonSD<ItemTable, int, RecItemTable>.Ins.GetRecord((int)itemInfo.ItemTID);
 
             RecExItemEnchantVariableTable itemEnchantVariableTable = SingletonSD<ItemEnchantVariableTable, int, RecExItemEnchantVariableTable>.Ins.GetRecord((int)itemTable.Rare);
-            int maxEnchanceLv = SingletonSD<ItemExpTable, int, RecItemExpTable>.Ins.GetEnchantMax((int)itemTable.ItemExpGroupID, (int)itemTable.Rare);
+            int maxEnchanceLv = SingletonSD<ItemExpTable, int, RecItemExpTable>.Ins.GetEnchantMax(itemTable.ItemExpGroupID, itemTable.Rare);
 
             // 현재 스텟정보
             KClient.ITEMOPTIONTYPE itemMainStatType = KClient.ITEMOPTIONTYPE.max;

@@ -607,7 +607,7 @@ namespace LANLETEC {
                 //탈착 알림
                 petInventoryPage.SetSelectPetStatus(KGlobalData.Ins.MyUserData.GetSelectPetData(
                     PETPOSITION.MAIN));
-                if (petInventoryPage.Tab == UIPetInventory.InventoryTab.InvenPetTab) {
+                if (petInventoryPage.Tab == UIPetInventory.TabState.TAB_PET) {
                     petInventoryPage.UpdatePetSlots();
                 }
                 // selectItemInfo still describes the removed gem here, because nothing has

@@ -199,7 +199,7 @@ namespace LANLETEC
 			characterExp = transform.Find(
 				"Camera/view/Anchor_Left/Char/gaugeExp" ).gameObject.AddComponent<UIGaugeGroup>( );
 			characterExp.InitGauge(
-				"gauge/bar", "Value" );
+				"gauge/bar", "Value", string.Empty );
 
 			RecPcExpTable recPcExpTable = SingletonSD<PcExpTable, int, RecPcExpTable>.Ins.GetRecord( KGlobalData.Ins.MyUserData.MyCharInfo.CharDisplayInfo.Level );
 			characterExp.MaxValue = recPcExpTable.Exp;
@@ -1166,7 +1166,7 @@ namespace LANLETEC
 					{
 						if(selectItemTable.Type == (int)KClient.ITEMDIVTYPE.PET)
 						{
-							KMessageBoxUI.ins.ShowPetItemDesc(selectInfo);
+							KMessageBoxUI.ins.ShowPetItemDesc(selectInfo, null);
 						}
 						else
 						{
@@ -1253,7 +1253,7 @@ namespace LANLETEC
 				Shared.ItemInfo itemInfo = KGlobalData.Ins.MyUserData.MyCharInfo.GetItemInfo( useSlot.UID, useItemTable.Type == (int)KClient.ITEMDIVTYPE.COSTUME ? true : false );
 
 				equipItemDesc.gameObject.SetActive( true );
-				equipItemDesc.SetItemInfo( itemInfo );
+				equipItemDesc.SetItemInfo( itemInfo, null );
 				equipItemDesc.HideAllButtons();
 			}
 		}

@@ -64,18 +64,18 @@ namespace LANLETEC
 
 
             // 탭버튼
-            this.tabButtons[(int)SHOP_TAB.EquipGroup] = SetChildButtonMessage("Camera/view/Anchor_Center/EquipGroup_Tab", "ClickTab").GetComponent<UIToggle>();
+            this.tabButtons[(int)SHOP_TAB.EQUIPGROUP] = SetChildButtonMessage("Camera/view/Anchor_Center/EquipGroup_Tab", "ClickTab").GetComponent<UIToggle>();
             this.tabButtons[(int)SHOP_TAB.EQUIP] = SetChildButtonMessage("Camera/view/Anchor_Center/Equip_Tab", "ClickTab").GetComponent<UIToggle>();
-            this.tabButtons[(int)SHOP_TAB.COSTUME] = SetChildButtonMessage("Camera/view/Anchor_Center/Custom_Tab", "ClickTab").GetComponent<UIToggle>();
+            this.tabButtons[(int)SHOP_TAB.CUSTOM] = SetChildButtonMessage("Camera/view/Anchor_Center/Custom_Tab", "ClickTab").GetComponent<UIToggle>();
             this.tabButtons[(int)SHOP_TAB.POTION] = SetChildButtonMessage("Camera/view/Anchor_Center/Potion_Tab", "ClickTab").GetComponent<UIToggle>();
             this.tabButtons[(int)SHOP_TAB.RUBY] = SetChildButtonMessage("Camera/view/Anchor_Center/Ruby_Tab", "ClickTab").GetComponent<UIToggle>();
             this.tabButtons[(int)SHOP_TAB.GIFT] = SetChildButtonMessage("Camera/view/Anchor_Center/Gift_Tab", "ClickTab").GetComponent<UIToggle>();
             this.tabButtons[(int)SHOP_TAB.PET] = SetChildButtonMessage("Camera/view/Anchor_Center/Pet_Tab", "ClickTab").GetComponent<UIToggle>();
 
 
-            this.tabPanels[(int)SHOP_TAB.EquipGroup] = transform.Find("Camera/view/Anchor_Center/EquipGroup_Panel").gameObject.AddComponent<UIItemShopEquipGroup>();
+            this.tabPanels[(int)SHOP_TAB.EQUIPGROUP] = transform.Find("Camera/view/Anchor_Center/EquipGroup_Panel").gameObject.AddComponent<UIItemShopEquipGroup>();
             this.tabPanels[(int)SHOP_TAB.EQUIP] = transform.Find("Camera/view/Anchor_Center/Equip_Panel").gameObject.AddComponent<UIItemShopGamble>();
-            this.tabPanels[(int)SHOP_TAB.COSTUME] = transform.Find("Camera/view/Anchor_Center/Custom_Panel").gameObject.AddComponent<UIItemShopCustom>();
+            this.tabPanels[(int)SHOP_TAB.CUSTOM] = transform.Find("Camera/view/Anchor_Center/Custom_Panel").gameObject.AddComponent<UIItemShopCustom>();
             this.tabPanels[(int)SHOP_TAB.POTION] = transform.Find("Camera/view/Anchor_Center/Potion_Panel").gameObject.AddComponent<UIItemShopPotion>();
             this.tabPanels[(int)SHOP_TAB.RUBY] = transform.Find("Camera/view/Anchor_Center/Ruby_Panel").gameObject.AddComponent<UIItemShopCurrency>();
             this.tabPanels[(int)SHOP_TAB.GIFT] = transform.Find("Camera/view/Anchor_Center/Gift_Panel").gameObject.AddComponent<UIItemShopGift>();
@@ -233,7 +233,7 @@ namespace LANLETEC
         public void ItemBuyProcess(RecShopTable shopTable)
         {
             //결제아이템
-            if (shopTable.BuyType == (int)SHOP_BUYTYPE.PAY)
+            if (shopTable.BuyType == (int)SHOP_BUYTYPE.CASH)
             {
                 //Guest로그인 경우
                 if (KGlobalData.Ins.IsGuestLogin)

@@ -261,7 +261,7 @@ namespace LANLETEC
 
 			eOSType PlatformType = GetPlatformType();
 
-			if (PlatformType != eOSType.Unkown)
+			if (PlatformType != eOSType.None)
 			{
 				SaveSNS(SNSLoginType);
 			}

@@ -1104,7 +1104,7 @@ namespace LANLETEC
 			{
 				KErrorCodeMgr.SetErrorCode(errorCode);
 				
-				if(errorCode == (int)KErrorCode.ServerErrorCode.Success)
+				if(errorCode == (int)Shared.ErrorCode.Success)
 				{
 					resultTakeOffPos	= equipPos;
 					serverState			= ServerState.Success;
@@ -1149,7 +1149,7 @@ namespace LANLETEC
 			Net.GameServerEvent.Ins.Stub.UpgradePetRet = (HostID remote, RmiContext rmiContext, int errorCode, int outPutPetTID) =>
 			{
 				KErrorCodeMgr.SetErrorCode( errorCode );
-				if(errorCode == (int)KErrorCode.ServerErrorCode.Success)
+				if(errorCode == (int)Shared.ErrorCode.Success)
 				{
 					newPetUID		= outPutPetTID;
 					serverState		= ServerState.Success;
@@ -1220,7 +1220,7 @@ namespace LANLETEC
 			Net.GameServerEvent.Ins.Stub.ReturnPetToStoryRet = (remote, rmiContext, errorCode, gradeStoneCnt, srcPetUIDList)=>
 			{
 				KErrorCodeMgr.SetErrorCode( errorCode );
-				if(errorCode == (int)KErrorCode.ServerErrorCode.Success)
+				if(errorCode == (int)Shared.ErrorCode.Success)
 				{
 					stoneCnt		= gradeStoneCnt;
 					removePetList	= srcPetUIDList;

@@ -157,7 +157,7 @@ namespace LANLETEC
 				RecItemTable itemTable = SingletonSD<ItemTable, int, RecItemTable>.Ins.GetRecord( rewardItemTID );
 				if (itemTable != null)
 				{
-					InvenItemSlot.SetItemData( itemTable, itemTable.Count);
+					InvenItemSlot.SetItemData( itemTable, (int)itemTable.Count);
 				}
 			}
 			else if (RewardType == Shared.eRewardType.GambleBox)

@@ -106,7 +106,7 @@ namespace LANLETEC
 
 			for (int i=0; i<questList.Count; i++)
 			{
-				UIQuestItem	item = CreateUIItem<UIQuestItem> ("UI/IxroLia/Quest/QuestItem", this, grid.transform );
+				UIQuestItem	item = UIBaseItemEx.CreateUIItem<UIQuestItem> ("UI/IxroLia/Quest/QuestItem", this, grid.transform );
 				item.Process(questList[i]);
 
 				if (i==0)

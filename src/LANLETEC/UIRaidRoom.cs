@@ -292,11 +292,11 @@ namespace LANLETEC
 
 				// Empty and quick join slots are both shown empty; only quick join marks the slot
 				// as public.
-				if (SlotState == Shared.eRoomSlotState.Empty || SlotState == Shared.eRoomSlotState.QuickJoin)
+				if (SlotState == Shared.eRoomSlotState.EmptySlot || SlotState == Shared.eRoomSlotState.QuickJoin)
 				{
 					RoomSlotList[roomSlot.SlotNumber].NoneSlot();
 
-					if (SlotState == Shared.eRoomSlotState.Empty)			RoomSlotList[roomSlot.SlotNumber].PublicSlot = false;
+					if (SlotState == Shared.eRoomSlotState.EmptySlot)			RoomSlotList[roomSlot.SlotNumber].PublicSlot = false;
 					else if (SlotState == Shared.eRoomSlotState.QuickJoin)	RoomSlotList[roomSlot.SlotNumber].PublicSlot = true;
 				}
 				else if (SlotState == Shared.eRoomSlotState.Invite)

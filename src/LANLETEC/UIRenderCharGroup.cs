@@ -186,7 +186,7 @@ namespace LANLETEC
             if(!myUIChar)
             {
                 //HUD 사용값 없음
-                myUIChar = LANLETEC.CUIHomeManager.Ins.CreateUICharacterEx(charInfo, LANLETEC.IxroLiaHUDAgency.CreateCommonHomeHUDAgency());
+                myUIChar = LANLETEC.CUIHomeManager.Ins.CreateUICharacterEx(charInfo, IxroLiaHUDAgency.CreateCommonHomeHUDAgency());
                 myUIChar.tag = "Player";
                 myUIChar.transform.position = charSpawnPos.transform.position;
                 myUIChar.transform.rotation = charSpawnPos.transform.rotation;
@@ -225,7 +225,7 @@ namespace LANLETEC
 
                 // Weapons go through AttachWeapon; every other equip or costume kind is attached
                 // by its equip slot.
-                if( ItemInfo.Kind == (byte)Shared.eEquipType.ET_WEAPON )
+                if( ItemInfo.Kind == (byte)Shared.eEquipType.Weapon )
                 {
                     myUIChar.AttachWeapon(ItemInfo.ItemPrefab);
                     return;
@@ -319,7 +319,7 @@ namespace LANLETEC
             yield return StartCoroutine(ABI.AssetBundleMgr.LoadPet(petTable.PrefabFolder));
             Debug.Log("PetLoadAsync3 ABI.AssetBundleMgr.LoadPet");
             //HUD 사용 x
-            myUIPet[ (int)petPos - 1 ] = LANLETEC.CUIHomeManager.Ins.CreateUIPetEx(petTable, petData.Level, LANLETEC.IxroLiaHUDAgency.CreateCommonHomeHUDAgency());
+            myUIPet[ (int)petPos - 1 ] = LANLETEC.CUIHomeManager.Ins.CreateUIPetEx(petTable, petData.Level, IxroLiaHUDAgency.CreateCommonHomeHUDAgency());
             Debug.Log("PetLoadAsync4 myUIPet:" + myUIPet[ (int)petPos - 1 ]);
 
             if( myUIPet[ (int)petPos - 1 ] != null )

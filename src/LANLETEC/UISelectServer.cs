@@ -64,7 +64,7 @@ namespace LANLETEC
 
             for (int i = 0; i < KGlobalData.Ins.LoginServerList.Count; ++i)
             {
-                UISelectServerItem Item = CreateUIItem<UISelectServerItem>("UI/IxroLia/Login/Server_Select_box", this, SelectServerGrid.transform);
+                UISelectServerItem Item = UIBaseItemEx.CreateUIItem<UISelectServerItem>("UI/IxroLia/Login/Server_Select_box", this, SelectServerGrid.transform);
                 Item.SetItemData(KGlobalData.Ins.LoginServerList[i]);
                 Item.SetChildButtonMessage(gameObject, "Server_Btn", "OnClickSelectItem");
 

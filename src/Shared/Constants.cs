@@ -187,6 +187,10 @@ namespace Shared
         PvPMedal,
         PetUpgradeStone,
 
+        Pet,
+        Stone,
+        Gem,
+
         MaxCount,
     };
 
@@ -203,6 +207,9 @@ namespace Shared
         Wing,
         Potion_Health,
         Potion_Mana,
+
+        ET_WEAPON_SHOP_BANG,
+        ET_WEAPON_PSYCHIC,
 
         MaxCount,
     };

@@ -123,6 +123,8 @@ public class UIToggle : MonoBehaviour
 
 	public int group = 0;
 	public UIWidget activeSprite;
+	// nothing is animated, so a change always shows at once
+	public bool instantTween = false;
 	public List<EventDelegate> onChange = new List<EventDelegate>();
 
 	[SerializeField] bool mIsActive = false;

@@ -6,7 +6,7 @@ using System.Text;
 
 namespace UnityEngine
 {
-	public enum KeyCode { None = 0, Alpha1 = 49, A = 97, B = 98, C = 99, X = 120, Delete = 127, LeftControl = 306, LeftAlt = 308 }
+	public enum KeyCode { None = 0, Escape = 27, Alpha1 = 49, A = 97, B = 98, C = 99, X = 120, Delete = 127, LeftControl = 306, LeftAlt = 308 }
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
 	public struct Touch

@@ -23,6 +23,8 @@ namespace UnityEngine
 		}
 		// game time that one Frame() advances, before Time.timeScale
 		public static float FrameTime = 1f / 30f;
+		// no scene file is read: the start creates what a scene holds when it loads
+		public static Action<string> LevelLoaded;
 		// set by Application.Quit
 		public static bool QuitRequested { get; internal set; }
 
@@ -101,6 +103,7 @@ namespace UnityEngine
 			}
 			if (!s_Levels.Contains(level)) s_Levels.Add(level);
 			Application.s_LoadedLevelName = level;
+			if (LevelLoaded != null) LevelLoaded(level);
 			if (op != null) op.m_IsDone = true;
 			SendToAll("OnLevelWasLoaded", s_Levels.IndexOf(level), true);
 		}
