@@ -25,15 +25,6 @@ public static class GoogleIAB
 	}
 }
 
-namespace IAB
-{
-	// hands the store's successful purchases to the shop; without a store none arrives
-	public class GoogleBillingListner : MonoBehaviour
-	{
-		public static Action<GooglePurchase> PurchaseSucceed;
-	}
-}
-
 namespace Prime31
 {
 	public static class GoogleCloudMessagingManager

@@ -1,0 +1,605 @@
+// Stand-in for the game's servers: the battle server, which gathers the players of one room in a P2P group so their ClientC2C messages are relayed.
+using System;
+using System.Collections.Generic;
+using Nettention.Proud;
+using Shared;
+
+namespace GameServer
+{
+	/// <summary>
+	/// A story-book, raid or PvP room. Its number is the HostID of its P2P group, which the client
+	/// also uses as the room ID.
+	/// </summary>
+	public class BattleRoom
+	{
+		public const int MaxStoryMembers = 3;
+
+		public HostID Group;
+		public byte RoomType;
+		public int BookTID;
+		public bool IsParty;
+		public byte PvPType;
+		public Account Captain;
+		public List<Account> Members = new List<Account>();
+		public List<Account> Loaded = new List<Account>();
+		public bool Started;
+
+		public int RoomID
+		{
+			get { return (int)Group; }
+		}
+	}
+
+	public class BattleServer
+	{
+		static readonly RmiContext Reliable = RmiContext.ReliableSend;
+
+		readonly GameServerHost m_host;
+		readonly PvPC2S.Stub m_stub = new PvPC2S.Stub();
+		readonly PvPS2C.Proxy m_proxy = new PvPS2C.Proxy();
+		readonly Dictionary<HostID, Account> m_members = new Dictionary<HostID, Account>();
+		readonly Dictionary<int, BattleRoom> m_rooms = new Dictionary<int, BattleRoom>();
+		readonly List<Account> m_matching = new List<Account>();
+
+		public NetServer Server { get; private set; }
+
+		public BattleServer(GameServerHost host)
+		{
+			m_host = host;
+			Server = new NetServer();
+			Server.AttachStub(m_stub);
+			Server.AttachProxy(m_proxy);
+			Server.ClientLeaveHandler = (NetClientInfo Info, ErrorInfo Error) =>
+			{
+				Account account;
+				if (m_members.TryGetValue(Info.hostID, out account))
+				{
+					Leave(account, false);
+					m_matching.Remove(account);
+					m_members.Remove(Info.hostID);
+					account.BattleHostID = HostID.HostID_None;
+				}
+			};
+
+			m_stub.NotifyKeepAlive = (HostID remote, RmiContext rmiContext) => true;
+			m_stub.EnterStoryBookServerReq = (HostID remote, RmiContext rmiContext, int charUID) => EnterRoom(remote, charUID, false);
+			m_stub.GoStoryBookServerReq = (HostID remote, RmiContext rmiContext, int charUID) => EnterRoom(remote, charUID, true);
+			m_stub.ReconnectStoryBookReq = ReconnectStoryBookReq;
+			m_stub.RoomStartCountReq = RoomStartCountReq;
+			m_stub.StartStoryBookReq = StartStoryBookReq;
+			m_stub.LoadingDoneReq = LoadingDoneReq;
+			m_stub.KillMonsterReq = KillMonsterReq;
+			m_stub.ResurrectionReq = ResurrectionReq;
+			m_stub.EndStoryReq = EndStoryReq;
+			m_stub.GiveupStoryReq = GiveupStoryReq;
+			m_stub.LeaveStoryBookReq = LeaveStoryBookReq;
+			m_stub.OpenMyRoomSlotQuickJoinReq = OpenMyRoomSlotQuickJoinReq;
+			m_stub.InviteRoomFriendOrGuildReq = InviteRoomFriendOrGuildReq;
+
+			m_stub.StartMatchingReq = StartMatchingReq;
+			m_stub.ReadyDoneReq = ReadyDoneReq;
+			m_stub.KillOtherPlayerReq = KillOtherPlayerReq;
+			m_stub.LeaveRoomReq = (HostID remote, RmiContext rmiContext) => LeaveRoom(remote);
+			m_stub.ReturnToLobbyReq = (HostID remote, RmiContext rmiContext) => LeaveRoom(remote);
+		}
+
+#region # Rooms
+		/// <summary>
+		/// Opens a room for its captain, who enters it with EnterStoryBookServerReq. Called from
+		/// the game server's threads, hence the lock on the room list.
+		/// </summary>
+		public BattleRoom CreateRoom(Account captain, byte roomType, int bookTID, bool isParty)
+		{
+			BattleRoom room = new BattleRoom();
+			room.Group = Server.CreateP2PGroup(new HostID[0], new ByteArray());
+			room.RoomType = roomType;
+			room.BookTID = bookTID;
+			room.IsParty = isParty;
+			room.Captain = captain;
+			lock (m_rooms)
+			{
+				m_rooms.Add(room.RoomID, room);
+			}
+			captain.PendingRoom = room;
+			return room;
+		}
+
+		public BattleRoom FindRoom(int roomID)
+		{
+			lock (m_rooms)
+			{
+				BattleRoom room;
+				m_rooms.TryGetValue(roomID, out room);
+				return room;
+			}
+		}
+
+		// A party room of that book with a free place, for a quick join.
+		public BattleRoom FindOpenRoom(byte roomType, int bookTID)
+		{
+			lock (m_rooms)
+			{
+				foreach (BattleRoom room in m_rooms.Values)
+				{
+					if (room.IsParty && !room.Started && room.RoomType == roomType && room.BookTID == bookTID && room.Members.Count < BattleRoom.MaxStoryMembers)
+					{
+						return room;
+					}
+				}
+				return null;
+			}
+		}
+
+		HostID[] Hosts(BattleRoom room)
+		{
+			List<HostID> hosts = new List<HostID>();
+			foreach (Account member in room.Members)
+			{
+				hosts.Add(member.BattleHostID);
+			}
+			return hosts.ToArray();
+		}
+
+		// The account whose selected character has that UID; the connection plays it.
+		Account Join(HostID remote, int charUID)
+		{
+			Account account = m_host.Users.Find((Account) => Account.Selected != null && Account.Selected.Info.CharUID == charUID);
+			if (account != null)
+			{
+				account.BattleHostID = remote;
+				m_members[remote] = account;
+			}
+			return account;
+		}
+
+		Account Member(HostID remote)
+		{
+			Account account;
+			m_members.TryGetValue(remote, out account);
+			return account;
+		}
+
+		BattleRoom RoomOf(HostID remote)
+		{
+			Account account = Member(remote);
+			return account != null ? account.Room : null;
+		}
+
+		RoomInfo Info(BattleRoom room)
+		{
+			RoomInfo info = new RoomInfo();
+			info.P2PGroupHostID = room.Group;
+			info.CaptainAccountUID = room.Captain.AccountUID;
+			info.CaptainNickName = room.Captain.NickName;
+			info.bookDetailTID = room.BookTID;
+			info.roomType = room.RoomType;
+			info.RoomSlotArray = Slots(room).RoomSlotArray;
+			return info;
+		}
+
+		static RoomSlotList Slots(BattleRoom room)
+		{
+			RoomSlotList slots = new RoomSlotList();
+			for (int i = 0; i < slots.RoomSlotArray.Length; i++)
+			{
+				RoomSlot slot = new RoomSlot();
+				slot.SlotNumber = (byte)i;
+				if (i < room.Members.Count)
+				{
+					slot.CharUID = room.Members[i].Selected.Info.CharUID;
+					slot.SlotState = 1;
+				}
+				slots.RoomSlotArray[i] = slot;
+			}
+			return slots;
+		}
+
+		// The members as the room screens and the game scene show them: characters, worn pets
+		// and skills.
+		void SendRoomInfo(BattleRoom room)
+		{
+			List<DisplayCharInfo> displays = new List<DisplayCharInfo>();
+			List<DbPetData> pets = new List<DbPetData>();
+			List<PassiveSkillInfo> passives = new List<PassiveSkillInfo>();
+			List<ActiveSkillInfo> actives = new List<ActiveSkillInfo>();
+			Collect(room, displays, pets, passives, actives);
+			m_proxy.SendRoomInfoNotify(Hosts(room), Reliable, Info(room), displays, pets, passives, actives, new List<BuyDungeonBuff>());
+		}
+
+		void Collect(BattleRoom room, List<DisplayCharInfo> displays, List<DbPetData> pets, List<PassiveSkillInfo> passives, List<ActiveSkillInfo> actives)
+		{
+			for (int i = 0; i < room.Members.Count; i++)
+			{
+				Account member = room.Members[i];
+				DisplayCharInfo display = GameServer.Display(member, member.Selected);
+				display.PvPSlot = i;
+				display.PvPTeam = room.PvPType > 0 ? (int)(i % 2 == 0 ? ePvPTeam.TeamBlue : ePvPTeam.TeamRed) : (int)ePvPTeam.None;
+				displays.Add(display);
+				pets.AddRange(member.Pets.FindAll((Pet) => Pet.EquipPos != 0));
+				foreach (LearnSkillInfo skill in member.Selected.Skills)
+				{
+					ActiveSkillInfo active = new ActiveSkillInfo();
+					active.CharUID = member.Selected.Info.CharUID;
+					active.SkillTID = skill.SkillTID;
+					active.EquipPos = skill.EquipPos;
+					actives.Add(active);
+				}
+			}
+		}
+
+		// Puts the account in the room it was sent to and its P2P group.
+		ErrorCode Enter(Account account, BattleRoom room)
+		{
+			if (room == null || account.Selected == null)
+			{
+				return ErrorCode.NotExistsRoom;
+			}
+			if (!room.Members.Contains(account))
+			{
+				if (room.Members.Count >= BattleRoom.MaxStoryMembers || room.Started)
+				{
+					return ErrorCode.RoomIsAlreadyFull;
+				}
+				room.Members.Add(account);
+			}
+			account.Room = room;
+			account.PendingRoom = null;
+			Server.JoinP2PGroup(account.BattleHostID, room.Group, new ByteArray());
+			return ErrorCode.Success;
+		}
+
+		/// <summary>
+		/// Takes the account out of its room; the others hear of it, and a room left empty is
+		/// closed.
+		/// </summary>
+		void Leave(Account account, bool gameOver)
+		{
+			BattleRoom room = account.Room;
+			if (room == null)
+			{
+				return;
+			}
+			account.Room = null;
+			room.Members.Remove(account);
+			room.Loaded.Remove(account);
+			Server.LeaveP2PGroup(account.BattleHostID, room.Group);
+			if (room.Members.Count == 0)
+			{
+				Server.DestroyP2PGroup(room.Group);
+				lock (m_rooms)
+				{
+					m_rooms.Remove(room.RoomID);
+				}
+				return;
+			}
+			if (room.Captain == account)
+			{
+				room.Captain = room.Members[0];
+			}
+			int charUID = account.Selected != null ? account.Selected.Info.CharUID : 0;
+			if (room.PvPType > 0)
+			{
+				m_proxy.NotifyMemberLeaveRet(Hosts(room), Reliable, room.Captain.Selected.Info.CharUID, charUID, gameOver);
+			}
+			else
+			{
+				m_proxy.LeaveStoryBookNotify(Hosts(room), Reliable, charUID);
+			}
+		}
+#endregion
+
+#region # Story book and raid
+		// The captain enters the room it created; an invited or quick-joining player (go) the
+		// room the game server sent it to.
+		bool EnterRoom(HostID remote, int charUID, bool go)
+		{
+			Account account = Join(remote, charUID);
+			BattleRoom room = account != null ? account.PendingRoom : null;
+			int result = (int)(account == null ? ErrorCode.NotExistsCharInDB : Enter(account, room));
+			byte roomType = room != null ? room.RoomType : (byte)0;
+			if (go)
+			{
+				m_proxy.GoStoryBookServerRet(remote, Reliable, result, roomType);
+			}
+			else
+			{
+				m_proxy.EnterStoryBookServerRet(remote, Reliable, result, roomType);
+			}
+			if (result == (int)ErrorCode.Success)
+			{
+				SendRoomInfo(room);
+			}
+			return true;
+		}
+
+		bool ReconnectStoryBookReq(HostID remote, RmiContext rmiContext, int charUID)
+		{
+			Account account = Join(remote, charUID);
+			BattleRoom room = account != null ? account.Room : null;
+			ErrorCode result = account == null ? ErrorCode.NotExistsCharInDB : Enter(account, room);
+			m_proxy.ReconnectStoryBookRet(remote, Reliable, (int)result);
+			return true;
+		}
+
+		bool RoomStartCountReq(HostID remote, RmiContext rmiContext, int roomID)
+		{
+			BattleRoom room = RoomOf(remote);
+			ErrorCode result = room == null || room.RoomID != roomID ? ErrorCode.NotExistsRoom
+				: room.Captain != Member(remote) ? ErrorCode.NotRoomCaptain : ErrorCode.Success;
+			m_proxy.RoomStartCountRet(remote, Reliable, (int)result, roomID);
+			if (result == ErrorCode.Success)
+			{
+				m_proxy.RoomStartCountNotify(Hosts(room), Reliable);
+			}
+			return true;
+		}
+
+		bool StartStoryBookReq(HostID remote, RmiContext rmiContext, int roomID)
+		{
+			BattleRoom room = RoomOf(remote);
+			ErrorCode result = room == null || room.RoomID != roomID ? ErrorCode.NotExistsRoom
+				: room.Captain != Member(remote) ? ErrorCode.NotRoomCaptain : ErrorCode.Success;
+			m_proxy.StartStoryBookRet(remote, Reliable, (int)result);
+			if (result == ErrorCode.Success)
+			{
+				room.Started = true;
+				room.Loaded.Clear();
+				m_proxy.StartStoryNotify(Hosts(room), Reliable, roomID);
+				List<int> peers = new List<int>();
+				room.Members.ForEach((Member) => peers.Add(Member.Selected.Info.CharUID));
+				m_proxy.PartyPeerRankNotify(Hosts(room), Reliable, roomID, peers);
+			}
+			return true;
+		}
+
+		// Marks the member's game scene loaded; true once every member of its room has.
+		bool AllLoaded(Account account)
+		{
+			BattleRoom room = account.Room;
+			if (!room.Loaded.Contains(account))
+			{
+				room.Loaded.Add(account);
+			}
+			return room.Loaded.Count == room.Members.Count;
+		}
+
+		// The play starts for all once every member has loaded the game scene.
+		bool LoadingDoneReq(HostID remote, RmiContext rmiContext)
+		{
+			Account account = Member(remote);
+			BattleRoom room = account != null ? account.Room : null;
+			m_proxy.LoadingDoneRet(remote, Reliable, (int)(room != null ? ErrorCode.Success : ErrorCode.HaveNotRoom));
+			if (room != null && AllLoaded(account))
+			{
+				m_proxy.AllReadyStartGame(Hosts(room), Reliable);
+			}
+			return true;
+		}
+
+		bool KillMonsterReq(HostID remote, RmiContext rmiContext, int roomID, int charUID, int trgMonsterTID)
+		{
+			BattleRoom room = RoomOf(remote);
+			ErrorCode result = room == null || room.RoomID != roomID ? ErrorCode.NotExistsRoom : !room.Started ? ErrorCode.RoomStateIsNotPlay : ErrorCode.Success;
+			m_proxy.KillMonsterRet(remote, Reliable, (int)result, roomID, charUID, trgMonsterTID);
+			return true;
+		}
+
+		bool ResurrectionReq(HostID remote, RmiContext rmiContext)
+		{
+			m_proxy.ResurrectionRet(remote, Reliable, (int)(RoomOf(remote) != null ? ErrorCode.Success : ErrorCode.HaveNotRoom));
+			return true;
+		}
+
+		/// <summary>
+		/// Ends the play for the whole room. A clear marks the book cleared for each member; the
+		/// stand-in gives no experience or gold.
+		/// </summary>
+		bool EndStoryReq(HostID remote, RmiContext rmiContext, int roomID, bool resultClear, double totalMilliseconds)
+		{
+			BattleRoom room = RoomOf(remote);
+			if (room == null || room.RoomID != roomID)
+			{
+				m_proxy.EndStoryRet(remote, Reliable, (int)ErrorCode.NotExistsRoom, roomID);
+				return true;
+			}
+
+			room.Started = false;
+			m_proxy.EndStoryRet(remote, Reliable, (int)ErrorCode.Success, roomID);
+			foreach (Account member in room.Members)
+			{
+				List<int> cleared = room.RoomType == (byte)eStoryBookType.RAID ? member.RaidBooks : member.MagicBooks;
+				if (resultClear && !cleared.Contains(room.BookTID))
+				{
+					cleared.Add(room.BookTID);
+				}
+				StoryBookResult result = new StoryBookResult();
+				result.resultClear = resultClear;
+				result.CurrentLevel = member.Selected.Info.Level;
+				result.CurrentExp = member.Selected.Info.Exp;
+				result.P2PGroupHostID = room.RoomID;
+				result.totalMilliseconds = totalMilliseconds;
+				m_proxy.EndStoryNotify(member.BattleHostID, Reliable, roomID, result);
+			}
+			return true;
+		}
+
+		bool GiveupStoryReq(HostID remote, RmiContext rmiContext, int roomID)
+		{
+			Account account = Member(remote);
+			BattleRoom room = account != null ? account.Room : null;
+			if (room != null && room.RoomID == roomID)
+			{
+				m_proxy.GiveupStoryNotify(Hosts(room), Reliable, account.Selected.Info.CharUID);
+			}
+			return true;
+		}
+
+		bool LeaveStoryBookReq(HostID remote, RmiContext rmiContext, int roomID)
+		{
+			Account account = Member(remote);
+			BattleRoom room = account != null ? account.Room : null;
+			if (room == null || room.RoomID != roomID)
+			{
+				m_proxy.LeaveStoryBookRet(remote, Reliable, (int)ErrorCode.HaveNotRoom);
+				return true;
+			}
+			m_proxy.LeaveStoryBookRet(remote, Reliable, (int)ErrorCode.Success);
+			Leave(account, false);
+			return true;
+		}
+
+		bool LeaveRoom(HostID remote)
+		{
+			Account account = Member(remote);
+			if (account != null)
+			{
+				m_matching.Remove(account);
+				Leave(account, account.Room != null && account.Room.Started);
+			}
+			return true;
+		}
+
+		bool OpenMyRoomSlotQuickJoinReq(HostID remote, RmiContext rmiContext, int roomID, byte slotNumber, byte isOpen)
+		{
+			BattleRoom room = RoomOf(remote);
+			ErrorCode result = room == null || room.RoomID != roomID ? ErrorCode.NotExistsRoom
+				: slotNumber >= BattleRoom.MaxStoryMembers ? ErrorCode.NotExistSlot : ErrorCode.Success;
+			m_proxy.OpenMyRoomSlotQuickJoinRet(remote, Reliable, (int)result, slotNumber);
+			if (result == ErrorCode.Success)
+			{
+				RoomSlotList slots = Slots(room);
+				slots.RoomSlotArray[slotNumber].IsQuickJoin = isOpen != 0;
+				m_proxy.ChangeRoomSlotStateNotify(Hosts(room), Reliable, roomID, slots);
+			}
+			return true;
+		}
+
+		// The invitation itself goes through the game server; this answers the free slot.
+		bool InviteRoomFriendOrGuildReq(HostID remote, RmiContext rmiContext, int roomID)
+		{
+			BattleRoom room = RoomOf(remote);
+			ErrorCode result = room == null || room.RoomID != roomID ? ErrorCode.NotExistsRoom
+				: room.Members.Count >= BattleRoom.MaxStoryMembers ? ErrorCode.RoomIsAlreadyFull : ErrorCode.Success;
+			m_proxy.InviteRoomFriendOrGuildRet(remote, Reliable, (int)result, (byte)(room != null ? room.Members.Count : 0));
+			return true;
+		}
+#endregion
+
+#region # PvP
+		/// <summary>
+		/// Players wait until enough for two teams of the PvP type's size have asked; then they
+		/// share a room and each gets the others' data.
+		/// </summary>
+		bool StartMatchingReq(HostID remote, RmiContext rmiContext, int charUID)
+		{
+			Account account = Join(remote, charUID);
+			if (account == null || account.PvPType == 0)
+			{
+				m_proxy.StartMatchingRet(remote, Reliable, (int)(account == null ? ErrorCode.NotExistsCharInDB : ErrorCode.IncorrectPvPType));
+				return true;
+			}
+			m_proxy.StartMatchingRet(remote, Reliable, (int)ErrorCode.Success);
+			if (!m_matching.Contains(account))
+			{
+				m_matching.Add(account);
+			}
+
+			List<Account> players = m_matching.FindAll((Other) => Other.PvPType == account.PvPType);
+			if (players.Count < account.PvPType * 2)
+			{
+				return true;
+			}
+
+			players = players.GetRange(0, account.PvPType * 2);
+			BattleRoom room = new BattleRoom();
+			room.Group = Server.CreateP2PGroup(new HostID[0], new ByteArray());
+			room.PvPType = account.PvPType;
+			room.Captain = players[0];
+			room.Started = true;
+			lock (m_rooms)
+			{
+				m_rooms.Add(room.RoomID, room);
+			}
+			foreach (Account player in players)
+			{
+				m_matching.Remove(player);
+				room.Members.Add(player);
+				player.Room = room;
+				Server.JoinP2PGroup(player.BattleHostID, room.Group, new ByteArray());
+			}
+
+			List<DisplayCharInfo> displays = new List<DisplayCharInfo>();
+			List<DbPetData> pets = new List<DbPetData>();
+			List<PassiveSkillInfo> passives = new List<PassiveSkillInfo>();
+			List<int> peers = new List<int>();
+			List<CharacterData> records = new List<CharacterData>();
+			Collect(room, displays, pets, passives, new List<ActiveSkillInfo>());
+			foreach (Account player in players)
+			{
+				peers.Add(player.Selected.Info.CharUID);
+				records.Add(player.ToCharacterData());
+			}
+			m_proxy.NotifyBattleMemberInfoRet(Hosts(room), Reliable, room.Captain.Selected.Info.CharUID, displays, pets, peers, records, passives);
+			return true;
+		}
+
+		// PvP's LoadingDoneReq: the battle starts once every player is ready.
+		bool ReadyDoneReq(HostID remote, RmiContext rmiContext)
+		{
+			Account account = Member(remote);
+			m_proxy.ReadyDoneRet(remote, Reliable);
+			if (account != null && account.Room != null && AllLoaded(account))
+			{
+				m_proxy.NotifyStartBattleRet(Hosts(account.Room), Reliable);
+			}
+			return true;
+		}
+
+		/// <summary>
+		/// When a whole team is down, the other team wins: the battle is over for all and each
+		/// player's record counts the result.
+		/// </summary>
+		bool KillOtherPlayerReq(HostID remote, RmiContext rmiContext, int dieCharUID)
+		{
+			BattleRoom room = RoomOf(remote);
+			if (room == null || room.PvPType == 0 || !room.Started)
+			{
+				return true;
+			}
+			int dead = room.Members.FindIndex((Member) => Member.Selected.Info.CharUID == dieCharUID);
+			if (dead < 0)
+			{
+				return true;
+			}
+			room.Members[dead].PvPDown = true;
+			int team = dead % 2;
+			for (int i = team; i < room.Members.Count; i += 2)
+			{
+				if (!room.Members[i].PvPDown)
+				{
+					return true;
+				}
+			}
+
+			room.Started = false;
+			m_proxy.NotifyBattleOverRet(Hosts(room), Reliable);
+			for (int i = 0; i < room.Members.Count; i++)
+			{
+				Account player = room.Members[i];
+				player.PvPDown = false;
+				if (i % 2 == team)
+				{
+					player.PvPLose++;
+				}
+				else
+				{
+					player.PvPWin++;
+				}
+				int count = player.PvPWin + player.PvPLose;
+				m_proxy.UpdatePvPResultRet(player.BattleHostID, Reliable, 0, 0, player.PvPWin, player.PvPLose, 0, 0, count > 0 ? (double)player.PvPWin / count : 0.0, count);
+			}
+			return true;
+		}
+#endregion
+	}
+}

@@ -1,0 +1,898 @@
+// Stand-in for the game's servers: the game server's answers to the home screens (items, mail, skills, pets, quests, friends, rankings, billing).
+using System;
+using System.Collections.Generic;
+using Nettention.Proud;
+using Shared;
+
+namespace GameServer
+{
+	/// <summary>
+	/// Each request changes the account's state as it asks, with no prices, costs or rewards
+	/// (the stand-in holds no tables); a request about something the account does not hold gets
+	/// the error code the client shows for it.
+	/// </summary>
+	public partial class GameServer
+	{
+		void RegisterHome()
+		{
+			m_stub.EquipItemReq = EquipItemReq;
+			m_stub.EquipCostumeItemReq = EquipCostumeItemReq;
+			m_stub.TakeOffEquipitemReq = TakeOffEquipitemReq;
+			m_stub.SellItemReq = SellItemReq;
+			m_stub.UseItemReq = UseItemReq;
+
+			m_stub.LoadMailReq = LoadMailReq;
+			m_stub.ReadMailAllReq = ReadMailAllReq;
+			m_stub.SendMailReq = SendMailReq;
+			m_stub.DeleteMailReq = DeleteMailReq;
+			m_stub.DetachMailItemReq = DetachMailItemReq;
+			m_stub.AllDetachMailItemReq = AllDetachMailItemReq;
+
+			m_stub.LearnSkillReq = LearnSkillReq;
+			m_stub.EquipSkillReq = EquipSkillReq;
+			m_stub.ResetSkillReq = ResetSkillReq;
+
+			m_stub.PetTogetherReq = PetTogetherReq;
+			m_stub.TakeOffSubPetReq = TakeOffSubPetReq;
+			m_stub.SetPetPvPDeckReq = SetPetPvPDeckReq;
+			m_stub.GetFriendPetRankingReq = GetFriendPetRankingReq;
+			m_stub.GetPetPvPFiftyRankingReq = GetPetPvPFiftyRankingReq;
+
+			m_stub.ProgressQuestReq = ProgressQuestReq;
+			m_stub.ProgressQuest_MultiAndReq = ProgressQuest_MultiAndReq;
+			m_stub.FinishQuestReq = FinishQuestReq;
+			m_stub.ProgressMissionReq = ProgressMissionReq;
+			m_stub.FinishMissionReq = FinishMissionReq;
+			m_stub.CompleteAllMissionReq = CompleteAllMissionReq;
+			m_stub.ClearTutorialReq = ClearTutorialReq;
+
+			m_stub.FriendListReq = FriendListReq;
+			m_stub.SearchFriendReq = SearchFriendReq;
+			m_stub.RequestFriendReq = RequestFriendReq;
+			m_stub.AcceptFriendReq = AcceptFriendReq;
+			m_stub.RejectRequestedFriendReq = RejectRequestedFriendReq;
+			m_stub.DeleteFriendReq = DeleteFriendReq;
+			m_stub.SendFriendShipPointReq = SendFriendShipPointReq;
+
+			m_stub.GetPvPRankingReq = GetPvPRankingReq;
+			m_stub.GetPvPRewardReq = GetPvPRewardReq;
+
+			m_stub.GetGoogleIABDevPayloadReq = GetGoogleIABDevPayloadReq;
+			m_stub.GoogleIABPurchaseReq = GoogleIABPurchaseReq;
+			m_stub.IOSIABPurchaseReq = IOSIABPurchaseReq;
+			m_stub.RegisterOGPCouponReq = RegisterOGPCouponReq;
+			m_stub.RegisterCommonCouponReq = RegisterCommonCouponReq;
+			m_stub.CheatReq = CheatReq;
+			m_stub.ChangeGuestToSnsIdReq = ChangeGuestToSnsIdReq;
+			m_stub.UserDeviceIDReq = (HostID remote, RmiContext rmiContext, string deviceID, byte osType, byte onOff) => true;
+			m_stub.AlterGameOptionReq = (HostID remote, RmiContext rmiContext, byte osType, string deviceID, byte pushReceive) => true;
+
+			m_stub.EnterDailyDungeonReq = EnterDailyDungeonReq;
+			m_stub.LeaveDailyDungeonReq = LeaveDailyDungeonReq;
+			m_stub.ResultDailyDungeonReq = ResultDailyDungeonReq;
+
+			RegisterGuild();
+			RegisterPlay();
+			RegisterTableRequests();
+		}
+
+		/// <summary>
+		/// Requests whose result only the game's tables give (prices, shop goods, enchanting,
+		/// crafting, pet growth): the stand-in holds no tables, so it answers each with
+		/// InvalidTableID and changes nothing.
+		/// </summary>
+		void RegisterTableRequests()
+		{
+			int noTable = Code(ErrorCode.InvalidTableID);
+			m_stub.BuyItemReq = (remote, rmiContext, tableId) => { m_proxy.BuyItemRet(remote, Reliable, noTable, tableId); return true; };
+			m_stub.BuyShopItemReq = (remote, rmiContext, selectTID) => { m_proxy.BuyShopItemRet(remote, Reliable, noTable, new List<GambleItemOutput>()); return true; };
+			m_stub.PresentShopItemReq = (remote, rmiContext, selectTID, friendAccountUID) => { m_proxy.PresentShopItemRet(remote, Reliable, noTable, new List<GambleItemOutput>()); return true; };
+			m_stub.BuildUpItemReq = (remote, rmiContext, itemUID, materialItems) => { m_proxy.BuildUpItemRet(remote, Reliable, noTable, itemUID, 0, 0); return true; };
+			m_stub.InsertJemOnSocketReq = (remote, rmiContext, srcItemUID, itemJemUID, socket) => { m_proxy.InsertJemOnSocketRet(remote, Reliable, noTable); return true; };
+			m_stub.JoinedItemReq = (remote, rmiContext, itemUID1, itemUID2) => { m_proxy.JoinedItemReq(remote, Reliable, noTable); return true; };
+			m_stub.ExtractJemStoneReq = (remote, rmiContext, srcItemUID, socket) => { m_proxy.ExtractJemStoneRet(remote, Reliable, noTable); return true; };
+			m_stub.JemStoneComposeReq = (remote, rmiContext, itemUID) => { m_proxy.JemStoneComposeRet(remote, Reliable, noTable); return true; };
+			m_stub.ItemComposeReq = (remote, rmiContext, itemUID1, itemUID2) => { m_proxy.ItemComposeRet(remote, Reliable, noTable, itemUID1, itemUID2, 0); return true; };
+			m_stub.UpgradePetReq = (remote, rmiContext, srcPetUID) => { m_proxy.UpgradePetRet(remote, Reliable, noTable, srcPetUID); return true; };
+			m_stub.ReturnPetToStoryReq = (remote, rmiContext, srcPetUIDList) => { m_proxy.ReturnPetToStoryRet(remote, Reliable, noTable, 0, srcPetUIDList); return true; };
+			m_stub.InsertJemOnSocketToPetReq = (remote, rmiContext, srcPetUID, itemJemUID, socket) => { m_proxy.InsertJemOnSocketToPetRet(remote, Reliable, noTable, Pet(remote, srcPetUID)); return true; };
+			m_stub.ExtractJemStoneToPetReq = (remote, rmiContext, srcPetUID, socket) => { m_proxy.ExtractJemStoneToPetRet(remote, Reliable, noTable, Pet(remote, srcPetUID)); return true; };
+			m_stub.StrengthenPetReq = (remote, rmiContext, srcPetUID) => { m_proxy.StrengthenPetRet(remote, Reliable, noTable, Pet(remote, srcPetUID)); return true; };
+			m_stub.PetCompositeReq = (remote, rmiContext, srcPetUID1, srcPetUID2) => { m_proxy.PetCompositeRet(remote, Reliable, noTable, srcPetUID1, srcPetUID2, 0); return true; };
+			m_stub.UsePetItemReq = (remote, rmiContext, srcPetUID, comsumeItems) => { DbPetData pet = Pet(remote, srcPetUID); m_proxy.UsePetItemRet(remote, Reliable, noTable, srcPetUID, pet.Level, pet.CurExp); return true; };
+			m_stub.CombinePetItemReq = (remote, rmiContext, petItemCombineTID) => { m_proxy.CombinePetItemRet(remote, Reliable, noTable, 0, new List<CommodityItem>()); return true; };
+			m_stub.CreatePetByCollectionReq = (remote, rmiContext, petCreateTableTID) => { m_proxy.CreatePetByCollectionRet(remote, Reliable, noTable, 0, new List<CommodityItem>()); return true; };
+			m_stub.CreatePetByRubyReq = (remote, rmiContext, petTID) => { m_proxy.CreatePetByRubyRet(remote, Reliable, noTable, 0); return true; };
+			m_stub.OpenGuildShopReq = (remote, rmiContext) => { m_proxy.OpenGuildShopRet(remote, Reliable, noTable, new List<int>(), 0); return true; };
+			m_stub.BuyGuildItemReq = (remote, rmiContext, shopTID, category) => { m_proxy.BuyGuildItemRet(remote, Reliable, noTable, shopTID); return true; };
+			m_stub.SelectPageRewardReq = (remote, rmiContext) => { m_proxy.SelectPageRewardRet(remote, Reliable, noTable, new List<GambleItemOutput>()); return true; };
+			m_stub.BuyStageBuffShopGoodsReq = (remote, rmiContext, bookTID, goodsType, goodsTID) => { m_proxy.BuyStageBuffShopGoodsRet(remote, Reliable, noTable, goodsType, goodsTID); return true; };
+		}
+
+		// The account's pet of that UID, or an empty one for a reply about a pet it lacks.
+		DbPetData Pet(HostID remote, int petUID)
+		{
+			Account account = Session(remote);
+			DbPetData pet = account != null ? account.Pets.Find((Pet) => Pet.PetUID == petUID) : null;
+			return pet ?? new DbPetData();
+		}
+
+		// The character selected on this connection, or null.
+		Character Selected(HostID remote)
+		{
+			Account account = Session(remote);
+			return account != null ? account.Selected : null;
+		}
+
+		static UpdateItemStack ItemStack(ItemInfo item, eItemWorkingType workingType)
+		{
+			UpdateItemStack stack = new UpdateItemStack();
+			stack.ItemUID = item.ItemUID;
+			stack.ItemTableId = item.ItemTID;
+			stack.Stack = item.Stack;
+			stack.ItemWorkingType = (byte)workingType;
+			stack.HoleCnt = item.HoleCnt;
+			stack.Socket1 = item.Socket1;
+			stack.Socket2 = item.Socket2;
+			stack.Option1 = item.Option1;
+			stack.Option2 = item.Option2;
+			stack.Option3 = item.Option3;
+			return stack;
+		}
+
+		// Adds one item of the table ID to the selected character's bag.
+		ItemInfo AddItem(Account account, int itemTID, int count, List<UpdateItemStack> updates)
+		{
+			ItemInfo item = new ItemInfo();
+			item.AccountUID = account.AccountUID;
+			item.CharUID = account.Selected.Info.CharUID;
+			item.ItemUID = m_host.Users.NewUID();
+			item.ItemTID = itemTID;
+			item.Stack = count;
+			account.Selected.Items.Add(item);
+			updates.Add(ItemStack(item, eItemWorkingType.Create));
+			return item;
+		}
+
+#region # Items
+		bool EquipItemReq(HostID remote, RmiContext rmiContext, int equipItemUID, byte equipPos)
+		{
+			Character character = Selected(remote);
+			ItemInfo item = character != null ? character.Items.Find((Item) => Item.ItemUID == equipItemUID) : null;
+			if (item == null)
+			{
+				m_proxy.EquipItemRet(remote, Reliable, Code(ErrorCode.NotExistsItem), equipItemUID, 0, equipPos);
+				return true;
+			}
+
+			// The item worn in that slot goes back to the bag.
+			ItemInfo worn = character.Items.Find((Item) => Item.EquipPos == equipPos && Item != item);
+			if (worn != null)
+			{
+				worn.EquipPos = (int)eItemPosition.Inven;
+			}
+			item.EquipPos = equipPos;
+			m_proxy.EquipItemRet(remote, Reliable, Code(ErrorCode.Success), equipItemUID, worn != null ? worn.ItemUID : 0, equipPos);
+			return true;
+		}
+
+		bool EquipCostumeItemReq(HostID remote, RmiContext rmiContext, int equipItemUID, byte equipPos)
+		{
+			Character character = Selected(remote);
+			ItemInfo item = character != null ? character.Costumes.Find((Item) => Item.ItemUID == equipItemUID) : null;
+			if (item == null)
+			{
+				m_proxy.EquipCostumeItemRet(remote, Reliable, Code(ErrorCode.NotExistsItem), equipItemUID, equipPos);
+				return true;
+			}
+
+			ItemInfo worn = character.Costumes.Find((Item) => Item.EquipPos == equipPos && Item != item);
+			if (worn != null)
+			{
+				worn.EquipPos = (int)eItemPosition.Inven;
+			}
+			item.EquipPos = equipPos;
+			m_proxy.EquipCostumeItemRet(remote, Reliable, Code(ErrorCode.Success), equipItemUID, equipPos);
+			return true;
+		}
+
+		bool TakeOffEquipitemReq(HostID remote, RmiContext rmiContext, int itemUID, bool isCostume)
+		{
+			Character character = Selected(remote);
+			ItemInfo item = character != null ? (isCostume ? character.Costumes : character.Items).Find((Item) => Item.ItemUID == itemUID) : null;
+			ErrorCode result = item == null ? ErrorCode.NotExistsItem : item.EquipPos == (int)eItemPosition.Inven ? ErrorCode.NotEquipItem : ErrorCode.Success;
+			if (result == ErrorCode.Success)
+			{
+				item.EquipPos = (int)eItemPosition.Inven;
+			}
+			m_proxy.TakeOffEquipitemRet(remote, Reliable, Code(result), itemUID, isCostume);
+			return true;
+		}
+
+		/// <summary>
+		/// Every listed item must be in the bag, unworn and in the count asked; then all of them
+		/// go. The stand-in knows no prices, so the sale brings no gold.
+		/// </summary>
+		bool SellItemReq(HostID remote, RmiContext rmiContext, List<SellItemInfo> sellItemList)
+		{
+			Character character = Selected(remote);
+			ErrorCode result = character == null ? ErrorCode.InvalidAccountUID : ErrorCode.Success;
+			for (int i = 0; result == ErrorCode.Success && i < sellItemList.Count; i++)
+			{
+				SellItemInfo sell = sellItemList[i];
+				ItemInfo item = (sell.isCostume ? character.Costumes : character.Items).Find((Item) => Item.ItemUID == sell.ItemUID);
+				// An item listed more than once must have the sum of the counts.
+				int count = 0;
+				sellItemList.ForEach((Other) => count += Other.ItemUID == sell.ItemUID && Other.isCostume == sell.isCostume ? Other.Count : 0);
+				result = item == null ? ErrorCode.NotExistsItem
+					: item.EquipPos != (int)eItemPosition.Inven ? ErrorCode.EquipItem
+					: sell.Count <= 0 || item.Stack < count ? ErrorCode.NotEnoughCount : ErrorCode.Success;
+			}
+			if (result != ErrorCode.Success)
+			{
+				m_proxy.SellItemRet(remote, Reliable, Code(result), 0);
+				return true;
+			}
+
+			List<UpdateItemStack> updates = new List<UpdateItemStack>();
+			foreach (SellItemInfo sell in sellItemList)
+			{
+				updates.Add(TakeItem(sell.isCostume ? character.Costumes : character.Items, sell.ItemUID, sell.Count));
+			}
+			m_proxy.UpdateItemRet(remote, Reliable, updates);
+			m_proxy.SellItemRet(remote, Reliable, Code(ErrorCode.Success), 0);
+			return true;
+		}
+
+		// Takes count from the item's stack, and the item itself once the stack is empty.
+		static UpdateItemStack TakeItem(List<ItemInfo> items, int itemUID, int count)
+		{
+			ItemInfo item = items.Find((Item) => Item.ItemUID == itemUID);
+			item.Stack -= count;
+			if (item.Stack > 0)
+			{
+				return ItemStack(item, eItemWorkingType.Update);
+			}
+			items.Remove(item);
+			return ItemStack(item, eItemWorkingType.Delete);
+		}
+
+		bool UseItemReq(HostID remote, RmiContext rmiContext, int itemUID, byte useCount)
+		{
+			Character character = Selected(remote);
+			ItemInfo item = character != null ? character.Items.Find((Item) => Item.ItemUID == itemUID) : null;
+			ErrorCode result = item == null ? ErrorCode.NotExistsItem : item.Stack < useCount || useCount == 0 ? ErrorCode.NotEnoughCount : ErrorCode.Success;
+			if (result == ErrorCode.Success)
+			{
+				m_proxy.UpdateItemRet(remote, Reliable, new List<UpdateItemStack>() { TakeItem(character.Items, itemUID, useCount) });
+			}
+			m_proxy.UseItemRet(remote, Reliable, Code(result), itemUID, useCount);
+			return true;
+		}
+#endregion
+
+#region # Mail
+		bool LoadMailReq(HostID remote, RmiContext rmiContext)
+		{
+			Account account = Session(remote);
+			m_proxy.MailInfoListRet(remote, Reliable, account != null ? account.Mails : new List<MailInfo>());
+			return true;
+		}
+
+		bool ReadMailAllReq(HostID remote, RmiContext rmiContext)
+		{
+			Account account = Session(remote);
+			if (account != null)
+			{
+				account.Mails.ForEach((Mail) => Mail.IsNew = false);
+				m_proxy.MailInfoListRet(remote, Reliable, account.Mails);
+			}
+			return true;
+		}
+
+		/// <summary>
+		/// A note from one player to another, delivered at once when the receiver is online.
+		/// </summary>
+		bool SendMailReq(HostID remote, RmiContext rmiContext, int recvAccountID, string comment)
+		{
+			Account account = Session(remote);
+			Account receiver = m_host.Users.Get(recvAccountID);
+			if (account == null || receiver == null)
+			{
+				m_proxy.SendMailRet(remote, Reliable, Code(ErrorCode.NotExistsUser));
+				return true;
+			}
+
+			MailInfo mail = new MailInfo();
+			mail.MailUID = m_host.Users.NewUID();
+			mail.SenderName = account.NickName;
+			mail.Comment = comment ?? string.Empty;
+			mail.IsNew = true;
+			mail.SendTime = DateTime.UtcNow;
+			mail.ExpireTime = mail.SendTime.AddDays(30);
+			mail.MailType = (byte)eMailType.ToFrom;
+			receiver.Mails.Add(mail);
+			if (receiver.IsOnline)
+			{
+				m_proxy.AddMailInfoNotify(receiver.GameHostID, Reliable, new List<MailInfo>() { mail });
+			}
+			m_proxy.SendMailRet(remote, Reliable, Code(ErrorCode.Success));
+			return true;
+		}
+
+		bool DeleteMailReq(HostID remote, RmiContext rmiContext, int mailUID)
+		{
+			Account account = Session(remote);
+			bool removed = account != null && account.Mails.RemoveAll((Mail) => Mail.MailUID == mailUID) > 0;
+			m_proxy.DeleteMailRet(remote, Reliable, Code(removed ? ErrorCode.Success : ErrorCode.NotExistsItem), mailUID);
+			return true;
+		}
+
+		// Moves the mail's item, if it carries one, into the bag, and removes the mail.
+		void Detach(Account account, MailInfo mail, List<UpdateItemStack> updates, List<GambleItemOutput> outputs)
+		{
+			if (mail.ItemTableId != 0 && account.Selected != null)
+			{
+				AddItem(account, mail.ItemTableId, 1, updates);
+				GambleItemOutput output = new GambleItemOutput();
+				output.OutputType = (byte)EOutputType.Item;
+				output.Value = mail.ItemTableId;
+				outputs.Add(output);
+			}
+			account.Mails.Remove(mail);
+		}
+
+		bool DetachMailItemReq(HostID remote, RmiContext rmiContext, int mailUID)
+		{
+			Account account = Session(remote);
+			MailInfo mail = account != null ? account.Mails.Find((Mail) => Mail.MailUID == mailUID) : null;
+			List<UpdateItemStack> updates = new List<UpdateItemStack>();
+			List<GambleItemOutput> outputs = new List<GambleItemOutput>();
+			if (mail == null)
+			{
+				m_proxy.DetachMailItemRet(remote, Reliable, Code(ErrorCode.NotExistsItem), mailUID, outputs);
+				return true;
+			}
+
+			Detach(account, mail, updates, outputs);
+			m_proxy.UpdateItemRet(remote, Reliable, updates);
+			m_proxy.DetachMailItemRet(remote, Reliable, Code(ErrorCode.Success), mailUID, outputs);
+			return true;
+		}
+
+		bool AllDetachMailItemReq(HostID remote, RmiContext rmiContext, byte mailType)
+		{
+			Account account = Session(remote);
+			List<int> removed = new List<int>();
+			List<UpdateItemStack> updates = new List<UpdateItemStack>();
+			List<GambleItemOutput> outputs = new List<GambleItemOutput>();
+			if (account != null)
+			{
+				foreach (MailInfo mail in account.Mails.FindAll((Mail) => Mail.MailType == mailType))
+				{
+					Detach(account, mail, updates, outputs);
+					removed.Add(mail.MailUID);
+				}
+				m_proxy.UpdateItemRet(remote, Reliable, updates);
+			}
+			m_proxy.AllDetachMailItemRet(remote, Reliable, Code(account != null ? ErrorCode.Success : ErrorCode.InvalidAccountUID), removed, outputs);
+			return true;
+		}
+#endregion
+
+#region # Skills
+		// Learned skills are kept with no cost; a skill already learned is left as it is.
+		bool LearnSkillReq(HostID remote, RmiContext rmiContext, List<int> skillTIDList)
+		{
+			Character character = Selected(remote);
+			List<LearnSkillInfo> learned = new List<LearnSkillInfo>();
+			if (character == null)
+			{
+				m_proxy.LearnSkillRet(remote, Reliable, Code(ErrorCode.InvalidAccountUID), learned);
+				return true;
+			}
+			foreach (int skillTID in skillTIDList)
+			{
+				LearnSkillInfo skill = character.Skills.Find((Skill) => Skill.SkillTID == skillTID);
+				if (skill == null)
+				{
+					skill = new LearnSkillInfo();
+					skill.SkillTID = skillTID;
+					character.Skills.Add(skill);
+				}
+				learned.Add(skill);
+			}
+			m_proxy.LearnSkillRet(remote, Reliable, Code(ErrorCode.Success), learned);
+			return true;
+		}
+
+		/// <summary>
+		/// The list is the new set of worn skills: slot 1 upward in its order, every other learned
+		/// skill off.
+		/// </summary>
+		bool EquipSkillReq(HostID remote, RmiContext rmiContext, List<int> skillTIDList)
+		{
+			Character character = Selected(remote);
+			if (character == null || !skillTIDList.TrueForAll((SkillTID) => character.Skills.Exists((Skill) => Skill.SkillTID == SkillTID)))
+			{
+				m_proxy.EquipSkillRet(remote, Reliable, Code(ErrorCode.NotLearnedSkill), new List<LearnSkillInfo>());
+				return true;
+			}
+			foreach (LearnSkillInfo skill in character.Skills)
+			{
+				skill.EquipPos = (byte)(skillTIDList.IndexOf(skill.SkillTID) + 1);
+			}
+			m_proxy.EquipSkillRet(remote, Reliable, Code(ErrorCode.Success), character.Skills);
+			return true;
+		}
+
+		bool ResetSkillReq(HostID remote, RmiContext rmiContext)
+		{
+			Character character = Selected(remote);
+			if (character != null)
+			{
+				character.Skills.Clear();
+				m_proxy.ResetSkillRet(remote, Reliable, character.Info.SkillPoint);
+			}
+			return true;
+		}
+#endregion
+
+#region # Pets
+		// Slot 1 is the main pet, slot 2 the sub pet; the pet in the slot before leaves it.
+		bool PetTogetherReq(HostID remote, RmiContext rmiContext, int togetherPetUID, byte equipPos)
+		{
+			Account account = Session(remote);
+			DbPetData pet = account != null ? account.Pets.Find((Pet) => Pet.PetUID == togetherPetUID) : null;
+			if (pet == null)
+			{
+				m_proxy.PetTogetherRet(remote, Reliable, Code(ErrorCode.NotExistsPet), togetherPetUID, equipPos, 0);
+				return true;
+			}
+			DbPetData leave = account.Pets.Find((Pet) => Pet.EquipPos == equipPos && Pet != pet);
+			if (leave != null)
+			{
+				leave.EquipPos = 0;
+			}
+			pet.EquipPos = equipPos;
+			m_proxy.PetTogetherRet(remote, Reliable, Code(ErrorCode.Success), togetherPetUID, equipPos, leave != null ? leave.PetUID : 0);
+			return true;
+		}
+
+		bool TakeOffSubPetReq(HostID remote, RmiContext rmiContext)
+		{
+			const byte SubPetPos = 2;
+			Account account = Session(remote);
+			DbPetData pet = account != null ? account.Pets.Find((Pet) => Pet.EquipPos == SubPetPos) : null;
+			if (pet != null)
+			{
+				pet.EquipPos = 0;
+			}
+			m_proxy.TakeOffSubPetRet(remote, Reliable, Code(pet != null ? ErrorCode.Success : ErrorCode.NotEquipPet), SubPetPos);
+			return true;
+		}
+
+		bool SetPetPvPDeckReq(HostID remote, RmiContext rmiContext, byte deckNo, List<int> petUIDList)
+		{
+			Account account = Session(remote);
+			ErrorCode result = account == null ? ErrorCode.InvalidAccountUID
+				: deckNo < 1 || deckNo > account.PetDecks.Length ? ErrorCode.IsWrongRequest
+				: !petUIDList.TrueForAll((PetUID) => account.Pets.Exists((Pet) => Pet.PetUID == PetUID)) ? ErrorCode.NotExistsPet : ErrorCode.Success;
+			if (result == ErrorCode.Success)
+			{
+				account.SelectedDeckNo = deckNo;
+				account.PetDecks[deckNo - 1] = new List<int>(petUIDList);
+			}
+			m_proxy.SetPetPvPDeckRet(remote, Reliable, Code(result), petUIDList);
+			return true;
+		}
+
+		static PetPvPRanking PetRanking(Account account, int ranking)
+		{
+			PetPvPRanking info = new PetPvPRanking();
+			CharacterData data = account.ToCharacterData();
+			info.jobClass = data.JobClass;
+			info.Level = data.Level;
+			info.Nickname = account.NickName;
+			info.Ranking = ranking;
+			info.DisplayPetList = new List<DisplayPetInfo>();
+			foreach (int petUID in account.PetDecks[account.SelectedDeckNo - 1])
+			{
+				DbPetData pet = account.Pets.Find((Pet) => Pet.PetUID == petUID);
+				if (pet != null)
+				{
+					DisplayPetInfo shown = new DisplayPetInfo();
+					shown.PetTID = pet.PetTID;
+					shown.PetLv = pet.Level;
+					info.DisplayPetList.Add(shown);
+				}
+			}
+			return info;
+		}
+
+		List<PetPvPRanking> PetRankings(List<Account> accounts)
+		{
+			List<PetPvPRanking> list = new List<PetPvPRanking>();
+			for (int i = 0; i < accounts.Count && i < 50; i++)
+			{
+				list.Add(PetRanking(accounts[i], i + 1));
+			}
+			return list;
+		}
+
+		bool GetFriendPetRankingReq(HostID remote, RmiContext rmiContext)
+		{
+			Account account = Session(remote);
+			List<Account> accounts = account != null ? m_host.Users.FindAll((Other) => Other == account || account.Friends.Contains(Other.AccountUID)) : new List<Account>();
+			m_proxy.GetFriendPetRankingRet(remote, Reliable, PetRankings(accounts));
+			return true;
+		}
+
+		bool GetPetPvPFiftyRankingReq(HostID remote, RmiContext rmiContext)
+		{
+			m_proxy.GetPetPvPFiftyRankingRet(remote, Reliable, PetRankings(m_host.Users.FindAll((Other) => Other.Characters.Count > 0)));
+			return true;
+		}
+#endregion
+
+#region # Quests, missions and tutorial
+		QuestProgressData Quest(Account account, int questTID)
+		{
+			QuestProgressData quest = account.Quests.Find((Quest) => Quest.QuestTID == questTID);
+			if (quest == null)
+			{
+				quest = new QuestProgressData();
+				quest.QuestTID = questTID;
+				account.Quests.Add(quest);
+			}
+			return quest;
+		}
+
+		bool ProgressQuestReq(HostID remote, RmiContext rmiContext, int questTID, int aimTID, int targetUID)
+		{
+			Account account = Session(remote);
+			if (account != null && !Quest(account, questTID).ClearAimList.Contains(aimTID))
+			{
+				Quest(account, questTID).ClearAimList.Add(aimTID);
+			}
+			m_proxy.ProgressQuestRet(remote, Reliable, Code(account != null ? ErrorCode.Success : ErrorCode.InvalidAccountUID), questTID, aimTID);
+			return true;
+		}
+
+		bool ProgressQuest_MultiAndReq(HostID remote, RmiContext rmiContext, int questTID, List<QuestAim> questAimList)
+		{
+			Account account = Session(remote);
+			if (account != null)
+			{
+				QuestProgressData quest = Quest(account, questTID);
+				foreach (QuestAim aim in questAimList)
+				{
+					if (!quest.ClearAimList.Contains(aim.aimTID))
+					{
+						quest.ClearAimList.Add(aim.aimTID);
+					}
+				}
+			}
+			m_proxy.ProgressQuest_MultiAndRet(remote, Reliable, Code(account != null ? ErrorCode.Success : ErrorCode.InvalidAccountUID), questTID);
+			return true;
+		}
+
+		bool FinishQuestReq(HostID remote, RmiContext rmiContext, int questTID)
+		{
+			Account account = Session(remote);
+			QuestProgressData quest = account != null ? account.Quests.Find((Quest) => Quest.QuestTID == questTID) : null;
+			ErrorCode result = quest == null ? ErrorCode.NotExistQuest : quest.IsGetPresent ? ErrorCode.AlreadyFinish : ErrorCode.Success;
+			if (result == ErrorCode.Success)
+			{
+				quest.IsGetPresent = true;
+			}
+			m_proxy.FinishQuestRet(remote, Reliable, Code(result), questTID);
+			return true;
+		}
+
+		// Missions are kept under book 0: the requests name no book.
+		MissionClearedData Mission(Account account, int missionTID, bool create)
+		{
+			BookMissionCleared book;
+			if (!account.Missions.TryGetValue(0, out book))
+			{
+				book = new BookMissionCleared();
+				account.Missions.Add(0, book);
+			}
+			MissionClearedData mission = book.MissionClearedList.Find((Mission) => Mission.MissionTID == missionTID);
+			if (mission == null && create)
+			{
+				mission = new MissionClearedData();
+				mission.MissionTID = missionTID;
+				book.MissionClearedList.Add(mission);
+			}
+			return mission;
+		}
+
+		bool ProgressMissionReq(HostID remote, RmiContext rmiContext, int missionTID, int targetUID)
+		{
+			Account account = Session(remote);
+			if (account != null)
+			{
+				Mission(account, missionTID, true).Count++;
+			}
+			m_proxy.ProgressMissionRet(remote, Reliable, Code(account != null ? ErrorCode.Success : ErrorCode.InvalidAccountUID), missionTID);
+			return true;
+		}
+
+		bool FinishMissionReq(HostID remote, RmiContext rmiContext, int missionTID)
+		{
+			Account account = Session(remote);
+			MissionClearedData mission = account != null ? Mission(account, missionTID, false) : null;
+			ErrorCode result = mission == null ? ErrorCode.NotExistMission : mission.IsGetPresent ? ErrorCode.AlreadyFinish : ErrorCode.Success;
+			if (result == ErrorCode.Success)
+			{
+				mission.IsGetPresent = true;
+			}
+			m_proxy.FinishMissionRet(remote, Reliable, Code(result), missionTID, mission != null ? mission.Count : (byte)0);
+			return true;
+		}
+
+		bool CompleteAllMissionReq(HostID remote, RmiContext rmiContext, int bookDetailTID)
+		{
+			Account account = Session(remote);
+			BookMissionCleared book;
+			if (account != null && account.Missions.TryGetValue(0, out book))
+			{
+				book.IsGetAllCleared = true;
+			}
+			m_proxy.CompleteAllMissionRet(remote, Reliable, Code(account != null ? ErrorCode.Success : ErrorCode.InvalidAccountUID), bookDetailTID);
+			return true;
+		}
+
+		bool ClearTutorialReq(HostID remote, RmiContext rmiContext, int tutorialTID)
+		{
+			Account account = Session(remote);
+			ErrorCode result = account == null ? ErrorCode.InvalidAccountUID : tutorialTID <= account.ClearTutorialTID ? ErrorCode.CompletedTutorial : ErrorCode.Success;
+			if (result == ErrorCode.Success)
+			{
+				account.ClearTutorialTID = tutorialTID;
+			}
+			m_proxy.ClearTutorialRet(remote, Reliable, Code(result), tutorialTID);
+			return true;
+		}
+#endregion
+
+#region # Friends
+		bool FriendListReq(HostID remote, RmiContext rmiContext)
+		{
+			Account account = Session(remote);
+			List<FriendData> friends = new List<FriendData>();
+			List<FriendData> requests = new List<FriendData>();
+			List<FriendData> recommends = new List<FriendData>();
+			List<CharacterData> ranking = new List<CharacterData>();
+			List<int> myRequests = new List<int>();
+			if (account == null)
+			{
+				m_proxy.FrinedListRet(remote, Reliable, Code(ErrorCode.InvalidAccountUID), friends, requests, recommends, ranking, myRequests);
+				return true;
+			}
+
+			foreach (Account other in m_host.Users.FindAll((Other) => Other != account && Other.Characters.Count > 0))
+			{
+				if (account.Friends.Contains(other.AccountUID))
+				{
+					friends.Add(other.ToFriendData());
+					ranking.Add(other.ToCharacterData());
+				}
+				else if (account.FriendRequests.Contains(other.AccountUID))
+				{
+					requests.Add(other.ToFriendData());
+				}
+				else if (other.FriendRequests.Contains(account.AccountUID))
+				{
+					myRequests.Add(other.AccountUID);
+				}
+				else if (other.IsOnline && recommends.Count < 10)
+				{
+					recommends.Add(other.ToFriendData());
+				}
+			}
+			ranking.Add(account.ToCharacterData());
+			m_proxy.FrinedListRet(remote, Reliable, Code(ErrorCode.Success), friends, requests, recommends, ranking, myRequests);
+			return true;
+		}
+
+		bool SearchFriendReq(HostID remote, RmiContext rmiContext, string nickName)
+		{
+			Account found = m_host.Users.FindByNickName(nickName);
+			List<FriendData> list = new List<FriendData>();
+			if (found != null)
+			{
+				list.Add(found.ToFriendData());
+			}
+			m_proxy.SearchFriendRet(remote, Reliable, Code(found != null ? ErrorCode.Success : ErrorCode.NotExistsUser), list);
+			return true;
+		}
+
+		bool RequestFriendReq(HostID remote, RmiContext rmiContext, int accountUID)
+		{
+			Account account = Session(remote);
+			Account target = m_host.Users.Get(accountUID);
+			ErrorCode result = account == null || target == null || target == account ? ErrorCode.NotExistsUser
+				: account.Friends.Contains(accountUID) ? ErrorCode.AlreadyExists
+				: target.FriendRequests.Contains(account.AccountUID) ? ErrorCode.MongoDBAlreadyRequest : ErrorCode.Success;
+			if (result == ErrorCode.Success)
+			{
+				target.FriendRequests.Add(account.AccountUID);
+				if (target.IsOnline)
+				{
+					m_proxy.NotifyRequestFriendRet(target.GameHostID, Reliable, account.AccountUID);
+				}
+			}
+			m_proxy.RequestFriendRet(remote, Reliable, Code(result), accountUID);
+			return true;
+		}
+
+		bool AcceptFriendReq(HostID remote, RmiContext rmiContext, int accountUID)
+		{
+			Account account = Session(remote);
+			Account requester = m_host.Users.Get(accountUID);
+			ErrorCode result = account == null || requester == null ? ErrorCode.NotExistsUser
+				: !account.FriendRequests.Remove(accountUID) ? ErrorCode.MongoDBNotFindFriendData : ErrorCode.Success;
+			if (result == ErrorCode.Success)
+			{
+				account.Friends.Add(accountUID);
+				requester.Friends.Add(account.AccountUID);
+				requester.FriendRequests.Remove(account.AccountUID);
+				if (requester.IsOnline)
+				{
+					m_proxy.NofityAcceptFriendRet(requester.GameHostID, Reliable, account.AccountUID);
+				}
+			}
+			m_proxy.AcceptFriendRet(remote, Reliable, Code(result), accountUID);
+			return true;
+		}
+
+		bool RejectRequestedFriendReq(HostID remote, RmiContext rmiContext, int accountUID)
+		{
+			Account account = Session(remote);
+			Account requester = m_host.Users.Get(accountUID);
+			bool removed = account != null && account.FriendRequests.Remove(accountUID);
+			if (removed && requester != null && requester.IsOnline)
+			{
+				m_proxy.NotifyRejectFriendRet(requester.GameHostID, Reliable, account.AccountUID);
+			}
+			m_proxy.RejectRequestedFriendRet(remote, Reliable, Code(removed ? ErrorCode.Success : ErrorCode.MongoDBNotFindFriendData), accountUID);
+			return true;
+		}
+
+		bool DeleteFriendReq(HostID remote, RmiContext rmiContext, int accountUID)
+		{
+			Account account = Session(remote);
+			Account friend = m_host.Users.Get(accountUID);
+			bool removed = account != null && account.Friends.Remove(accountUID);
+			if (removed && friend != null)
+			{
+				friend.Friends.Remove(account.AccountUID);
+			}
+			m_proxy.DeleteFriendRet(remote, Reliable, Code(removed ? ErrorCode.Success : ErrorCode.MongoDBNotFriend), accountUID);
+			return true;
+		}
+
+		bool SendFriendShipPointReq(HostID remote, RmiContext rmiContext, int accountUID)
+		{
+			Account account = Session(remote);
+			bool friend = account != null && account.Friends.Contains(accountUID);
+			m_proxy.SendFriendShipPointRet(remote, Reliable, Code(friend ? ErrorCode.Success : ErrorCode.MongoDBNotFriend), accountUID);
+			return true;
+		}
+#endregion
+
+#region # PvP ranking
+		bool GetPvPRankingReq(HostID remote, RmiContext rmiContext)
+		{
+			Account account = Session(remote);
+			List<CharacterData> top = new List<CharacterData>();
+			foreach (Account other in m_host.Users.FindAll((Other) => Other.Characters.Count > 0))
+			{
+				if (top.Count < 50)
+				{
+					CharacterData data = other.ToCharacterData();
+					data.Ranking = top.Count + 1;
+					top.Add(data);
+				}
+			}
+			m_proxy.GetPvPRankingRet(remote, Reliable, top);
+			if (account != null)
+			{
+				CharacterData mine = top.Find((Data) => Data.AccountUID == account.AccountUID) ?? account.ToCharacterData();
+				m_proxy.GetMyPvPRankingRet(remote, Reliable, mine);
+			}
+			return true;
+		}
+
+		bool GetPvPRewardReq(HostID remote, RmiContext rmiContext)
+		{
+			m_proxy.GetPvPRewardRet(remote, Reliable, Code(ErrorCode.EmptyPvPReward), 0, 0, 0, 0, DateTime.UtcNow.Ticks);
+			return true;
+		}
+#endregion
+
+#region # Billing, coupons and account link
+		bool GetGoogleIABDevPayloadReq(HostID remote, RmiContext rmiContext, int friendAccountUID)
+		{
+			Account account = Session(remote);
+			m_proxy.GetGoogleIABDevPayloadRet(remote, Reliable, account != null ? account.AccountUID.ToString() : string.Empty);
+			return true;
+		}
+
+		// The stand-in takes no payment: every purchase answers unpaid.
+		bool GoogleIABPurchaseReq(HostID remote, RmiContext rmiContext, string inAppPurchaseData, string inappDataSignature)
+		{
+			m_proxy.IABPurchaseRet(remote, Reliable, Code(ErrorCode.InvalidPurchased));
+			return true;
+		}
+
+		bool IOSIABPurchaseReq(HostID remote, RmiContext rmiContext, string receiptData)
+		{
+			m_proxy.IABPurchaseRet(remote, Reliable, Code(ErrorCode.InvalidPurchased));
+			return true;
+		}
+
+		// No coupon exists on the stand-in.
+		bool RegisterOGPCouponReq(HostID remote, RmiContext rmiContext, string deviceID, string rewardKey)
+		{
+			m_proxy.RegisterOGPCouponRet(remote, Reliable, Code(ErrorCode.InvalidOGPRewardKey));
+			return true;
+		}
+
+		bool RegisterCommonCouponReq(HostID remote, RmiContext rmiContext, string coupon)
+		{
+			m_proxy.RegisterCommonCouponRet(remote, Reliable, Code(ErrorCode.IsWrongRequest));
+			return true;
+		}
+
+		bool CheatReq(HostID remote, RmiContext rmiContext, string command)
+		{
+			m_proxy.CheatRet(remote, Reliable, Code(ErrorCode.FailedCheat));
+			return true;
+		}
+
+		bool ChangeGuestToSnsIdReq(HostID remote, RmiContext rmiContext, string snsId, byte loginType)
+		{
+			Account account = Session(remote);
+			ErrorCode result = account == null ? ErrorCode.InvalidAccountUID
+				: string.IsNullOrEmpty(snsId) ? ErrorCode.InvalidSnsId
+				: FindSns(snsId, loginType) != null ? ErrorCode.ExistsAccountUID : ErrorCode.Success;
+			if (result == ErrorCode.Success)
+			{
+				account.SnsId = snsId;
+				account.LoginType = loginType;
+			}
+			m_proxy.ChangeGuestToSnsIdRet(remote, Reliable, Code(result));
+			return true;
+		}
+#endregion
+
+#region # Daily dungeon
+		bool EnterDailyDungeonReq(HostID remote, RmiContext rmiContext, byte difficult, bool isUseRuby)
+		{
+			m_proxy.EnterDailyDungeonRet(remote, Reliable, Code(Selected(remote) != null ? ErrorCode.Success : ErrorCode.InvalidAccountUID));
+			return true;
+		}
+
+		bool LeaveDailyDungeonReq(HostID remote, RmiContext rmiContext)
+		{
+			m_proxy.LeaveDailyDungeonRet(remote, Reliable, Code(ErrorCode.Success));
+			return true;
+		}
+
+		bool ResultDailyDungeonReq(HostID remote, RmiContext rmiContext, bool isSuccess)
+		{
+			Character character = Selected(remote);
+			if (character != null && isSuccess)
+			{
+				character.Info.LastClearTimeDailyDungeon = DateTime.UtcNow;
+			}
+			m_proxy.ResultDailyDungeonRet(remote, Reliable, Code(character != null ? ErrorCode.Success : ErrorCode.InvalidAccountUID), isSuccess);
+			return true;
+		}
+#endregion
+	}
+}
