@@ -45,6 +45,7 @@ public class KOkCancelTextMessageBox : KMessageBox {
 	public void ClickOK() {
 		if (onMessageBoxEvent != null) {
 			onMessageBoxEvent(true);
+			onMessageBoxEvent = null;
 		}
 		DestroySelf();
 	}
@@ -52,6 +53,7 @@ public class KOkCancelTextMessageBox : KMessageBox {
 	public void ClickCancel() {
 		if (onMessageBoxEvent != null) {
 			onMessageBoxEvent(false);
+			onMessageBoxEvent = null;
 		}
 		DestroySelf();
 	}

@@ -61,6 +61,7 @@ public class KPlayerCharacter : KUserCharacter
 	public bool IsRoomMaster { get; set; }
 
 	// 스킬버프로 오른 능력치
+	// The buffs are already in the stats; these are kept for the pets and the buff icons.
 	public float buffAT { get; set; }
 	public float buffDP { get; set; }
 	public float buffHP { get; set; }
@@ -399,20 +400,20 @@ public class KPlayerCharacter : KUserCharacter
 
 	public override KAttackDamageValue CalculateAttackDamage(int attackTID)
 	{
-		StatDamage statDamage = CalculateStatDamage(buffAT);
+		StatDamage statDamage = CalculateStatDamage(0);
 		return tempAttackDamageValue.Set(statDamage.Physics, statDamage.Magic, RollCritical());
 	}
 
 	public override StatDamage CalculateSkillDamage()
 	{
-		StatDamage statDamage = CalculateStatDamage(buffAT);
+		StatDamage statDamage = CalculateStatDamage(0);
 		statDamage.isCritical = RollCritical();
 		return statDamage;
 	}
 
 	public override StatDamage CalculateDotDamage()
 	{
-		return CalculateStatDamage(buffAT);
+		return CalculateStatDamage(0);
 	}
 	#endregion
 
@@ -422,7 +423,6 @@ public class KPlayerCharacter : KUserCharacter
 		if (isDead)
 			return;
 
-		// Basic attacks pass no buff defence; skills and damage over time do.
 		float outDamage = CalculateStruckDamage(damage, magicDamage, 0);
 		outDamage = CalculateTableDamage(EAttackSystemType.Attack, attackTID, outDamage);
 		outDamage = CalculateCriticalDamage(outDamage, attackerType, attacker, isCritical);
@@ -447,7 +447,7 @@ public class KPlayerCharacter : KUserCharacter
 			return;
 		}
 
-		float outDamage = CalculateStruckDamage(statDamage.Physics, statDamage.Magic, buffDP);
+		float outDamage = CalculateStruckDamage(statDamage.Physics, statDamage.Magic, 0);
 		outDamage = CalculateTableDamage(EAttackSystemType.Skill, skillTID, outDamage);
 		outDamage = CalculateCriticalDamage(outDamage, attackerType, attackerUID, statDamage.isCritical);
 		outDamage = CalculateExceptionDamage(outDamage);
@@ -469,7 +469,7 @@ public class KPlayerCharacter : KUserCharacter
 
 		if (abnormalTable.Kind == (int)EAbnormalKind.DotDamage)
 		{
-			float outDamage = CalculateStruckDamage(statDamage.Physics, statDamage.Magic, buffDP);
+			float outDamage = CalculateStruckDamage(statDamage.Physics, statDamage.Magic, 0);
 			outDamage = CalculateTableDamage(eAttackSysType, TID, outDamage, true);
 			outDamage = CalculateExceptionDamage(outDamage);
 

@@ -3,6 +3,7 @@
 // server address and runs the player loop frame by frame.
 using System;
 using System.IO;
+using System.Text.RegularExpressions;
 using System.Threading;
 using UnityEngine;
 
@@ -15,16 +16,36 @@ public static class GameStart
 	public static void Boot(string resourcesPath, string persistentDataPath, string serverIP, ushort serverPort)
 	{
 		UnityPlayer.Reset();
-		UnityPlayer.ResourcesPath = resourcesPath;
+		UnityPlayer.ResourcesPath = WithServerPort(resourcesPath, Path.Combine(persistentDataPath, "Resources"), serverPort);
 		UnityPlayer.PersistentDataPath = persistentDataPath;
 		UnityPlayer.LevelLoaded = OnLevelLoaded;
 
 		Application.LoadLevel("Initialize");
 		UnityPlayer.Frame();
 
-		// The address the code reads at connect time; the tables give the port too.
+		// The address the code reads at connect time; the system info table gives the port too.
 		KSystemInfo.ServerIP = serverIP;
 		KSystemInfo.ServerPort = serverPort;
+	}
+
+	// The front server session reloads the system info table before it connects, and the table
+	// row gives the port: for another port the player reads a copy of the resources naming it.
+	static string WithServerPort(string resourcesPath, string copyPath, ushort serverPort)
+	{
+		string table = Path.Combine("Tables", "SystemInfoTable_json.txt");
+		string text = File.ReadAllText(Path.Combine(resourcesPath, table));
+		string port = "\"ServerPort\":" + serverPort;
+		if (Regex.IsMatch(text, port + "\\b"))
+			return resourcesPath;
+
+		foreach (string file in Directory.GetFiles(resourcesPath, "*", SearchOption.AllDirectories))
+		{
+			string to = Path.Combine(copyPath, Path.GetRelativePath(resourcesPath, file));
+			Directory.CreateDirectory(Path.GetDirectoryName(to));
+			File.Copy(file, to, true);
+		}
+		File.WriteAllText(Path.Combine(copyPath, table), Regex.Replace(text, "\"ServerPort\":\\d+", port));
+		return copyPath;
 	}
 
 	// What each scene holds; scenes not named here hold nothing the code needs.
@@ -42,12 +63,25 @@ public static class GameStart
 	}
 
 	/// <summary>
-	/// True once the home scene shows the title, the login step.
+	/// True once the home scene shows the title, the login step, and the title's front server
+	/// session is connected.
 	/// </summary>
 	public static bool AtTitle()
 	{
 		return Application.loadedLevelName == "Home" && LANLETEC.CUIHomeManager.Ins != null
-			&& LANLETEC.CUIHomeManager.Ins.HomeState == LANLETEC.HOMESTATE.STATE_TITLE;
+			&& LANLETEC.CUIHomeManager.Ins.CurrentUIRoot is LANLETEC.UITitle
+			&& Net.ServerSessionTemplate<Net.FrontServerSession>.ExistInstance()
+			&& Net.ServerSessionTemplate<Net.FrontServerSession>.Ins.IsConnection;
+	}
+
+	// Where the flow stands, for the message when it stops short of the title.
+	static string Where()
+	{
+		LANLETEC.CUIHomeManager home = LANLETEC.CUIHomeManager.Ins;
+		return string.Format("scene {0}, home state {1}, title screen {2}, front server {3}",
+			Application.loadedLevelName, home != null ? home.HomeState.ToString() : "none",
+			home != null && home.CurrentUIRoot is LANLETEC.UITitle ? "shown" : "not shown",
+			Net.ServerSessionTemplate<Net.FrontServerSession>.ExistInstance() && Net.ServerSessionTemplate<Net.FrontServerSession>.Ins.IsConnection ? "connected" : "not connected");
 	}
 
 	/// <summary>
@@ -80,12 +114,12 @@ public static class GameStart
 			UnityPlayer.Frame();
 			if (AtTitle())
 			{
-				Console.WriteLine("Reached the title / login step in scene Home after {0} frames.", i + 1);
+				Console.WriteLine("Reached the title / login step in scene Home, connected to the front server at {0}:{1}, after {2} frames.", serverIP, serverPort, i + 1);
 				return 0;
 			}
 			Thread.Sleep((int)(UnityPlayer.FrameTime * 1000));
 		}
-		Console.WriteLine("Stopped in scene {0} before the title step.", Application.loadedLevelName);
+		Console.WriteLine("Stopped before the title / login step: {0}.", Where());
 		return 1;
 	}
 }

@@ -17,7 +17,11 @@ namespace LANLETEC
                 GameObject tmpPrefab = ABI.AssetBundleMgr.LoadBundle("UI/IxroLia/Popups/NetWaitPopup") as GameObject;
                 // The position is only the spawn point passed to Instantiate.
                 Vector3 tmpPosition = new Vector3(-20.0f, -20.0f, 0.0f);
-                UINetLoadingPopup = ((GameObject)GameObject.Instantiate(tmpPrefab, tmpPosition, Quaternion.identity)).GetComponent<UINetLoadingPopup>();
+                GameObject tmpObject = (GameObject)GameObject.Instantiate(tmpPrefab, tmpPosition, Quaternion.identity);
+                UINetLoadingPopup = tmpObject.GetComponent<UINetLoadingPopup>();
+                // A prefab without the popup component gets one, as the other UI loaders do.
+                if (UINetLoadingPopup == null)
+                    UINetLoadingPopup = tmpObject.AddComponent<UINetLoadingPopup>();
             }
 
             UINetLoadingPopup.gameObject.SetActive(true);

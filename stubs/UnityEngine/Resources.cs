@@ -18,32 +18,47 @@ namespace UnityEngine
 		public override string ToString() { return text; }
 	}
 
-	// Only text assets are files here; art is not shipped, so loading it gives null as for a missing asset.
+	// Only text assets are files here; art is not shipped: a prefab with no file is a blank placeholder, other art gives null as for a missing asset.
 	public static class Resources
 	{
 		static readonly string[] s_TextExtensions = { ".txt", ".json", ".bytes", ".xml", ".csv" };
-		static readonly Dictionary<string, TextAsset> s_Loaded = new Dictionary<string, TextAsset>();
+		static readonly Dictionary<string, Object> s_Loaded = new Dictionary<string, Object>();
 
 		public static Object Load(string path) { return Load(path, typeof(Object)); }
 		public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
 		public static Object Load(string path, Type systemTypeInstance)
 		{
-			if (!systemTypeInstance.IsAssignableFrom(typeof(TextAsset))) return null;
+			bool prefab = systemTypeInstance == typeof(GameObject);
+			if (!prefab && !systemTypeInstance.IsAssignableFrom(typeof(TextAsset))) return null;
 			string full = Path.Combine(UnityPlayer.ResourcesPath, path);
 			foreach (string ext in s_TextExtensions)
 			{
 				string file = full + ext;
 				if (!File.Exists(file)) continue;
+				if (prefab) return null;
 				lock (s_Loaded)
 				{
-					if (s_Loaded.TryGetValue(file, out TextAsset cached) && cached) return cached;
+					if (s_Loaded.TryGetValue(file, out Object cached) && cached) return cached;
 					TextAsset asset = new TextAsset(File.ReadAllBytes(file));
 					asset.name = Path.GetFileName(path);
 					s_Loaded[file] = asset;
 					return asset;
 				}
 			}
-			return null;
+			return systemTypeInstance.IsAssignableFrom(typeof(GameObject)) ? Placeholder(path) : null;
+		}
+		// an asset outside the scene: not found, updated or destroyed by a scene load; Instantiate makes a live copy
+		static GameObject Placeholder(string path)
+		{
+			lock (s_Loaded)
+			{
+				if (s_Loaded.TryGetValue(path, out Object cached) && cached) return (GameObject)cached;
+				GameObject asset = new GameObject(null, Path.GetFileName(path));
+				UnityPlayer.s_GameObjects.Remove(asset);
+				asset.m_Asset = true;
+				s_Loaded[path] = asset;
+				return asset;
+			}
 		}
 		public static AsyncOperation UnloadUnusedAssets()
 		{
