@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Reflection;
 using System.Text;
 using System.Text.Json;
 
@@ -18,7 +19,7 @@ namespace UnityEngine
 		public override string ToString() { return text; }
 	}
 
-	// Only text assets are files here; art is not shipped: a prefab with no file is a blank placeholder, other art gives null as for a missing asset.
+	// Only text assets and views are files here; art is not shipped: a prefab with no view file is a blank placeholder, other art gives null as for a missing asset.
 	public static class Resources
 	{
 		static readonly string[] s_TextExtensions = { ".txt", ".json", ".bytes", ".xml", ".csv" };
@@ -45,20 +46,74 @@ namespace UnityEngine
 					return asset;
 				}
 			}
-			return systemTypeInstance.IsAssignableFrom(typeof(GameObject)) ? Placeholder(path) : null;
+			return systemTypeInstance.IsAssignableFrom(typeof(GameObject)) ? Placeholder(path, full + ".prefab") : null;
 		}
 		// an asset outside the scene: not found, updated or destroyed by a scene load; Instantiate makes a live copy
-		static GameObject Placeholder(string path)
+		static GameObject Placeholder(string path, string file)
 		{
 			lock (s_Loaded)
 			{
 				if (s_Loaded.TryGetValue(path, out Object cached) && cached) return (GameObject)cached;
-				GameObject asset = new GameObject(null, Path.GetFileName(path));
-				UnityPlayer.s_GameObjects.Remove(asset);
-				asset.m_Asset = true;
+				GameObject asset = AssetObject(Path.GetFileName(path), null);
+				if (File.Exists(file)) BuildView(asset.transform, file);
 				s_Loaded[path] = asset;
 				return asset;
 			}
+		}
+		static GameObject AssetObject(string name, Transform parent)
+		{
+			GameObject go = new GameObject(null, name);
+			UnityPlayer.s_GameObjects.Remove(go);
+			go.m_Asset = true;
+			go.transform.SetParentRaw(parent);
+			return go;
+		}
+		// a view file holds one line an object: its path below the root ("." for the root), then the names of its components, split by spaces
+		static void BuildView(Transform root, string file)
+		{
+			foreach (string line in File.ReadAllLines(file))
+			{
+				string[] words = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+				if (words.Length == 0) continue;
+				Transform t = root;
+				foreach (string part in words[0].Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
+				{
+					if (part == ".") continue;
+					Transform child = t.Find(part);
+					t = child != null ? child : AssetObject(part, t).transform;
+				}
+				for (int i = 1; i < words.Length; i++)
+				{
+					Type type = ComponentType(words[i]);
+					if (type != null) t.gameObject.AddComponent(type);
+					else Debug.LogError(file + ": no component " + words[i]);
+				}
+			}
+		}
+		// the assemblies loaded and those they reference, which may not be loaded yet
+		static Type ComponentType(string name)
+		{
+			List<Assembly> assemblies = new List<Assembly>(AppDomain.CurrentDomain.GetAssemblies());
+			foreach (Assembly loaded in assemblies.ToArray())
+			{
+				foreach (AssemblyName reference in loaded.GetReferencedAssemblies())
+				{
+					if (assemblies.Exists(a => a.GetName().Name == reference.Name)) continue;
+					try { assemblies.Add(Assembly.Load(reference)); }
+					catch (Exception) { }
+				}
+			}
+			foreach (Assembly assembly in assemblies)
+			{
+				Type[] types;
+				try { types = assembly.GetTypes(); }
+				catch (ReflectionTypeLoadException e) { types = e.Types; }
+				foreach (Type t in types)
+				{
+					if (t != null && (t.Name == name || t.FullName == name) && typeof(Component).IsAssignableFrom(t)) return t;
+				}
+			}
+			return null;
 		}
 		public static AsyncOperation UnloadUnusedAssets()
 		{

@@ -15,10 +15,7 @@ public class BattleTests : IDisposable
 	public BattleTests()
 	{
 		UnityPlayer.Reset();
-		string dir = AppContext.BaseDirectory;
-		while (!Directory.Exists(Path.Combine(dir, "src", "Resources")))
-			dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
-		UnityPlayer.ResourcesPath = Path.Combine(dir, "src", "Resources");
+		UnityPlayer.ResourcesPath = GameStart.FindResources(AppContext.BaseDirectory);
 		UnityPlayer.PersistentDataPath = Directory.CreateTempSubdirectory().FullName;
 		Singleton<TableLoader>.Ins.LoadAll();
 

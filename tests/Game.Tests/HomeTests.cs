@@ -13,14 +13,7 @@ public class HomeTests
 	static void StartPlayer()
 	{
 		UnityPlayer.Reset();
-		for (DirectoryInfo dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent)
-		{
-			if (Directory.Exists(Path.Combine(dir.FullName, "src", "Resources")))
-			{
-				UnityPlayer.ResourcesPath = Path.Combine(dir.FullName, "src", "Resources");
-				break;
-			}
-		}
+		UnityPlayer.ResourcesPath = GameStart.FindResources(AppContext.BaseDirectory);
 		// A fresh device: no saved settings.
 		UnityPlayer.PersistentDataPath = Path.Combine(Path.GetTempPath(), "hometests-" + Guid.NewGuid().ToString("N"));
 		Singleton<TableLoader>.Ins.LoadAll();

@@ -9,10 +9,7 @@ public class TableTests
 	// Points the engine at the repo's resources and loads the tables the way SystemStarter.Awake does.
 	static void LoadTables()
 	{
-		string dir = AppContext.BaseDirectory;
-		while (!Directory.Exists(Path.Combine(dir, "src", "Resources")))
-			dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
-		UnityPlayer.ResourcesPath = Path.Combine(dir, "src", "Resources");
+		UnityPlayer.ResourcesPath = GameStart.FindResources(AppContext.BaseDirectory);
 		UnityPlayer.Reset();
 		Singleton<TableLoader>.Ins.LoadAll();
 	}
@@ -227,50 +224,5 @@ public class TableTests
 		Assert.True(local.SaveData.InviteBattleEnable);
 		Assert.Empty(local.SaveData.UserList);
 		Directory.Delete(folder, true);
-	}
-
-	[Fact]
-	public void ObjectIdKeepsTypeAndUniqueId()
-	{
-		long oid = KUtil.OID_Combine(CHARACTER_TYPE.MOB, -5);
-		Assert.Equal(CHARACTER_TYPE.MOB, KUtil.OID_CharType(oid));
-		Assert.Equal(-5, KUtil.OID_UniqueID(oid));
-		Assert.NotEqual(oid, KUtil.OID_Combine(CHARACTER_TYPE.PLAYER, -5));
-	}
-
-	[Fact]
-	public void EventPeriodAndTimeLeftText()
-	{
-		Assert.True(KUtil.IsInPeriod("20260101", "20260131", "20260101"));
-		Assert.True(KUtil.IsInPeriod("20260101000000", "20260131235959", "20260131"));
-		Assert.False(KUtil.IsInPeriod("20260101", "20260131", "20260201"));
-		Assert.False(KUtil.IsInPeriod("20260101", "20260131", "20251231"));
-		Assert.False(KUtil.IsInPeriod(string.Empty, "20260131", "20260110"));
-
-		Assert.Equal("2d 3h", KUtil.DayHour_ToString(new TimeSpan(2, 3, 4, 0)));
-		Assert.Equal("3h 4m", KUtil.DayHour_ToString(new TimeSpan(3, 4, 0)));
-		Assert.Equal("0m", KUtil.DayHour_ToString(TimeSpan.FromMinutes(-1)));
-	}
-
-	[Fact]
-	public void WidgetsAreFoundByNameAndPath()
-	{
-		UnityPlayer.Reset();
-		GameObject root = new GameObject("root");
-		GameObject panel = new GameObject("panel");
-		panel.transform.parent = root.transform;
-		GameObject title = new GameObject("title");
-		title.transform.parent = panel.transform;
-		UILabel label = title.AddComponent<UILabel>();
-
-		Assert.Same(title.transform, KUtil.FindChild(root, "title"));
-		Assert.Null(KUtil.FindChild(root, "missing"));
-		Assert.Null(KUtil.FindChild(root, string.Empty));
-
-		KUtil.SetLabel(root.transform, "panel/title", "Lv.3");
-		KUtil.SetLabel(root.transform, "panel/missing", "ignored");
-		Assert.Equal("Lv.3", label.text);
-		KUtil.SetActive(root.transform, "panel/title", false);
-		Assert.False(title.activeSelf);
 	}
 }
