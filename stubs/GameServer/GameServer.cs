@@ -331,7 +331,7 @@ namespace GameServer
 			m_proxy.SkillDataRet(remote, Reliable, character.Skills);
 			m_proxy.PetDataRet(remote, Reliable, account.Pets);
 			m_proxy.PetPvPDeckRet(remote, Reliable, account.SelectedDeckNo, account.PetDecks[0], account.PetDecks[1], account.PetDecks[2]);
-			m_proxy.MagicBookRet(remote, Reliable, account.MagicBooks);
+			m_proxy.MagicBookRet(remote, Reliable, ClearBits(account.MagicBooks));
 			m_proxy.RaidBookRet(remote, Reliable, account.RaidBooks);
 			m_proxy.QusetClearedSend(remote, Reliable, account.Quests);
 			m_proxy.MissionClearedSend(remote, Reliable, account.Missions);
@@ -349,5 +349,19 @@ namespace GameServer
 			m_proxy.EndLoadingDataRet(remote, Reliable, Code(ErrorCode.Success), m_host.Host, (ushort)m_host.ChatPort);
 		}
 #endregion
+
+		// The client reads the cleared books as bits over the rows of its book table, 32 to an int,
+		// so the list covers every row.
+		static List<int> ClearBits(List<int> clearedBookTIDs)
+		{
+			List<RecBookDetailTable> rows = SingletonSD<BookDetailTable, int, RecBookDetailTable>.Ins.GetList();
+			int[] bits = new int[(rows.Count + 31) / 32];
+			for (int i = 0; i < rows.Count; ++i)
+			{
+				if (clearedBookTIDs.Contains(rows[i].TID))
+					bits[i / 32] |= 1 << (i % 32);
+			}
+			return new List<int>(bits);
+		}
 	}
 }
