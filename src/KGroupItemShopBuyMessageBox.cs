@@ -30,15 +30,16 @@ public class KGroupItemShopBuyMessageBox : KMessageBox
 	}
 
 	/// <summary>
-	/// ItemType is one higher than the shop tab: 7 is an item set whose record names up to four
-	/// items; other goods show their one item. Rows past the items are hidden.
+	/// ItemType is one higher than the shop tab: goods of the equipment group tab are item sets
+	/// whose record names up to four items; other goods show their one item. Rows past the items
+	/// are hidden.
 	/// </summary>
 	public void InitData(RecShopTable table)
 	{
 		shopTable = table;
 
 		List<int> itemTIDs = new List<int>();
-		if (table.ItemType - 1 == 6)
+		if (table.ItemType - 1 == (int)LANLETEC.SHOP_TAB.EQUIPGROUP)
 		{
 			RecItemSetTable itemSetTable = SingletonSD<ItemSetTable, int, RecItemSetTable>.Ins.GetRecord(table.ItemTID);
 			int[] setItemTIDs = new int[] { itemSetTable.ItemTID1, itemSetTable.ItemTID2, itemSetTable.ItemTID3, itemSetTable.ItemTID4 };
