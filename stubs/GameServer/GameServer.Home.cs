@@ -1,4 +1,4 @@
-// Stand-in for the game's servers: the game server's answers to the home screens (items, mail, skills, pets, quests, friends, rankings, billing).
+// Stand-in for the game's servers: the game server's answers to the home screens (items, pets, friends, rankings, billing).
 using System;
 using System.Collections.Generic;
 using Nettention.Proud;
@@ -21,30 +21,11 @@ namespace GameServer
 			m_stub.SellItemReq = SellItemReq;
 			m_stub.UseItemReq = UseItemReq;
 
-			m_stub.LoadMailReq = LoadMailReq;
-			m_stub.ReadMailAllReq = ReadMailAllReq;
-			m_stub.SendMailReq = SendMailReq;
-			m_stub.DeleteMailReq = DeleteMailReq;
-			m_stub.DetachMailItemReq = DetachMailItemReq;
-			m_stub.AllDetachMailItemReq = AllDetachMailItemReq;
-
-			m_stub.LearnSkillReq = LearnSkillReq;
-			m_stub.EquipSkillReq = EquipSkillReq;
-			m_stub.ResetSkillReq = ResetSkillReq;
-
 			m_stub.PetTogetherReq = PetTogetherReq;
 			m_stub.TakeOffSubPetReq = TakeOffSubPetReq;
 			m_stub.SetPetPvPDeckReq = SetPetPvPDeckReq;
 			m_stub.GetFriendPetRankingReq = GetFriendPetRankingReq;
 			m_stub.GetPetPvPFiftyRankingReq = GetPetPvPFiftyRankingReq;
-
-			m_stub.ProgressQuestReq = ProgressQuestReq;
-			m_stub.ProgressQuest_MultiAndReq = ProgressQuest_MultiAndReq;
-			m_stub.FinishQuestReq = FinishQuestReq;
-			m_stub.ProgressMissionReq = ProgressMissionReq;
-			m_stub.FinishMissionReq = FinishMissionReq;
-			m_stub.CompleteAllMissionReq = CompleteAllMissionReq;
-			m_stub.ClearTutorialReq = ClearTutorialReq;
 
 			m_stub.FriendListReq = FriendListReq;
 			m_stub.SearchFriendReq = SearchFriendReq;
@@ -60,8 +41,6 @@ namespace GameServer
 			m_stub.GetGoogleIABDevPayloadReq = GetGoogleIABDevPayloadReq;
 			m_stub.GoogleIABPurchaseReq = GoogleIABPurchaseReq;
 			m_stub.IOSIABPurchaseReq = IOSIABPurchaseReq;
-			m_stub.RegisterOGPCouponReq = RegisterOGPCouponReq;
-			m_stub.RegisterCommonCouponReq = RegisterCommonCouponReq;
 			m_stub.CheatReq = CheatReq;
 			m_stub.ChangeGuestToSnsIdReq = ChangeGuestToSnsIdReq;
 			m_stub.UserDeviceIDReq = (HostID remote, RmiContext rmiContext, string deviceID, byte osType, byte onOff) => true;
@@ -73,6 +52,7 @@ namespace GameServer
 
 			RegisterGuild();
 			RegisterPlay();
+			RegisterQuests();
 			RegisterTableRequests();
 		}
 
@@ -271,173 +251,6 @@ namespace GameServer
 		}
 #endregion
 
-#region # Mail
-		bool LoadMailReq(HostID remote, RmiContext rmiContext)
-		{
-			Account account = Session(remote);
-			m_proxy.MailInfoListRet(remote, Reliable, account != null ? account.Mails : new List<MailInfo>());
-			return true;
-		}
-
-		bool ReadMailAllReq(HostID remote, RmiContext rmiContext)
-		{
-			Account account = Session(remote);
-			if (account != null)
-			{
-				account.Mails.ForEach((Mail) => Mail.IsNew = false);
-				m_proxy.MailInfoListRet(remote, Reliable, account.Mails);
-			}
-			return true;
-		}
-
-		/// <summary>
-		/// A note from one player to another, delivered at once when the receiver is online.
-		/// </summary>
-		bool SendMailReq(HostID remote, RmiContext rmiContext, int recvAccountID, string comment)
-		{
-			Account account = Session(remote);
-			Account receiver = m_host.Users.Get(recvAccountID);
-			if (account == null || receiver == null)
-			{
-				m_proxy.SendMailRet(remote, Reliable, Code(ErrorCode.NotExistsUser));
-				return true;
-			}
-
-			MailInfo mail = new MailInfo();
-			mail.MailUID = m_host.Users.NewUID();
-			mail.SenderName = account.NickName;
-			mail.Comment = comment ?? string.Empty;
-			mail.IsNew = true;
-			mail.SendTime = DateTime.UtcNow;
-			mail.ExpireTime = mail.SendTime.AddDays(30);
-			mail.MailType = (byte)eMailType.ToFrom;
-			receiver.Mails.Add(mail);
-			if (receiver.IsOnline)
-			{
-				m_proxy.AddMailInfoNotify(receiver.GameHostID, Reliable, new List<MailInfo>() { mail });
-			}
-			m_proxy.SendMailRet(remote, Reliable, Code(ErrorCode.Success));
-			return true;
-		}
-
-		bool DeleteMailReq(HostID remote, RmiContext rmiContext, int mailUID)
-		{
-			Account account = Session(remote);
-			bool removed = account != null && account.Mails.RemoveAll((Mail) => Mail.MailUID == mailUID) > 0;
-			m_proxy.DeleteMailRet(remote, Reliable, Code(removed ? ErrorCode.Success : ErrorCode.NotExistsItem), mailUID);
-			return true;
-		}
-
-		// Moves the mail's item, if it carries one, into the bag, and removes the mail.
-		void Detach(Account account, MailInfo mail, List<UpdateItemStack> updates, List<GambleItemOutput> outputs)
-		{
-			if (mail.ItemTableId != 0 && account.Selected != null)
-			{
-				AddItem(account, mail.ItemTableId, 1, updates);
-				GambleItemOutput output = new GambleItemOutput();
-				output.OutputType = (byte)EOutputType.Item;
-				output.Value = mail.ItemTableId;
-				outputs.Add(output);
-			}
-			account.Mails.Remove(mail);
-		}
-
-		bool DetachMailItemReq(HostID remote, RmiContext rmiContext, int mailUID)
-		{
-			Account account = Session(remote);
-			MailInfo mail = account != null ? account.Mails.Find((Mail) => Mail.MailUID == mailUID) : null;
-			List<UpdateItemStack> updates = new List<UpdateItemStack>();
-			List<GambleItemOutput> outputs = new List<GambleItemOutput>();
-			if (mail == null)
-			{
-				m_proxy.DetachMailItemRet(remote, Reliable, Code(ErrorCode.NotExistsItem), mailUID, outputs);
-				return true;
-			}
-
-			Detach(account, mail, updates, outputs);
-			m_proxy.UpdateItemRet(remote, Reliable, updates);
-			m_proxy.DetachMailItemRet(remote, Reliable, Code(ErrorCode.Success), mailUID, outputs);
-			return true;
-		}
-
-		bool AllDetachMailItemReq(HostID remote, RmiContext rmiContext, byte mailType)
-		{
-			Account account = Session(remote);
-			List<int> removed = new List<int>();
-			List<UpdateItemStack> updates = new List<UpdateItemStack>();
-			List<GambleItemOutput> outputs = new List<GambleItemOutput>();
-			if (account != null)
-			{
-				foreach (MailInfo mail in account.Mails.FindAll((Mail) => Mail.MailType == mailType))
-				{
-					Detach(account, mail, updates, outputs);
-					removed.Add(mail.MailUID);
-				}
-				m_proxy.UpdateItemRet(remote, Reliable, updates);
-			}
-			m_proxy.AllDetachMailItemRet(remote, Reliable, Code(account != null ? ErrorCode.Success : ErrorCode.InvalidAccountUID), removed, outputs);
-			return true;
-		}
-#endregion
-
-#region # Skills
-		// Learned skills are kept with no cost; a skill already learned is left as it is.
-		bool LearnSkillReq(HostID remote, RmiContext rmiContext, List<int> skillTIDList)
-		{
-			Character character = Selected(remote);
-			List<LearnSkillInfo> learned = new List<LearnSkillInfo>();
-			if (character == null)
-			{
-				m_proxy.LearnSkillRet(remote, Reliable, Code(ErrorCode.InvalidAccountUID), learned);
-				return true;
-			}
-			foreach (int skillTID in skillTIDList)
-			{
-				LearnSkillInfo skill = character.Skills.Find((Skill) => Skill.SkillTID == skillTID);
-				if (skill == null)
-				{
-					skill = new LearnSkillInfo();
-					skill.SkillTID = skillTID;
-					character.Skills.Add(skill);
-				}
-				learned.Add(skill);
-			}
-			m_proxy.LearnSkillRet(remote, Reliable, Code(ErrorCode.Success), learned);
-			return true;
-		}
-
-		/// <summary>
-		/// The list is the new set of worn skills: slot 1 upward in its order, every other learned
-		/// skill off.
-		/// </summary>
-		bool EquipSkillReq(HostID remote, RmiContext rmiContext, List<int> skillTIDList)
-		{
-			Character character = Selected(remote);
-			if (character == null || !skillTIDList.TrueForAll((SkillTID) => character.Skills.Exists((Skill) => Skill.SkillTID == SkillTID)))
-			{
-				m_proxy.EquipSkillRet(remote, Reliable, Code(ErrorCode.NotLearnedSkill), new List<LearnSkillInfo>());
-				return true;
-			}
-			foreach (LearnSkillInfo skill in character.Skills)
-			{
-				skill.EquipPos = (byte)(skillTIDList.IndexOf(skill.SkillTID) + 1);
-			}
-			m_proxy.EquipSkillRet(remote, Reliable, Code(ErrorCode.Success), character.Skills);
-			return true;
-		}
-
-		bool ResetSkillReq(HostID remote, RmiContext rmiContext)
-		{
-			Character character = Selected(remote);
-			if (character != null)
-			{
-				character.Skills.Clear();
-				m_proxy.ResetSkillRet(remote, Reliable, character.Info.SkillPoint);
-			}
-			return true;
-		}
-#endregion
-
 #region # Pets
 		// Slot 1 is the main pet, slot 2 the sub pet; the pet in the slot before leaves it.
 		bool PetTogetherReq(HostID remote, RmiContext rmiContext, int togetherPetUID, byte equipPos)
@@ -531,129 +344,6 @@ namespace GameServer
 		bool GetPetPvPFiftyRankingReq(HostID remote, RmiContext rmiContext)
 		{
 			m_proxy.GetPetPvPFiftyRankingRet(remote, Reliable, PetRankings(m_host.Users.FindAll((Other) => Other.Characters.Count > 0)));
-			return true;
-		}
-#endregion
-
-#region # Quests, missions and tutorial
-		QuestProgressData Quest(Account account, int questTID)
-		{
-			QuestProgressData quest = account.Quests.Find((Quest) => Quest.QuestTID == questTID);
-			if (quest == null)
-			{
-				quest = new QuestProgressData();
-				quest.QuestTID = questTID;
-				account.Quests.Add(quest);
-			}
-			return quest;
-		}
-
-		bool ProgressQuestReq(HostID remote, RmiContext rmiContext, int questTID, int aimTID, int targetUID)
-		{
-			Account account = Session(remote);
-			if (account != null && !Quest(account, questTID).ClearAimList.Contains(aimTID))
-			{
-				Quest(account, questTID).ClearAimList.Add(aimTID);
-			}
-			m_proxy.ProgressQuestRet(remote, Reliable, Code(account != null ? ErrorCode.Success : ErrorCode.InvalidAccountUID), questTID, aimTID);
-			return true;
-		}
-
-		bool ProgressQuest_MultiAndReq(HostID remote, RmiContext rmiContext, int questTID, List<QuestAim> questAimList)
-		{
-			Account account = Session(remote);
-			if (account != null)
-			{
-				QuestProgressData quest = Quest(account, questTID);
-				foreach (QuestAim aim in questAimList)
-				{
-					if (!quest.ClearAimList.Contains(aim.aimTID))
-					{
-						quest.ClearAimList.Add(aim.aimTID);
-					}
-				}
-			}
-			m_proxy.ProgressQuest_MultiAndRet(remote, Reliable, Code(account != null ? ErrorCode.Success : ErrorCode.InvalidAccountUID), questTID);
-			return true;
-		}
-
-		bool FinishQuestReq(HostID remote, RmiContext rmiContext, int questTID)
-		{
-			Account account = Session(remote);
-			QuestProgressData quest = account != null ? account.Quests.Find((Quest) => Quest.QuestTID == questTID) : null;
-			ErrorCode result = quest == null ? ErrorCode.NotExistQuest : quest.IsGetPresent ? ErrorCode.AlreadyFinish : ErrorCode.Success;
-			if (result == ErrorCode.Success)
-			{
-				quest.IsGetPresent = true;
-			}
-			m_proxy.FinishQuestRet(remote, Reliable, Code(result), questTID);
-			return true;
-		}
-
-		// Missions are kept under book 0: the requests name no book.
-		MissionClearedData Mission(Account account, int missionTID, bool create)
-		{
-			BookMissionCleared book;
-			if (!account.Missions.TryGetValue(0, out book))
-			{
-				book = new BookMissionCleared();
-				account.Missions.Add(0, book);
-			}
-			MissionClearedData mission = book.MissionClearedList.Find((Mission) => Mission.MissionTID == missionTID);
-			if (mission == null && create)
-			{
-				mission = new MissionClearedData();
-				mission.MissionTID = missionTID;
-				book.MissionClearedList.Add(mission);
-			}
-			return mission;
-		}
-
-		bool ProgressMissionReq(HostID remote, RmiContext rmiContext, int missionTID, int targetUID)
-		{
-			Account account = Session(remote);
-			if (account != null)
-			{
-				Mission(account, missionTID, true).Count++;
-			}
-			m_proxy.ProgressMissionRet(remote, Reliable, Code(account != null ? ErrorCode.Success : ErrorCode.InvalidAccountUID), missionTID);
-			return true;
-		}
-
-		bool FinishMissionReq(HostID remote, RmiContext rmiContext, int missionTID)
-		{
-			Account account = Session(remote);
-			MissionClearedData mission = account != null ? Mission(account, missionTID, false) : null;
-			ErrorCode result = mission == null ? ErrorCode.NotExistMission : mission.IsGetPresent ? ErrorCode.AlreadyFinish : ErrorCode.Success;
-			if (result == ErrorCode.Success)
-			{
-				mission.IsGetPresent = true;
-			}
-			m_proxy.FinishMissionRet(remote, Reliable, Code(result), missionTID, mission != null ? mission.Count : (byte)0);
-			return true;
-		}
-
-		bool CompleteAllMissionReq(HostID remote, RmiContext rmiContext, int bookDetailTID)
-		{
-			Account account = Session(remote);
-			BookMissionCleared book;
-			if (account != null && account.Missions.TryGetValue(0, out book))
-			{
-				book.IsGetAllCleared = true;
-			}
-			m_proxy.CompleteAllMissionRet(remote, Reliable, Code(account != null ? ErrorCode.Success : ErrorCode.InvalidAccountUID), bookDetailTID);
-			return true;
-		}
-
-		bool ClearTutorialReq(HostID remote, RmiContext rmiContext, int tutorialTID)
-		{
-			Account account = Session(remote);
-			ErrorCode result = account == null ? ErrorCode.InvalidAccountUID : tutorialTID <= account.ClearTutorialTID ? ErrorCode.CompletedTutorial : ErrorCode.Success;
-			if (result == ErrorCode.Success)
-			{
-				account.ClearTutorialTID = tutorialTID;
-			}
-			m_proxy.ClearTutorialRet(remote, Reliable, Code(result), tutorialTID);
 			return true;
 		}
 #endregion
@@ -814,7 +504,7 @@ namespace GameServer
 		}
 #endregion
 
-#region # Billing, coupons and account link
+#region # Billing and account link
 		bool GetGoogleIABDevPayloadReq(HostID remote, RmiContext rmiContext, int friendAccountUID)
 		{
 			Account account = Session(remote);
@@ -832,19 +522,6 @@ namespace GameServer
 		bool IOSIABPurchaseReq(HostID remote, RmiContext rmiContext, string receiptData)
 		{
 			m_proxy.IABPurchaseRet(remote, Reliable, Code(ErrorCode.InvalidPurchased));
-			return true;
-		}
-
-		// No coupon exists on the stand-in.
-		bool RegisterOGPCouponReq(HostID remote, RmiContext rmiContext, string deviceID, string rewardKey)
-		{
-			m_proxy.RegisterOGPCouponRet(remote, Reliable, Code(ErrorCode.InvalidOGPRewardKey));
-			return true;
-		}
-
-		bool RegisterCommonCouponReq(HostID remote, RmiContext rmiContext, string coupon)
-		{
-			m_proxy.RegisterCommonCouponRet(remote, Reliable, Code(ErrorCode.IsWrongRequest));
 			return true;
 		}
 

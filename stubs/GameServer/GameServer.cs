@@ -282,6 +282,7 @@ namespace GameServer
 			character.Info.Class = jobClass;
 			character.Info.CharUID = m_host.Users.NewUID();
 			character.Info.Level = 1;
+			character.Info.SkillPoint = TotalSkillPoint(character);
 			account.Characters.Add(character);
 
 			m_proxy.CreateCharacterRet(remote, Reliable, Code(ErrorCode.Success));
@@ -339,7 +340,7 @@ namespace GameServer
 			List<GuildInfo> guilds = m_host.Users.FindGuilds((Guild) => true);
 			guilds.Sort((A, B) => B.GuildPoint.CompareTo(A.GuildPoint));
 			m_proxy.GuildRankingListRet(remote, Reliable, guilds.GetRange(0, Math.Min(guilds.Count, 30)));
-			m_proxy.AttendanceEventNotify(remote, Reliable, new List<AttendanceEventProgress>());
+			m_proxy.AttendanceEventNotify(remote, Reliable, Attend(account));
 			m_proxy.NotifyClearPvPRankingTicksRet(remote, Reliable, m_host.Started.Ticks);
 			if (!string.IsNullOrEmpty(account.WaitGuildName))
 			{

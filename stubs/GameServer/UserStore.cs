@@ -68,6 +68,8 @@ namespace GameServer
 		public byte TowerType;
 		public DateTime TowerStart;
 		public Dictionary<int, BookMissionCleared> Missions = new Dictionary<int, BookMissionCleared>();
+		public List<AttendanceEventProgress> Attendance = new List<AttendanceEventProgress>();
+		public List<string> UsedCoupons = new List<string>();
 
 		public bool IsOnline
 		{
