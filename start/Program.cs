@@ -7,7 +7,7 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using UnityEngine;
 
-public static class GameStart
+public static partial class GameStart
 {
 	/// <summary>
 	/// Opens the first scene, "Initialize", with what it holds: the system starter, which loads
@@ -98,28 +98,29 @@ public static class GameStart
 		return Path.Combine(from, "Resources");
 	}
 
-	// Arguments: server address, server port, frames to run at most (30 a second).
+	// Arguments: server address, front server port, data folder (PlayerPrefs, device id; the present
+	// folder by default). The title is waited for a minute at most, then typed lines are played.
 	public static int Main(string[] args)
 	{
 		string serverIP = args.Length > 0 ? args[0] : "127.0.0.1";
 		ushort serverPort = args.Length > 1 ? ushort.Parse(args[1]) : (ushort)21000;
-		int frames = args.Length > 2 ? int.Parse(args[2]) : 1800;
+		string persistent = Path.GetFullPath(args.Length > 2 ? args[2] : Directory.GetCurrentDirectory());
 
-		string persistent = Path.Combine(Path.GetTempPath(), "game-client-data");
 		Directory.CreateDirectory(persistent);
-		Boot(FindResources(Directory.GetCurrentDirectory()), persistent, serverIP, serverPort);
+		Boot(FindResources(AppContext.BaseDirectory), persistent, serverIP, serverPort);
 
-		for (int i = 0; i < frames && !UnityPlayer.QuitRequested; i++)
+		for (int i = 0; !AtTitle(); i++)
 		{
-			UnityPlayer.Frame();
-			if (AtTitle())
+			if (i == 1800 || UnityPlayer.QuitRequested)
 			{
-				Console.WriteLine("Reached the title / login step in scene Home, connected to the front server at {0}:{1}, after {2} frames.", serverIP, serverPort, i + 1);
-				return 0;
+				Console.WriteLine("Stopped before the title / login step: {0}.", Where());
+				return 1;
 			}
+			UnityPlayer.Frame();
 			Thread.Sleep((int)(UnityPlayer.FrameTime * 1000));
 		}
-		Console.WriteLine("Stopped before the title / login step: {0}.", Where());
-		return 1;
+		Console.WriteLine("Reached the title / login step in scene Home, connected to the front server at {0}:{1}.", serverIP, serverPort);
+		Play(Console.In, Console.Out);
+		return 0;
 	}
 }

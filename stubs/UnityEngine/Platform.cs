@@ -21,10 +21,12 @@ namespace UnityEngine
 	{
 		public static Vector3 mousePosition;
 		public static Touch[] touches = new Touch[0];
+		// the first mouse button went down / up this frame, as the player sets it
+		public static bool mouseButtonDown, mouseButtonUp;
 		public static bool GetKey(KeyCode key) { return false; }
 		public static bool GetKeyDown(KeyCode key) { return false; }
-		public static bool GetMouseButtonDown(int button) { return false; }
-		public static bool GetMouseButtonUp(int button) { return false; }
+		public static bool GetMouseButtonDown(int button) { return button == 0 && mouseButtonDown; }
+		public static bool GetMouseButtonUp(int button) { return button == 0 && mouseButtonUp; }
 	}
 
 	public static class Screen
@@ -48,12 +50,12 @@ namespace UnityEngine
 
 	public static class SystemInfo
 	{
-		// stable for this machine and user
+		// stable for this machine, user and data folder, so two players on one machine are two devices
 		public static string deviceUniqueIdentifier
 		{
 			get
 			{
-				byte[] hash = SHA1.HashData(Encoding.UTF8.GetBytes(Environment.MachineName + "/" + Environment.UserName));
+				byte[] hash = SHA1.HashData(Encoding.UTF8.GetBytes(Environment.MachineName + "/" + Environment.UserName + "/" + UnityPlayer.PersistentDataPath));
 				return Convert.ToHexString(hash).ToLowerInvariant();
 			}
 		}

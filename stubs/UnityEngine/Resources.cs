@@ -176,8 +176,8 @@ namespace UnityEngine
 	{
 		static void Write(LogType type, string message, string stackTrace)
 		{
-			if (type == LogType.Log) Console.Out.WriteLine(message);
-			else Console.Error.WriteLine(type + ": " + message);
+			// the log, apart from what the screen shows
+			Console.Error.WriteLine(type == LogType.Log ? message : type + ": " + message);
 			Application.LogCallback callback = Application.s_LogCallback;
 			if (callback != null) callback(message, stackTrace ?? "", type);
 		}
