@@ -446,10 +446,16 @@ namespace GameServer
 #endregion
 
 #region # Missions
-		// Missions are kept under the book whose mission group holds them.
-		static int MissionBook(RecMissionTable mission)
+		// Missions are kept under the book the account plays, or else the first book whose mission
+		// group holds them: the requests name no book.
+		static int MissionBook(Account account, RecMissionTable mission)
 		{
-			RecBookDetailTable book = SingletonSD<BookDetailTable, int, RecBookDetailTable>.Ins.GetList().Find((Book) => Book.MissionGID == mission.MissionGID);
+			BattleRoom room = account.Room ?? account.PendingRoom;
+			RecBookDetailTable book = room != null ? SingletonSD<BookDetailTable, int, RecBookDetailTable>.Ins.GetRecord(room.BookTID) : null;
+			if (book == null || book.MissionGID != mission.MissionGID)
+			{
+				book = SingletonSD<BookDetailTable, int, RecBookDetailTable>.Ins.GetList().Find((Book) => Book.MissionGID == mission.MissionGID);
+			}
 			return book != null ? book.TID : 0;
 		}
 
@@ -480,7 +486,7 @@ namespace GameServer
 		{
 			Account account = Session(remote);
 			RecMissionTable record = SingletonSD<MissionTable, int, RecMissionTable>.Ins.GetRecord(missionTID);
-			MissionClearedData mission = account != null && record != null ? Mission(account, MissionBook(record), missionTID, true) : null;
+			MissionClearedData mission = account != null && record != null ? Mission(account, MissionBook(account, record), missionTID, true) : null;
 			ErrorCode result = account == null ? ErrorCode.InvalidAccountUID : mission == null ? ErrorCode.NotExistMission
 				: mission.Count >= record.RepeatCount ? ErrorCode.AlreadyFinish : ErrorCode.Success;
 			if (result == ErrorCode.Success)
@@ -495,7 +501,7 @@ namespace GameServer
 		{
 			Account account = Session(remote);
 			RecMissionTable record = SingletonSD<MissionTable, int, RecMissionTable>.Ins.GetRecord(missionTID);
-			MissionClearedData mission = account != null && record != null ? Mission(account, MissionBook(record), missionTID, false) : null;
+			MissionClearedData mission = account != null && record != null ? Mission(account, MissionBook(account, record), missionTID, false) : null;
 			ErrorCode result = mission == null ? ErrorCode.NotExistMission : mission.IsGetPresent ? ErrorCode.AlreadyFinish : ErrorCode.Success;
 			if (result == ErrorCode.Success)
 			{
