@@ -223,32 +223,29 @@ namespace UnityEngine
 		public Font font;
 	}
 
-	// colliders keep their shape; there is no physics world that they take part in
+	// colliders keep their shape; there is no physics world that they take part in, but rays meet them (Physics.cs)
 	public class Collider : Component
 	{
 		public bool enabled = true;
 		public bool isTrigger;
 		public virtual Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
-		// tests the ray against this collider's bounds
 		public bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
 		{
 			hitInfo = new RaycastHit();
-			Bounds b = bounds;
-			float near = 0f, far = maxDistance;
-			for (int i = 0; i < 3; i++)
-			{
-				float o = ray.origin[i], d = ray.direction[i], lo = b.min[i], hi = b.max[i];
-				if (Mathf.Abs(d) < 1E-08f) { if (o < lo || o > hi) return false; continue; }
-				float t1 = (lo - o) / d, t2 = (hi - o) / d;
-				near = Mathf.Max(near, Mathf.Min(t1, t2));
-				far = Mathf.Min(far, Mathf.Max(t1, t2));
-				if (near > far) return false;
-			}
-			hitInfo.point = ray.GetPoint(near);
-			hitInfo.distance = near;
+			float distance;
+			Vector3 normal;
+			if (!Cast(ray, out distance, out normal) || distance > maxDistance) return false;
+			hitInfo.point = ray.GetPoint(distance);
+			hitInfo.distance = distance;
 			hitInfo.collider = this;
-			hitInfo.normal = -ray.direction;
+			hitInfo.normal = normal;
 			return true;
+		}
+		// a collider of no own shape is met at its bounds
+		internal virtual bool Cast(Ray ray, out float distance, out Vector3 normal)
+		{
+			Bounds b = bounds;
+			return Physics.RayBox(ray, b.center, b.size * 0.5f, Quaternion.identity, out distance, out normal);
 		}
 		public Vector3 ClosestPointOnBounds(Vector3 position)
 		{
@@ -261,12 +258,51 @@ namespace UnityEngine
 		public Vector3 center;
 		public Vector3 size = Vector3.one;
 		public override Bounds bounds { get { return new Bounds(transform.TransformPoint(center), Vector3.Scale(size, transform.lossyScale)); } }
+		internal override bool Cast(Ray ray, out float distance, out Vector3 normal)
+		{
+			return Physics.RayBox(ray, transform.TransformPoint(center), Vector3.Scale(size, transform.lossyScale) * 0.5f, transform.rotation, out distance, out normal);
+		}
 	}
 	public sealed class SphereCollider : Collider
 	{
 		public Vector3 center;
 		public float radius = 0.5f;
-		public override Bounds bounds { get { Vector3 s = transform.lossyScale; return new Bounds(transform.TransformPoint(center), Vector3.one * radius * 2f * Mathf.Max(Mathf.Abs(s.x), Mathf.Abs(s.y), Mathf.Abs(s.z))); } }
+		float WorldRadius { get { Vector3 s = transform.lossyScale; return radius * Mathf.Max(Mathf.Abs(s.x), Mathf.Abs(s.y), Mathf.Abs(s.z)); } }
+		public override Bounds bounds { get { return new Bounds(transform.TransformPoint(center), Vector3.one * WorldRadius * 2f); } }
+		internal override bool Cast(Ray ray, out float distance, out Vector3 normal)
+		{
+			return Physics.RaySphere(ray, transform.TransformPoint(center), WorldRadius, out distance, out normal);
+		}
+	}
+	// direction is the axis of its height: 0 x, 1 y, 2 z
+	public sealed class CapsuleCollider : Collider
+	{
+		public Vector3 center;
+		public float radius = 0.5f;
+		public float height = 2f;
+		public int direction = 1;
+		public override Bounds bounds { get { Vector3 a = End(-1f), b = End(1f); return new Bounds((a + b) * 0.5f, Vector3.Max(a - b, b - a) + Vector3.one * WorldRadius * 2f); } }
+		float WorldRadius
+		{
+			get
+			{
+				Vector3 s = transform.lossyScale;
+				return radius * Mathf.Max(direction == 0 ? 0f : Mathf.Abs(s.x), direction == 1 ? 0f : Mathf.Abs(s.y), direction == 2 ? 0f : Mathf.Abs(s.z));
+			}
+		}
+		// the center of the round end on that side
+		Vector3 End(float side)
+		{
+			Vector3 axis = Vector3.zero;
+			axis[direction] = 1f;
+			Vector3 c = transform.TransformPoint(center), e = transform.TransformPoint(center + axis * side);
+			float half = Mathf.Max((e - c).magnitude * height * 0.5f - WorldRadius, 0f);
+			return c + (e - c).normalized * half;
+		}
+		internal override bool Cast(Ray ray, out float distance, out Vector3 normal)
+		{
+			return Physics.RayCapsule(ray, End(-1f), End(1f), WorldRadius, out distance, out normal);
+		}
 	}
 
 	public enum CollisionDetectionMode { Discrete, Continuous, ContinuousDynamic }
