@@ -193,6 +193,8 @@ namespace LANLETEC
             homeState = state;
             KGlobalData.Ins.HomeState = state;
 
+            // A screen shown again is reset; a new one is set up by its own Start.
+            bool shownBefore = pages.ContainsKey(state);
             UIBaseRoot page = GetPage(state);
             if (CurrentUIRoot != null && CurrentUIRoot != page)
             {
@@ -201,7 +203,10 @@ namespace LANLETEC
 
             CurrentUIRoot = page;
             CurrentUIRoot.ActiveRoot(true);
-            CurrentUIRoot.InitRoot();
+            if (shownBefore)
+            {
+                CurrentUIRoot.InitRoot();
+            }
 
             bool showTop = Array.IndexOf(NoTopStates, state) < 0;
             TopUI.gameObject.SetActive(showTop);
