@@ -172,6 +172,14 @@ public class KServerNetwork : KImmortalSingleton<KServerNetwork>
 		// The balance server has done its part.
 		BalanceSession.Disconnect();
 
+		// An account on its first server has no nickname yet: the popup names it, and its reply
+		// logs in.
+		if (KGlobalData.Ins.LastSelectedLoginServerNo == 0)
+		{
+			UINickNamePopup.OpenNickNamePopup();
+			yield break;
+		}
+
 		Login();
 	}
 

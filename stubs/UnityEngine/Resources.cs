@@ -68,27 +68,50 @@ namespace UnityEngine
 			go.transform.SetParentRaw(parent);
 			return go;
 		}
-		// a view file holds one line an object: its path below the root ("." for the root), then the names of its components, split by spaces
+		// a view file holds one line an object: its path below the root ("." for the root; in double quotes when it
+		// has spaces), then the names of its components, split by spaces; NAME=VALUE after a component (or Transform) sets that member
+		// of it, a vector as X,Y,Z
 		static void BuildView(Transform root, string file)
 		{
 			foreach (string line in File.ReadAllLines(file))
 			{
-				string[] words = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
-				if (words.Length == 0) continue;
+				string text = line.Trim();
+				if (text.Length == 0) continue;
+				int quote = text[0] == '"' ? text.IndexOf('"', 1) : -1;
+				string path = quote > 0 ? text.Substring(1, quote - 1) : text.Split(new[] { ' ', '\t' })[0];
+				string[] words = text.Substring(quote > 0 ? quote + 1 : path.Length).Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
 				Transform t = root;
-				foreach (string part in words[0].Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
+				foreach (string part in path.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
 				{
 					if (part == ".") continue;
 					Transform child = t.Find(part);
 					t = child != null ? child : AssetObject(part, t).transform;
 				}
-				for (int i = 1; i < words.Length; i++)
+				Component last = null;
+				foreach (string word in words)
 				{
-					Type type = ComponentType(words[i]);
-					if (type != null) t.gameObject.AddComponent(type);
-					else Debug.LogError(file + ": no component " + words[i]);
+					int eq = word.IndexOf('=');
+					if (eq > 0 && last != null) { SetMember(last, word.Substring(0, eq), word.Substring(eq + 1), file); continue; }
+					Type type = ComponentType(word);
+					if (type != null) last = type == typeof(Transform) ? t : t.gameObject.AddComponent(type);
+					else Debug.LogError(file + ": no component " + word);
 				}
 			}
+		}
+		static Vector3 Vector(string value)
+		{
+			string[] xyz = value.Split(',');
+			return new Vector3(float.Parse(xyz[0], CultureInfo.InvariantCulture), float.Parse(xyz[1], CultureInfo.InvariantCulture), float.Parse(xyz[2], CultureInfo.InvariantCulture));
+		}
+		static void SetMember(Component c, string name, string value, string file)
+		{
+			PropertyInfo p = c.GetType().GetProperty(name, BindingFlags.Instance | BindingFlags.Public);
+			FieldInfo f = p == null ? c.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public) : null;
+			Type type = p != null ? p.PropertyType : f != null ? f.FieldType : null;
+			if (type == null) { Debug.LogError(file + ": no member " + name + " of " + c.GetType().Name); return; }
+			object v = type.IsEnum ? Enum.Parse(type, value) : type == typeof(Vector3) ? Vector(value) : Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
+			if (p != null) p.SetValue(c, v);
+			else f.SetValue(c, v);
 		}
 		// the assemblies loaded and those they reference, which may not be loaded yet
 		static Type ComponentType(string name)
