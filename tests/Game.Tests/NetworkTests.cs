@@ -64,9 +64,10 @@ public class NetworkTests
 
 	/// <summary>
 	/// Logs a new account in as the title, login and server selection screens do, up to the
-	/// game server's request for a first character; returns the account's UID.
+	/// nickname popup of its first server, and with a nickname on to the game server's request
+	/// for a first character; returns the account's UID.
 	/// </summary>
-	static int LogInNewAccount(GameServerHost host, string snsId)
+	static int LogInNewAccount(GameServerHost host, string snsId, string nickName = null)
 	{
 		FrontServerSession front = ServerSessionTemplate<FrontServerSession>.Ins;
 		front.Connect(host.Host, (ushort)host.FrontPort, true);
@@ -77,13 +78,19 @@ public class NetworkTests
 		Assert.True(RunUntil(() => CUIHomeManager.Ins.HomeState == HOMESTATE.STATE_SELECTSERVER));
 		Assert.Equal(host.BalancePort, Assert.Single(KGlobalData.Ins.LoginServerList).ServerPort);
 
-		// The server selection's click: the balance server hands out the game server, which
-		// asks for a first character.
+		// The server selection's click: the balance server hands out the game server, and the
+		// new account is asked for its nickname; once named, the game server asks for a first
+		// character.
 		KGlobalData.Ins.SelectedLoginServerInfo = KGlobalData.Ins.LoginServerList[0];
 		KSingleton<KServerNetwork>.ins.StartCoroutine("ConnectBalanceServer");
-		Assert.True(RunUntil(() => CUIHomeManager.Ins.HomeState == HOMESTATE.STATE_CHAR_CREATEANDSELECT));
+		Assert.True(RunUntil(() => UINickNamePopup.Ins != null));
 		Assert.True(ServerSessionTemplate<GameServerSession>.Ins.IsConnection);
 		Assert.False(ServerSessionTemplate<BalanceServerSession>.Ins.IsConnection);
+		if (nickName != null)
+		{
+			TemplateServerEvent<GameServerEvent, GameS2C.Stub, GameC2S.Proxy>.Ins.Proxy.NewCreateNickNameReq(HostID.HostID_Server, RmiContext.ReliableSend, nickName, KGlobalData.Ins.LastSelectedAccountID);
+			Assert.True(RunUntil(() => CUIHomeManager.Ins.HomeState == HOMESTATE.STATE_CHAR_CREATEANDSELECT));
+		}
 		return KGlobalData.Ins.LastSelectedAccountID;
 	}
 
@@ -239,7 +246,7 @@ public class NetworkTests
 		GameServerHost host = GameServerHost.Start();
 		try
 		{
-			int accountUID = LogInNewAccount(host, "guest-11");
+			int accountUID = LogInNewAccount(host, "guest-11", "Hero11");
 			Assert.Equal(accountUID, KGlobalData.Ins.MyUserData.AccountUID);
 
 			// The character creation's request, with its reply handler; the first character

@@ -40,6 +40,35 @@ public sealed class Player : IDisposable
 		return screen.ToString();
 	}
 
+	/// <summary>
+	/// Takes a new guest from the title into the lobby, as a player types it: guest login, the
+	/// first server, the nickname, a new character of the class (Warrior, Wizard, Archer or
+	/// Assassin) selected, the notice and the day's event screen closed. Returns what the screen
+	/// printed; the lobby is up when it returns.
+	/// </summary>
+	public string EnterLobby(string nickName = "Hero", string characterClass = "Warrior")
+	{
+		StringWriter screen = new StringWriter();
+		Func<LANLETEC.HOMESTATE, bool> at = (state) => LANLETEC.CUIHomeManager.Ins != null && LANLETEC.CUIHomeManager.Ins.HomeState == state;
+		Action<Func<bool>, string[]> step = (done, lines) =>
+		{
+			screen.Write(Play(lines));
+			Stopwatch clock = Stopwatch.StartNew();
+			while (!done() && clock.Elapsed.TotalSeconds < 20)
+				screen.Write(Play("wait 3"));
+			if (!done())
+				throw new InvalidOperationException("stuck after " + string.Join(", ", lines) + ":\n" + screen);
+		};
+		step(() => at(LANLETEC.HOMESTATE.STATE_LOGIN), new[] { "wait 2", "tap Center/Message" });
+		step(() => at(LANLETEC.HOMESTATE.STATE_SELECTSERVER), new[] { "tap Btn_Guest", "wait 2", "tap OK_btn" });
+		step(() => LANLETEC.UINickNamePopup.Ins != null, new[] { "tap Server_Btn" });
+		step(() => at(LANLETEC.HOMESTATE.STATE_CHAR_CREATEANDSELECT), new[] { "type Input_Box " + nickName, "tap OK_btn" });
+		step(() => at(LANLETEC.HOMESTATE.STATE_NOTICE), new[] { "wait 2", "tap Equ_" + characterClass + "_Base_Select/Body", "wait 2", "tap btn_select" });
+		step(() => at(LANLETEC.HOMESTATE.STATE_EVENT), new[] { "wait 2", "tap NoticePopup/View/btn_Close", "wait 2", "tap NoticeBannerPopup/View/btn_Close" });
+		step(() => at(LANLETEC.HOMESTATE.STATE_LOBBY), new[] { "tap Anchor_Left/Back_Btn" });
+		return screen.ToString();
+	}
+
 	public void Dispose()
 	{
 		if (Net.ServerSessionTemplate<Net.FrontServerSession>.ExistInstance())
