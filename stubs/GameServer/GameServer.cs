@@ -171,6 +171,8 @@ namespace GameServer
 
 			m_proxy.UserLoginRet(remote, Reliable, Code(ErrorCode.Success), account.AccountUID);
 			m_proxy.TimeGapFromUTCToServerNotify(remote, Reliable, 0.0);
+			// the decks are the account's, sent once a login: the client adds them and takes no second copy
+			m_proxy.PetPvPDeckRet(remote, Reliable, account.SelectedDeckNo, account.PetDecks[0], account.PetDecks[1], account.PetDecks[2]);
 
 			if (account.Characters.Count == 0)
 			{
@@ -330,7 +332,6 @@ namespace GameServer
 			m_proxy.WalletDataRet(remote, Reliable, account.Wallet);
 			m_proxy.SkillDataRet(remote, Reliable, character.Skills);
 			m_proxy.PetDataRet(remote, Reliable, account.Pets);
-			m_proxy.PetPvPDeckRet(remote, Reliable, account.SelectedDeckNo, account.PetDecks[0], account.PetDecks[1], account.PetDecks[2]);
 			m_proxy.MagicBookRet(remote, Reliable, ClearBits(account.MagicBooks));
 			m_proxy.RaidBookRet(remote, Reliable, account.RaidBooks);
 			m_proxy.QusetClearedSend(remote, Reliable, account.Quests);
