@@ -19,9 +19,11 @@ public sealed class Player : IDisposable
 		Host = host;
 		DataFolder = Path.Combine(Path.GetTempPath(), "player-" + Guid.NewGuid().ToString("N"));
 		Directory.CreateDirectory(DataFolder);
-		// The home state a fresh program starts with; other tests leave theirs behind.
+		// The home state, user data and local saves a fresh program starts with; other tests leave theirs behind.
 		KGlobalData.Ins.HomeState = LANLETEC.HOMESTATE.STATE_TITLE;
+		KGlobalData.Ins.MyUserData = new KUserData();
 		GameStart.Boot(GameStart.FindResources(AppContext.BaseDirectory), DataFolder, "127.0.0.1", (ushort)host.FrontPort);
+		Singleton<LocalDataManager>.Ins.Load();
 		Stopwatch clock = Stopwatch.StartNew();
 		while (!GameStart.AtTitle() && clock.Elapsed.TotalSeconds < 30)
 		{
@@ -63,8 +65,10 @@ public sealed class Player : IDisposable
 		step(() => at(LANLETEC.HOMESTATE.STATE_SELECTSERVER), new[] { "tap Btn_Guest", "wait 2", "tap OK_btn" });
 		step(() => LANLETEC.UINickNamePopup.Ins != null, new[] { "tap Server_Btn" });
 		step(() => at(LANLETEC.HOMESTATE.STATE_CHAR_CREATEANDSELECT), new[] { "type Input_Box " + nickName, "tap OK_btn" });
-		step(() => at(LANLETEC.HOMESTATE.STATE_NOTICE), new[] { "wait 2", "tap Equ_" + characterClass + "_Base_Select/Body", "wait 2", "tap btn_select" });
-		step(() => at(LANLETEC.HOMESTATE.STATE_EVENT), new[] { "wait 2", "tap NoticePopup/View/btn_Close", "wait 2", "tap NoticeBannerPopup/View/btn_Close" });
+		// the first character may skip the notice, and the lobby opens the day's event screen
+		step(() => at(LANLETEC.HOMESTATE.STATE_NOTICE) || at(LANLETEC.HOMESTATE.STATE_EVENT), new[] { "wait 2", "tap Equ_" + characterClass + "_Base_Select/Body", "wait 2", "tap btn_select" });
+		if (at(LANLETEC.HOMESTATE.STATE_NOTICE))
+			step(() => at(LANLETEC.HOMESTATE.STATE_EVENT), new[] { "wait 2", "tap NoticePopup/View/btn_Close", "wait 2", "tap NoticeBannerPopup/View/btn_Close" });
 		step(() => at(LANLETEC.HOMESTATE.STATE_LOBBY), new[] { "tap Anchor_Left/Back_Btn" });
 		return screen.ToString();
 	}
