@@ -1,0 +1,249 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using GameServer;
+using LANLETEC;
+using Net;
+using Nettention.Proud;
+using Shared;
+using Xunit;
+
+// Jobs 9, 10, 20, 21 and 25, typed at the start as a player would: skills, quests and missions,
+// mail, attendance and coupons, the tutorial; and the rules of the server stand-in's answers.
+public class HomeJobsTests
+{
+	// A new warrior in the lobby, with the server stand-in's account behind it.
+	static void InLobby(Action<Account, Player> play)
+	{
+		GameServerHost host = GameServerHost.Start();
+		try
+		{
+			using (Player player = new Player(host))
+			{
+				player.EnterLobby();
+				play(host.Users.Get(KGlobalData.Ins.MyUserData.AccountUID), player);
+			}
+		}
+		finally
+		{
+			host.Stop();
+		}
+	}
+
+	// Plays the lines, then waits until the condition holds (20 seconds at most); returns the screen.
+	static string PlayUntil(Player player, Func<bool> done, params string[] lines)
+	{
+		string screen = player.Play(lines);
+		Stopwatch clock = Stopwatch.StartNew();
+		while (!done() && clock.Elapsed.TotalSeconds < 20)
+			screen += player.Play("wait 3");
+		Assert.True(done(), "stuck after " + string.Join(", ", lines) + ":\n" + screen);
+		return screen;
+	}
+
+	static string Coupon(Player player, string code)
+	{
+		return player.Play("tap Tab/CouponEvent", "wait 2", "type CouponEvent/Input " + code, "tap CouponEvent/Btn_OK", "wait 15", "show", "tap OK_Btn", "wait 2");
+	}
+
+	// Job 9: the first skill learned spends the level's one point and shows level 1, is worn in
+	// its slot, and a reset paid with a coupon's ruby gives the point back.
+	[Fact]
+	public void SkillLearnedEquippedAndReset()
+	{
+		InLobby((account, player) =>
+		{
+			string screen = player.Play("tap btn_Skill", "wait 5", "tap btn_skill_learn", "tap slot_A1/slot_G1/slot_btn", "tap slot_A1/slot_G1/Learn/Up",
+				"tap btn_skill_confirm", "wait 15", "show");
+			Assert.Contains("slot_A1/slot_G1/skillpoint_use \"Lv.1\"", screen);
+			Assert.Contains("Anchor_Center/skillpoint_remain \"0\"", screen);
+
+			player.Play("tap btn_skill_equip", "tap slot_A1/slot_G1/slot_btn", "tap btn_skill_confirm", "wait 15", "tap SkillTree/Camera/view/Anchor_Left/Back_Btn", "wait 5");
+			screen = player.Play("tap btn_Skill", "wait 5", "show");
+			Assert.Contains("slot_A1/slot_use/slot_btn [Icon_Chr_Warrior_Skill1_default]", screen);
+			Assert.Equal(1, account.Selected.Skills.Find((Skill) => Skill.SkillTID == 5011).EquipPos);
+
+			player.Play("tap SkillTree/Camera/view/Anchor_Left/Back_Btn", "wait 5", "tap btn_event", "wait 5");
+			Coupon(player, "WELCOME");
+			screen = player.Play("tap Event/Camera/View/Anchor_Left/Back_Btn", "wait 5", "tap btn_Skill", "wait 5", "tap btn_skill_reset", "wait 2", "tap ConfirmPopup/Camera/View/Anchor_Center/OK_Btn", "wait 15", "show");
+			Assert.Contains("slot_A1/slot_G1/skillpoint_use \"Lv.0\"", screen);
+			Assert.Contains("Anchor_Center/skillpoint_remain \"1\"", screen);
+			Assert.Contains("ruby/Label \"20\"", screen);
+		});
+	}
+
+	// The skill tree's own check: with no point left the next level's + does nothing and nothing
+	// is sent, and the detail names the points it needs.
+	[Fact]
+	public void LearningWithoutPointsSendsNothing()
+	{
+		InLobby((account, player) =>
+		{
+			player.Play("tap btn_Skill", "wait 5", "tap btn_skill_learn", "tap slot_A1/slot_G1/slot_btn", "tap slot_A1/slot_G1/Learn/Up", "tap btn_skill_confirm", "wait 15");
+			string screen = player.Play("tap btn_skill_learn", "tap slot_A1/slot_G1/slot_btn", "tap slot_A1/slot_G1/Learn/Up", "tap btn_skill_confirm", "wait 15", "show");
+			Assert.Contains("slot_A1/slot_G1/skillpoint_use \"Lv.1\"", screen);
+			Assert.Contains("level_next/needskillpoint \"Skill points needed: 1\"", screen);
+			Assert.Equal(5011, Assert.Single(account.Selected.Skills).SkillTID);
+			Assert.Equal(0, account.Selected.Info.SkillPoint);
+		});
+	}
+
+	// Job 10, quests: the class quest, met by the character's creation, pays its gold into the
+	// top bar and its ring by mail, and leaves the list.
+	[Fact]
+	public void QuestFinishedPaysItsReward()
+	{
+		InLobby((account, player) =>
+		{
+			string screen = player.Play("tap btn_quest", "wait 5", "show");
+			Assert.Contains("QuestDetail/Script \"Well chosen! Take this ring.\"", screen);
+			Assert.Contains("QuestDetail/Reward/Inventory_ItemSlot1/Unlock/Item_icon [Icon_Ring]", screen);
+
+			screen = player.Play("tap Finish_Btn", "wait 15", "show", "tap OK_Btn", "wait 5", "show");
+			Assert.True(screen.Contains("MessageBoxQuestReward(Clone)/Gold/GoldCount \"100\""), screen);
+			Assert.True(screen.Contains("gold/Label \"100\""), screen);
+			Assert.DoesNotContain("Quest_Title \"Choose your class\"", screen.Substring(screen.LastIndexOf("OK_Btn")));
+			Assert.Contains(account.Mails, (Mail) => Mail.MailType == (byte)eMailType.Quest && Mail.ItemTableId == 5002);
+		});
+	}
+
+	// Job 20: the mail lists the day's attendance potion, the quest's ring and the tutorial's;
+	// one is taken into the bag, one deleted, and the rest taken all at once.
+	[Fact]
+	public void MailTakenDeletedAndTakenAll()
+	{
+		InLobby((account, player) =>
+		{
+			player.Play("tap btn_quest", "wait 5", "tap Finish_Btn", "wait 10", "tap OK_Btn", "wait 2", "tap Quest/View/Anchor_Left/Back_Btn", "wait 5",
+				"tap Btn_Main", "wait 5", "tap Battle/btn_stage", "wait 10");
+			string screen = player.Play("tap btn_letter", "wait 5", "show");
+			Assert.Contains("ScrollView/0/Desc \"Attendance day 1\"", screen);
+			Assert.Contains("ScrollView/1/ItemSlot/Item_icon [Icon_Ring]", screen);
+			Assert.Contains("ScrollView/2/Desc \"Tutorial reward\"", screen);
+
+			screen = player.Play("tap ScrollView/0/Receive_Btn", "wait 10", "show");
+			Assert.Contains("ScrollView/0/Desc \"Quest reward: a ring\"", screen);
+			Assert.Equal(3, account.Selected.Items.Find((Item) => Item.ItemTID == 5001).Stack);
+
+			screen = player.Play("tap ScrollView/1/Delete_Btn", "wait 2", "tap Delete_btn", "wait 10", "show");
+			Assert.Contains("ScrollView/0/Desc \"Quest reward: a ring\"", screen);
+			Assert.DoesNotContain("ScrollView/1/", screen);
+
+			screen = player.Play("tap Btn_AllReceive", "wait 2", "tap ConfirmPopup/Camera/View/Anchor_Center/OK_Btn", "wait 10", "show");
+			Assert.DoesNotContain("ScrollView/0/", screen);
+			Assert.Empty(account.Mails);
+			Assert.Single(account.Selected.Items, (Item) => Item.ItemTID == 5002);
+			Assert.DoesNotContain(account.Selected.Items, (Item) => Item.ItemTID == 5001 && Item.Stack != 3);
+		});
+	}
+
+	// Job 21: the attendance shows today counted with its reward, and the coupon gives its ruby
+	// and potion once; the same coupon again is refused with the client's error.
+	[Fact]
+	public void AttendanceCountedAndCouponUsedOnce()
+	{
+		InLobby((account, player) =>
+		{
+			string screen = player.Play("tap btn_event", "wait 5", "show");
+			Assert.Contains("Attend/UpSide/CheckDay_Val \"1\"", screen);
+			Assert.Contains("Attend/Grid/UIEventAttendItem/RewardItem [Icon_Potion_HP]", screen);
+			Assert.Contains(account.Mails, (Mail) => Mail.Comment == "Attendance day 1" && Mail.ItemTableId == 5001);
+
+			screen = Coupon(player, "WELCOME");
+			Assert.Contains("MessageBox(Clone)/Label \"The coupon is registered and its rewards are given.\"", screen);
+			Assert.True(screen.Contains("ruby/Label \"30\""), screen);
+			screen = Coupon(player, "WELCOME");
+			Assert.Contains("MessageBox(Clone)/Label \"Event coupon\\nThis coupon has already been used.\"", screen);
+			Assert.Equal(30, account.Wallet.Ruby);
+			Assert.Single(account.Mails, (Mail) => Mail.Comment == "Coupon WELCOME");
+		});
+	}
+
+	// The coupon screen's own check: an empty field asks for a code and sends nothing.
+	[Fact]
+	public void EmptyCouponFieldAsksForACode()
+	{
+		InLobby((account, player) =>
+		{
+			string screen = player.Play("tap btn_event", "wait 5", "tap Tab/CouponEvent", "wait 2", "tap CouponEvent/Btn_OK", "wait 5", "show");
+			Assert.Contains("MessageBox(Clone)/Label \"Enter a coupon code.\"", screen);
+			Assert.Empty(account.UsedCoupons);
+		});
+	}
+
+	// Job 25: a new character's tutorial starts in the lobby with its script line, steps on when
+	// the arrow's stage button is tapped, and ends with its reward by mail.
+	[Fact]
+	public void TutorialStepsToItsEnd()
+	{
+		InLobby((account, player) =>
+		{
+			Assert.True(KGlobalData.Ins.isTutorial);
+			string screen = player.Play("show", "tap Btn_Main", "wait 5", "show");
+			Assert.Contains("InGameScript(Clone)/View/Anchor_Center/NPC_Sc \"Welcome, Hero! Your first stage is waiting.\"", screen);
+			Assert.DoesNotContain("NPC_Sc", screen.Substring(screen.IndexOf("--")));
+			Assert.Equal(1, account.ClearTutorialTID);
+
+			screen = player.Play("tap Battle/btn_stage", "wait 10", "tap btn_letter", "wait 5", "show");
+			Assert.Contains("Desc \"Tutorial reward\"", screen);
+			Assert.False(KGlobalData.Ins.isTutorial);
+			Assert.Equal(2, account.ClearTutorialTID);
+		});
+	}
+
+	// The costs and limits the tables set: a skill level beyond the points, another class's
+	// skill, a quest not done or paid twice, a tutorial step cleared twice and an unknown coupon
+	// are refused, and nothing is given for them.
+	[Fact]
+	public void ServerRefusesWhatTheTablesDoNotAllow()
+	{
+		InLobby((account, player) =>
+		{
+			// The replies are counted on their way to the client's own handlers, which stay in
+			// place for the tests after this one.
+			GameS2C.Stub stub = TemplateServerEvent<GameServerEvent, GameS2C.Stub, GameC2S.Proxy>.Ins.Stub;
+			List<int> errors = new List<int>();
+			var learn = stub.LearnSkillRet;
+			var finish = stub.FinishQuestRet;
+			var tutorial = stub.ClearTutorialRet;
+			var coupon = stub.RegisterCommonCouponRet;
+			stub.LearnSkillRet = (remote, rmiContext, errorCode, skillInfoList) => { errors.Add(errorCode); return learn(remote, rmiContext, errorCode, skillInfoList); };
+			stub.FinishQuestRet = (remote, rmiContext, errorCode, questTID) => { errors.Add(errorCode); return finish(remote, rmiContext, errorCode, questTID); };
+			stub.ClearTutorialRet = (remote, rmiContext, errorCode, tutorialTID) => { errors.Add(errorCode); return tutorial(remote, rmiContext, errorCode, tutorialTID); };
+			stub.RegisterCommonCouponRet = (remote, rmiContext, errorCode) => { errors.Add(errorCode); return coupon(remote, rmiContext, errorCode); };
+			try
+			{
+				GameC2S.Proxy proxy = TemplateServerEvent<GameServerEvent, GameS2C.Stub, GameC2S.Proxy>.Ins.Proxy;
+
+				// Level 2 of the warrior's first skill costs the points of levels 1 and 2; a level 1
+				// character has one.
+				proxy.LearnSkillReq(HostID.HostID_Server, RmiContext.ReliableSend, new List<int>() { 5012 });
+				proxy.LearnSkillReq(HostID.HostID_Server, RmiContext.ReliableSend, new List<int>() { 5021 });
+				// The ring quest has no aim met; the class quest is paid once.
+				proxy.FinishQuestReq(HostID.HostID_Server, RmiContext.ReliableSend, 5002);
+				proxy.FinishQuestReq(HostID.HostID_Server, RmiContext.ReliableSend, 5001);
+				proxy.FinishQuestReq(HostID.HostID_Server, RmiContext.ReliableSend, 5001);
+				proxy.ClearTutorialReq(HostID.HostID_Server, RmiContext.ReliableSend, 2);
+				proxy.ClearTutorialReq(HostID.HostID_Server, RmiContext.ReliableSend, 1);
+				proxy.RegisterCommonCouponReq(HostID.HostID_Server, RmiContext.ReliableSend, "NOSUCHCODE");
+				PlayUntil(player, () => errors.Count == 8, "wait 5");
+
+				Assert.Equal(new List<int>() {
+					(int)ErrorCode.NotEnoughPoint, (int)ErrorCode.InvalidTableID,
+					(int)ErrorCode.NotExistQuest, (int)ErrorCode.Success, (int)ErrorCode.AlreadyFinish,
+					(int)ErrorCode.Success, (int)ErrorCode.CompletedTutorial, (int)ErrorCode.InvalidCoupon }, errors);
+				Assert.Empty(account.Selected.Skills);
+				Assert.Equal(1, account.Selected.Info.SkillPoint);
+				Assert.Equal(100, account.Wallet.Gold);
+				Assert.Equal(0, account.Wallet.Ruby);
+			}
+			finally
+			{
+				stub.LearnSkillRet = learn;
+				stub.FinishQuestRet = finish;
+				stub.ClearTutorialRet = tutorial;
+				stub.RegisterCommonCouponRet = coupon;
+			}
+		});
+	}
+}
