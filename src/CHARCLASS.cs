@@ -3,7 +3,7 @@
 /// </summary>
 public enum CHARCLASS
 {
-	COMMON = 0,
+	COMMON = Shared.eItemUseClass.Everything,
 	CLASS_WARRIOR = 1,
 	CLASS_WIZARD = 2,
 	CLASS_ARCHER = 3,

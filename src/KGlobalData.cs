@@ -391,9 +391,30 @@ public class KGlobalData : Singleton<KGlobalData>
 	#endregion
 
 	#region ENUM : USER DATA
+	/// <summary>
+	/// A created item joins the costume or equipment list by its table type and a deleted one
+	/// leaves it; the held item then takes the stack's values.
+	/// </summary>
 	public void UpdateItemList(UpdateItemStack updateItemStack)
 	{
-		MyUserData.MyCharInfo.UpdateItem(updateItemStack);
+		DisplayCharInfo charInfo = MyUserData.MyCharInfo;
+		if (updateItemStack.ItemWorkingType == (byte)eItemWorkingType.Delete)
+		{
+			charInfo.RemoveItem(updateItemStack.ItemUID, false);
+			charInfo.RemoveItem(updateItemStack.ItemUID, true);
+			return;
+		}
+		if (updateItemStack.ItemWorkingType == (byte)eItemWorkingType.Create && charInfo.GetItemInfo(updateItemStack.ItemUID) == null)
+		{
+			ItemInfo item = new ItemInfo();
+			item.AccountUID = MyUserData.AccountUID;
+			item.CharUID = MyCharUID;
+			item.ItemUID = updateItemStack.ItemUID;
+			item.ItemTID = updateItemStack.ItemTableId;
+			RecItemTable record = SingletonSD<ItemTable, int, RecItemTable>.Ins.GetRecord(item.ItemTID);
+			(record != null && record.Type == (byte)eItemType.Costume ? charInfo.CostumeItemList : charInfo.EquipItemList).Add(item);
+		}
+		charInfo.UpdateItem(updateItemStack);
 	}
 
 	public void UpdateActivePoint(int activePoint, int bonusActivePoint, long latelyUpdateTick)

@@ -8,7 +8,7 @@ namespace KClient
 		EQUIP = 1,
 		COSTUME,
 		GOODS,
-		GEM,
-		PET,
+		GEM = Shared.eItemType.JemStone,
+		PET = 5,
 	}
 }

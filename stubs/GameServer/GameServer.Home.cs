@@ -15,12 +15,6 @@ namespace GameServer
 	{
 		void RegisterHome()
 		{
-			m_stub.EquipItemReq = EquipItemReq;
-			m_stub.EquipCostumeItemReq = EquipCostumeItemReq;
-			m_stub.TakeOffEquipitemReq = TakeOffEquipitemReq;
-			m_stub.SellItemReq = SellItemReq;
-			m_stub.UseItemReq = UseItemReq;
-
 			m_stub.LoadMailReq = LoadMailReq;
 			m_stub.ReadMailAllReq = ReadMailAllReq;
 			m_stub.SendMailReq = SendMailReq;
@@ -73,6 +67,7 @@ namespace GameServer
 
 			RegisterGuild();
 			RegisterPlay();
+			RegisterItems();
 			RegisterTableRequests();
 		}
 
@@ -87,12 +82,6 @@ namespace GameServer
 			m_stub.BuyItemReq = (remote, rmiContext, tableId) => { m_proxy.BuyItemRet(remote, Reliable, noTable, tableId); return true; };
 			m_stub.BuyShopItemReq = (remote, rmiContext, selectTID) => { m_proxy.BuyShopItemRet(remote, Reliable, noTable, new List<GambleItemOutput>()); return true; };
 			m_stub.PresentShopItemReq = (remote, rmiContext, selectTID, friendAccountUID) => { m_proxy.PresentShopItemRet(remote, Reliable, noTable, new List<GambleItemOutput>()); return true; };
-			m_stub.BuildUpItemReq = (remote, rmiContext, itemUID, materialItems) => { m_proxy.BuildUpItemRet(remote, Reliable, noTable, itemUID, 0, 0); return true; };
-			m_stub.InsertJemOnSocketReq = (remote, rmiContext, srcItemUID, itemJemUID, socket) => { m_proxy.InsertJemOnSocketRet(remote, Reliable, noTable); return true; };
-			m_stub.JoinedItemReq = (remote, rmiContext, itemUID1, itemUID2) => { m_proxy.JoinedItemReq(remote, Reliable, noTable); return true; };
-			m_stub.ExtractJemStoneReq = (remote, rmiContext, srcItemUID, socket) => { m_proxy.ExtractJemStoneRet(remote, Reliable, noTable); return true; };
-			m_stub.JemStoneComposeReq = (remote, rmiContext, itemUID) => { m_proxy.JemStoneComposeRet(remote, Reliable, noTable); return true; };
-			m_stub.ItemComposeReq = (remote, rmiContext, itemUID1, itemUID2) => { m_proxy.ItemComposeRet(remote, Reliable, noTable, itemUID1, itemUID2, 0); return true; };
 			m_stub.UpgradePetReq = (remote, rmiContext, srcPetUID) => { m_proxy.UpgradePetRet(remote, Reliable, noTable, srcPetUID); return true; };
 			m_stub.ReturnPetToStoryReq = (remote, rmiContext, srcPetUIDList) => { m_proxy.ReturnPetToStoryRet(remote, Reliable, noTable, 0, srcPetUIDList); return true; };
 			m_stub.InsertJemOnSocketToPetReq = (remote, rmiContext, srcPetUID, itemJemUID, socket) => { m_proxy.InsertJemOnSocketToPetRet(remote, Reliable, noTable, Pet(remote, srcPetUID)); return true; };
@@ -153,123 +142,6 @@ namespace GameServer
 			updates.Add(ItemStack(item, eItemWorkingType.Create));
 			return item;
 		}
-
-#region # Items
-		bool EquipItemReq(HostID remote, RmiContext rmiContext, int equipItemUID, byte equipPos)
-		{
-			Character character = Selected(remote);
-			ItemInfo item = character != null ? character.Items.Find((Item) => Item.ItemUID == equipItemUID) : null;
-			if (item == null)
-			{
-				m_proxy.EquipItemRet(remote, Reliable, Code(ErrorCode.NotExistsItem), equipItemUID, 0, equipPos);
-				return true;
-			}
-
-			// The item worn in that slot goes back to the bag.
-			ItemInfo worn = character.Items.Find((Item) => Item.EquipPos == equipPos && Item != item);
-			if (worn != null)
-			{
-				worn.EquipPos = (int)eItemPosition.Inven;
-			}
-			item.EquipPos = equipPos;
-			m_proxy.EquipItemRet(remote, Reliable, Code(ErrorCode.Success), equipItemUID, worn != null ? worn.ItemUID : 0, equipPos);
-			return true;
-		}
-
-		bool EquipCostumeItemReq(HostID remote, RmiContext rmiContext, int equipItemUID, byte equipPos)
-		{
-			Character character = Selected(remote);
-			ItemInfo item = character != null ? character.Costumes.Find((Item) => Item.ItemUID == equipItemUID) : null;
-			if (item == null)
-			{
-				m_proxy.EquipCostumeItemRet(remote, Reliable, Code(ErrorCode.NotExistsItem), equipItemUID, equipPos);
-				return true;
-			}
-
-			ItemInfo worn = character.Costumes.Find((Item) => Item.EquipPos == equipPos && Item != item);
-			if (worn != null)
-			{
-				worn.EquipPos = (int)eItemPosition.Inven;
-			}
-			item.EquipPos = equipPos;
-			m_proxy.EquipCostumeItemRet(remote, Reliable, Code(ErrorCode.Success), equipItemUID, equipPos);
-			return true;
-		}
-
-		bool TakeOffEquipitemReq(HostID remote, RmiContext rmiContext, int itemUID, bool isCostume)
-		{
-			Character character = Selected(remote);
-			ItemInfo item = character != null ? (isCostume ? character.Costumes : character.Items).Find((Item) => Item.ItemUID == itemUID) : null;
-			ErrorCode result = item == null ? ErrorCode.NotExistsItem : item.EquipPos == (int)eItemPosition.Inven ? ErrorCode.NotEquipItem : ErrorCode.Success;
-			if (result == ErrorCode.Success)
-			{
-				item.EquipPos = (int)eItemPosition.Inven;
-			}
-			m_proxy.TakeOffEquipitemRet(remote, Reliable, Code(result), itemUID, isCostume);
-			return true;
-		}
-
-		/// <summary>
-		/// Every listed item must be in the bag, unworn and in the count asked; then all of them
-		/// go. The stand-in knows no prices, so the sale brings no gold.
-		/// </summary>
-		bool SellItemReq(HostID remote, RmiContext rmiContext, List<SellItemInfo> sellItemList)
-		{
-			Character character = Selected(remote);
-			ErrorCode result = character == null ? ErrorCode.InvalidAccountUID : ErrorCode.Success;
-			for (int i = 0; result == ErrorCode.Success && i < sellItemList.Count; i++)
-			{
-				SellItemInfo sell = sellItemList[i];
-				ItemInfo item = (sell.isCostume ? character.Costumes : character.Items).Find((Item) => Item.ItemUID == sell.ItemUID);
-				// An item listed more than once must have the sum of the counts.
-				int count = 0;
-				sellItemList.ForEach((Other) => count += Other.ItemUID == sell.ItemUID && Other.isCostume == sell.isCostume ? Other.Count : 0);
-				result = item == null ? ErrorCode.NotExistsItem
-					: item.EquipPos != (int)eItemPosition.Inven ? ErrorCode.EquipItem
-					: sell.Count <= 0 || item.Stack < count ? ErrorCode.NotEnoughCount : ErrorCode.Success;
-			}
-			if (result != ErrorCode.Success)
-			{
-				m_proxy.SellItemRet(remote, Reliable, Code(result), 0);
-				return true;
-			}
-
-			List<UpdateItemStack> updates = new List<UpdateItemStack>();
-			foreach (SellItemInfo sell in sellItemList)
-			{
-				updates.Add(TakeItem(sell.isCostume ? character.Costumes : character.Items, sell.ItemUID, sell.Count));
-			}
-			m_proxy.UpdateItemRet(remote, Reliable, updates);
-			m_proxy.SellItemRet(remote, Reliable, Code(ErrorCode.Success), 0);
-			return true;
-		}
-
-		// Takes count from the item's stack, and the item itself once the stack is empty.
-		static UpdateItemStack TakeItem(List<ItemInfo> items, int itemUID, int count)
-		{
-			ItemInfo item = items.Find((Item) => Item.ItemUID == itemUID);
-			item.Stack -= count;
-			if (item.Stack > 0)
-			{
-				return ItemStack(item, eItemWorkingType.Update);
-			}
-			items.Remove(item);
-			return ItemStack(item, eItemWorkingType.Delete);
-		}
-
-		bool UseItemReq(HostID remote, RmiContext rmiContext, int itemUID, byte useCount)
-		{
-			Character character = Selected(remote);
-			ItemInfo item = character != null ? character.Items.Find((Item) => Item.ItemUID == itemUID) : null;
-			ErrorCode result = item == null ? ErrorCode.NotExistsItem : item.Stack < useCount || useCount == 0 ? ErrorCode.NotEnoughCount : ErrorCode.Success;
-			if (result == ErrorCode.Success)
-			{
-				m_proxy.UpdateItemRet(remote, Reliable, new List<UpdateItemStack>() { TakeItem(character.Items, itemUID, useCount) });
-			}
-			m_proxy.UseItemRet(remote, Reliable, Code(result), itemUID, useCount);
-			return true;
-		}
-#endregion
 
 #region # Mail
 		bool LoadMailReq(HostID remote, RmiContext rmiContext)

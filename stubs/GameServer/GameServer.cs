@@ -282,6 +282,7 @@ namespace GameServer
 			character.Info.Class = jobClass;
 			character.Info.CharUID = m_host.Users.NewUID();
 			character.Info.Level = 1;
+			GiveNewCharacterItems(character, m_host.Users);
 			account.Characters.Add(character);
 
 			m_proxy.CreateCharacterRet(remote, Reliable, Code(ErrorCode.Success));
