@@ -33,6 +33,7 @@ namespace GameServer
 		public GameServer Game { get; private set; }
 		public BattleServer Battle { get; private set; }
 		public ChatServer Chat { get; private set; }
+		public PatchServer Patch { get; private set; }
 
 		/// <summary>
 		/// Starts all servers on free loopback ports, as the tests do.
@@ -61,8 +62,22 @@ namespace GameServer
 			return ins;
 		}
 
+		/// <summary>
+		/// Serves the folder's patch files over HTTP, for a client that uses the packing system.
+		/// </summary>
+		public PatchServer StartPatch(string folder, int port)
+		{
+			Patch = new PatchServer(folder);
+			Patch.Start(Host, port);
+			return Patch;
+		}
+
 		public void Stop()
 		{
+			if (Patch != null)
+			{
+				Patch.Stop();
+			}
 			Front.Server.Stop();
 			Balance.Server.Stop();
 			Game.Server.Stop();

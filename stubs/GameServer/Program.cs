@@ -6,7 +6,8 @@ namespace GameServer
 {
 	/// <summary>
 	/// Arguments: --host ADDR --front PORT --balance PORT --game PORT --battle PORT --chat PORT;
-	/// each one left out keeps its default.
+	/// each one left out keeps its default. --patch PORT also starts the patch server, serving
+	/// --patch-folder DIR (default stubs/GameServer/Patch).
 	/// </summary>
 	public static class Program
 	{
@@ -18,6 +19,8 @@ namespace GameServer
 			int game = GameServerHost.DefaultGamePort;
 			int battle = GameServerHost.DefaultBattlePort;
 			int chat = GameServerHost.DefaultChatPort;
+			int patch = -1;
+			string patchFolder = null;
 
 			for (int i = 0; i + 1 < args.Length; i += 2)
 			{
@@ -30,6 +33,8 @@ namespace GameServer
 					case "--game": game = int.Parse(value); break;
 					case "--battle": battle = int.Parse(value); break;
 					case "--chat": chat = int.Parse(value); break;
+					case "--patch": patch = int.Parse(value); break;
+					case "--patch-folder": patchFolder = value; break;
 					default:
 						Console.Error.WriteLine("unknown argument " + args[i]);
 						return 1;
@@ -43,6 +48,7 @@ namespace GameServer
 				if (System.IO.Directory.Exists(resources))
 				{
 					UnityEngine.UnityPlayer.ResourcesPath = resources;
+					patchFolder = patchFolder ?? System.IO.Path.Combine(dir.FullName, "stubs", "GameServer", "Patch");
 					break;
 				}
 			}
@@ -51,6 +57,11 @@ namespace GameServer
 			GameServerHost servers = GameServerHost.Start(host, front, balance, game, battle, chat);
 			Console.WriteLine(string.Format("host {0}: front {1}, balance {2}, game {3}, battle {4}, chat {5}",
 				servers.Host, servers.FrontPort, servers.BalancePort, servers.GamePort, servers.BattlePort, servers.ChatPort));
+			if (patch >= 0)
+			{
+				PatchServer patchServer = servers.StartPatch(patchFolder, patch);
+				Console.WriteLine(string.Format("patch server http://{0}:{1}/ serving {2}", servers.Host, patchServer.ListenPort, patchServer.Folder));
+			}
 			Console.WriteLine("Ctrl+C stops the servers.");
 
 			ManualResetEvent stop = new ManualResetEvent(false);
