@@ -65,7 +65,7 @@ namespace GameServer
 			m_stub.CheatReq = CheatReq;
 			m_stub.ChangeGuestToSnsIdReq = ChangeGuestToSnsIdReq;
 			m_stub.UserDeviceIDReq = (HostID remote, RmiContext rmiContext, string deviceID, byte osType, byte onOff) => true;
-			m_stub.AlterGameOptionReq = (HostID remote, RmiContext rmiContext, byte osType, string deviceID, byte pushReceive) => true;
+			m_stub.AlterGameOptionReq = AlterGameOptionReq;
 
 			m_stub.EnterDailyDungeonReq = EnterDailyDungeonReq;
 			m_stub.LeaveDailyDungeonReq = LeaveDailyDungeonReq;

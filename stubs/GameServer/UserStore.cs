@@ -68,6 +68,9 @@ namespace GameServer
 		public byte TowerType;
 		public DateTime TowerStart;
 		public Dictionary<int, BookMissionCleared> Missions = new Dictionary<int, BookMissionCleared>();
+		public byte OsType;                // the device the game option came from, and its push choice
+		public string DeviceID = string.Empty;
+		public byte PushReceive = 1;
 
 		public bool IsOnline
 		{
