@@ -13,10 +13,10 @@ public static partial class GameStart
 	/// Opens the first scene, "Initialize", with what it holds: the system starter, which loads
 	/// the tables, and the scene system, which moves on through Logo and Download to Home.
 	/// </summary>
-	public static void Boot(string resourcesPath, string persistentDataPath, string serverIP, ushort serverPort)
+	public static void Boot(string resourcesPath, string persistentDataPath, string serverIP, ushort serverPort, string patchURL = null)
 	{
 		UnityPlayer.Reset();
-		UnityPlayer.ResourcesPath = WithServerPort(resourcesPath, Path.Combine(persistentDataPath, "Resources"), serverPort);
+		UnityPlayer.ResourcesPath = WithServerPort(resourcesPath, Path.Combine(persistentDataPath, "Resources"), serverPort, patchURL);
 		UnityPlayer.PersistentDataPath = persistentDataPath;
 		UnityPlayer.LevelLoaded = OnLevelLoaded;
 
@@ -30,12 +30,13 @@ public static partial class GameStart
 
 	// The front server session reloads the system info table before it connects, and the table
 	// row gives the port: for another port the player reads a copy of the resources naming it.
-	static string WithServerPort(string resourcesPath, string copyPath, ushort serverPort)
+	// A patch address turns the table's packing system on, downloading from that patch server.
+	static string WithServerPort(string resourcesPath, string copyPath, ushort serverPort, string patchURL)
 	{
 		string table = Path.Combine("Tables", "SystemInfoTable_json.txt");
 		string text = File.ReadAllText(Path.Combine(resourcesPath, table));
 		string port = "\"ServerPort\":" + serverPort;
-		if (Regex.IsMatch(text, port + "\\b"))
+		if (Regex.IsMatch(text, port + "\\b") && patchURL == null)
 			return resourcesPath;
 
 		foreach (string file in Directory.GetFiles(resourcesPath, "*", SearchOption.AllDirectories))
@@ -44,7 +45,10 @@ public static partial class GameStart
 			Directory.CreateDirectory(Path.GetDirectoryName(to));
 			File.Copy(file, to, true);
 		}
-		File.WriteAllText(Path.Combine(copyPath, table), Regex.Replace(text, "\"ServerPort\":\\d+", port));
+		text = Regex.Replace(text, "\"ServerPort\":\\d+", port);
+		if (patchURL != null)
+			text = Regex.Replace(text.Replace("\"IsPackingSystem\":false", "\"IsPackingSystem\":true"), "\"AndroidPatchServerURL\":\"[^\"]*\"", "\"AndroidPatchServerURL\":\"" + patchURL + "\"");
+		File.WriteAllText(Path.Combine(copyPath, table), text);
 		return copyPath;
 	}
 
@@ -99,17 +103,20 @@ public static partial class GameStart
 	}
 
 	// Arguments: server address, front server port, data folder (PlayerPrefs, device id; the present
-	// folder by default). The title is waited for a minute at most, then typed lines are played.
+	// folder by default), patch server address (none by default). The title is waited for a minute
+	// at most, then typed lines are played; with a patch address they are played at once, as the
+	// download screen may ask the player first.
 	public static int Main(string[] args)
 	{
 		string serverIP = args.Length > 0 ? args[0] : "127.0.0.1";
 		ushort serverPort = args.Length > 1 ? ushort.Parse(args[1]) : (ushort)21000;
 		string persistent = Path.GetFullPath(args.Length > 2 ? args[2] : Directory.GetCurrentDirectory());
+		string patchURL = args.Length > 3 ? args[3] : null;
 
 		Directory.CreateDirectory(persistent);
-		Boot(FindResources(AppContext.BaseDirectory), persistent, serverIP, serverPort);
+		Boot(FindResources(AppContext.BaseDirectory), persistent, serverIP, serverPort, patchURL);
 
-		for (int i = 0; !AtTitle(); i++)
+		for (int i = 0; patchURL == null && !AtTitle(); i++)
 		{
 			if (i == 1800 || UnityPlayer.QuitRequested)
 			{
@@ -119,7 +126,8 @@ public static partial class GameStart
 			UnityPlayer.Frame();
 			Thread.Sleep((int)(UnityPlayer.FrameTime * 1000));
 		}
-		Console.WriteLine("Reached the title / login step in scene Home, connected to the front server at {0}:{1}.", serverIP, serverPort);
+		if (patchURL == null)
+			Console.WriteLine("Reached the title / login step in scene Home, connected to the front server at {0}:{1}.", serverIP, serverPort);
 		Play(Console.In, Console.Out);
 		return 0;
 	}

@@ -1,0 +1,97 @@
+using System;
+using System.IO;
+using GameServer;
+using UnityEngine;
+using Xunit;
+
+public class OptionsTests
+{
+	// A patch folder like the shipped one, on a patch server of its own whose IP.txt names it.
+	static PatchServer StartPatch(GameServerHost host, string version, bool maintenance)
+	{
+		string folder = Path.Combine(Path.GetTempPath(), "patch-" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(folder);
+		string shipped = Path.Combine(GameStart.FindResources(AppContext.BaseDirectory), "..", "..", "stubs", "GameServer", "Patch");
+		foreach (string file in Directory.GetFiles(shipped))
+			File.Copy(file, Path.Combine(folder, Path.GetFileName(file)));
+		File.WriteAllText(Path.Combine(folder, "Version.txt"), version);
+		PatchServer patch = host.StartPatch(folder, 0);
+		File.WriteAllText(Path.Combine(folder, "IP.txt"), string.Format("Release 127.0.0.1\nCDN http://127.0.0.1:{0}/\nMaintenance {1}\n", patch.ListenPort, maintenance));
+		return patch;
+	}
+
+	// The start with a patch address: the client uses the packing system and begins at the download screen.
+	static string Play(GameServerHost host, PatchServer patch, string data, params string[] lines)
+	{
+		KGlobalData.Ins.HomeState = LANLETEC.HOMESTATE.STATE_TITLE;
+		ABI.AssetBundleMgr.assetBundleList.Clear();
+		GameStart.Boot(GameStart.FindResources(AppContext.BaseDirectory), data, "127.0.0.1", (ushort)host.FrontPort, "http://127.0.0.1:" + patch.ListenPort + "/");
+		StringWriter screen = new StringWriter();
+		GameStart.Play(new StringReader(string.Join("\n", lines)), screen);
+		return screen.ToString();
+	}
+
+	static void Stop(GameServerHost host, PatchServer patch, string data)
+	{
+		if (Net.ServerSessionTemplate<Net.FrontServerSession>.ExistInstance())
+			Net.ServerSessionTemplate<Net.FrontServerSession>.Ins.Disconnect();
+		UnityPlayer.Reset();
+		host.Stop();
+		Directory.Delete(patch.Folder, true);
+		Directory.Delete(data, true);
+	}
+
+	// Job 27: the first run asks before it downloads, shows the bundle it fetches and reaches the
+	// title; the second finds the bundle in the cache, with the patch server no longer holding it.
+	[Fact]
+	public void PackingSystemDownloadsTheBundlesOnceThenReachesTheTitle()
+	{
+		GameServerHost host = GameServerHost.Start();
+		PatchServer patch = StartPatch(host, "1 0 1.0.0\nUI/IxroLia/Login 1\n", false);
+		string data = Path.Combine(Path.GetTempPath(), "player-" + Guid.NewGuid().ToString("N"));
+		try
+		{
+			string screen = Play(host, patch, data, "wait 150", "show", "tap OK_Btn", "wait 2", "show", "wait 60", "show");
+			Assert.Contains("DownloadInfoMsgBox(Clone)/Label \"Very large capacity.", screen);
+			Assert.Contains("Center/LoadFileName \"UI\"", screen);
+			Assert.Contains("Center/LoadCount \"1/1\"", screen);
+			Assert.True(GameStart.AtTitle());
+
+			File.Delete(Path.Combine(patch.Folder, "UI_IxroLia_Login.unity3d"));
+			screen = Play(host, patch, data, "wait 200", "show");
+			Assert.DoesNotContain("DownloadInfoMsgBox", screen);
+			Assert.Contains("Title/Camera/View/Center/Message \"Touch the screen\"", screen);
+		}
+		finally
+		{
+			Stop(host, patch, data);
+		}
+	}
+
+	// The client's checks on the patch server's word: a client older than Version.txt names is
+	// told to update from the store, and a server under maintenance says so; neither downloads.
+	// (Their OK quits the program, which a test in this process cannot undo.)
+	[Fact]
+	public void OldClientIsToldToUpdateAndMaintenanceStopsThePatch()
+	{
+		GameServerHost host = GameServerHost.Start();
+		PatchServer patch = StartPatch(host, "2 0 1.0.1\nUI/IxroLia/Login 2\n", false);
+		string data = Path.Combine(Path.GetTempPath(), "player-" + Guid.NewGuid().ToString("N"));
+		try
+		{
+			string screen = Play(host, patch, data, "wait 210", "show");
+			Assert.Contains("Label \"Updated ver.1.0.1\\n Please download the latest update from the store.\"", screen);
+			Assert.DoesNotContain("LoadCount", screen);
+			Assert.Equal(0, PlayerPrefs.GetInt("PathchVer", 0));
+
+			File.WriteAllText(Path.Combine(patch.Folder, "IP.txt"), string.Format("Release 127.0.0.1\nCDN http://127.0.0.1:{0}/\nMaintenance true\n", patch.ListenPort));
+			screen = Play(host, patch, data, "wait 150", "show");
+			Assert.Contains("Label \"Server is under maintenance.\"", screen);
+			Assert.DoesNotContain("Updated ver.", screen);
+		}
+		finally
+		{
+			Stop(host, patch, data);
+		}
+	}
+}
