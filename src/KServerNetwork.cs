@@ -98,10 +98,16 @@ public class KServerNetwork : KImmortalSingleton<KServerNetwork>
 	/// </summary>
 	private IEnumerator ConnectFrontServer()
 	{
-		// A disconnect put off to the next frame lands first, so it cannot close the new link.
-		yield return null;
-
 		FrontServerSession Session = ServerSessionTemplate<FrontServerSession>.Ins;
+
+		// A disconnect put off to the next frame lands first, so it cannot close the new link. The
+		// first connect has none to wait for and goes at once, so its reload of the system info
+		// table comes before the title's start puts back the language the player chose.
+		if (!string.IsNullOrEmpty(Session.LastConnectedIP))
+		{
+			yield return null;
+		}
+
 		if (Session.IsConnection)
 		{
 			yield break;

@@ -94,4 +94,33 @@ public class OptionsTests
 			Stop(host, patch, data);
 		}
 	}
+
+	// Job 23, the title: a language toggle changes the title's message, and the next start of the
+	// program on the same data folder shows the language chosen.
+	[Fact]
+	public void LanguagePickedOnTheTitleChangesItsMessageAndIsKept()
+	{
+		GameServerHost host = GameServerHost.Start();
+		try
+		{
+			using (Player player = new Player(host))
+			{
+				string screen = player.Play("wait 2", "show", "tap Language/KOREAN", "wait 2", "show");
+				Assert.Contains("Center/Message \"Touch the screen\"", screen);
+				Assert.Contains("Center/Message \"화면을 터치하세요\"", screen);
+
+				// A new program: its sessions are new too.
+				Net.ServerSessionTemplate<Net.FrontServerSession>.Ins.Disconnect();
+				Net.ServerSessionTemplate<Net.FrontServerSession>.ResetInstance();
+				GameStart.Boot(GameStart.FindResources(AppContext.BaseDirectory), player.DataFolder, "127.0.0.1", (ushort)host.FrontPort);
+				screen = player.Play("wait 200", "show");
+				Assert.True(GameStart.AtTitle());
+				Assert.Contains("Center/Message \"화면을 터치하세요\"", screen);
+			}
+		}
+		finally
+		{
+			host.Stop();
+		}
+	}
 }
