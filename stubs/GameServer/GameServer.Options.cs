@@ -1,4 +1,5 @@
-// Stand-in for the game's servers: the game options an account sends from its device.
+// Stand-in for the game's servers: the game options an account sends from its device, and its keep-alive.
+using System;
 using Nettention.Proud;
 
 namespace GameServer
@@ -14,6 +15,17 @@ namespace GameServer
 				account.OsType = osType;
 				account.DeviceID = deviceID ?? string.Empty;
 				account.PushReceive = pushReceive;
+			}
+			return true;
+		}
+
+		// The account was heard from now.
+		bool NotifyKeepAlive(HostID remote, RmiContext rmiContext)
+		{
+			Account account = Session(remote);
+			if (account != null)
+			{
+				account.LastConnTime = DateTime.UtcNow;
 			}
 			return true;
 		}

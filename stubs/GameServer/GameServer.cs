@@ -42,7 +42,7 @@ namespace GameServer
 				}
 			};
 
-			m_stub.NotifyKeepAlive = (HostID remote, RmiContext rmiContext) => true;
+			m_stub.NotifyKeepAlive = NotifyKeepAlive;
 			m_stub.CheckSameEmailReq = CheckSameEmailReq;
 			m_stub.CheckSameNickNameReq = CheckSameNickNameReq;
 			m_stub.CreateAccountIdReq = CreateAccountIdReq;

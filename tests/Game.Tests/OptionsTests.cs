@@ -123,4 +123,101 @@ public class OptionsTests
 			host.Stop();
 		}
 	}
+
+	// Job 23, the lobby: the option popup shows the account's sign-in, and a push option turned off
+	// is saved on the device and kept by the server for the account when the popup closes.
+	[Fact]
+	public void HomeOptionPopupKeepsAChangedOptionForTheAccount()
+	{
+		GameServerHost host = GameServerHost.Start();
+		try
+		{
+			using (Player player = new Player(host))
+			{
+				player.EnterLobby("Opty");
+				string opened = player.Play("tap btn_option", "wait 2", "show");
+				string closed = player.Play("tap CheckBox_Push/Off", "tap Close_Btn", "wait 10", "show");
+				Assert.Contains("HomeOptionPopup/View/Anchor_Center/Icon_SNS_Guest [Icon_SNS_Guest]", opened);
+				Assert.DoesNotContain("Icon_SNS_Google", opened);
+				Assert.DoesNotContain("HomeOptionPopup", closed);
+				Assert.False(Singleton<LocalDataManager>.Ins.SaveData.PushNotifyEnable);
+				Assert.Equal(0, host.Users.FindByNickName("Opty").PushReceive);
+			}
+		}
+		finally
+		{
+			host.Stop();
+		}
+	}
+
+	// Job 26: in the lobby the game session keeps alive every 25 seconds of play time; when the
+	// game server stops, the indicator shows while the client retries, and once the server is back
+	// TryReconnectReq binds the account again and the lobby returns.
+	[Fact]
+	public void LobbyKeepsAliveAndComesBackWhenTheGameServerDoes()
+	{
+		GameServerHost host = GameServerHost.Start();
+		try
+		{
+			using (Player player = new Player(host))
+			{
+				player.EnterLobby("Back");
+				GameServer.Account account = host.Users.FindByNickName("Back");
+				DateTime heard = account.LastConnTime;
+				for (int i = 0; i < 26 * 30; i++)
+					UnityPlayer.Frame();
+				player.Play("wait 5");
+				Assert.True(account.LastConnTime > heard);
+
+				int port = host.GamePort;
+				host.Game.Server.Stop();
+				string down = player.Play("wait 15", "show");
+				Assert.Contains("_KSystemUI/IndicatorView/Background", down);
+
+				Nettention.Proud.StartServerParameter param = new Nettention.Proud.StartServerParameter();
+				param.protocolVersion = GameServerHost.ProtocolVersion;
+				param.localNicAddr = "127.0.0.1";
+				param.tcpPort = port;
+				host.Game.Server.Start(param);
+				string back = player.Play("wait 200", "show");
+				Assert.DoesNotContain("IndicatorView", back);
+				Assert.Contains("Container/label_playerName \"Back\"", back);
+				Assert.Equal(LANLETEC.HOMESTATE.STATE_LOBBY, LANLETEC.CUIHomeManager.Ins.HomeState);
+				Assert.True(account.IsOnline);
+			}
+		}
+		finally
+		{
+			host.Stop();
+		}
+	}
+
+	// The way back fails when the servers come back without the account (a new server process):
+	// TryReconnectRet's error takes the player to the title, which connects again.
+	[Fact]
+	public void ServersRestartedWithoutTheAccountEndOnTheTitle()
+	{
+		GameServerHost host = GameServerHost.Start();
+		GameServerHost again = null;
+		try
+		{
+			using (Player player = new Player(host))
+			{
+				player.EnterLobby("Gone");
+				host.Stop();
+				player.Play("wait 15");
+				again = GameServerHost.Start("127.0.0.1", host.FrontPort, host.BalancePort, host.GamePort, host.BattlePort, host.ChatPort);
+				string screen = player.Play("wait 250", "show");
+				Assert.Contains("Title/Camera/View/Center/Message \"Touch the screen\"", screen);
+				Assert.DoesNotContain("label_playerName", screen);
+				Assert.True(GameStart.AtTitle());
+			}
+		}
+		finally
+		{
+			host.Stop();
+			if (again != null)
+				again.Stop();
+		}
+	}
 }
