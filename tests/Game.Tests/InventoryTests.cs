@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Text.RegularExpressions;
 using System.Threading;
 using GameServer;
 using LANLETEC;
@@ -12,7 +13,7 @@ using Xunit;
 
 public class InventoryTests
 {
-	const int Sword = 2001, Armor = 2002, Cap = 2003, Necklace = 2004, Ring = 2005, SilverRing = 2006, Robe = 2007, RedGem = 2020;
+	const int Sword = 2001, Armor = 2002, Cap = 2003, Necklace = 2004, Ring = 2005, Robe = 2007, RedGem = 2020;
 
 	static GameServerEvent Event
 	{
@@ -59,6 +60,8 @@ public class InventoryTests
 		Assert.True(RunUntil(() => CUIHomeManager.Ins.HomeState == HOMESTATE.STATE_SELECTSERVER));
 		KGlobalData.Ins.SelectedLoginServerInfo = KGlobalData.Ins.LoginServerList[0];
 		KSingleton<KServerNetwork>.ins.StartCoroutine("ConnectBalanceServer");
+		Assert.True(RunUntil(() => UINickNamePopup.Ins != null));
+		Event.Proxy.NewCreateNickNameReq(HostID.HostID_Server, RmiContext.ReliableSend, snsId, KGlobalData.Ins.LastSelectedAccountID);
 		Assert.True(RunUntil(() => CUIHomeManager.Ins.HomeState == HOMESTATE.STATE_CHAR_CREATEANDSELECT));
 
 		Event.Stub.CreateCharacterRet = (HostID remote, RmiContext rmiContext, int errorCode) => true;
@@ -129,10 +132,9 @@ public class InventoryTests
 	}
 
 	/// <summary>
-	/// A new character holds its base table's items; a sale pays the sale price, an enchant
-	/// spends its materials' gold and gives their exp by the exp table, two rings at their top
-	/// level make the synthesis table's ring, and a jewel goes into a socket and out for its cost.
-	/// The client's lists follow the items the server makes and takes.
+	/// A new character holds its base table's items, each in the count the item table gives; an
+	/// enchant's exp runs over a level into the next by the exp table, and ten gems make one of
+	/// the next level. The client's lists follow the items the server makes and takes.
 	/// </summary>
 	[Fact]
 	public void ItemRequestsFollowTheItemTables()
@@ -145,44 +147,41 @@ public class InventoryTests
 			Assert.Equal(new int[] { Sword, Armor, Cap, Necklace, Ring, Ring }, character.Items.ConvertAll((Item) => Item.ItemTID).ToArray());
 			Assert.Equal(Robe, Assert.Single(KGlobalData.Ins.MyUserData.MyCharInfo.CostumeItemList).ItemTID);
 			Assert.Equal(6, KGlobalData.Ins.MyUserData.MyCharInfo.EquipItemList.Count);
-
-			Assert.Equal((int)ErrorCode.Success, Sell(UID(account, Necklace)));
-			Assert.Equal(300, account.Wallet.Gold);
-			Assert.True(RunUntil(() => KGlobalData.Ins.MyUserData.MyWallet.Gold == 300));
-			Assert.False(Holds(Necklace));
+			account.Wallet.Gold = 200;
 
 			// 100 + 60 exp: level 0 asks 100, so level 1 with 60 over; the wallet pays 50 + 30.
-			int sword = UID(account, Sword);
-			Assert.Equal((int)ErrorCode.Success, Enchant(sword, UID(account, Armor), UID(account, Cap)));
-			ItemInfo enchanted = character.Items.Find((Item) => Item.ItemUID == sword);
-			Assert.Equal(1, enchanted.ItemLv);
-			Assert.Equal(60, enchanted.CurExp);
-			Assert.Equal(220, account.Wallet.Gold);
-			Assert.False(Holds(Armor) || Holds(Cap));
-
-			List<ItemInfo> rings = character.Items.FindAll((Item) => Item.ItemTID == Ring);
-			Assert.Equal((int)ErrorCode.Success, Compose(rings[0].ItemUID, rings[1].ItemUID));
-			Assert.Equal(120, account.Wallet.Gold);
-			Assert.True(Holds(SilverRing));
-			Assert.False(Holds(Ring));
-
-			ItemInfo gem = new ItemInfo();
-			gem.ItemUID = host.Users.NewUID();
-			gem.ItemTID = RedGem;
-			gem.Stack = 1;
-			character.Items.Add(gem);
+			int exp = -1, level = -1;
 			Assert.Equal((int)ErrorCode.Success, Reply((done) =>
 			{
-				Event.Stub.InsertJemOnSocketRet = (HostID remote, RmiContext rmiContext, int errorCode) => { done(errorCode); return true; };
-				Event.Proxy.InsertJemOnSocketReq(HostID.HostID_Server, RmiContext.ReliableSend, sword, gem.ItemUID, 1);
+				Event.Stub.BuildUpItemRet = (HostID remote, RmiContext rmiContext, int errorCode, int uid, int curExp, byte curLv) =>
+				{
+					exp = curExp;
+					level = curLv;
+					done(errorCode);
+					return true;
+				};
+				Event.Proxy.BuildUpItemReq(HostID.HostID_Server, RmiContext.ReliableSend, UID(account, Sword), new List<int>() { UID(account, Armor), UID(account, Cap) });
 			}));
-			Assert.Equal(RedGem, enchanted.Socket1);
-			Assert.DoesNotContain(gem, character.Items);
+			Assert.Equal(60, exp);
+			Assert.Equal(1, level);
+			Assert.Equal(120, account.Wallet.Gold);
+			Assert.True(RunUntil(() => KGlobalData.Ins.MyUserData.MyWallet.Gold == 120));
+			Assert.False(Holds(Armor) || Holds(Cap));
 
-			Assert.Equal((int)ErrorCode.Success, Extract(sword, 1));
-			Assert.Equal(0, enchanted.Socket1);
-			Assert.Equal(1, character.Items.Find((Item) => Item.ItemTID == RedGem).Stack);
+			ItemInfo gems = new ItemInfo();
+			gems.ItemUID = host.Users.NewUID();
+			gems.ItemTID = RedGem;
+			gems.Stack = 12;
+			character.Items.Add(gems);
+			Assert.Equal((int)ErrorCode.Success, Reply((done) =>
+			{
+				Event.Stub.JemStoneComposeRet = (HostID remote, RmiContext rmiContext, int errorCode) => { done(errorCode); return true; };
+				Event.Proxy.JemStoneComposeReq(HostID.HostID_Server, RmiContext.ReliableSend, gems.ItemUID);
+			}));
+			Assert.Equal(2, gems.Stack);
+			Assert.Equal(1, character.Items.Find((Item) => Item.ItemTID == RedGem + 1).Stack);
 			Assert.Equal(100, account.Wallet.Gold);
+			Assert.True(RunUntil(() => Holds(RedGem + 1)));
 		}
 		finally
 		{
@@ -192,9 +191,9 @@ public class InventoryTests
 	}
 
 	/// <summary>
-	/// Requests the tables or the bag refuse get their error and change nothing: an enchant
-	/// without materials or with a worn one, a worn item sold, a compose of different kinds or
-	/// without the gold, a jewel taken from an empty socket.
+	/// Requests the tables or the bag refuse get their error and change nothing: an enchant with
+	/// a worn material, a worn item sold, a compose of different kinds or without the gold, a
+	/// jewel taken from an empty socket.
 	/// </summary>
 	[Fact]
 	public void RefusedItemRequestsChangeNothing()
@@ -211,7 +210,6 @@ public class InventoryTests
 				Event.Proxy.EquipItemReq(HostID.HostID_Server, RmiContext.ReliableSend, sword, (byte)eEquipType.Weapon);
 			}));
 
-			Assert.Equal((int)ErrorCode.EmptyMaterialItem, Enchant(UID(account, Cap)));
 			Assert.Equal((int)ErrorCode.EquipItem, Enchant(UID(account, Cap), sword));
 			Assert.Equal((int)ErrorCode.EquipItem, Sell(sword));
 			List<ItemInfo> rings = character.Items.FindAll((Item) => Item.ItemTID == Ring);
@@ -226,6 +224,138 @@ public class InventoryTests
 		finally
 		{
 			Disconnect();
+			host.Stop();
+		}
+	}
+
+	// What the last `show` printed.
+	static string LastShow(string screen)
+	{
+		string[] shows = screen.Split(new string[] { "--\n" }, StringSplitOptions.RemoveEmptyEntries);
+		return shows[shows.Length - 1];
+	}
+
+	// The bag's slot that shows the icon: the item list names each slot by its item's UID.
+	static string Slot(string screen, string icon)
+	{
+		Match slot = Regex.Match(screen, @"(Item_Area/\d+)/Unlock/Item_icon \[" + icon + @"\]");
+		Assert.True(slot.Success, icon + " is not in the bag:\n" + screen);
+		return slot.Groups[1].Value;
+	}
+
+	const string Desc = "Inventory_ItemDesc/Camera/view/Anchor_Right/";
+	const string Gold = "Anchor_TopLeft/gold/Label ";
+
+	/// <summary>
+	/// Job 6 typed at the start: in the inventory a new warrior wears its sword and the attack
+	/// on the screen rises, takes it off, sells its necklace for the top bar's gold, enchants the
+	/// sword with its armor, composes its two rings, and puts a jewel into the sword and takes it
+	/// out again.
+	/// </summary>
+	[Fact]
+	public void PlayerUsesTheInventoryFromTheLobby()
+	{
+		GameServerHost host = GameServerHost.Start();
+		try
+		{
+			using (Player player = new Player(host))
+			{
+				player.EnterLobby("Keeper");
+				// A jewel the warrior has found (no table gives one to a new character); choosing
+				// the character again loads it.
+				ItemInfo gem = new ItemInfo();
+				gem.ItemUID = host.Users.NewUID();
+				gem.ItemTID = RedGem;
+				gem.Stack = 1;
+				host.Users.FindByNickName("Keeper").Selected.Items.Add(gem);
+				player.Play("tap btn_character", "wait 30", "tap Equ_Warrior_Base_Select/Body", "wait 10", "tap btn_select", "wait 60");
+
+				string screen = LastShow(player.Play("tap btn_inven", "wait 20", "show"));
+				Assert.Contains("APStatus/Value1 \"50\"", screen);
+				string sword = Slot(screen, "Icon_TrainingSword"), armor = Slot(screen, "Icon_LeatherArmor"), necklace = Slot(screen, "Icon_CopperNecklace");
+				string ring = Slot(screen, "Icon_CopperRing"), jewel = Slot(screen, "Icon_RedGem1");
+				string otherRing = Slot(screen.Replace(ring + "/", string.Empty), "Icon_CopperRing");
+
+				screen = LastShow(player.Play("tap " + sword, "wait 5", "tap " + Desc + "equip_btn", "wait 15", "show"));
+				Assert.Contains("APStatus/Value1 \"50 [FFD085]+ 20[-]\"", screen);
+				Assert.Contains("slot_weapon/Unlock/Item_icon [Icon_TrainingSword]", screen);
+				screen = LastShow(player.Play("tap " + Desc + "disarm_btn", "wait 15", "tap " + Desc + "close_btn", "wait 5", "show"));
+				Assert.Contains("APStatus/Value1 \"50\"", screen);
+				Assert.DoesNotContain("slot_weapon/Unlock/Item_icon", screen);
+
+				screen = LastShow(player.Play("tap " + necklace, "wait 5", "tap " + Desc + "sell_btn", "wait 5", "tap ItemSellPopup/Camera/View/Anchor_Center/ok_btn",
+					"wait 15", "tap ItemSellPopup_check/Camera/View/Anchor_Center/ok_btn", "wait 5", "show"));
+				Assert.Contains(Gold + "\"300\"", screen);
+				Assert.DoesNotContain("[Icon_CopperNecklace]", screen);
+
+				screen = LastShow(player.Play("tap " + sword, "wait 5", "tap " + Desc + "enchant_btn", "wait 5", "tap " + armor, "wait 5", "tap item_enchant_btn", "wait 15", "show"));
+				Assert.Contains("ItemResultPopup/Camera/View/Anchor_Center/Slot_Item/Unlock/EnchantValue \"+1\"", screen);
+				Assert.Contains(Gold + "\"250\"", screen);
+				Assert.DoesNotContain("[Icon_LeatherArmor]", screen);
+
+				screen = LastShow(player.Play("tap ItemResultPopup/Camera/View/Anchor_Center/ok_btn", "wait 5", "tap item_enchant/close_btn", "wait 5",
+					"tap " + ring, "wait 5", "tap " + Desc + "compound_btn", "wait 5", "tap " + otherRing, "wait 5", "tap Btn_Combination", "wait 90", "show"));
+				Assert.Contains(sword + "/Unlock/EnchantValue \"+1\"", screen);
+				Assert.Contains("ItemResultPopup/Camera/View/Anchor_Center/ItemName \"Silver Ring\"", screen);
+				Assert.Contains(Gold + "\"150\"", screen);
+				Assert.DoesNotContain("[Icon_CopperRing]", screen);
+
+				screen = LastShow(player.Play("tap ItemResultPopup/Camera/View/Anchor_Center/ok_btn", "wait 5", "tap " + sword, "wait 5", "tap " + Desc + "gem_btn", "wait 5",
+					"tap " + jewel, "wait 5", "tap Inventory_JewalDesc(Clone)/Camera/view/Anchor_Right/equip_btn", "wait 15",
+					"tap Inventory_jewalEquip(Clone)/Camera/view/Anchor_Left/close_btn", "wait 5", "tap " + sword, "wait 5", "tap " + Desc + "gem_btn", "wait 5", "show"));
+				Assert.Contains("Inventory_jewalEquip(Clone)/Camera/view/Anchor_Left/slot_item1/Unlock/Item_icon [Icon_RedGem1]", screen);
+				Assert.DoesNotContain(jewel + "/", screen);
+				screen = LastShow(player.Play("tap Inventory_jewalEquip(Clone)/Camera/view/Anchor_Left/slot_item1", "wait 5", "tap Inventory_JewalDesc(Clone)/Camera/view/Anchor_Right/out_btn",
+					"wait 5", "tap ItemJewalOutPopup/Camera/View/Anchor_Center/ok_btn", "wait 15", "show"));
+				Assert.Contains("ItemResultPopup/Camera/View/Anchor_Center/Title \"Jewel taken out\"", screen);
+				Assert.Contains(Gold + "\"130\"", screen);
+				Assert.Contains("/Unlock/Item_icon [Icon_RedGem1]", screen.Replace("ItemResultPopup/Camera/View/Anchor_Center/Slot_Item", string.Empty));
+			}
+		}
+		finally
+		{
+			host.Stop();
+		}
+	}
+
+	/// <summary>
+	/// The mistakes the inventory's code checks show their messages, and the bag stays as it
+	/// was: a worn item picked for sale, an enchant without materials, a worn item or the item
+	/// itself picked as its enchant material.
+	/// </summary>
+	[Fact]
+	public void MistakesInTheInventoryShowTheirMessages()
+	{
+		GameServerHost host = GameServerHost.Start();
+		try
+		{
+			using (Player player = new Player(host))
+			{
+				player.EnterLobby("Careless");
+				string screen = LastShow(player.Play("tap btn_inven", "wait 20", "show"));
+				string sword = Slot(screen, "Icon_TrainingSword"), cap = Slot(screen, "Icon_LeatherCap");
+				const string Message = "MessageBox(Clone)/Label ";
+
+				screen = LastShow(player.Play("tap " + sword, "wait 5", "tap " + Desc + "equip_btn", "wait 15", "tap " + Desc + "close_btn", "wait 5",
+					"tap Btn_Select", "wait 5", "tap " + sword, "wait 5", "show"));
+				Assert.Contains(Message + "\"A worn item cannot be sold.\"", screen);
+				Assert.Contains("ItemSelectFunction/Select_Value \"0/10\"", screen);
+
+				screen = LastShow(player.Play("tap MessageBox(Clone)/OK_Btn", "wait 5", "tap Btn_Select_Cancel", "wait 5",
+					"tap " + cap, "wait 5", "tap " + Desc + "enchant_btn", "wait 5", "tap item_enchant_btn", "wait 15", "show"));
+				Assert.Contains(Message + "\"Choose the materials to enchant with.\"", screen);
+
+				screen = LastShow(player.Play("tap MessageBox(Clone)/OK_Btn", "wait 5", "tap " + sword, "wait 5", "show"));
+				Assert.Contains(Message + "\"A worn item cannot be used as a material.\"", screen);
+				screen = LastShow(player.Play("tap MessageBox(Clone)/OK_Btn", "wait 5", "tap " + cap, "wait 5", "show"));
+				Assert.Contains(Message + "\"The item being enchanted cannot be its own material.\"", screen);
+				Assert.Contains("item_enchant/enchantGold \"0\"", screen);
+				Assert.DoesNotContain("item_enchant/slot_item1/Unlock/Item_icon", screen);
+				Assert.Contains(Gold + "\"0\"", screen);
+			}
+		}
+		finally
+		{
 			host.Stop();
 		}
 	}
