@@ -70,6 +70,9 @@ namespace GameServer
 		public Dictionary<int, BookMissionCleared> Missions = new Dictionary<int, BookMissionCleared>();
 		public List<AttendanceEventProgress> Attendance = new List<AttendanceEventProgress>();
 		public List<string> UsedCoupons = new List<string>();
+		public byte OsType;                // the device the game option came from, and its push choice
+		public string DeviceID = string.Empty;
+		public byte PushReceive = 1;
 
 		public bool IsOnline
 		{
