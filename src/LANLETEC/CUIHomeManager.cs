@@ -245,7 +245,7 @@ namespace LANLETEC
             if (pages.TryGetValue(state, out page) == false)
             {
                 KeyValuePair<string, Type> prefab = PagePrefabs[state];
-                page = (UIBaseRoot)CreateUI(prefab.Key, prefab.Value, transform);
+                page = (UIBaseRoot)CreateUI(prefab.Key, prefab.Value, null);
                 if (state != homeState)
                 {
                     page.gameObject.SetActive(false);

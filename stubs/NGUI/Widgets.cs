@@ -119,4 +119,11 @@ public class UIViewport : MonoBehaviour
 	public Camera sourceCamera;
 	public Transform topLeft;
 	public Transform bottomRight;
+
+	// the corners a view names by its children
+	void Awake()
+	{
+		if (topLeft == null) topLeft = transform.Find("TopLeft");
+		if (bottomRight == null) bottomRight = transform.Find("BottomRight");
+	}
 }
