@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: built-in components (animation, audio, rendering, camera, physics shapes, navigation); no renderer, physics or audio runs.
+// Stand-in for the Unity engine: built-in components (animation, audio, rendering, camera, physics shapes, navigation); no renderer or audio runs, physics is PlayPhysics.cs.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -11,6 +11,7 @@ namespace UnityEngine
 	{
 		public float length { get; set; }
 		public WrapMode wrapMode;
+		public AnimationEvent[] events;
 	}
 
 	public sealed class AnimationState
@@ -18,6 +19,7 @@ namespace UnityEngine
 		internal Animation m_Animation;
 		float m_Time, m_Stamp, m_Speed = 1f;
 		bool m_Enabled;
+		internal float m_Fired = -1f;
 
 		public string name;
 		public AnimationClip clip;
@@ -56,9 +58,12 @@ namespace UnityEngine
 
 	public sealed class Animation : Behaviour, IEnumerable
 	{
+		internal static readonly List<Animation> s_Animations = new List<Animation>();
 		List<AnimationState> m_States = new List<AnimationState>();
 		public AnimationClip clip;
 		public WrapMode wrapMode;
+
+		public Animation() { s_Animations.Add(this); }
 
 		public AnimationState this[string name] { get { return m_States.Find(s => s.name == name); } }
 		public IEnumerator GetEnumerator() { return m_States.ToArray().GetEnumerator(); }
@@ -77,6 +82,7 @@ namespace UnityEngine
 			if (state == null) return false;
 			foreach (AnimationState s in m_States) if (s != state && s.layer == state.layer) s.enabled = false;
 			state.time = 0f;
+			state.m_Fired = -1f;
 			state.weight = 1f;
 			state.enabled = true;
 			return true;
@@ -223,7 +229,7 @@ namespace UnityEngine
 		public Font font;
 	}
 
-	// colliders keep their shape; there is no physics world that they take part in
+	// colliders are shapes in the world of PlayPhysics.cs
 	public class Collider : Component
 	{
 		public bool enabled = true;
@@ -292,6 +298,7 @@ namespace UnityEngine
 		public float height = 2f;
 		public Vector3 velocity { get; private set; }
 		public bool isGrounded { get { return m_Grounded; } }
+		public override Bounds bounds { get { Vector3 s = transform.lossyScale; float side = radius * 2f * Mathf.Max(Mathf.Abs(s.x), Mathf.Abs(s.z)); return new Bounds(transform.TransformPoint(center), new Vector3(side, Mathf.Max(side, height * Mathf.Abs(s.y)), side)); } }
 
 		public CollisionFlags Move(Vector3 motion)
 		{

@@ -140,6 +140,8 @@ namespace UnityEngine
 
 			Each("Update", true);
 			NavMeshAgent.StepAll(Time.deltaTime);
+			PhysicsWorld.Step();
+			PhysicsWorld.StepAnimations();
 			RunCoroutines(0);
 			foreach (MonoBehaviour.Invocation inv in s_Invocations.ToArray())
 			{
@@ -187,6 +189,8 @@ namespace UnityEngine
 			QuitRequested = false;
 			Time.Reset();
 			NavMeshAgent.s_Agents.Clear();
+			Animation.s_Animations.Clear();
+			PhysicsWorld.Reset();
 			PlayerPrefs.Reload();
 		}
 	}
