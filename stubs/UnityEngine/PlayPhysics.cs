@@ -155,8 +155,9 @@ namespace UnityEngine
 			List<RaycastHit> hits = new List<RaycastHit>();
 			foreach (Collider col in Live(layerMask))
 			{
+				// a ray that starts inside a collider does not hit it
 				RaycastHit hit;
-				if (col.Raycast(ray, out hit, Mathf.Min(distance, MaxCast))) hits.Add(hit);
+				if (col.Raycast(ray, out hit, Mathf.Min(distance, MaxCast)) && hit.distance > 0f) hits.Add(hit);
 			}
 			hits.Sort((l, r) => l.distance.CompareTo(r.distance));
 			return hits.ToArray();
