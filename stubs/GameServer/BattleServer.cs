@@ -22,6 +22,7 @@ namespace GameServer
 		public Account Captain;
 		public List<Account> Members = new List<Account>();
 		public List<Account> Loaded = new List<Account>();
+		public List<int> Kills = new List<int>();      // the NPC table IDs killed in this play
 		public bool Started;
 
 		public int RoomID
@@ -334,15 +335,21 @@ namespace GameServer
 			return true;
 		}
 
+		/// <summary>
+		/// Starts the room's play once each member has the stage's stamina, which is spent then.
+		/// </summary>
 		bool StartStoryBookReq(HostID remote, RmiContext rmiContext, int roomID)
 		{
 			BattleRoom room = RoomOf(remote);
 			ErrorCode result = room == null || room.RoomID != roomID ? ErrorCode.NotExistsRoom
-				: room.Captain != Member(remote) ? ErrorCode.NotRoomCaptain : ErrorCode.Success;
+				: room.Captain != Member(remote) ? ErrorCode.NotRoomCaptain
+				: room.Members.Exists((Member) => !m_host.Game.HasActivePoint(Member, NeedActivity(room))) ? ErrorCode.NotEnoughAP : ErrorCode.Success;
 			m_proxy.StartStoryBookRet(remote, Reliable, (int)result);
 			if (result == ErrorCode.Success)
 			{
+				room.Members.ForEach((Member) => m_host.Game.SpendActivePoint(Member, NeedActivity(room)));
 				room.Started = true;
+				room.Kills.Clear();
 				room.Loaded.Clear();
 				m_proxy.StartStoryNotify(Hosts(room), Reliable, roomID);
 				List<int> peers = new List<int>();
@@ -381,6 +388,10 @@ namespace GameServer
 			BattleRoom room = RoomOf(remote);
 			ErrorCode result = room == null || room.RoomID != roomID ? ErrorCode.NotExistsRoom : !room.Started ? ErrorCode.RoomStateIsNotPlay : ErrorCode.Success;
 			m_proxy.KillMonsterRet(remote, Reliable, (int)result, roomID, charUID, trgMonsterTID);
+			if (result == ErrorCode.Success)
+			{
+				room.Kills.Add(trgMonsterTID);
+			}
 			return true;
 		}
 
@@ -390,9 +401,16 @@ namespace GameServer
 			return true;
 		}
 
+		// The stamina a story book's stage asks; raids ask none here.
+		static int NeedActivity(BattleRoom room)
+		{
+			RecBookDetailTable book = SingletonSD<BookDetailTable, int, RecBookDetailTable>.Ins.GetRecord(room.BookTID);
+			return room.RoomType == (byte)eStoryBookType.STORYBOOK && book != null ? book.NeedActivity : 0;
+		}
+
 		/// <summary>
-		/// Ends the play for the whole room. A clear marks the book cleared for each member; the
-		/// stand-in gives no experience or gold.
+		/// Ends the play for the whole room. A clear marks the book cleared for each member and
+		/// pays each the experience and gold of the room's kills and the stage's gold.
 		/// </summary>
 		bool EndStoryReq(HostID remote, RmiContext rmiContext, int roomID, bool resultClear, double totalMilliseconds)
 		{
@@ -405,6 +423,16 @@ namespace GameServer
 
 			room.Started = false;
 			m_proxy.EndStoryRet(remote, Reliable, (int)ErrorCode.Success, roomID);
+			int gainExp = 0;
+			int gainGold = 0;
+			foreach (int npcTID in room.Kills)
+			{
+				RecNpcTable npc = SingletonSD<NpcTable, int, RecNpcTable>.Ins.GetRecord(npcTID);
+				gainExp += npc != null ? npc.Exp : 0;
+				gainGold += npc != null ? npc.Gold : 0;
+			}
+			RecBookDetailTable book = room.RoomType == (byte)eStoryBookType.STORYBOOK ? SingletonSD<BookDetailTable, int, RecBookDetailTable>.Ins.GetRecord(room.BookTID) : null;
+			room.Kills.Clear();
 			foreach (Account member in room.Members)
 			{
 				List<int> cleared = room.RoomType == (byte)eStoryBookType.RAID ? member.RaidBooks : member.MagicBooks;
@@ -414,6 +442,10 @@ namespace GameServer
 				}
 				StoryBookResult result = new StoryBookResult();
 				result.resultClear = resultClear;
+				if (resultClear)
+				{
+					m_host.Game.PayStory(member, room.BookTID, gainExp, gainGold + (book != null ? book.RewardGold : 0), result);
+				}
 				result.CurrentLevel = member.Selected.Info.Level;
 				result.CurrentExp = member.Selected.Info.Exp;
 				result.P2PGroupHostID = room.RoomID;
@@ -430,6 +462,7 @@ namespace GameServer
 			if (room != null && room.RoomID == roomID)
 			{
 				m_proxy.GiveupStoryNotify(Hosts(room), Reliable, account.Selected.Info.CharUID);
+				Leave(account, true);
 			}
 			return true;
 		}

@@ -105,8 +105,6 @@ namespace GameServer
 			m_stub.CreatePetByRubyReq = (remote, rmiContext, petTID) => { m_proxy.CreatePetByRubyRet(remote, Reliable, noTable, 0); return true; };
 			m_stub.OpenGuildShopReq = (remote, rmiContext) => { m_proxy.OpenGuildShopRet(remote, Reliable, noTable, new List<int>(), 0); return true; };
 			m_stub.BuyGuildItemReq = (remote, rmiContext, shopTID, category) => { m_proxy.BuyGuildItemRet(remote, Reliable, noTable, shopTID); return true; };
-			m_stub.SelectPageRewardReq = (remote, rmiContext) => { m_proxy.SelectPageRewardRet(remote, Reliable, noTable, new List<GambleItemOutput>()); return true; };
-			m_stub.BuyStageBuffShopGoodsReq = (remote, rmiContext, bookTID, goodsType, goodsTID) => { m_proxy.BuyStageBuffShopGoodsRet(remote, Reliable, noTable, goodsType, goodsTID); return true; };
 		}
 
 		// The account's pet of that UID, or an empty one for a reply about a pet it lacks.

@@ -1,4 +1,4 @@
-// Stand-in for the game's servers: the game server's part in play (story-book and raid rooms, invitations, PvP, the infinity tower), which sends players on to the battle server.
+// Stand-in for the game's servers: the game server's part in play (story-book and raid rooms, invitations, PvP, the infinity tower, the daily dungeon), which sends players on to the battle server, and the play's pay from the client's own tables.
 using System;
 using System.Collections.Generic;
 using Nettention.Proud;
@@ -38,7 +38,173 @@ namespace GameServer
 			m_stub.GetInfiniteRankingReq = GetInfiniteRankingReq;
 			m_stub.GetMyInfiniteRankingReq = GetMyInfiniteRankingReq;
 			m_stub.GetTowerRewardReq = (HostID remote, RmiContext rmiContext) => true;
+
+			m_stub.SelectPageRewardReq = SelectPageRewardReq;
+			m_stub.BuyStageBuffShopGoodsReq = BuyStageBuffShopGoodsReq;
 		}
+
+#region # Story book play
+		/// <summary>
+		/// The account has the stamina a stage asks, bonus stamina included.
+		/// </summary>
+		internal bool HasActivePoint(Account account, int need)
+		{
+			return account.Wallet.Stamina >= need;
+		}
+
+		// Spends the bonus stamina first, and tells the client its stamina.
+		internal void SpendActivePoint(Account account, int need)
+		{
+			Wallet wallet = account.Wallet;
+			int bonus = Math.Min((int)wallet.BonusActivePoint, need);
+			wallet.BonusActivePoint -= (short)bonus;
+			wallet.ActivePoint -= (short)(need - bonus);
+			m_proxy.UpdateActivityPointRet(account.GameHostID, Reliable, wallet.ActivePoint, wallet.BonusActivePoint, wallet.LatelyUpdateActivePointTick);
+		}
+
+		/// <summary>
+		/// Pays a cleared stage: the experience, whose total gives the level by the experience
+		/// table, the gold and one page reward point; the client hears of each and of the clear.
+		/// </summary>
+		internal void PayStory(Account account, int bookTID, int gainExp, int gainGold, StoryBookResult result)
+		{
+			CharacterInfo info = account.Selected.Info;
+			info.Exp += gainExp;
+			info.Level = (byte)Math.Max((int)info.Level, SingletonSD<PcExpTable, int, RecPcExpTable>.Ins.AccureExpToLevel(info.Exp));
+			account.Wallet.Gold += gainGold;
+			account.Wallet.RewardPoint = Math.Min(account.Wallet.RewardPoint + 1, SharedDefined.MaxPageRewardPoint);
+			result.TotalGainExp = gainExp;
+			result.TotalGainGold = gainGold;
+			result.PageRewardPoint = 1;
+
+			m_proxy.UpdatePcLevelRet(account.GameHostID, Reliable, info.Level, info.Exp);
+			m_proxy.UpdateGoldRet(account.GameHostID, Reliable, account.Wallet.Gold);
+			m_proxy.UpdateRewardPointRet(account.GameHostID, Reliable, account.Wallet.RewardPoint);
+			m_proxy.UpdateMagicbook(account.GameHostID, Reliable, bookTID);
+		}
+
+		// The farthest page among the account's cleared story books, the first page without one.
+		static byte ClearedPage(Account account)
+		{
+			byte page = 1;
+			foreach (int bookTID in account.MagicBooks)
+			{
+				RecBookDetailTable book = SingletonSD<BookDetailTable, int, RecBookDetailTable>.Ins.GetRecord(bookTID);
+				RecBookContentsTable contents = book != null ? SingletonSD<BookContentsTable, int, RecBookContentsTable>.Ins.GetRecord(book.BookID) : null;
+				if (contents != null && contents.PageNo > page)
+				{
+					page = contents.PageNo;
+				}
+			}
+			return page;
+		}
+
+		// One row by the rates of the rows, or null when none has a rate.
+		static T Draw<T>(List<T> rows, Func<T, int> rate)
+		{
+			int total = 0;
+			rows.ForEach((Row) => total += rate(Row));
+			int roll = total > 0 ? m_random.Next(total) : -1;
+			foreach (T row in rows)
+			{
+				roll -= rate(row);
+				if (roll < 0 && total > 0)
+				{
+					return row;
+				}
+			}
+			return default(T);
+		}
+		static readonly Random m_random = new Random();
+
+		/// <summary>
+		/// A spin of the page reward: ten reward points buy a draw from the reward group of the
+		/// character's class (or every class) on the farthest page cleared, then an item of that
+		/// slot's gamble box, which goes to the bag.
+		/// </summary>
+		bool SelectPageRewardReq(HostID remote, RmiContext rmiContext)
+		{
+			Account account = Session(remote);
+			List<GambleItemOutput> outputs = new List<GambleItemOutput>();
+			if (account == null || account.Selected == null || account.Wallet.RewardPoint < SharedDefined.NeedRulletRewardPoint)
+			{
+				m_proxy.SelectPageRewardRet(remote, Reliable, Code(account == null ? ErrorCode.InvalidAccountUID : ErrorCode.NotEnoughRewardPoint), outputs);
+				return true;
+			}
+
+			byte page = ClearedPage(account);
+			RecPageRewardInfoTable info = SingletonSD<PageRewardInfoTable, int, RecPageRewardInfoTable>.Ins.GetList().Find((Row) => Row.PageNo == page && (Row.Class == 0 || Row.Class == account.Selected.Info.Class));
+			RecPageRewardGroupTable slot = info != null ? Draw(SingletonSD<PageRewardGroupTable, int, RecPageRewardGroupTable>.Ins.GetList().FindAll((Row) => Row.RewardGID == info.RewardGID), (Row) => Row.Rate) : null;
+			RecGambleBoxTable box = slot != null ? Draw(SingletonSD<GambleBoxTable, int, RecGambleBoxTable>.Ins.GetList().FindAll((Row) => Row.Group == slot.BoxGID), (Row) => Row.Rate) : null;
+			if (box == null)
+			{
+				m_proxy.SelectPageRewardRet(remote, Reliable, Code(ErrorCode.InvalidTableID), outputs);
+				return true;
+			}
+
+			account.Wallet.RewardPoint -= SharedDefined.NeedRulletRewardPoint;
+			List<UpdateItemStack> updates = new List<UpdateItemStack>();
+			AddItem(account, box.Value, (int)Math.Max(box.Count, 1u), updates);
+			GambleItemOutput output = new GambleItemOutput();
+			output.OutputType = (byte)EOutputType.Item;
+			output.Value = box.Value;
+			output.RouletteType = slot.Order;
+			output.BonusCount = (int)Math.Max(box.Count, 1u);
+			outputs.Add(output);
+			m_proxy.UpdateRewardPointRet(remote, Reliable, account.Wallet.RewardPoint);
+			m_proxy.UpdateItemRet(remote, Reliable, updates);
+			m_proxy.SelectPageRewardRet(remote, Reliable, Code(ErrorCode.Success), outputs);
+			return true;
+		}
+
+		/// <summary>
+		/// A buff or potion of the stage's shop, at the stage's price in gold; a potion goes to the
+		/// bag worn in its potion slot.
+		/// </summary>
+		bool BuyStageBuffShopGoodsReq(HostID remote, RmiContext rmiContext, int bookTID, int goodsType, int goodsTID)
+		{
+			Account account = Session(remote);
+			RecBookDetailTable book = SingletonSD<BookDetailTable, int, RecBookDetailTable>.Ins.GetRecord(bookTID);
+			int price = -1;
+			if (book != null && goodsType == (int)eStageShopGoodsType.Buff)
+			{
+				uint[,] buffs = { { book.BuffSKill1TID, book.BuffSkill1Gold }, { book.BuffSKill2TID, book.BuffSkill2Gold }, { book.BuffSKill3TID, book.BuffSkill3Gold }, { book.BuffSKill4TID, book.BuffSkill4Gold } };
+				for (int i = 0; i < 4; i++)
+				{
+					if (buffs[i, 0] == goodsTID && goodsTID != 0)
+					{
+						price = (int)buffs[i, 1];
+					}
+				}
+			}
+			else if (book != null && goodsType == (int)eStageShopGoodsType.PotionHealth && book.HPPotionTID == goodsTID)
+			{
+				price = (int)book.HPPotionPrice;
+			}
+			else if (book != null && goodsType == (int)eStageShopGoodsType.PotionMana && book.MPPotionTID == goodsTID)
+			{
+				price = (int)book.MPPotionPrice;
+			}
+
+			ErrorCode result = account == null || account.Selected == null ? ErrorCode.InvalidAccountUID
+				: price < 0 ? ErrorCode.InvalidTableID
+				: account.Wallet.Gold < price ? ErrorCode.NotEnoughGold : ErrorCode.Success;
+			if (result == ErrorCode.Success)
+			{
+				account.Wallet.Gold -= price;
+				m_proxy.UpdateGoldRet(remote, Reliable, account.Wallet.Gold);
+				if (goodsType != (int)eStageShopGoodsType.Buff)
+				{
+					List<UpdateItemStack> updates = new List<UpdateItemStack>();
+					ItemInfo potion = AddItem(account, goodsTID, 1, updates);
+					potion.EquipPos = goodsType == (int)eStageShopGoodsType.PotionHealth ? (int)eEquipType.Potion_Health : (int)eEquipType.Potion_Mana;
+					m_proxy.UpdateItemRet(remote, Reliable, updates);
+				}
+			}
+			m_proxy.BuyStageBuffShopGoodsRet(remote, Reliable, Code(result), goodsType, goodsTID);
+			return true;
+		}
+#endregion
 
 #region # Story book and raid rooms
 		// The battle server's address, where story books and raids are played.
