@@ -37,7 +37,7 @@ namespace GameServer
 			m_stub.LeaveInfiniteTowerReq = LeaveInfiniteTowerReq;
 			m_stub.GetInfiniteRankingReq = GetInfiniteRankingReq;
 			m_stub.GetMyInfiniteRankingReq = GetMyInfiniteRankingReq;
-			m_stub.GetTowerRewardReq = (HostID remote, RmiContext rmiContext) => true;
+			m_stub.GetTowerRewardReq = GetTowerRewardReq;
 
 			m_stub.SelectPageRewardReq = SelectPageRewardReq;
 			m_stub.BuyStageBuffShopGoodsReq = BuyStageBuffShopGoodsReq;
@@ -134,15 +134,27 @@ namespace GameServer
 
 			byte page = ClearedPage(account);
 			RecPageRewardInfoTable info = SingletonSD<PageRewardInfoTable, int, RecPageRewardInfoTable>.Ins.GetList().Find((Row) => Row.PageNo == page && (Row.Class == 0 || Row.Class == account.Selected.Info.Class));
-			RecPageRewardGroupTable slot = info != null ? Draw(SingletonSD<PageRewardGroupTable, int, RecPageRewardGroupTable>.Ins.GetList().FindAll((Row) => Row.RewardGID == info.RewardGID), (Row) => Row.Rate) : null;
+			if (info != null && DrawReward(remote, account, info.RewardGID, outputs))
+			{
+				account.Wallet.RewardPoint -= SharedDefined.NeedRulletRewardPoint;
+				m_proxy.UpdateRewardPointRet(remote, Reliable, account.Wallet.RewardPoint);
+			}
+			m_proxy.SelectPageRewardRet(remote, Reliable, Code(outputs.Count > 0 ? ErrorCode.Success : ErrorCode.InvalidTableID), outputs);
+			return true;
+		}
+
+		/// <summary>
+		/// Draws a slot of the reward group, then an item of that slot's gamble box, and puts it in
+		/// the bag; false when the tables give nothing to draw.
+		/// </summary>
+		bool DrawReward(HostID remote, Account account, int rewardGID, List<GambleItemOutput> outputs)
+		{
+			RecPageRewardGroupTable slot = Draw(SingletonSD<PageRewardGroupTable, int, RecPageRewardGroupTable>.Ins.GetList().FindAll((Row) => Row.RewardGID == rewardGID), (Row) => Row.Rate);
 			RecGambleBoxTable box = slot != null ? Draw(SingletonSD<GambleBoxTable, int, RecGambleBoxTable>.Ins.GetList().FindAll((Row) => Row.Group == slot.BoxGID), (Row) => Row.Rate) : null;
 			if (box == null)
 			{
-				m_proxy.SelectPageRewardRet(remote, Reliable, Code(ErrorCode.InvalidTableID), outputs);
-				return true;
+				return false;
 			}
-
-			account.Wallet.RewardPoint -= SharedDefined.NeedRulletRewardPoint;
 			List<UpdateItemStack> updates = new List<UpdateItemStack>();
 			AddItem(account, box.Value, (int)Math.Max(box.Count, 1u), updates);
 			GambleItemOutput output = new GambleItemOutput();
@@ -151,9 +163,7 @@ namespace GameServer
 			output.RouletteType = slot.Order;
 			output.BonusCount = (int)Math.Max(box.Count, 1u);
 			outputs.Add(output);
-			m_proxy.UpdateRewardPointRet(remote, Reliable, account.Wallet.RewardPoint);
 			m_proxy.UpdateItemRet(remote, Reliable, updates);
-			m_proxy.SelectPageRewardRet(remote, Reliable, Code(ErrorCode.Success), outputs);
 			return true;
 		}
 
@@ -462,9 +472,12 @@ namespace GameServer
 			Account account = Session(remote);
 			ErrorCode result = account == null ? ErrorCode.InvalidAccountUID
 				: towerType >= account.Tower.ClearStageTowers.Length ? ErrorCode.IsWrongRequest
-				: stage > account.Tower.ClearStageTowers[towerType] + 1 ? ErrorCode.IncorrectStage : ErrorCode.Success;
+				: stage > account.Tower.ClearStageTowers[towerType] + 1 ? ErrorCode.IncorrectStage
+			: SingletonSD<InfinityTowerTable, int, RecInfinityTowerTable>.Ins.GetStageRecord(stage) == null ? ErrorCode.InvalidTableID
+			: !HasActivePoint(account, SingletonSD<InfinityTowerTable, int, RecInfinityTowerTable>.Ins.GetStageRecord(stage).NeedActivity) ? ErrorCode.NotEnoughAP : ErrorCode.Success;
 			if (result == ErrorCode.Success)
 			{
+				SpendActivePoint(account, SingletonSD<InfinityTowerTable, int, RecInfinityTowerTable>.Ins.GetStageRecord(stage).NeedActivity);
 				account.TowerType = towerType;
 				account.TowerStart = DateTime.UtcNow;
 			}
@@ -486,14 +499,47 @@ namespace GameServer
 			return true;
 		}
 
-		// The stand-in gives no experience or gold for the tower.
+		// The tower's reward row for the character's class and the floor reached.
+		static RecInfinityRewardInfoTable TowerReward(Account account)
+		{
+			return SingletonSD<InfinityRewardInfoTable, int, RecInfinityRewardInfoTable>.Ins.GetRecord(account.Selected.Info.Class, 1, account.Tower.ClearStageTowers[account.TowerType]);
+		}
+
+		/// <summary>
+		/// The run is over: the reward row of the floor reached pays its experience and gold.
+		/// </summary>
 		bool GameOverInfiniteTowerReq(HostID remote, RmiContext rmiContext)
 		{
 			Account account = Session(remote);
-			if (account != null)
+			if (account == null || account.Selected == null)
 			{
-				m_proxy.GameOverInfiniteTowerRet(remote, Reliable, 0, 0, account.Tower.ClearStageTowers[account.TowerType], (int)(DateTime.UtcNow - account.TowerStart).TotalMilliseconds);
+				return true;
 			}
+			RecInfinityRewardInfoTable reward = TowerReward(account);
+			int gainExp = reward != null ? (int)reward.RewardExp : 0;
+			int gainGold = reward != null ? (int)reward.RewardGold : 0;
+			CharacterInfo info = account.Selected.Info;
+			info.Exp += gainExp;
+			info.Level = (byte)Math.Max((int)info.Level, SingletonSD<PcExpTable, int, RecPcExpTable>.Ins.AccureExpToLevel(info.Exp));
+			account.Wallet.Gold += gainGold;
+			account.TowerRewardReady = reward != null;
+			m_proxy.UpdatePcLevelRet(remote, Reliable, info.Level, info.Exp);
+			m_proxy.UpdateGoldRet(remote, Reliable, account.Wallet.Gold);
+			m_proxy.GameOverInfiniteTowerRet(remote, Reliable, gainExp, gainGold, account.Tower.ClearStageTowers[account.TowerType], (int)(DateTime.UtcNow - account.TowerStart).TotalMilliseconds);
+			return true;
+		}
+
+		// One draw of the reward row's group once a run is over; the client hears it as a page reward.
+		bool GetTowerRewardReq(HostID remote, RmiContext rmiContext)
+		{
+			Account account = Session(remote);
+			List<GambleItemOutput> outputs = new List<GambleItemOutput>();
+			if (account != null && account.Selected != null && account.TowerRewardReady)
+			{
+				account.TowerRewardReady = false;
+				DrawReward(remote, account, TowerReward(account).RewardGID, outputs);
+			}
+			m_proxy.SelectPageRewardRet(remote, Reliable, Code(outputs.Count > 0 ? ErrorCode.Success : ErrorCode.InvalidTableID), outputs);
 			return true;
 		}
 

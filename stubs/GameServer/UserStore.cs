@@ -67,6 +67,7 @@ namespace GameServer
 		public TowerInfo Tower = new TowerInfo();
 		public byte TowerType;
 		public DateTime TowerStart;
+		public bool TowerRewardReady;      // a finished tower run's reward draw is still to be taken
 		public Dictionary<int, BookMissionCleared> Missions = new Dictionary<int, BookMissionCleared>();
 
 		public bool IsOnline
