@@ -67,9 +67,6 @@ namespace GameServer
 			m_stub.UserDeviceIDReq = (HostID remote, RmiContext rmiContext, string deviceID, byte osType, byte onOff) => true;
 			m_stub.AlterGameOptionReq = (HostID remote, RmiContext rmiContext, byte osType, string deviceID, byte pushReceive) => true;
 
-			m_stub.EnterDailyDungeonReq = EnterDailyDungeonReq;
-			m_stub.LeaveDailyDungeonReq = LeaveDailyDungeonReq;
-			m_stub.ResultDailyDungeonReq = ResultDailyDungeonReq;
 
 			RegisterGuild();
 			RegisterPlay();
@@ -864,31 +861,6 @@ namespace GameServer
 				account.LoginType = loginType;
 			}
 			m_proxy.ChangeGuestToSnsIdRet(remote, Reliable, Code(result));
-			return true;
-		}
-#endregion
-
-#region # Daily dungeon
-		bool EnterDailyDungeonReq(HostID remote, RmiContext rmiContext, byte difficult, bool isUseRuby)
-		{
-			m_proxy.EnterDailyDungeonRet(remote, Reliable, Code(Selected(remote) != null ? ErrorCode.Success : ErrorCode.InvalidAccountUID));
-			return true;
-		}
-
-		bool LeaveDailyDungeonReq(HostID remote, RmiContext rmiContext)
-		{
-			m_proxy.LeaveDailyDungeonRet(remote, Reliable, Code(ErrorCode.Success));
-			return true;
-		}
-
-		bool ResultDailyDungeonReq(HostID remote, RmiContext rmiContext, bool isSuccess)
-		{
-			Character character = Selected(remote);
-			if (character != null && isSuccess)
-			{
-				character.Info.LastClearTimeDailyDungeon = DateTime.UtcNow;
-			}
-			m_proxy.ResultDailyDungeonRet(remote, Reliable, Code(character != null ? ErrorCode.Success : ErrorCode.InvalidAccountUID), isSuccess);
 			return true;
 		}
 #endregion

@@ -39,6 +39,10 @@ namespace GameServer
 			m_stub.GetMyInfiniteRankingReq = GetMyInfiniteRankingReq;
 			m_stub.GetTowerRewardReq = GetTowerRewardReq;
 
+			m_stub.EnterDailyDungeonReq = EnterDailyDungeonReq;
+			m_stub.LeaveDailyDungeonReq = (HostID remote, RmiContext rmiContext) => { m_proxy.LeaveDailyDungeonRet(remote, Reliable, Code(ErrorCode.Success)); return true; };
+			m_stub.ResultDailyDungeonReq = ResultDailyDungeonReq;
+
 			m_stub.SelectPageRewardReq = SelectPageRewardReq;
 			m_stub.BuyStageBuffShopGoodsReq = BuyStageBuffShopGoodsReq;
 		}
@@ -463,6 +467,68 @@ namespace GameServer
 			account.PetPvPTargetAlive = 0;
 			account.PetPvPStraightWin = win ? account.PetPvPStraightWin + 1 : 0;
 			m_proxy.NotifyGameResultRet(remote, Reliable, account.PetPvPStraightWin, 0, account.PetPvPPoint, win ? PetPvPWin : PetPvPLose);
+		}
+#endregion
+
+#region # Daily dungeon
+		// Today's dungeon as the client numbers the days: Monday 1 to Sunday 7, by the server's clock.
+		static RecDailyDungeonContentsTable Dungeon(byte level)
+		{
+			DayOfWeek today = DateTime.UtcNow.DayOfWeek;
+			byte day = (byte)(today == DayOfWeek.Sunday ? 7 : (int)today);
+			return SingletonSD<DailyDungeonContentsTable, int, RecDailyDungeonContentsTable>.Ins.GetRecord(day, level);
+		}
+
+		static bool ClearedToday(Character character)
+		{
+			return character.Info.LastClearTimeDailyDungeon.Date == DateTime.UtcNow.Date;
+		}
+
+		/// <summary>
+		/// Today's dungeon of that level, once a day; cleared today, it is played again for the
+		/// level's rubies.
+		/// </summary>
+		bool EnterDailyDungeonReq(HostID remote, RmiContext rmiContext, byte difficult, bool isUseRuby)
+		{
+			Account account = Session(remote);
+			RecDailyDungeonContentsTable dungeon = Dungeon(difficult);
+			bool replay = account != null && account.Selected != null && ClearedToday(account.Selected);
+			ErrorCode result = account == null || account.Selected == null ? ErrorCode.InvalidAccountUID
+				: dungeon == null ? ErrorCode.InvalidTableID
+				: replay && !isUseRuby ? ErrorCode.IsWrongRequest
+				: replay && account.Wallet.Ruby < dungeon.RePlayNeedRuby ? ErrorCode.NotEnoughRuby : ErrorCode.Success;
+			if (result == ErrorCode.Success)
+			{
+				account.DungeonLevel = difficult;
+				if (replay)
+				{
+					account.Wallet.Ruby -= dungeon.RePlayNeedRuby;
+					m_proxy.UpdateRubyRet(remote, Reliable, account.Wallet.Ruby);
+				}
+			}
+			m_proxy.EnterDailyDungeonRet(remote, Reliable, Code(result));
+			return true;
+		}
+
+		// A clear is the day's clear and pays an item of the level's gamble box.
+		bool ResultDailyDungeonReq(HostID remote, RmiContext rmiContext, bool isSuccess)
+		{
+			Account account = Session(remote);
+			Character character = account != null ? account.Selected : null;
+			RecDailyDungeonContentsTable dungeon = Dungeon(account != null ? account.DungeonLevel : (byte)0);
+			if (character != null && isSuccess && dungeon != null)
+			{
+				character.Info.LastClearTimeDailyDungeon = DateTime.UtcNow;
+				RecGambleBoxTable box = Draw(SingletonSD<GambleBoxTable, int, RecGambleBoxTable>.Ins.GetList().FindAll((Row) => Row.Group == dungeon.GambleBoxGID), (Row) => Row.Rate);
+				if (box != null)
+				{
+					List<UpdateItemStack> updates = new List<UpdateItemStack>();
+					AddItem(account, box.Value, (int)Math.Max(box.Count, 1u), updates);
+					m_proxy.UpdateItemRet(remote, Reliable, updates);
+				}
+			}
+			m_proxy.ResultDailyDungeonRet(remote, Reliable, Code(character != null ? ErrorCode.Success : ErrorCode.InvalidAccountUID), isSuccess);
+			return true;
 		}
 #endregion
 

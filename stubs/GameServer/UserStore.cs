@@ -68,6 +68,7 @@ namespace GameServer
 		public byte TowerType;
 		public DateTime TowerStart;
 		public bool TowerRewardReady;      // a finished tower run's reward draw is still to be taken
+		public byte DungeonLevel;          // the daily dungeon level entered last
 		public Dictionary<int, BookMissionCleared> Missions = new Dictionary<int, BookMissionCleared>();
 
 		public bool IsOnline
