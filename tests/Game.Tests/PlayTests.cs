@@ -1,0 +1,154 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using GameServer;
+using LANLETEC;
+using Net;
+using Nettention.Proud;
+using Shared;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Jobs 11, 16 and 17: a story stage, an infinity tower floor and a daily dungeon level, played
+/// through the start's typed input from their screens to their results.
+/// </summary>
+public class PlayTests
+{
+	static bool RunUntil(Func<bool> done)
+	{
+		DateTime end = DateTime.UtcNow.AddSeconds(30);
+		while (!done())
+		{
+			if (DateTime.UtcNow > end)
+				return false;
+			UnityPlayer.Frame();
+			Thread.Sleep(5);
+		}
+		return true;
+	}
+
+	/// <summary>
+	/// Logs a new account in through the front, balance and game servers and creates a warrior,
+	/// which has the stamina and the main pet play needs; returns the account at the lobby.
+	/// </summary>
+	static Account ToLobby(GameServerHost host, short stamina)
+	{
+		TemplateServerEvent<FrontServerEvent, FrontS2C.Stub, FrontProxy>.Ins.UserLoginReq("player-" + Guid.NewGuid().ToString("N"), E_LOGIN_TYPE.Guest, eOSType.Android);
+		Assert.True(RunUntil(() => CUIHomeManager.Ins.HomeState == HOMESTATE.STATE_SELECTSERVER));
+		KGlobalData.Ins.SelectedLoginServerInfo = KGlobalData.Ins.LoginServerList[0];
+		KSingleton<KServerNetwork>.ins.StartCoroutine("ConnectBalanceServer");
+		Assert.True(RunUntil(() => CUIHomeManager.Ins.HomeState == HOMESTATE.STATE_CHAR_CREATEANDSELECT));
+		Account account = host.Users.Get(KGlobalData.Ins.MyUserData.AccountUID);
+		account.Wallet.ActivePoint = stamina;
+		account.Pets.Add(new DbPetData { PetUID = host.Users.NewUID(), PetTID = 6001, Level = 1, EquipPos = 1 });
+		TemplateServerEvent<GameServerEvent, GameS2C.Stub, GameC2S.Proxy>.Ins.Proxy.CreateCharacterReq(HostID.HostID_Server, RmiContext.ReliableSend, account.AccountUID, (byte)CHARCLASS.CLASS_WARRIOR);
+		Assert.True(RunUntil(() => CUIHomeManager.Ins.HomeState == HOMESTATE.STATE_NOTICE));
+		account.Pets[0].CharUID = account.Selected.Info.CharUID;
+		KGlobalData.Ins.MyUserData.GetSelectPetData(PETPOSITION.MAIN).CharUID = account.Selected.Info.CharUID;
+		CUIHomeManager.Ins.HomeState = HOMESTATE.STATE_LOBBY;
+		return account;
+	}
+
+	static void Play(Action<Player, Account> play, short stamina = 30)
+	{
+		GameServerHost host = GameServerHost.Start();
+		try
+		{
+			using (Player player = new Player(host))
+				play(player, ToLobby(host, stamina));
+		}
+		finally
+		{
+			host.Stop();
+		}
+	}
+
+	/// <summary>
+	/// Job 11: the first stage is picked and started; the pad moves the warrior, the attack button
+	/// kills the goblins, and the stage clears to its reward: the goblins' experience makes level
+	/// 2 and their gold with the stage's makes 140, which the lobby's top bar shows afterwards.
+	/// </summary>
+	[Fact]
+	public void FirstStoryStagePlaysToItsReward()
+	{
+		Play((player, account) =>
+		{
+			((UILobby)CUIHomeManager.Ins.GetPage(HOMESTATE.STATE_LOBBY)).ClickStage();
+			Assert.True(RunUntil(() => CUIHomeManager.Ins.HomeState == HOMESTATE.STATE_STAGE_SELECT));
+			string screen = player.Play("wait 60", "tap Book/Container/1", "wait 5", "show", "tap Stage_Box/Together_Btn", "wait 30", "tap Start_Btn", "wait 300");
+			Assert.Contains("Stage_Box/Stage_Name \"Forest Road\"", screen);
+			Assert.Contains("ActivityPoint/ActivityPoint \"x5\"", screen);
+			Assert.Equal(25, account.Wallet.ActivePoint);
+
+			Transform warrior = KSingleton<KPlayerManager>.ins.GetMyCharacter().transform;
+			Vector3 from = warrior.position;
+			player.Play("drag DynamicPad 0 -100 10");
+			Assert.True(Vector3.Distance(from, warrior.position) > 1f);
+
+			screen = player.Play("hold btn_Attack 240", "wait 240", "show");
+			Assert.Contains("Anchor_Right/RewardGold \"140\"", screen);
+			Assert.Contains("Anchor_Right/CharLevel \"Lv.2\"", screen);
+			Assert.Equal(140, account.Wallet.Gold);
+
+			screen = player.Play("tap Anchor_Right/Btn_Exit", "wait 90", "tap Anchor_Left/Back_Btn", "wait 30", "show");
+			Assert.Contains("gold/Label \"140\"", screen);
+			Assert.Equal(HOMESTATE.STATE_LOBBY, CUIHomeManager.Ins.HomeState);
+		});
+	}
+
+	/// <summary>
+	/// A stage that asks more stamina than the player has opens no room and spends nothing.
+	/// </summary>
+	[Fact]
+	public void StageAskingMoreStaminaThanLeftIsRefused()
+	{
+		Play((player, account) =>
+		{
+			((UILobby)CUIHomeManager.Ins.GetPage(HOMESTATE.STATE_LOBBY)).ClickStage();
+			Assert.True(RunUntil(() => CUIHomeManager.Ins.HomeState == HOMESTATE.STATE_STAGE_SELECT));
+			player.Play("wait 60", "tap Book/Container/1", "wait 5", "tap Stage_Box/Together_Btn", "wait 30");
+			Assert.Equal(HOMESTATE.STATE_STAGE_SELECT, CUIHomeManager.Ins.HomeState);
+			Assert.Null(account.Room);
+			Assert.Equal(4, account.Wallet.ActivePoint);
+		}, 4);
+	}
+
+	/// <summary>
+	/// Job 16: the first floor of the tower is started from its screen for the floor's stamina,
+	/// its goblin is killed, and the result shows the floor and the class's reward row.
+	/// </summary>
+	[Fact]
+	public void InfinityTowerFloorPlaysToItsReward()
+	{
+		Play((player, account) =>
+		{
+			((UILobby)CUIHomeManager.Ins.GetPage(HOMESTATE.STATE_LOBBY)).ClickInfinity();
+			string screen = player.Play("wait 30", "show", "tap Anchor_Left/Normal1", "tap Start_Btn", "wait 300", "hold btn_Attack 200", "wait 250", "show");
+			Assert.Contains("Anchor_Left/Normal1/Cost \"x3\"", screen);
+			Assert.Contains("GameInfinityTower/Anchor_Right/ClearStage \"1F\"", screen);
+			Assert.Contains("GameInfinityTower/Anchor_Right/RewardGold \"200\"", screen);
+			Assert.Contains("GameInfinityTower/Anchor_Right/RewardExp \"50\"", screen);
+			Assert.Equal(1, account.Tower.ClearStageTowers[(int)eTowerType.Normal_Tower]);
+			Assert.Equal(27, account.Wallet.ActivePoint);
+		});
+	}
+
+	/// <summary>
+	/// Job 17: today's dungeon is started from its screen, its goblins are killed, and the result
+	/// shows the level's gamble box, whose item is in the bag.
+	/// </summary>
+	[Fact]
+	public void DailyDungeonLevelPlaysToItsReward()
+	{
+		Play((player, account) =>
+		{
+			((UILobby)CUIHomeManager.Ins.GetPage(HOMESTATE.STATE_LOBBY)).ClickDailyDungeon();
+			string screen = player.Play("wait 30", "show", "tap LevelList/Level_1", "tap Anchor_Center/Start_Btn", "wait 300", "hold btn_Attack 200", "wait 250", "show");
+			Assert.Contains("LevelList/Level_1/Jewel [Box_Potion]", screen);
+			Assert.Contains("DungeonResult(Clone)/View/Anchor_Center/Item_Text_Value \"Potion box\"", screen);
+			Assert.Contains(account.Selected.Items, (Item) => Item.ItemTID == 6001);
+			Assert.Equal(DateTime.UtcNow.Date, account.Selected.Info.LastClearTimeDailyDungeon.Date);
+		});
+	}
+}
