@@ -1,6 +1,7 @@
-// Stand-in for the Unity engine: the physics world play needs. Colliders are plain shapes (a box, a sphere,
-// a character controller's upright capsule); queries and casts test against them, and once a frame the
-// pairs that overlap get the trigger messages. Clip events fire as an animation's time passes them.
+// Stand-in for the Unity engine: the physics world play needs beside the rays of Physics.cs. Colliders are
+// plain shapes (a box, a sphere, a character controller's upright capsule, others by their bounds); overlaps
+// and sweeps test against them, and once a frame the pairs that overlap get the trigger messages. Clip
+// events fire as an animation's time passes them.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -148,26 +149,6 @@ namespace UnityEngine
 				}
 			}
 			return hits.ToArray();
-		}
-
-		internal static RaycastHit[] RaycastAll(Ray ray, float distance, int layerMask)
-		{
-			List<RaycastHit> hits = new List<RaycastHit>();
-			foreach (Collider col in Live(layerMask))
-			{
-				// a ray that starts inside a collider does not hit it
-				RaycastHit hit;
-				if (col.Raycast(ray, out hit, Mathf.Min(distance, MaxCast)) && hit.distance > 0f) hits.Add(hit);
-			}
-			hits.Sort((l, r) => l.distance.CompareTo(r.distance));
-			return hits.ToArray();
-		}
-
-		internal static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance, int layerMask)
-		{
-			RaycastHit[] hits = RaycastAll(ray, distance, layerMask);
-			hitInfo = hits.Length > 0 ? hits[0] : new RaycastHit();
-			return hits.Length > 0;
 		}
 
 		static bool HasBody(Collider col)
