@@ -226,7 +226,7 @@ namespace UnityEngine
 
 		/// <summary>
 		/// A view line "PATH/@CLIP LENGTH [loop] [EVENT@TIME ...]" gives the Animation at PATH a
-		/// clip of that length in seconds with its events.
+		/// clip of that length in seconds with its events; words are those after the path.
 		/// </summary>
 		internal static void AddClip(Transform t, string clipName, string[] words)
 		{
@@ -234,10 +234,10 @@ namespace UnityEngine
 			AnimationClip clip = new AnimationClip();
 			clip.name = clipName;
 			List<AnimationEvent> events = new List<AnimationEvent>();
-			for (int i = 1; i < words.Length; i++)
+			for (int i = 0; i < words.Length; i++)
 			{
 				int at = words[i].IndexOf('@');
-				if (i == 1) clip.length = float.Parse(words[i], CultureInfo.InvariantCulture);
+				if (i == 0) clip.length = float.Parse(words[i], CultureInfo.InvariantCulture);
 				else if (words[i] == "loop") clip.wrapMode = WrapMode.Loop;
 				else if (at > 0) events.Add(new AnimationEvent { functionName = words[i].Substring(0, at), time = float.Parse(words[i].Substring(at + 1), CultureInfo.InvariantCulture) });
 			}

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Threading;
 using GameServer;
 using LANLETEC;
 using Net;
@@ -15,48 +14,26 @@ using Xunit;
 /// </summary>
 public class PlayTests
 {
-	static bool RunUntil(Func<bool> done)
-	{
-		DateTime end = DateTime.UtcNow.AddSeconds(30);
-		while (!done())
-		{
-			if (DateTime.UtcNow > end)
-				return false;
-			UnityPlayer.Frame();
-			Thread.Sleep(5);
-		}
-		return true;
-	}
-
 	/// <summary>
-	/// Logs a new account in through the front, balance and game servers and creates a warrior,
-	/// which has the stamina and the main pet play needs; returns the account at the lobby.
+	/// A new guest typed into the lobby as a warrior, given the stamina and a main pet that play
+	/// needs, on the server and in the client's copy of its data.
 	/// </summary>
-	static Account ToLobby(GameServerHost host, short stamina)
-	{
-		TemplateServerEvent<FrontServerEvent, FrontS2C.Stub, FrontProxy>.Ins.UserLoginReq("player-" + Guid.NewGuid().ToString("N"), E_LOGIN_TYPE.Guest, eOSType.Android);
-		Assert.True(RunUntil(() => CUIHomeManager.Ins.HomeState == HOMESTATE.STATE_SELECTSERVER));
-		KGlobalData.Ins.SelectedLoginServerInfo = KGlobalData.Ins.LoginServerList[0];
-		KSingleton<KServerNetwork>.ins.StartCoroutine("ConnectBalanceServer");
-		Assert.True(RunUntil(() => CUIHomeManager.Ins.HomeState == HOMESTATE.STATE_CHAR_CREATEANDSELECT));
-		Account account = host.Users.Get(KGlobalData.Ins.MyUserData.AccountUID);
-		account.Wallet.ActivePoint = stamina;
-		account.Pets.Add(new DbPetData { PetUID = host.Users.NewUID(), PetTID = 6001, Level = 1, EquipPos = 1 });
-		TemplateServerEvent<GameServerEvent, GameS2C.Stub, GameC2S.Proxy>.Ins.Proxy.CreateCharacterReq(HostID.HostID_Server, RmiContext.ReliableSend, account.AccountUID, (byte)CHARCLASS.CLASS_WARRIOR);
-		Assert.True(RunUntil(() => CUIHomeManager.Ins.HomeState == HOMESTATE.STATE_NOTICE));
-		account.Pets[0].CharUID = account.Selected.Info.CharUID;
-		KGlobalData.Ins.MyUserData.GetSelectPetData(PETPOSITION.MAIN).CharUID = account.Selected.Info.CharUID;
-		CUIHomeManager.Ins.HomeState = HOMESTATE.STATE_LOBBY;
-		return account;
-	}
-
 	static void Play(Action<Player, Account> play, short stamina = 30)
 	{
 		GameServerHost host = GameServerHost.Start();
 		try
 		{
 			using (Player player = new Player(host))
-				play(player, ToLobby(host, stamina));
+			{
+				player.EnterLobby();
+				Account account = host.Users.Get(KGlobalData.Ins.MyUserData.AccountUID);
+				account.Wallet.ActivePoint = stamina;
+				KGlobalData.Ins.MyUserData.MyWallet.ActivePoint = stamina;
+				DbPetData pet = new DbPetData { CharUID = account.Selected.Info.CharUID, PetUID = host.Users.NewUID(), PetTID = 6001, Level = 1, EquipPos = 1 };
+				account.Pets.Add(pet);
+				KGlobalData.Ins.MyUserData.AddPet(pet.CopyData());
+				play(player, account);
+			}
 		}
 		finally
 		{
@@ -74,9 +51,7 @@ public class PlayTests
 	{
 		Play((player, account) =>
 		{
-			((UILobby)CUIHomeManager.Ins.GetPage(HOMESTATE.STATE_LOBBY)).ClickStage();
-			Assert.True(RunUntil(() => CUIHomeManager.Ins.HomeState == HOMESTATE.STATE_STAGE_SELECT));
-			string screen = player.Play("wait 60", "tap Book/Container/1", "wait 5", "show", "tap Stage_Box/Together_Btn", "wait 30", "tap Start_Btn", "wait 300");
+			string screen = player.Play("tap btn_stage", "wait 60", "tap Book/Container/1", "wait 5", "show", "tap Stage_Box/Together_Btn", "wait 30", "tap Start_Btn", "wait 300");
 			Assert.Contains("Stage_Box/Stage_Name \"Forest Road\"", screen);
 			Assert.Contains("ActivityPoint/ActivityPoint \"x5\"", screen);
 			Assert.Equal(25, account.Wallet.ActivePoint);
@@ -105,9 +80,7 @@ public class PlayTests
 	{
 		Play((player, account) =>
 		{
-			((UILobby)CUIHomeManager.Ins.GetPage(HOMESTATE.STATE_LOBBY)).ClickStage();
-			Assert.True(RunUntil(() => CUIHomeManager.Ins.HomeState == HOMESTATE.STATE_STAGE_SELECT));
-			player.Play("wait 60", "tap Book/Container/1", "wait 5", "tap Stage_Box/Together_Btn", "wait 30");
+			player.Play("tap btn_stage", "wait 60", "tap Book/Container/1", "wait 5", "tap Stage_Box/Together_Btn", "wait 30");
 			Assert.Equal(HOMESTATE.STATE_STAGE_SELECT, CUIHomeManager.Ins.HomeState);
 			Assert.Null(account.Room);
 			Assert.Equal(4, account.Wallet.ActivePoint);
@@ -123,8 +96,7 @@ public class PlayTests
 	{
 		Play((player, account) =>
 		{
-			((UILobby)CUIHomeManager.Ins.GetPage(HOMESTATE.STATE_LOBBY)).ClickInfinity();
-			string screen = player.Play("wait 30", "show", "tap Anchor_Left/Normal1", "tap Start_Btn", "wait 300", "hold btn_Attack 200", "wait 250", "show");
+			string screen = player.Play("tap btn_infinity", "wait 30", "show", "tap Anchor_Left/Normal1", "tap Start_Btn", "wait 300", "hold btn_Attack 200", "wait 250", "show");
 			Assert.Contains("Anchor_Left/Normal1/Cost \"x3\"", screen);
 			Assert.Contains("GameInfinityTower/Anchor_Right/ClearStage \"1F\"", screen);
 			Assert.Contains("GameInfinityTower/Anchor_Right/RewardGold \"200\"", screen);
@@ -143,8 +115,7 @@ public class PlayTests
 	{
 		Play((player, account) =>
 		{
-			((UILobby)CUIHomeManager.Ins.GetPage(HOMESTATE.STATE_LOBBY)).ClickDailyDungeon();
-			string screen = player.Play("wait 30", "show", "tap LevelList/Level_1", "tap Anchor_Center/Start_Btn", "wait 300", "hold btn_Attack 200", "wait 250", "show");
+			string screen = player.Play("tap btn_dailydungeon", "wait 30", "show", "tap LevelList/Level_1", "tap Anchor_Center/Start_Btn", "wait 300", "hold btn_Attack 200", "wait 250", "show");
 			Assert.Contains("LevelList/Level_1/Jewel [Box_Potion]", screen);
 			Assert.Contains("DungeonResult(Clone)/View/Anchor_Center/Item_Text_Value \"Potion box\"", screen);
 			Assert.Contains(account.Selected.Items, (Item) => Item.ItemTID == 6001);
