@@ -34,6 +34,7 @@ public class NetworkTests
 		ServerSessionTemplate<ChatServerSession>.ResetInstance();
 
 		KGlobalData.Ins.HomeState = state;
+		KGlobalData.Ins.MyUserData = new KUserData();
 		new GameObject("UIHomeManager").AddComponent<CUIHomeManager>();
 		UnityPlayer.Frame();
 	}

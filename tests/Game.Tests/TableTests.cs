@@ -20,7 +20,7 @@ public class TableTests
 		LoadTables();
 
 		Assert.Equal("1.0.0", SingletonSD<SystemInfoTable, int, RecSystemInfoTable>.Ins.GetRecord(3).ClientVersion);
-		Assert.Equal("{0}F", SingletonSD<LanguageTable, string, RecLanguageTable>.Ins.GetRecord("Client_UI_Floor").English);
+		Assert.Equal("F", SingletonSD<LanguageTable, string, RecLanguageTable>.Ins.GetRecord("Client_UI_Floor").English);
 		Assert.Equal(600u, SingletonSD<PcLevelTable, int, RecPcLevelTable>.Ins.GetRecord(5).HP);
 		// keyed by level, and the rank table by position in the file
 		Assert.Equal(300u, SingletonSD<PcExpTable, int, RecPcExpTable>.Ins.GetRecord(2).AccrueExp);
@@ -166,7 +166,7 @@ public class TableTests
 		try
 		{
 			KSystemInfo.Language = "korean";
-			Assert.Equal("{0}층", texts.GetData("Client_UI_Floor"));
+			Assert.Equal("층", texts.GetData("Client_UI_Floor"));
 			KSystemInfo.Language = "CHINESE";
 			Assert.Equal("-", texts.GetData("Client_UI_Nothing"));
 			// an unknown language falls back to English, an unknown key to nothing
