@@ -70,6 +70,9 @@ namespace GameServer
 		public bool TowerRewardReady;      // a finished tower run's reward draw is still to be taken
 		public byte DungeonLevel;          // the daily dungeon level entered last
 		public Dictionary<int, BookMissionCleared> Missions = new Dictionary<int, BookMissionCleared>();
+		public byte OsType;                // the device the game option came from, and its push choice
+		public string DeviceID = string.Empty;
+		public byte PushReceive = 1;
 
 		public bool IsOnline
 		{
