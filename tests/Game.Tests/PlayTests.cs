@@ -73,18 +73,28 @@ public class PlayTests
 	}
 
 	/// <summary>
-	/// A stage that asks more stamina than the player has opens no room and spends nothing.
+	/// A stage given up from the option popup goes back to the stage select with nothing paid
+	/// but the stamina spent; with too little stamina left the next start is refused and opens
+	/// no room.
 	/// </summary>
 	[Fact]
-	public void StageAskingMoreStaminaThanLeftIsRefused()
+	public void GivenUpStagePaysNothingAndTooLittleStaminaIsRefused()
 	{
 		Play((player, account) =>
 		{
-			player.Play("tap btn_stage", "wait 60", "tap Book/Container/1", "wait 5", "tap Stage_Box/Together_Btn", "wait 30");
+			player.Play("tap btn_stage", "wait 60", "tap Book/Container/1", "wait 5", "tap Stage_Box/Together_Btn", "wait 30", "tap Start_Btn", "wait 300",
+				"tap btn_option", "wait 5", "tap Giveup_Btn", "wait 90");
+			Assert.Equal(HOMESTATE.STATE_STAGE_SELECT, CUIHomeManager.Ins.HomeState);
+			Assert.Equal(0, account.Wallet.Gold);
+			Assert.Equal(0, account.Selected.Info.Exp);
+			Assert.Equal(2, account.Wallet.ActivePoint);
+
+			string screen = player.Play("wait 60", "show", "tap Book/Container/1", "wait 5", "tap Stage_Box/Together_Btn", "wait 30", "show");
+			Assert.Contains("Staminn/Label \"2/30\"", screen);
+			Assert.Contains("\"Not enough stamina for this stage.\"", screen);
 			Assert.Equal(HOMESTATE.STATE_STAGE_SELECT, CUIHomeManager.Ins.HomeState);
 			Assert.Null(account.Room);
-			Assert.Equal(4, account.Wallet.ActivePoint);
-		}, 4);
+		}, 7);
 	}
 
 	/// <summary>
