@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine: physics queries. Rays are cast against the colliders of the active
-// objects (box, sphere, capsule by their shape, other colliders by their bounds); there is no
-// simulation, and the sweeps and overlaps find nothing yet.
+// objects (box, sphere, capsule by their shape, other colliders by their bounds); overlaps, sweeps
+// and trigger messages are PlayPhysics.cs; there is no simulation.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -47,9 +47,9 @@ namespace UnityEngine
 			}
 			return hits.ToArray();
 		}
-		public static RaycastHit[] SphereCastAll(Vector3 origin, float radius, Vector3 direction, float distance = Mathf.Infinity, int layerMask = DefaultRaycastLayers) { return new RaycastHit[0]; }
-		public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask = -1) { return new Collider[0]; }
-		public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore = true) { }
+		public static RaycastHit[] SphereCastAll(Vector3 origin, float radius, Vector3 direction, float distance = Mathf.Infinity, int layerMask = DefaultRaycastLayers) { return PhysicsWorld.SphereCastAll(origin, radius, direction, distance, layerMask); }
+		public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask = -1) { return PhysicsWorld.OverlapSphere(position, radius, layerMask); }
+		public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore = true) { PhysicsWorld.IgnoreLayerCollision(layer1, layer2, ignore); }
 
 		// The distance along the ray to a box of the given center, half sizes and axes, and the normal of the face met;
 		// a ray that starts inside meets nothing, as in the engine.
