@@ -16,7 +16,8 @@ public class PlayTests
 {
 	/// <summary>
 	/// A new guest typed into the lobby as a warrior, given the stamina and a main pet that play
-	/// needs, on the server and in the client's copy of its data.
+	/// needs, on the server and in the client's copy of its data, and taken through its tutorial,
+	/// which holds the controls until it ends, back to the lobby.
 	/// </summary>
 	static void Play(Action<Player, Account> play, short stamina = 30)
 	{
@@ -32,6 +33,7 @@ public class PlayTests
 				DbPetData pet = new DbPetData { CharUID = account.Selected.Info.CharUID, PetUID = host.Users.NewUID(), PetTID = 6001, Level = 1, EquipPos = 1 };
 				account.Pets.Add(pet);
 				KGlobalData.Ins.MyUserData.AddPet(pet.CopyData());
+				player.Play("tap Btn_Main", "wait 5", "tap Battle/btn_stage", "wait 60", "tap StageSelect/View/Anchor_Left/Back_Btn", "wait 30");
 				play(player, account);
 			}
 		}
