@@ -391,8 +391,25 @@ public class KGlobalData : Singleton<KGlobalData>
 	#endregion
 
 	#region ENUM : USER DATA
+	/// <summary>
+	/// A created item joins the bag, or the costumes for a costume; any other change is made to
+	/// the item held.
+	/// </summary>
 	public void UpdateItemList(UpdateItemStack updateItemStack)
 	{
+		if (updateItemStack.ItemWorkingType == (byte)eItemWorkingType.Create)
+		{
+			ItemInfo item = new ItemInfo();
+			item.AccountUID = MyUserData.AccountUID;
+			item.CharUID = MyCharUID;
+			item.ItemUID = updateItemStack.ItemUID;
+			item.ItemTID = updateItemStack.ItemTableId;
+			RecItemTable record = SingletonSD<ItemTable, int, RecItemTable>.Ins.GetRecord(item.ItemTID);
+			if (record != null && record.Type == (byte)eItemType.Costume)
+				MyUserData.AddCharacterCostumeItem(item);
+			else
+				MyUserData.AddCharacterItem(item);
+		}
 		MyUserData.MyCharInfo.UpdateItem(updateItemStack);
 	}
 

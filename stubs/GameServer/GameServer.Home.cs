@@ -73,6 +73,7 @@ namespace GameServer
 
 			RegisterGuild();
 			RegisterPlay();
+			RegisterShop();
 			RegisterTableRequests();
 		}
 
@@ -84,9 +85,6 @@ namespace GameServer
 		void RegisterTableRequests()
 		{
 			int noTable = Code(ErrorCode.InvalidTableID);
-			m_stub.BuyItemReq = (remote, rmiContext, tableId) => { m_proxy.BuyItemRet(remote, Reliable, noTable, tableId); return true; };
-			m_stub.BuyShopItemReq = (remote, rmiContext, selectTID) => { m_proxy.BuyShopItemRet(remote, Reliable, noTable, new List<GambleItemOutput>()); return true; };
-			m_stub.PresentShopItemReq = (remote, rmiContext, selectTID, friendAccountUID) => { m_proxy.PresentShopItemRet(remote, Reliable, noTable, new List<GambleItemOutput>()); return true; };
 			m_stub.BuildUpItemReq = (remote, rmiContext, itemUID, materialItems) => { m_proxy.BuildUpItemRet(remote, Reliable, noTable, itemUID, 0, 0); return true; };
 			m_stub.InsertJemOnSocketReq = (remote, rmiContext, srcItemUID, itemJemUID, socket) => { m_proxy.InsertJemOnSocketRet(remote, Reliable, noTable); return true; };
 			m_stub.JoinedItemReq = (remote, rmiContext, itemUID1, itemUID2) => { m_proxy.JoinedItemReq(remote, Reliable, noTable); return true; };
@@ -102,7 +100,6 @@ namespace GameServer
 			m_stub.UsePetItemReq = (remote, rmiContext, srcPetUID, comsumeItems) => { DbPetData pet = Pet(remote, srcPetUID); m_proxy.UsePetItemRet(remote, Reliable, noTable, srcPetUID, pet.Level, pet.CurExp); return true; };
 			m_stub.CombinePetItemReq = (remote, rmiContext, petItemCombineTID) => { m_proxy.CombinePetItemRet(remote, Reliable, noTable, 0, new List<CommodityItem>()); return true; };
 			m_stub.CreatePetByCollectionReq = (remote, rmiContext, petCreateTableTID) => { m_proxy.CreatePetByCollectionRet(remote, Reliable, noTable, 0, new List<CommodityItem>()); return true; };
-			m_stub.CreatePetByRubyReq = (remote, rmiContext, petTID) => { m_proxy.CreatePetByRubyRet(remote, Reliable, noTable, 0); return true; };
 			m_stub.OpenGuildShopReq = (remote, rmiContext) => { m_proxy.OpenGuildShopRet(remote, Reliable, noTable, new List<int>(), 0); return true; };
 			m_stub.BuyGuildItemReq = (remote, rmiContext, shopTID, category) => { m_proxy.BuyGuildItemRet(remote, Reliable, noTable, shopTID); return true; };
 			m_stub.SelectPageRewardReq = (remote, rmiContext) => { m_proxy.SelectPageRewardRet(remote, Reliable, noTable, new List<GambleItemOutput>()); return true; };

@@ -48,7 +48,10 @@ namespace GameServer
 			ins.Host = host;
 			ins.Started = DateTime.UtcNow;
 			ins.Users = new UserStore();
-						ins.Chat = new ChatServer(ins);
+			// The servers answer from the client's own tables, read once through its table
+			// classes; a client in the same process may have loaded them already.
+			Singleton<TableLoader>.Ins.LoadAll();
+			ins.Chat = new ChatServer(ins);
 			ins.Battle = new BattleServer(ins);
 			ins.Game = new GameServer(ins);
 			ins.Balance = new BalanceServer(ins);
