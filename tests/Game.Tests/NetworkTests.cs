@@ -16,7 +16,7 @@ public class NetworkTests
 	/// A fresh player with the tables loaded, fresh sessions and events, and the home scene's
 	/// manager showing the given state.
 	/// </summary>
-	static void StartHome(HOMESTATE state)
+	internal static void StartHome(HOMESTATE state)
 	{
 		UnityPlayer.Reset();
 		UnityPlayer.ResourcesPath = GameStart.FindResources(AppContext.BaseDirectory);
@@ -38,7 +38,7 @@ public class NetworkTests
 		UnityPlayer.Frame();
 	}
 
-	static void DisconnectAll()
+	internal static void DisconnectAll()
 	{
 		ServerSessionTemplate<FrontServerSession>.Ins.Disconnect();
 		ServerSessionTemplate<BalanceServerSession>.Ins.Disconnect();
@@ -47,7 +47,7 @@ public class NetworkTests
 	}
 
 	// Runs the player loop in real time until the condition holds, for at most 20 seconds.
-	static bool RunUntil(Func<bool> done)
+	internal static bool RunUntil(Func<bool> done)
 	{
 		DateTime end = DateTime.UtcNow.AddSeconds(20);
 		while (!done())
@@ -66,7 +66,7 @@ public class NetworkTests
 	/// Logs a new account in as the title, login and server selection screens do, up to the
 	/// game server's request for a first character; returns the account's UID.
 	/// </summary>
-	static int LogInNewAccount(GameServerHost host, string snsId)
+	internal static int LogInNewAccount(GameServerHost host, string snsId)
 	{
 		FrontServerSession front = ServerSessionTemplate<FrontServerSession>.Ins;
 		front.Connect(host.Host, (ushort)host.FrontPort, true);
