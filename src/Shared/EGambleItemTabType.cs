@@ -1,10 +1,10 @@
 namespace Shared
 {
-    // 상점 가챠 탭 (상점 테이블 ItemType - 1)
+    // 상점 가챠 탭 (상점 테이블 ItemType - 1): the shop tab of each kind of gamble goods.
     public enum EGambleItemTabType
     {
-        EquipmentCharacter,
-        TreasureGaugeChar,
-        Pet,
+        EquipmentCharacter = 0,
+        Pet = 5,
+        TreasureGaugeChar = 6,
     }
 }
