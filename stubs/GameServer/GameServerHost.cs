@@ -48,10 +48,7 @@ namespace GameServer
 			ins.Host = host;
 			ins.Started = DateTime.UtcNow;
 			ins.Users = new UserStore();
-			// The servers answer from the client's own tables, read once through its table
-			// classes; a client in the same process may have loaded them already.
-			Singleton<TableLoader>.Ins.LoadAll();
-			ins.Chat = new ChatServer(ins);
+						ins.Chat = new ChatServer(ins);
 			ins.Battle = new BattleServer(ins);
 			ins.Game = new GameServer(ins);
 			ins.Balance = new BalanceServer(ins);

@@ -36,7 +36,7 @@ namespace GameServer
 				}
 			}
 
-			// The servers answer from the client's own table files, found as the start finds them.
+			// Cleared books go out as bits over the client's book table, so that table is read here too.
 			for (System.IO.DirectoryInfo dir = new System.IO.DirectoryInfo(Environment.CurrentDirectory); dir != null; dir = dir.Parent)
 			{
 				string resources = System.IO.Path.Combine(dir.FullName, "src", "Resources");
@@ -46,6 +46,7 @@ namespace GameServer
 					break;
 				}
 			}
+			Singleton<TableLoader>.Ins.Load_JSonTable(ETableID.BookDetailTable, "Tables/BookDetailTable_json");
 
 			GameServerHost servers = GameServerHost.Start(host, front, balance, game, battle, chat);
 			Console.WriteLine(string.Format("host {0}: front {1}, balance {2}, game {3}, battle {4}, chat {5}",
