@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using GameServer;
 using LANLETEC;
 using Net;
@@ -15,12 +16,13 @@ public class ShopTests
 	}
 
 	/// <summary>
-	/// A new account logged in through the client's sessions with a warrior in the lobby; returns
-	/// the server's account, whose wallet the test fills.
+	/// A new guest account logged in through the client's sessions with a warrior in the lobby,
+	/// holding the ruby given; returns the server's account.
 	/// </summary>
-	static Account LogInWarrior(GameServerHost host, string snsId)
+	static Account LogInWarrior(GameServerHost host, string snsId, int ruby = 0)
 	{
 		int accountUID = NetworkTests.LogInNewAccount(host, snsId);
+		host.Users.Get(accountUID).Wallet.Ruby = ruby;
 		Event.Stub.CreateCharacterRet = (HostID remote, RmiContext rmiContext, int errorCode) =>
 		{
 			KSingleton<KServerNetwork>.ins.FirstCreateCharacter = true;
@@ -207,6 +209,47 @@ public class ShopTests
 		}
 		finally
 		{
+			NetworkTests.DisconnectAll();
+			host.Stop();
+		}
+	}
+
+	/// <summary>
+	/// Ruby for money, typed as a guest would: the client asks a guest first; linking an SNS
+	/// account opens its popup and buys nothing, going on as a guest asks the server for the
+	/// purchase's payload and hands it to billing, which never pays: no ruby, no success.
+	/// </summary>
+	[Fact]
+	public void GuestRubyPurchaseGoesToBillingAndStaysUnpaid()
+	{
+		NetworkTests.StartHome(HOMESTATE.STATE_LOGIN);
+		GameServerHost host = GameServerHost.Start();
+		TextWriter errors = Console.Error;
+		StringWriter log = new StringWriter();
+		try
+		{
+			Account account = LogInWarrior(host, "guest-cash", 5);
+			Console.SetError(log);
+			StringWriter screen = new StringWriter();
+			string buy = "tap StoreItem_Ruby(Clone)/Item/Buy_btn\nwait 3\ntap OK_Btn\nwait 5\n";
+			GameStart.Play(new StringReader("tap ruby/button\nwait 5\nshow\n" + buy + "show\ntap ok_btn\nwait 5\nshow\ntap View/Cancel_Btn\nwait 3\n"), screen);
+			string[] shown = screen.ToString().Split("--");
+			Assert.Contains("Ruby_Panel/Ruby/Grid/StoreItem_Ruby(Clone)/Item/price \"$0.99\"", shown[0]);
+			Assert.Contains("GuestAccountPopup/Camera/View/Anchor_Center/rest_btn (tap)", shown[1]);
+			Assert.Contains("GuestToSNSPopup(Clone)/View/Btn_GooglePlay (tap)", shown[2]);
+			Assert.DoesNotContain("not purchased", log.ToString());
+
+			screen = new StringWriter();
+			GameStart.Play(new StringReader(buy + "tap rest_btn\nwait 20\nshow\n"), screen);
+			Assert.Contains("GoogleIAB: no store, 3041 is not purchased", log.ToString());
+			Assert.Contains("Anchor_TopLeft/ruby/Label \"5\"", screen.ToString());
+			Assert.DoesNotContain("MessageBox", screen.ToString());
+			Assert.False(UINetWaitPopup.IsActive());
+			Assert.Equal(5, account.Wallet.Ruby);
+		}
+		finally
+		{
+			Console.SetError(errors);
 			NetworkTests.DisconnectAll();
 			host.Stop();
 		}
