@@ -181,9 +181,8 @@ namespace GameServer
 			}
 			else
 			{
-				// An item's Count is how many the goods hold, with the row's bonus in 1/10000.
-				uint count = Math.Max(item.Count, 1);
-				GiveItem(remote, account, item.TID, (int)(count + count * row.BonusPer / 10000), updates);
+				// The item's Count is how much the goods hold: pieces, or a currency's amount.
+				GiveItem(remote, account, item.TID, (int)Math.Max(item.Count, 1), updates);
 				outputs.Add(Output(EOutputType.Item, item.TID));
 			}
 			if (updates.Count > 0)
@@ -255,8 +254,8 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// Gives count of the item: a currency item adds its amount to the wallet and sends the new
-		/// total, a costume joins the costumes, a stackable item the stack already held, any other
+		/// Gives count of the item: count of a currency is added to the wallet and the new total
+		/// sent; a costume joins the costumes, a stackable item the stack already held, any other
 		/// item the bag.
 		/// </summary>
 		void GiveItem(HostID remote, Account account, int itemTID, int count, List<UpdateItemStack> updates)
@@ -267,20 +266,19 @@ namespace GameServer
 			switch ((eItemType)record.Type)
 			{
 				case eItemType.Gold:
-					wallet.Gold += (int)record.Count * count;
+					wallet.Gold += count;
 					m_proxy.UpdateGoldRet(remote, Reliable, wallet.Gold);
 					return;
 				case eItemType.Ruby:
-					wallet.Ruby += (int)record.Count * count;
+					wallet.Ruby += count;
 					m_proxy.UpdateRubyRet(remote, Reliable, wallet.Ruby);
 					return;
 				case eItemType.Friendship:
-					wallet.FriendshipPoint += (int)record.Count * count;
+					wallet.FriendshipPoint += count;
 					m_proxy.UpdateFriendshipRet(remote, Reliable, wallet.FriendshipPoint);
 					return;
 				case eItemType.Activity:
-					wallet.ActivePoint += (short)(record.Count * count);
-					wallet.LatelyUpdateActivePointTick = DateTime.UtcNow.Ticks;
+					wallet.ActivePoint += (short)count;
 					m_proxy.UpdateActivityPointRet(remote, Reliable, wallet.ActivePoint, wallet.BonusActivePoint, wallet.LatelyUpdateActivePointTick);
 					return;
 			}
