@@ -21,7 +21,7 @@ public class ShopTests
 	/// </summary>
 	static Account LogInWarrior(GameServerHost host, string snsId, int ruby = 0)
 	{
-		int accountUID = NetworkTests.LogInNewAccount(host, snsId);
+		int accountUID = NetworkTests.LogInNewAccount(host, snsId, snsId);
 		host.Users.Get(accountUID).Wallet.Ruby = ruby;
 		Event.Stub.CreateCharacterRet = (HostID remote, RmiContext rmiContext, int errorCode) =>
 		{
@@ -31,6 +31,63 @@ public class ShopTests
 		Event.Proxy.CreateCharacterReq(HostID.HostID_Server, RmiContext.ReliableSend, accountUID, (byte)CHARCLASS.CLASS_WARRIOR);
 		Assert.True(NetworkTests.RunUntil(() => CUIHomeManager.Ins.HomeState == HOMESTATE.STATE_LOBBY));
 		return host.Users.Get(accountUID);
+	}
+
+	/// <summary>
+	/// Gold and ruby a player earned elsewhere: the server's account holds them, and the client
+	/// is told as the server's wallet updates tell it.
+	/// </summary>
+	static void Earn(GameServerHost host, string nickName, int gold, int ruby)
+	{
+		Account account = host.Users.FindByNickName(nickName);
+		account.Wallet.Gold = gold;
+		account.Wallet.Ruby = ruby;
+		Event.Stub.UpdateGoldRet(HostID.HostID_Server, RmiContext.ReliableSend, gold);
+		Event.Stub.UpdateRubyRet(HostID.HostID_Server, RmiContext.ReliableSend, ruby);
+	}
+
+	/// <summary>
+	/// Job 7 typed at the start: a box of equipment and a potion bought with gold each lower the
+	/// gold in the top bar by their table price, the result box names the box's draw and the
+	/// potion; with too little gold the purchase is refused with the error shown.
+	/// </summary>
+	[Fact]
+	public void PlayerBuysEquipmentAndPotionWithGold()
+	{
+		GameServerHost host = GameServerHost.Start();
+		try
+		{
+			using (Player player = new Player(host))
+			{
+				player.EnterLobby("Buyer", "Warrior");
+				Earn(host, "Buyer", 1300, 0);
+				string[] screens = player.Play("tap btn_shop", "wait 5", "show",
+					"tap Item_Equip/Buy_btn", "wait 3", "tap OK_Btn", "wait 10", "show", "tap ok_btn",
+					"tap Potion_Tab", "wait 3", "tap StoreItem_HPotion(Clone)/Item_Potion/Buy_btn", "wait 3", "tap OK_Btn", "wait 10", "show", "tap ok_btn",
+					"tap StoreItem_HPotion(Clone)/Item_Potion/Buy_btn", "wait 3", "tap OK_Btn", "wait 10", "show").Split("--");
+				string gold = "Anchor_TopLeft/gold/Label ";
+				Assert.Contains(gold + "\"1,300\"", screens[0]);
+				Assert.Contains("Equip_Panel/Grid/StoreItem_Equip/Item_Equip/price \"1,000\"", screens[0]);
+
+				Assert.Contains(gold + "\"300\"", screens[1]);
+				// The warrior's box holds the sword and the armor.
+				ItemInfo box = host.Users.FindByNickName("Buyer").Selected.Items.Find((Item) => Item.ItemTID == 3011 || Item.ItemTID == 3012);
+				RecItemTable drawn = SingletonSD<ItemTable, int, RecItemTable>.Ins.GetRecord(box.ItemTID);
+				Assert.Contains("ItemResultPopup/Camera/View/Anchor_Center/ItemName \"" + drawn.Name + "\"", screens[1]);
+
+				Assert.Contains(gold + "\"100\"", screens[2]);
+				Assert.Contains("ItemResultPopup/Camera/View/Anchor_Center/ItemName \"HP Potion (S)\"", screens[2]);
+				Assert.Equal(5, Held(3001));
+
+				Assert.Contains("MessageBox(Clone)/Label \"Not enough gold.\"", screens[3]);
+				Assert.Contains(gold + "\"100\"", screens[3]);
+				Assert.Equal(5, Held(3001));
+			}
+		}
+		finally
+		{
+			host.Stop();
+		}
 	}
 
 	// Sends a shop purchase and waits for its reply.
