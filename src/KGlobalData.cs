@@ -392,12 +392,19 @@ public class KGlobalData : Singleton<KGlobalData>
 
 	#region ENUM : USER DATA
 	/// <summary>
-	/// A created item joins the bag, or the costumes for a costume; any other change is made to
-	/// the item held.
+	/// A created item joins the costume or equipment list by its table type and a deleted one
+	/// leaves it; the held item then takes the stack's values.
 	/// </summary>
 	public void UpdateItemList(UpdateItemStack updateItemStack)
 	{
-		if (updateItemStack.ItemWorkingType == (byte)eItemWorkingType.Create)
+		DisplayCharInfo charInfo = MyUserData.MyCharInfo;
+		if (updateItemStack.ItemWorkingType == (byte)eItemWorkingType.Delete)
+		{
+			charInfo.RemoveItem(updateItemStack.ItemUID, false);
+			charInfo.RemoveItem(updateItemStack.ItemUID, true);
+			return;
+		}
+		if (updateItemStack.ItemWorkingType == (byte)eItemWorkingType.Create && charInfo.GetItemInfo(updateItemStack.ItemUID) == null)
 		{
 			ItemInfo item = new ItemInfo();
 			item.AccountUID = MyUserData.AccountUID;
@@ -405,12 +412,9 @@ public class KGlobalData : Singleton<KGlobalData>
 			item.ItemUID = updateItemStack.ItemUID;
 			item.ItemTID = updateItemStack.ItemTableId;
 			RecItemTable record = SingletonSD<ItemTable, int, RecItemTable>.Ins.GetRecord(item.ItemTID);
-			if (record != null && record.Type == (byte)eItemType.Costume)
-				MyUserData.AddCharacterCostumeItem(item);
-			else
-				MyUserData.AddCharacterItem(item);
+			(record != null && record.Type == (byte)eItemType.Costume ? charInfo.CostumeItemList : charInfo.EquipItemList).Add(item);
 		}
-		MyUserData.MyCharInfo.UpdateItem(updateItemStack);
+		charInfo.UpdateItem(updateItemStack);
 	}
 
 	public void UpdateActivePoint(int activePoint, int bonusActivePoint, long latelyUpdateTick)
