@@ -49,7 +49,8 @@ public class ShopTests
 	/// <summary>
 	/// Job 7 typed at the start: a box of equipment and a potion bought with gold each lower the
 	/// gold in the top bar by their table price, the result box names the box's draw and the
-	/// potion; with too little gold the purchase is refused with the error shown.
+	/// potion, and both show in the inventory; with too little gold the purchase is refused with
+	/// the error shown.
 	/// </summary>
 	[Fact]
 	public void PlayerBuysEquipmentAndPotionWithGold()
@@ -64,7 +65,8 @@ public class ShopTests
 				string[] screens = player.Play("tap btn_shop", "wait 5", "show",
 					"tap Item_Equip/Buy_btn", "wait 3", "tap OK_Btn", "wait 10", "show", "tap ok_btn",
 					"tap Potion_Tab", "wait 3", "tap StoreItem_HPotion(Clone)/Item_Potion/Buy_btn", "wait 3", "tap OK_Btn", "wait 10", "show", "tap ok_btn",
-					"tap StoreItem_HPotion(Clone)/Item_Potion/Buy_btn", "wait 3", "tap OK_Btn", "wait 10", "show").Split("--");
+					"tap StoreItem_HPotion(Clone)/Item_Potion/Buy_btn", "wait 3", "tap OK_Btn", "wait 10", "show",
+					"tap MessageBox(Clone)/OK_Btn", "tap Store/Camera/view/Anchor_Left/Back_Btn", "wait 10", "tap btn_inven", "wait 15", "show").Split("--");
 				string gold = "Anchor_TopLeft/gold/Label ";
 				Assert.Contains(gold + "\"1,300\"", screens[0]);
 				Assert.Contains("Equip_Panel/Grid/StoreItem_Equip/Item_Equip/price \"1,000\"", screens[0]);
@@ -82,6 +84,14 @@ public class ShopTests
 				Assert.Contains("MessageBox(Clone)/Label \"Not enough gold.\"", screens[3]);
 				Assert.Contains(gold + "\"100\"", screens[3]);
 				Assert.Equal(5, Held(3001));
+
+				// Both are in the bag: the drawn equipment, and the potions in one stack of five.
+				string[] bag = screens[4].Split('\n');
+				string potion = Array.Find(bag, (Line) => Line.EndsWith("/Unlock/Item_icon [Icon_HPPotion]"));
+				Assert.NotNull(potion);
+				Assert.Contains(potion.Substring(0, potion.Length - "Item_icon [Icon_HPPotion]".Length) + "Item_Count \"5\"", screens[4]);
+				Assert.Contains("Inventory/Item_Area/", potion);
+				Assert.Contains("/Unlock/Item_icon [" + drawn.ItemIcon + "]", screens[4]);
 			}
 		}
 		finally
@@ -150,9 +160,10 @@ public class ShopTests
 
 			// Ruby for money is bought only through billing, never here.
 			account.Wallet.Ruby = 5;
+			int held = account.Selected.Items.Count;
 			Assert.Equal((int)ErrorCode.InvalidPurchased, BuyShopItem(3041, outputs));
 			Assert.Equal(5, account.Wallet.Ruby);
-			Assert.Equal(2, account.Selected.Items.Count);
+			Assert.Equal(held, account.Selected.Items.Count);
 		}
 		finally
 		{
