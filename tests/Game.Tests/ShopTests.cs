@@ -34,16 +34,13 @@ public class ShopTests
 	}
 
 	/// <summary>
-	/// Gold and ruby a player earned elsewhere: the server's account holds them, and the client
-	/// is told as the server's wallet updates tell it.
+	/// Gold a warrior earned elsewhere: the server's account holds it, and choosing the character
+	/// again loads it.
 	/// </summary>
-	static void Earn(GameServerHost host, string nickName, int gold, int ruby)
+	static void Earn(Player player, string nickName, int gold)
 	{
-		Account account = host.Users.FindByNickName(nickName);
-		account.Wallet.Gold = gold;
-		account.Wallet.Ruby = ruby;
-		Event.Stub.UpdateGoldRet(HostID.HostID_Server, RmiContext.ReliableSend, gold);
-		Event.Stub.UpdateRubyRet(HostID.HostID_Server, RmiContext.ReliableSend, ruby);
+		player.Host.Users.FindByNickName(nickName).Wallet.Gold = gold;
+		player.Play("tap btn_character", "wait 30", "tap Equ_Warrior_Base_Select/Body", "wait 10", "tap btn_select", "wait 60");
 	}
 
 	/// <summary>
@@ -61,7 +58,7 @@ public class ShopTests
 			using (Player player = new Player(host))
 			{
 				player.EnterLobby("Buyer", "Warrior");
-				Earn(host, "Buyer", 1300, 0);
+				Earn(player, "Buyer", 1300);
 				string[] screens = player.Play("tap btn_shop", "wait 5", "show",
 					"tap Item_Equip/Buy_btn", "wait 3", "tap OK_Btn", "wait 10", "show", "tap ok_btn",
 					"tap Potion_Tab", "wait 3", "tap StoreItem_HPotion(Clone)/Item_Potion/Buy_btn", "wait 3", "tap OK_Btn", "wait 10", "show", "tap ok_btn",
