@@ -45,6 +45,7 @@ namespace GameServer
 			RegisterPlay();
 			RegisterItems();
 			RegisterQuests();
+			RegisterShop();
 			RegisterTableRequests();
 		}
 
@@ -56,9 +57,6 @@ namespace GameServer
 		void RegisterTableRequests()
 		{
 			int noTable = Code(ErrorCode.InvalidTableID);
-			m_stub.BuyItemReq = (remote, rmiContext, tableId) => { m_proxy.BuyItemRet(remote, Reliable, noTable, tableId); return true; };
-			m_stub.BuyShopItemReq = (remote, rmiContext, selectTID) => { m_proxy.BuyShopItemRet(remote, Reliable, noTable, new List<GambleItemOutput>()); return true; };
-			m_stub.PresentShopItemReq = (remote, rmiContext, selectTID, friendAccountUID) => { m_proxy.PresentShopItemRet(remote, Reliable, noTable, new List<GambleItemOutput>()); return true; };
 			m_stub.UpgradePetReq = (remote, rmiContext, srcPetUID) => { m_proxy.UpgradePetRet(remote, Reliable, noTable, srcPetUID); return true; };
 			m_stub.ReturnPetToStoryReq = (remote, rmiContext, srcPetUIDList) => { m_proxy.ReturnPetToStoryRet(remote, Reliable, noTable, 0, srcPetUIDList); return true; };
 			m_stub.InsertJemOnSocketToPetReq = (remote, rmiContext, srcPetUID, itemJemUID, socket) => { m_proxy.InsertJemOnSocketToPetRet(remote, Reliable, noTable, Pet(remote, srcPetUID)); return true; };
@@ -68,7 +66,6 @@ namespace GameServer
 			m_stub.UsePetItemReq = (remote, rmiContext, srcPetUID, comsumeItems) => { DbPetData pet = Pet(remote, srcPetUID); m_proxy.UsePetItemRet(remote, Reliable, noTable, srcPetUID, pet.Level, pet.CurExp); return true; };
 			m_stub.CombinePetItemReq = (remote, rmiContext, petItemCombineTID) => { m_proxy.CombinePetItemRet(remote, Reliable, noTable, 0, new List<CommodityItem>()); return true; };
 			m_stub.CreatePetByCollectionReq = (remote, rmiContext, petCreateTableTID) => { m_proxy.CreatePetByCollectionRet(remote, Reliable, noTable, 0, new List<CommodityItem>()); return true; };
-			m_stub.CreatePetByRubyReq = (remote, rmiContext, petTID) => { m_proxy.CreatePetByRubyRet(remote, Reliable, noTable, 0); return true; };
 			m_stub.OpenGuildShopReq = (remote, rmiContext) => { m_proxy.OpenGuildShopRet(remote, Reliable, noTable, new List<int>(), 0); return true; };
 			m_stub.BuyGuildItemReq = (remote, rmiContext, shopTID, category) => { m_proxy.BuyGuildItemRet(remote, Reliable, noTable, shopTID); return true; };
 		}
