@@ -125,7 +125,8 @@ public class OptionsTests
 	}
 
 	// Job 23, the lobby: the option popup shows the account's sign-in, and a push option turned off
-	// is saved on the device and kept by the server for the account when the popup closes.
+	// is saved on the device and kept by the server for the account when the popup closes. A
+	// guest's popup offers a move to a sign-in account, and a sign-in that fails says so.
 	[Fact]
 	public void HomeOptionPopupKeepsAChangedOptionForTheAccount()
 	{
@@ -142,6 +143,10 @@ public class OptionsTests
 				Assert.DoesNotContain("HomeOptionPopup", closed);
 				Assert.False(Singleton<LocalDataManager>.Ins.SaveData.PushNotifyEnable);
 				Assert.Equal(0, host.Users.FindByNickName("Opty").PushReceive);
+
+				string failed = player.Play("tap btn_option", "wait 2", "tap Premium_Btn", "wait 2", "tap Btn_Facebook", "wait 2", "show");
+				Assert.Contains("MessageBox(Clone)/Label \"Facebook sign-in failed.\"", failed);
+				Assert.DoesNotContain("GuestToSNSPopup", failed);
 			}
 		}
 		finally
