@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Text.RegularExpressions;
 using GameServer;
 using LANLETEC;
 using Net;
@@ -88,42 +89,56 @@ public class HomeJobsTests
 		});
 	}
 
-	// Job 10, quests: the class quest, met by the character's creation, pays its gold into the
-	// top bar and its ring by mail, and leaves the list.
+	// Job 10, quests: the class quest, met by the character's creation, pays its gold into the top
+	// bar and its ring by mail; the ring taken and worn in the inventory meets the next quest,
+	// which pays too, and the list is left empty.
 	[Fact]
-	public void QuestFinishedPaysItsReward()
+	public void QuestsProgressAndPayTheirRewards()
 	{
 		InLobby((account, player) =>
 		{
 			string screen = player.Play("tap btn_quest", "wait 5", "show");
 			Assert.Contains("QuestDetail/Script \"Well chosen! Take this ring.\"", screen);
 			Assert.Contains("QuestDetail/Reward/Inventory_ItemSlot1/Unlock/Item_icon [Icon_Ring]", screen);
+			screen = player.Play("tap Finish_Btn", "wait 10", "show", "tap OK_Btn", "wait 5", "show");
+			Assert.Contains("MessageBoxQuestReward(Clone)/Gold/GoldCount \"100\"", screen);
+			Assert.Contains("gold/Label \"100\"", screen);
 
-			screen = player.Play("tap Finish_Btn", "wait 15", "show", "tap OK_Btn", "wait 5", "show");
-			Assert.True(screen.Contains("MessageBoxQuestReward(Clone)/Gold/GoldCount \"100\""), screen);
-			Assert.True(screen.Contains("gold/Label \"100\""), screen);
-			Assert.DoesNotContain("Quest_Title \"Choose your class\"", screen.Substring(screen.LastIndexOf("OK_Btn")));
-			Assert.Contains(account.Mails, (Mail) => Mail.MailType == (byte)eMailType.Quest && Mail.ItemTableId == 5002);
+			screen = player.Play("tap Quest/View/Anchor_Left/Back_Btn", "wait 5", "tap btn_letter", "wait 5", "tap ScrollView/1/Receive_Btn", "wait 10",
+				"tap Post/Camera/view/Anchor_Left/Back_Btn", "wait 5", "tap btn_inven", "wait 20", "show");
+			Match ring = Regex.Match(screen, @"(Item_Area/\d+)/Unlock/Item_icon \[Icon_Ring\]");
+			Assert.True(ring.Success, screen);
+			screen = player.Play("tap " + ring.Groups[1].Value, "wait 5", "tap Inventory_ItemDesc/Camera/view/Anchor_Right/equip_btn", "wait 15",
+				"tap Inventory_ItemDesc/Camera/view/Anchor_Right/close_btn", "wait 5", "show");
+			Assert.Contains("slot_ring/Unlock/Item_icon [Icon_Ring]", screen);
+
+			screen = player.Play("tap Inventory/Camera/view/Anchor_Left/Back_Btn", "wait 5", "tap btn_quest", "wait 5", "tap QuestList/Grid/UIQuestItem", "wait 2", "show");
+			Assert.Contains("QuestDetail/Script \"It suits you. Take these potions.\"", screen);
+			screen = player.Play("tap Finish_Btn", "wait 10", "tap OK_Btn", "wait 5", "show");
+			Assert.Contains("gold/Label \"300\"", screen);
+			Assert.Contains("MessageBox(Clone)/Label \"There is no quest now. Go back?\"", screen);
+			Assert.Contains(account.Mails, (Mail) => Mail.MailType == (byte)eMailType.Quest && Mail.ItemTableId == 5001);
 		});
 	}
 
-	// Job 20: the mail lists the day's attendance potion, the quest's ring and the tutorial's;
-	// one is taken into the bag, one deleted, and the rest taken all at once.
+	// Job 20: the mail lists the day's attendance potion, the quest's ring and the coupon's
+	// potion; one is taken into the bag, one deleted, and the rest taken all at once.
 	[Fact]
 	public void MailTakenDeletedAndTakenAll()
 	{
 		InLobby((account, player) =>
 		{
-			player.Play("tap btn_quest", "wait 5", "tap Finish_Btn", "wait 10", "tap OK_Btn", "wait 2", "tap Quest/View/Anchor_Left/Back_Btn", "wait 5",
-				"tap Btn_Main", "wait 5", "tap Battle/btn_stage", "wait 10");
-			string screen = player.Play("tap btn_letter", "wait 5", "show");
+			player.Play("tap btn_quest", "wait 5", "tap Finish_Btn", "wait 10", "tap OK_Btn", "wait 2", "tap Quest/View/Anchor_Left/Back_Btn", "wait 5", "tap btn_event", "wait 5");
+			Coupon(player, "WELCOME");
+			string screen = player.Play("tap Event/Camera/View/Anchor_Left/Back_Btn", "wait 5", "tap btn_letter", "wait 5", "show");
 			Assert.Contains("ScrollView/0/Desc \"Attendance day 1\"", screen);
 			Assert.Contains("ScrollView/1/ItemSlot/Item_icon [Icon_Ring]", screen);
-			Assert.Contains("ScrollView/2/Desc \"Tutorial reward\"", screen);
+			Assert.Contains("ScrollView/2/Desc \"Coupon WELCOME\"", screen);
 
 			screen = player.Play("tap ScrollView/0/Receive_Btn", "wait 10", "show");
 			Assert.Contains("ScrollView/0/Desc \"Quest reward: a ring\"", screen);
 			Assert.Equal(3, account.Selected.Items.Find((Item) => Item.ItemTID == 5001).Stack);
+			Assert.Equal(3, KGlobalData.Ins.MyUserData.MyCharInfo.GetItemCount(5001));
 
 			screen = player.Play("tap ScrollView/1/Delete_Btn", "wait 2", "tap Delete_btn", "wait 10", "show");
 			Assert.Contains("ScrollView/0/Desc \"Quest reward: a ring\"", screen);
@@ -132,8 +147,10 @@ public class HomeJobsTests
 			screen = player.Play("tap Btn_AllReceive", "wait 2", "tap ConfirmPopup/Camera/View/Anchor_Center/OK_Btn", "wait 10", "show");
 			Assert.DoesNotContain("ScrollView/0/", screen);
 			Assert.Empty(account.Mails);
-			Assert.Single(account.Selected.Items, (Item) => Item.ItemTID == 5002);
-			Assert.DoesNotContain(account.Selected.Items, (Item) => Item.ItemTID == 5001 && Item.Stack != 3);
+
+			screen = player.Play("tap Post/Camera/view/Anchor_Left/Back_Btn", "wait 5", "tap btn_inven", "wait 20", "show");
+			Assert.Contains("/Unlock/Item_icon [Icon_Potion_HP]", screen);
+			Assert.Contains("/Unlock/Item_icon [Icon_Ring]", screen);
 		});
 	}
 
