@@ -100,6 +100,7 @@ public class HomeJobsTests
 			string screen = player.Play("tap btn_quest", "wait 5", "show");
 			Assert.Contains("QuestDetail/Script \"Well chosen! Take this ring.\"", screen);
 			Assert.Contains("QuestDetail/Reward/Inventory_ItemSlot1/Unlock/Item_icon [Icon_Ring]", screen);
+			Assert.Single(Regex.Matches(screen, @"UIQuestItem/Quest_Complete \[Quest_Complete\]"));
 			screen = player.Play("tap Finish_Btn", "wait 10", "show", "tap OK_Btn", "wait 5", "show");
 			Assert.Contains("MessageBoxQuestReward(Clone)/Gold/GoldCount \"100\"", screen);
 			Assert.Contains("gold/Label \"100\"", screen);
@@ -164,6 +165,7 @@ public class HomeJobsTests
 			string screen = player.Play("tap btn_event", "wait 5", "show");
 			Assert.Contains("Attend/UpSide/CheckDay_Val \"1\"", screen);
 			Assert.Contains("Attend/Grid/UIEventAttendItem/RewardItem [Icon_Potion_HP]", screen);
+			Assert.Single(Regex.Matches(screen, @"UIEventAttendItem/Check \[Attend_Check\]"));
 			Assert.Contains(account.Mails, (Mail) => Mail.Comment == "Attendance day 1" && Mail.ItemTableId == 5001);
 
 			screen = Coupon(player, "WELCOME");
@@ -200,6 +202,7 @@ public class HomeJobsTests
 			Assert.Contains("InGameScript(Clone)/View/Anchor_Center/NPC_Sc \"Welcome, Hero! Your first stage is waiting.\"", screen);
 			Assert.DoesNotContain("NPC_Sc", screen.Substring(screen.IndexOf("--")));
 			Assert.Equal(1, account.ClearTutorialTID);
+			Assert.True(screen.Contains("btn_stage/TutorialArrow"), screen);
 
 			screen = player.Play("tap Battle/btn_stage", "wait 10", "tap btn_letter", "wait 5", "show");
 			Assert.Contains("Desc \"Tutorial reward\"", screen);
