@@ -230,33 +230,18 @@ namespace GameServer
 			List<LearnSkillInfo> learned = new List<LearnSkillInfo>();
 			ErrorCode result = character == null ? ErrorCode.InvalidAccountUID : ErrorCode.Success;
 			int cost = 0;
-			foreach (int skillTID in skillTIDList)
+			for (int i = 0; result == ErrorCode.Success && i < skillTIDList.Count; i++)
 			{
-				RecSkillLevelTable record = SingletonSD<SkillLevelTable, int, RecSkillLevelTable>.Ins.GetRecord_ByTID(skillTID);
-				if (result != ErrorCode.Success)
-				{
-					break;
-				}
-				if (record == null || record.Class != character.Info.Class)
-				{
-					result = ErrorCode.InvalidTableID;
-					break;
-				}
-				LearnSkillInfo same = SameGroup(character, record);
+				RecSkillLevelTable record = SingletonSD<SkillLevelTable, int, RecSkillLevelTable>.Ins.GetRecord_ByTID(skillTIDList[i]);
+				LearnSkillInfo same = record != null ? SameGroup(character, record) : null;
 				byte level = same != null ? SingletonSD<SkillLevelTable, int, RecSkillLevelTable>.Ins.GetRecord_ByTID(same.SkillTID).SkillLevel : (byte)0;
-				for (byte next = (byte)(level + 1); next <= record.SkillLevel; ++next)
+				result = record == null || record.Class != character.Info.Class ? ErrorCode.InvalidTableID
+					: record.SkillLevel <= level ? ErrorCode.IsWrongRequest : ErrorCode.Success;
+				for (byte next = (byte)(level + 1); result == ErrorCode.Success && next <= record.SkillLevel; ++next)
 				{
 					RecSkillLevelTable step = SingletonSD<SkillLevelTable, int, RecSkillLevelTable>.Ins.GetRecord(record.Class, record.SkillType, record.SlotNum, record.SkillGroup, next);
-					if (step == null || step.AcquirePcLevel > character.Info.Level)
-					{
-						result = step == null ? ErrorCode.InvalidTableID : ErrorCode.NotEnoughLevel;
-						break;
-					}
-					cost += step.NeedSkillPoint;
-				}
-				if (record.SkillLevel <= level)
-				{
-					result = ErrorCode.IsWrongRequest;
+					result = step == null ? ErrorCode.InvalidTableID : step.AcquirePcLevel > character.Info.Level ? ErrorCode.NotEnoughLevel : ErrorCode.Success;
+					cost += step != null ? step.NeedSkillPoint : 0;
 				}
 			}
 			if (result == ErrorCode.Success && cost > character.Info.SkillPoint)
