@@ -145,15 +145,29 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// Moves the mail's item, if it carries one, into the bag in the count its table row gives,
-		/// and removes the mail.
+		/// Moves the mail's item, if it carries one, into the bag in the count its table row gives
+		/// (gold, ruby, friendship points and pet stones go to the wallet), and removes the mail.
 		/// </summary>
 		void Detach(Account account, MailInfo mail, List<UpdateItemStack> updates, List<GambleItemOutput> outputs)
 		{
 			RecItemTable record = SingletonSD<ItemTable, int, RecItemTable>.Ins.GetRecord(mail.ItemTableId);
 			if (mail.ItemType == (byte)eMailItemType.Item && record != null && account.Selected != null)
 			{
-				AddItem(account, mail.ItemTableId, (int)Math.Max(record.Count, 1u), updates);
+				int count = (int)Math.Max(record.Count, 1u);
+				switch ((eItemType)record.Type)
+				{
+					case eItemType.Gold: account.Wallet.Gold += count; UpdateGold(account); break;
+					case eItemType.Ruby: account.Wallet.Ruby += count; UpdateRuby(account); break;
+					case eItemType.Friendship:
+						account.Wallet.FriendshipPoint += count;
+						m_proxy.UpdateFriendshipRet(account.GameHostID, Reliable, account.Wallet.FriendshipPoint);
+						break;
+					case eItemType.PetUpgradeStone:
+						account.Wallet.PetUpgradeStone += count;
+						m_proxy.UpdatePetUpgradeStoneRet(account.GameHostID, Reliable, account.Wallet.PetUpgradeStone);
+						break;
+					default: AddItem(account, mail.ItemTableId, count, updates); break;
+				}
 				GambleItemOutput output = new GambleItemOutput();
 				output.OutputType = (byte)EOutputType.Item;
 				output.Value = mail.ItemTableId;
