@@ -44,8 +44,8 @@ namespace GameServer
 			RegisterGuild();
 			RegisterPlay();
 			RegisterItems();
-			RegisterQuests();
 			RegisterShop();
+			RegisterQuests();
 			RegisterTableRequests();
 		}
 

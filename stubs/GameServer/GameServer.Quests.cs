@@ -145,15 +145,29 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// Moves the mail's item, if it carries one, into the bag in the count its table row gives,
-		/// and removes the mail.
+		/// Moves the mail's item, if it carries one, into the bag in the count its table row gives
+		/// (gold, ruby, friendship points and pet stones go to the wallet), and removes the mail.
 		/// </summary>
 		void Detach(Account account, MailInfo mail, List<UpdateItemStack> updates, List<GambleItemOutput> outputs)
 		{
 			RecItemTable record = SingletonSD<ItemTable, int, RecItemTable>.Ins.GetRecord(mail.ItemTableId);
 			if (mail.ItemType == (byte)eMailItemType.Item && record != null && account.Selected != null)
 			{
-				AddItem(account, mail.ItemTableId, (int)Math.Max(record.Count, 1u), updates);
+				int count = (int)Math.Max(record.Count, 1u);
+				switch ((eItemType)record.Type)
+				{
+					case eItemType.Gold: account.Wallet.Gold += count; UpdateGold(account); break;
+					case eItemType.Ruby: account.Wallet.Ruby += count; UpdateRuby(account); break;
+					case eItemType.Friendship:
+						account.Wallet.FriendshipPoint += count;
+						m_proxy.UpdateFriendshipRet(account.GameHostID, Reliable, account.Wallet.FriendshipPoint);
+						break;
+					case eItemType.PetUpgradeStone:
+						account.Wallet.PetUpgradeStone += count;
+						m_proxy.UpdatePetUpgradeStoneRet(account.GameHostID, Reliable, account.Wallet.PetUpgradeStone);
+						break;
+					default: AddItem(account, mail.ItemTableId, count, updates); break;
+				}
 				GambleItemOutput output = new GambleItemOutput();
 				output.OutputType = (byte)EOutputType.Item;
 				output.Value = mail.ItemTableId;
@@ -230,33 +244,18 @@ namespace GameServer
 			List<LearnSkillInfo> learned = new List<LearnSkillInfo>();
 			ErrorCode result = character == null ? ErrorCode.InvalidAccountUID : ErrorCode.Success;
 			int cost = 0;
-			foreach (int skillTID in skillTIDList)
+			for (int i = 0; result == ErrorCode.Success && i < skillTIDList.Count; i++)
 			{
-				RecSkillLevelTable record = SingletonSD<SkillLevelTable, int, RecSkillLevelTable>.Ins.GetRecord_ByTID(skillTID);
-				if (result != ErrorCode.Success)
-				{
-					break;
-				}
-				if (record == null || record.Class != character.Info.Class)
-				{
-					result = ErrorCode.InvalidTableID;
-					break;
-				}
-				LearnSkillInfo same = SameGroup(character, record);
+				RecSkillLevelTable record = SingletonSD<SkillLevelTable, int, RecSkillLevelTable>.Ins.GetRecord_ByTID(skillTIDList[i]);
+				LearnSkillInfo same = record != null ? SameGroup(character, record) : null;
 				byte level = same != null ? SingletonSD<SkillLevelTable, int, RecSkillLevelTable>.Ins.GetRecord_ByTID(same.SkillTID).SkillLevel : (byte)0;
-				for (byte next = (byte)(level + 1); next <= record.SkillLevel; ++next)
+				result = record == null || record.Class != character.Info.Class ? ErrorCode.InvalidTableID
+					: record.SkillLevel <= level ? ErrorCode.IsWrongRequest : ErrorCode.Success;
+				for (byte next = (byte)(level + 1); result == ErrorCode.Success && next <= record.SkillLevel; ++next)
 				{
 					RecSkillLevelTable step = SingletonSD<SkillLevelTable, int, RecSkillLevelTable>.Ins.GetRecord(record.Class, record.SkillType, record.SlotNum, record.SkillGroup, next);
-					if (step == null || step.AcquirePcLevel > character.Info.Level)
-					{
-						result = step == null ? ErrorCode.InvalidTableID : ErrorCode.NotEnoughLevel;
-						break;
-					}
-					cost += step.NeedSkillPoint;
-				}
-				if (record.SkillLevel <= level)
-				{
-					result = ErrorCode.IsWrongRequest;
+					result = step == null ? ErrorCode.InvalidTableID : step.AcquirePcLevel > character.Info.Level ? ErrorCode.NotEnoughLevel : ErrorCode.Success;
+					cost += step != null ? step.NeedSkillPoint : 0;
 				}
 			}
 			if (result == ErrorCode.Success && cost > character.Info.SkillPoint)
