@@ -391,9 +391,32 @@ public class KGlobalData : Singleton<KGlobalData>
 	#endregion
 
 	#region ENUM : USER DATA
+	/// <summary>
+	/// The working type says what the server did to the item: a created item joins the bag (a
+	/// costume its own list), a deleted one leaves it, any other is changed where it is.
+	/// </summary>
 	public void UpdateItemList(UpdateItemStack updateItemStack)
 	{
-		MyUserData.MyCharInfo.UpdateItem(updateItemStack);
+		DisplayCharInfo charInfo = MyUserData.MyCharInfo;
+		if (updateItemStack.ItemWorkingType == (byte)eItemWorkingType.Create)
+		{
+			ItemInfo item = new ItemInfo();
+			item.AccountUID = MyUserData.AccountUID;
+			item.CharUID = charInfo.CharDisplayInfo.CharUID;
+			item.ItemUID = updateItemStack.ItemUID;
+			item.ItemTID = updateItemStack.ItemTableId;
+			RecItemTable record = SingletonSD<ItemTable, int, RecItemTable>.Ins.GetRecord(item.ItemTID);
+			(record != null && record.Type == (byte)eItemType.Costume ? charInfo.CostumeItemList : charInfo.EquipItemList).Add(item);
+			charInfo.UpdateItem(updateItemStack);
+		}
+		else if (updateItemStack.ItemWorkingType == (byte)eItemWorkingType.Delete)
+		{
+			charInfo.RemoveItem(updateItemStack.ItemUID, charInfo.GetItemInfo(updateItemStack.ItemUID, false) == null);
+		}
+		else
+		{
+			charInfo.UpdateItem(updateItemStack);
+		}
 	}
 
 	public void UpdateActivePoint(int activePoint, int bonusActivePoint, long latelyUpdateTick)

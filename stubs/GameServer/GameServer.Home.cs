@@ -32,8 +32,6 @@ namespace GameServer
 			m_stub.EquipSkillReq = EquipSkillReq;
 			m_stub.ResetSkillReq = ResetSkillReq;
 
-			m_stub.PetTogetherReq = PetTogetherReq;
-			m_stub.TakeOffSubPetReq = TakeOffSubPetReq;
 			m_stub.SetPetPvPDeckReq = SetPetPvPDeckReq;
 			m_stub.GetFriendPetRankingReq = GetFriendPetRankingReq;
 			m_stub.GetPetPvPFiftyRankingReq = GetPetPvPFiftyRankingReq;
@@ -72,13 +70,14 @@ namespace GameServer
 			m_stub.ResultDailyDungeonReq = ResultDailyDungeonReq;
 
 			RegisterGuild();
+			RegisterPets();
 			RegisterPlay();
 			RegisterTableRequests();
 		}
 
 		/// <summary>
 		/// Requests whose result only the game's tables give (prices, shop goods, enchanting,
-		/// crafting, pet growth): the stand-in holds no tables, so it answers each with
+		/// crafting): the stand-in holds no tables, so it answers each with
 		/// InvalidTableID and changes nothing.
 		/// </summary>
 		void RegisterTableRequests()
@@ -93,28 +92,11 @@ namespace GameServer
 			m_stub.ExtractJemStoneReq = (remote, rmiContext, srcItemUID, socket) => { m_proxy.ExtractJemStoneRet(remote, Reliable, noTable); return true; };
 			m_stub.JemStoneComposeReq = (remote, rmiContext, itemUID) => { m_proxy.JemStoneComposeRet(remote, Reliable, noTable); return true; };
 			m_stub.ItemComposeReq = (remote, rmiContext, itemUID1, itemUID2) => { m_proxy.ItemComposeRet(remote, Reliable, noTable, itemUID1, itemUID2, 0); return true; };
-			m_stub.UpgradePetReq = (remote, rmiContext, srcPetUID) => { m_proxy.UpgradePetRet(remote, Reliable, noTable, srcPetUID); return true; };
-			m_stub.ReturnPetToStoryReq = (remote, rmiContext, srcPetUIDList) => { m_proxy.ReturnPetToStoryRet(remote, Reliable, noTable, 0, srcPetUIDList); return true; };
-			m_stub.InsertJemOnSocketToPetReq = (remote, rmiContext, srcPetUID, itemJemUID, socket) => { m_proxy.InsertJemOnSocketToPetRet(remote, Reliable, noTable, Pet(remote, srcPetUID)); return true; };
-			m_stub.ExtractJemStoneToPetReq = (remote, rmiContext, srcPetUID, socket) => { m_proxy.ExtractJemStoneToPetRet(remote, Reliable, noTable, Pet(remote, srcPetUID)); return true; };
-			m_stub.StrengthenPetReq = (remote, rmiContext, srcPetUID) => { m_proxy.StrengthenPetRet(remote, Reliable, noTable, Pet(remote, srcPetUID)); return true; };
-			m_stub.PetCompositeReq = (remote, rmiContext, srcPetUID1, srcPetUID2) => { m_proxy.PetCompositeRet(remote, Reliable, noTable, srcPetUID1, srcPetUID2, 0); return true; };
-			m_stub.UsePetItemReq = (remote, rmiContext, srcPetUID, comsumeItems) => { DbPetData pet = Pet(remote, srcPetUID); m_proxy.UsePetItemRet(remote, Reliable, noTable, srcPetUID, pet.Level, pet.CurExp); return true; };
-			m_stub.CombinePetItemReq = (remote, rmiContext, petItemCombineTID) => { m_proxy.CombinePetItemRet(remote, Reliable, noTable, 0, new List<CommodityItem>()); return true; };
-			m_stub.CreatePetByCollectionReq = (remote, rmiContext, petCreateTableTID) => { m_proxy.CreatePetByCollectionRet(remote, Reliable, noTable, 0, new List<CommodityItem>()); return true; };
 			m_stub.CreatePetByRubyReq = (remote, rmiContext, petTID) => { m_proxy.CreatePetByRubyRet(remote, Reliable, noTable, 0); return true; };
 			m_stub.OpenGuildShopReq = (remote, rmiContext) => { m_proxy.OpenGuildShopRet(remote, Reliable, noTable, new List<int>(), 0); return true; };
 			m_stub.BuyGuildItemReq = (remote, rmiContext, shopTID, category) => { m_proxy.BuyGuildItemRet(remote, Reliable, noTable, shopTID); return true; };
 			m_stub.SelectPageRewardReq = (remote, rmiContext) => { m_proxy.SelectPageRewardRet(remote, Reliable, noTable, new List<GambleItemOutput>()); return true; };
 			m_stub.BuyStageBuffShopGoodsReq = (remote, rmiContext, bookTID, goodsType, goodsTID) => { m_proxy.BuyStageBuffShopGoodsRet(remote, Reliable, noTable, goodsType, goodsTID); return true; };
-		}
-
-		// The account's pet of that UID, or an empty one for a reply about a pet it lacks.
-		DbPetData Pet(HostID remote, int petUID)
-		{
-			Account account = Session(remote);
-			DbPetData pet = account != null ? account.Pets.Find((Pet) => Pet.PetUID == petUID) : null;
-			return pet ?? new DbPetData();
 		}
 
 		// The character selected on this connection, or null.
@@ -439,39 +421,6 @@ namespace GameServer
 #endregion
 
 #region # Pets
-		// Slot 1 is the main pet, slot 2 the sub pet; the pet in the slot before leaves it.
-		bool PetTogetherReq(HostID remote, RmiContext rmiContext, int togetherPetUID, byte equipPos)
-		{
-			Account account = Session(remote);
-			DbPetData pet = account != null ? account.Pets.Find((Pet) => Pet.PetUID == togetherPetUID) : null;
-			if (pet == null)
-			{
-				m_proxy.PetTogetherRet(remote, Reliable, Code(ErrorCode.NotExistsPet), togetherPetUID, equipPos, 0);
-				return true;
-			}
-			DbPetData leave = account.Pets.Find((Pet) => Pet.EquipPos == equipPos && Pet != pet);
-			if (leave != null)
-			{
-				leave.EquipPos = 0;
-			}
-			pet.EquipPos = equipPos;
-			m_proxy.PetTogetherRet(remote, Reliable, Code(ErrorCode.Success), togetherPetUID, equipPos, leave != null ? leave.PetUID : 0);
-			return true;
-		}
-
-		bool TakeOffSubPetReq(HostID remote, RmiContext rmiContext)
-		{
-			const byte SubPetPos = 2;
-			Account account = Session(remote);
-			DbPetData pet = account != null ? account.Pets.Find((Pet) => Pet.EquipPos == SubPetPos) : null;
-			if (pet != null)
-			{
-				pet.EquipPos = 0;
-			}
-			m_proxy.TakeOffSubPetRet(remote, Reliable, Code(pet != null ? ErrorCode.Success : ErrorCode.NotEquipPet), SubPetPos);
-			return true;
-		}
-
 		bool SetPetPvPDeckReq(HostID remote, RmiContext rmiContext, byte deckNo, List<int> petUIDList)
 		{
 			Account account = Session(remote);

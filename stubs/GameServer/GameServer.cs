@@ -283,6 +283,10 @@ namespace GameServer
 			character.Info.CharUID = m_host.Users.NewUID();
 			character.Info.Level = 1;
 			account.Characters.Add(character);
+			if (account.Characters.Count == 1)
+			{
+				GiveBasicSetting(account, character);
+			}
 
 			m_proxy.CreateCharacterRet(remote, Reliable, Code(ErrorCode.Success));
 			m_proxy.DisplayCharsDataRet(remote, Reliable, DisplayChars(account));
@@ -330,6 +334,7 @@ namespace GameServer
 			m_proxy.WalletDataRet(remote, Reliable, account.Wallet);
 			m_proxy.SkillDataRet(remote, Reliable, character.Skills);
 			m_proxy.PetDataRet(remote, Reliable, account.Pets);
+			m_proxy.PetCollectionNotify(remote, Reliable, account.PetBook);
 			m_proxy.PetPvPDeckRet(remote, Reliable, account.SelectedDeckNo, account.PetDecks[0], account.PetDecks[1], account.PetDecks[2]);
 			m_proxy.MagicBookRet(remote, Reliable, ClearBits(account.MagicBooks));
 			m_proxy.RaidBookRet(remote, Reliable, account.RaidBooks);

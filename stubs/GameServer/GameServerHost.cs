@@ -1,6 +1,8 @@
 // Stand-in for the game's servers: hosts the front, balance, game, battle and chat servers on loopback ports in one process.
 using System;
+using System.IO;
 using Nettention.Proud;
+using UnityEngine;
 
 namespace GameServer
 {
@@ -44,6 +46,7 @@ namespace GameServer
 
 		public static GameServerHost Start(string host, int frontPort, int balancePort, int gamePort, int battlePort, int chatPort)
 		{
+			LoadTables();
 			GameServerHost ins = new GameServerHost();
 			ins.Host = host;
 			ins.Started = DateTime.UtcNow;
@@ -68,6 +71,19 @@ namespace GameServer
 			Game.Server.Stop();
 			Battle.Server.Stop();
 			Chat.Server.Stop();
+		}
+
+		/// <summary>
+		/// The answers read the client's own tables. A client in the same process has loaded them
+		/// already; alone, the servers find src/Resources above the working folder.
+		/// </summary>
+		static void LoadTables()
+		{
+			for (DirectoryInfo dir = new DirectoryInfo(Environment.CurrentDirectory); dir != null && !Directory.Exists(UnityPlayer.ResourcesPath); dir = dir.Parent)
+			{
+				UnityPlayer.ResourcesPath = Path.Combine(dir.FullName, "src", "Resources");
+			}
+			Singleton<TableLoader>.Ins.LoadAll();
 		}
 
 		// Stubs and proxies are attached in each server's constructor, before any client can join.

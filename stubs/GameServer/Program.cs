@@ -36,18 +36,6 @@ namespace GameServer
 				}
 			}
 
-			// Cleared books go out as bits over the client's book table, so that table is read here too.
-			for (System.IO.DirectoryInfo dir = new System.IO.DirectoryInfo(Environment.CurrentDirectory); dir != null; dir = dir.Parent)
-			{
-				string resources = System.IO.Path.Combine(dir.FullName, "src", "Resources");
-				if (System.IO.Directory.Exists(resources))
-				{
-					UnityEngine.UnityPlayer.ResourcesPath = resources;
-					break;
-				}
-			}
-			Singleton<TableLoader>.Ins.Load_JSonTable(ETableID.BookDetailTable, "Tables/BookDetailTable_json");
-
 			GameServerHost servers = GameServerHost.Start(host, front, balance, game, battle, chat);
 			Console.WriteLine(string.Format("host {0}: front {1}, balance {2}, game {3}, battle {4}, chat {5}",
 				servers.Host, servers.FrontPort, servers.BalancePort, servers.GamePort, servers.BattlePort, servers.ChatPort));

@@ -52,6 +52,7 @@ namespace GameServer
 		public Character Selected;
 		public Wallet Wallet = new Wallet();
 		public List<DbPetData> Pets = new List<DbPetData>();
+		public List<int> PetBook = new List<int>();       // the table IDs of every pet the account has had
 		public byte SelectedDeckNo = 1;
 		public List<int>[] PetDecks = new List<int>[] { new List<int>(), new List<int>(), new List<int>() };
 		public List<MailInfo> Mails = new List<MailInfo>();
