@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Threading;
 using GameServer;
 using LANLETEC;
@@ -20,36 +19,6 @@ public class PetTests
 		m_out = output;
 	}
 
-	static void StartHome()
-	{
-		UnityPlayer.Reset();
-		UnityPlayer.ResourcesPath = GameStart.FindResources(AppContext.BaseDirectory);
-		UnityPlayer.PersistentDataPath = Path.Combine(Path.GetTempPath(), "pettests-" + Guid.NewGuid().ToString("N"));
-		Singleton<TableLoader>.Ins.LoadAll();
-
-		DisconnectAll();
-		TemplateServerEvent<FrontServerEvent, FrontS2C.Stub, FrontProxy>.ResetInstance();
-		BalanceServerEvent.ResetInstance();
-		TemplateServerEvent<GameServerEvent, GameS2C.Stub, GameC2S.Proxy>.ResetInstance();
-		TemplateServerEvent<ChatServerEvent, ChattingS2C.Stub, ChattingC2S.Proxy>.ResetInstance();
-		ServerSessionTemplate<FrontServerSession>.ResetInstance();
-		ServerSessionTemplate<BalanceServerSession>.ResetInstance();
-		ServerSessionTemplate<GameServerSession>.ResetInstance();
-		ServerSessionTemplate<ChatServerSession>.ResetInstance();
-
-		KGlobalData.Ins.HomeState = HOMESTATE.STATE_LOGIN;
-		new GameObject("UIHomeManager").AddComponent<CUIHomeManager>();
-		UnityPlayer.Frame();
-	}
-
-	static void DisconnectAll()
-	{
-		ServerSessionTemplate<FrontServerSession>.Ins.Disconnect();
-		ServerSessionTemplate<BalanceServerSession>.Ins.Disconnect();
-		ServerSessionTemplate<GameServerSession>.Ins.Disconnect();
-		ServerSessionTemplate<ChatServerSession>.Ins.Disconnect();
-	}
-
 	static bool RunUntil(Func<bool> done)
 	{
 		DateTime end = DateTime.UtcNow.AddSeconds(20);
@@ -63,16 +32,9 @@ public class PetTests
 		return true;
 	}
 
-	static void Wait(int frames)
+	// Until the login screens are in: the title's sessions log a new account in and make its first character.
+	static void ToPets()
 	{
-		RunUntil(() => --frames < 0);
-	}
-
-	static void ToLobby(GameServerHost host)
-	{
-		FrontServerSession front = ServerSessionTemplate<FrontServerSession>.Ins;
-		front.Connect(host.Host, (ushort)host.FrontPort, true);
-		Assert.True(RunUntil(() => front.IsConnection));
 		TemplateServerEvent<FrontServerEvent, FrontS2C.Stub, FrontProxy>.Ins.UserLoginReq("guest-pets", E_LOGIN_TYPE.Guest, eOSType.Android);
 		Assert.True(RunUntil(() => CUIHomeManager.Ins.HomeState == HOMESTATE.STATE_SELECTSERVER));
 		KGlobalData.Ins.SelectedLoginServerInfo = KGlobalData.Ins.LoginServerList[0];
@@ -86,205 +48,139 @@ public class PetTests
 		};
 		Event.Proxy.CreateCharacterReq(HostID.HostID_Server, RmiContext.ReliableSend, KGlobalData.Ins.MyUserData.AccountUID, (byte)CHARCLASS.CLASS_WIZARD);
 		Assert.True(RunUntil(() => CUIHomeManager.Ins.HomeState == HOMESTATE.STATE_LOBBY));
+		CUIHomeManager.Ins.HomeState = HOMESTATE.STATE_PETINVEN;
 	}
 
-	static string PathOf(Transform t)
+	static string Uid(List<DbPetData> pets, int petTID, int nth)
 	{
-		return t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name;
+		return pets.FindAll((Pet) => Pet.PetTID == petTID)[nth].PetUID.ToString();
 	}
 
-	static GameObject Find(string path)
+	// Opens the pet's growth and feeds it two snacks.
+	static string Grow(string petUID, string snackUID)
 	{
-		foreach (Transform t in UnityEngine.Object.FindObjectsOfType<Transform>())
-		{
-			string full = PathOf(t);
-			if (t.gameObject.activeInHierarchy && (full == path || full.EndsWith("/" + path)))
-				return t.gameObject;
-		}
-		throw new Exception("nothing at " + path);
+		return string.Join("\n", "tap Inven_Area/" + petUID, "tap Grown_btn", "wait 5", "tap Inven_Area/" + snackUID, "tap Plus_Btn", "tap ok_btn",
+			"tap Anchor_Left/Grown_btn", "wait 90");
 	}
 
-	static void Tap(string path)
-	{
-		GameObject go = Find(path);
-		go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
-		go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
-		go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
-		Wait(10);
-	}
-
-	void Show()
-	{
-		foreach (Transform t in UnityEngine.Object.FindObjectsOfType<Transform>())
-		{
-			if (!t.gameObject.activeInHierarchy)
-				continue;
-			UILabel label = t.GetComponent<UILabel>();
-			UISprite sprite = t.GetComponent<UISprite>();
-			if (label != null && !string.IsNullOrEmpty(label.text))
-				m_out.WriteLine(PathOf(t) + " \"" + label.text + "\"");
-			else if (sprite != null && !string.IsNullOrEmpty(sprite.spriteName))
-				m_out.WriteLine(PathOf(t) + " [" + sprite.spriteName + "]");
-		}
-	}
-
+	/// <summary>
+	/// Job 8 from the start: a new account's pets go beside the character and off, grow on pet
+	/// snacks by the experience table, compose into the table's pet, which is enchanted, the
+	/// other pup is upgraded, and the pet book then counts every pet met.
+	/// </summary>
 	[Fact]
-	public void PetScreensAgainstTheServer()
+	public void PetsGoBesideGrowComposeEnchantUpgradeAndFillTheBook()
 	{
-		StartHome();
 		GameServerHost host = GameServerHost.Start();
 		try
 		{
-			ToLobby(host);
-			List<DbPetData> pets = KGlobalData.Ins.MyUserData.PetList;
-			Assert.Equal(3, pets.Count);
-			DbPetData main = KGlobalData.Ins.MyUserData.GetSelectPetData(PETPOSITION.MAIN);
-			Assert.Equal(4001, main.PetTID);
-			Assert.Equal(20000, KGlobalData.Ins.MyUserData.MyWallet.Gold);
-			Assert.True(KGlobalData.Ins.petbook.Contains(4002));
+			using (Player player = new Player(host))
+			{
+				ToPets();
+				List<DbPetData> pets = KGlobalData.Ins.MyUserData.PetList;
+				string emberB = Uid(pets, 4001, 1), frostA = Uid(pets, 4002, 0), frostB = Uid(pets, 4002, 1);
+				string snack = KGlobalData.Ins.MyUserData.MyCharInfo.EquipItemList.Find((Item) => Item.ItemTID == 4001).ItemUID.ToString();
 
-			CUIHomeManager.Ins.HomeState = HOMESTATE.STATE_PETINVEN;
-			Wait(10);
-			DbPetData frost = pets.Find((Pet) => Pet.PetTID == 4002);
-			DbPetData frost2 = pets.FindLast((Pet) => Pet.PetTID == 4002);
-			Tap(frost.PetUID.ToString());
-			Show();
-			// beside the character as the sub pet, then off
-			Tap("Equip_btn");
-			Tap("Bravo_Frame");
-			Tap("Btn_Ok");
-			Assert.Equal(2, KGlobalData.Ins.MyUserData.GetPetData(frost.PetUID).EquipPos);
-			Tap("Btn_Selected");
-			Tap("Bravo_Frame");
-			Tap("Btn_Cancel");
-			Assert.Equal(0, KGlobalData.Ins.MyUserData.GetPetData(frost.PetUID).EquipPos);
-			m_out.WriteLine("---- take off");
-			Show();
-			// growth
-			Tap(frost.PetUID.ToString());
-			Tap("Grown_btn");
-			ItemInfo snack = KGlobalData.Ins.MyUserData.MyCharInfo.EquipItemList.Find((Item) => Item.ItemTID == 4001);
-			Tap(snack.ItemUID.ToString());
-			Tap("Plus_Btn");
-			Tap("Plus_Btn");
-			Tap("ok_btn");
-			m_out.WriteLine("---- grown");
-			Show();
-			Tap("Pet_Grown(Clone)/Camera/view/Anchor_Left/Grown_btn");
-			Wait(90);
-			m_out.WriteLine("---- fed");
-			Show();
-			Assert.Equal(2, KGlobalData.Ins.MyUserData.GetPetData(frost.PetUID).Level);
-			// enchant
-			Tap("Pet_Grown(Clone)/Camera/view/Anchor_Left/Close_btn");
-			Tap(frost.PetUID.ToString());
-			Tap("Enchant_btn");
-			m_out.WriteLine("---- enchant");
-			Show();
-			Tap("Pet_Enchant(Clone)/Camera/view/Anchor_Center/Enchant_btn");
-			Wait(30);
-			m_out.WriteLine("---- enchanted");
-			Show();
-			Assert.Equal(1, KGlobalData.Ins.MyUserData.GetPetData(frost.PetUID).Strengthen);
-			Tap("Pet_Enchant(Clone)/Camera/view/Anchor_Center/Close_btn");
-			// the second frost pup grows and is enchanted too
-			Tap(frost2.PetUID.ToString());
-			Tap("Grown_btn");
-			Tap(snack.ItemUID.ToString());
-			Tap("Plus_Btn");
-			Tap("Plus_Btn");
-			Tap("ok_btn");
-			Tap("Pet_Grown(Clone)/Camera/view/Anchor_Left/Grown_btn");
-			Wait(90);
-			Tap("Pet_Grown(Clone)/Camera/view/Anchor_Left/Close_btn");
-			Tap(frost2.PetUID.ToString());
-			Tap("Enchant_btn");
-			Tap("Pet_Enchant(Clone)/Camera/view/Anchor_Center/Enchant_btn");
-			Wait(30);
-			Tap("Pet_Enchant(Clone)/Camera/view/Anchor_Center/Close_btn");
-			// compose
-			Tap("Btn_Evolution");
-			Tap(frost.PetUID.ToString());
-			Tap(frost.PetUID.ToString());
-			m_out.WriteLine("---- same pet twice");
-			Show();
-			Tap(frost2.PetUID.ToString());
-			m_out.WriteLine("---- compose");
-			Show();
-			Tap("Btn_Combination");
-			Wait(60);
-			m_out.WriteLine("---- composed");
-			Show();
-			Assert.Contains(pets, (Pet) => Pet.PetTID == 4004);
-			// the book and a pet made from its materials
-			Tap("Btn_Collection");
-			Wait(10);
-			m_out.WriteLine("---- book");
-			Show();
-			Tap("Pet_Book/ScrollView_CollectionNo/Grid/4001");
-			Wait(10);
-			m_out.WriteLine("---- book desc");
-			Show();
-			Tap("MakeByItem_Btn");
-			Tap("ok_btn");
-			Wait(30);
-			m_out.WriteLine("---- made");
-			Show();
-			Tap("OK_Btn");
-			Tap("Pet_BookDesc/Camera/view/Anchor_Center/Back_Btn");
-			Tap("Pet_Book/View/Anchor_Left/Back_Btn");
-			Wait(10);
-			DbPetData ember2 = pets.FindLast((Pet) => Pet.PetTID == 4001);
-			Assert.NotEqual(main, ember2);
-			// the main pet is not upgraded; the other one is, once grown
-			Tap(main.PetUID.ToString());
-			Tap("Evolution_btn");
-			m_out.WriteLine("---- main upgrade");
-			Show();
-			Tap("OK_Btn");
-			Tap(ember2.PetUID.ToString());
-			Tap("Grown_btn");
-			Tap(snack.ItemUID.ToString());
-			Tap("Plus_Btn");
-			Tap("Plus_Btn");
-			Tap("ok_btn");
-			Tap("Pet_Grown(Clone)/Camera/view/Anchor_Left/Grown_btn");
-			Wait(90);
-			Tap("Pet_Grown(Clone)/Camera/view/Anchor_Left/Close_btn");
-			Tap(ember2.PetUID.ToString());
-			Tap("Evolution_btn");
-			m_out.WriteLine("---- upgrade");
-			Show();
-			Tap("Upgrade_btn");
-			Wait(30);
-			m_out.WriteLine("---- upgraded");
-			Show();
-			Tap("OK_Btn");
-			Assert.Contains(pets, (Pet) => Pet.PetTID == 4003);
-			// a pet returns to the story
-			DbPetData hound = pets.Find((Pet) => Pet.PetTID == 4004);
-			Tap(hound.PetUID.ToString());
-			Tap("Cleanup_btn");
-			Tap("ok_btn");
-			Wait(30);
-			m_out.WriteLine("---- returned");
-			Show();
-			Tap("ok_btn");
-			// pet items combined
-			Tap("Btn_ItemCombine");
-			Wait(5);
-			m_out.WriteLine("---- combine box");
-			Show();
-			Tap("Grid/Pet_CombineSlot(Clone)");
-			Tap("Btn_Combine");
-			Wait(30);
-			m_out.WriteLine("---- combined");
-			Show();
-			m_out.WriteLine("snack " + snack.Stack + " " + KGlobalData.Ins.MyUserData.MyCharInfo.GetItemInfo(snack.ItemUID).Stack + " gold " + KGlobalData.Ins.MyUserData.MyWallet.Gold);
+				string screen = player.Play("wait 10", "tap Inven_Area/" + frostA, "tap Equip_btn", "tap Bravo_Frame", "tap Btn_Ok", "wait 10", "show",
+					"tap Btn_Selected", "wait 5", "show", "tap Bravo_Frame", "tap Btn_Cancel", "wait 10", "tap Btn_Selected", "wait 5", "show", "tap Selected_Popup/Btn_Close");
+				m_out.WriteLine(screen);
+				Assert.Contains("DefaultToast(Clone)/Text \"The pet is beside your character.\"", screen);
+				string[] shows = screen.Split("--\n");
+				Assert.Contains("Selected_Popup/Pet_Info_1/PetName \"Frost Pup\"", shows[1]);
+				Assert.DoesNotContain("Pet_Info_1", shows[2]);
+
+				screen = player.Play("tap Inven_Area/" + frostA, "tap Grown_btn", "wait 5", "show", "tap Inven_Area/" + snack, "tap Plus_Btn", "tap ok_btn",
+					"tap Anchor_Left/Grown_btn", "wait 90", "show");
+				m_out.WriteLine(screen);
+				shows = screen.Split("--\n");
+				Assert.Contains("Anchor_Left/Level \"Lv.1\"", shows[0]);
+				Assert.Contains("Anchor_Left/Exp/Value \"0/20\"", shows[0]);
+				Assert.Contains("Anchor_Left/Level \"Lv.2\"", shows[1]);
+				Assert.Contains("Anchor_Left/Exp/Value \"0/30\"", shows[1]);
+
+				// both pups at the top of grade 1 compose into the combination table's pet
+				screen = player.Play("tap Anchor_Left/Close_btn", Grow(frostB, snack), "tap Anchor_Left/Close_btn", "tap Btn_Evolution",
+					"tap Inven_Area/" + frostA, "tap Inven_Area/" + frostB, "tap Btn_Combination", "wait 60", "show");
+				m_out.WriteLine(screen);
+				DbPetData hound = pets.Find((Pet) => Pet.PetTID == 4004);
+				Assert.Contains("Inven_Area/" + hound.PetUID + "/Icon [Pet_FrostHound]", screen);
+				Assert.DoesNotContain("Inven_Area/" + frostA + "/", screen);
+
+				// the grade 2 pet takes an enchant for its stones and gold
+				screen = player.Play("tap Inven_Area/" + hound.PetUID, "tap Enchant_btn", "wait 5", "show", "tap Anchor_Center/Enchant_btn", "wait 30", "show",
+					"tap Anchor_Center/Close_btn");
+				m_out.WriteLine(screen);
+				shows = screen.Split("--\n");
+				Assert.Contains("Anchor_Center/NeedStone \"3\"", shows[0]);
+				Assert.Contains("Anchor_Center/NeedGold \"500\"", shows[0]);
+				Assert.Contains("PrevStat/EnchantLevel \"Enchant +1\"", shows[1]);
+				Assert.Contains("Inven_Area/" + hound.PetUID + "/Enchant_Value \"+1\"", shows[1]);
+				Assert.Contains("Anchor_Left/Stone/Label \"17\"", shows[1]);
+				Assert.Contains("gold/Label \"18,100\"", shows[1]);
+
+				// the other ember pup grows and is upgraded to the pet its row names
+				screen = player.Play(Grow(emberB, snack), "tap Anchor_Left/Close_btn", "tap Inven_Area/" + emberB, "tap Evolution_btn", "wait 5", "show",
+					"tap Upgrade_btn", "wait 60", "show", "tap OK_Btn", "wait 5", "tap Btn_Collection", "wait 10", "show");
+				m_out.WriteLine(screen);
+				shows = screen.Split("--\n");
+				Assert.Contains("ChangePet_Slot/Name_Value \"Ember Hound\"", shows[0]);
+				Assert.Contains("MessageBox(Clone)/Label \"The pet has been upgraded.\"", shows[1]);
+				Assert.Contains("Pet_Book/View/Anchor_Right/makePet/Value \"4/4\"", shows[2]);
+				Assert.DoesNotContain("Lock/Value", shows[2]);
+			}
 		}
 		finally
 		{
-			DisconnectAll();
+			host.Stop();
+		}
+	}
+
+	/// <summary>
+	/// What the pet screens refuse before asking the server: a pet composed with itself (the
+	/// second tap on it leaves the partner slot empty and the button off), upgrading the main pet
+	/// (a message), and making a pet whose materials the bag lacks (the button stays off until
+	/// the missing pet feast is combined).
+	/// </summary>
+	[Fact]
+	public void PetScreensRefuseWhatTheClientChecks()
+	{
+		GameServerHost host = GameServerHost.Start();
+		try
+		{
+			using (Player player = new Player(host))
+			{
+				ToPets();
+				List<DbPetData> pets = KGlobalData.Ins.MyUserData.PetList;
+				string emberA = Uid(pets, 4001, 0), frostA = Uid(pets, 4002, 0);
+				string snack = KGlobalData.Ins.MyUserData.MyCharInfo.EquipItemList.Find((Item) => Item.ItemTID == 4001).ItemUID.ToString();
+
+				string screen = player.Play("wait 10", Grow(frostA, snack), "tap Anchor_Left/Close_btn", "tap Btn_Evolution", "tap Inven_Area/" + frostA,
+					"tap Inven_Area/" + frostA, "tap Btn_Combination", "wait 10", "show", "tap Anchor_Left/Btn_Close");
+				m_out.WriteLine(screen);
+				Assert.Contains("Anchor_Left/Pet1Name \"Frost Pup\"", screen);
+				Assert.DoesNotContain("Pet2Name", screen);
+				Assert.Equal(2, pets.FindAll((Pet) => Pet.PetTID == 4002).Count);
+
+				screen = player.Play("tap Inven_Area/" + emberA, "tap Evolution_btn", "wait 5", "show", "tap OK_Btn");
+				m_out.WriteLine(screen);
+				Assert.Contains("MessageBox(Clone)/Label \"The main pet cannot be upgraded.\"", screen);
+				Assert.DoesNotContain("PetUpgradePopup", screen);
+
+				screen = player.Play("tap Btn_Collection", "wait 10", "tap Grid/4002", "wait 10", "show", "tap MakeByItem_Btn", "wait 5", "show",
+					"tap Pet_BookDesc/Camera/view/Anchor_Center/Back_Btn", "tap Pet_Book/View/Anchor_Left/Back_Btn", "wait 5", "tap Btn_ItemCombine", "wait 5", "tap Grid/Pet_CombineSlot(Clone)", "tap Btn_Combine", "wait 30",
+					"tap ItemResultPopup/Camera/View/Anchor_Center/ok_btn", "tap Cancel_Btn", "tap Btn_Collection", "wait 10", "tap Grid/4002", "wait 10", "show",
+					"tap MakeByItem_Btn", "tap Warning_Grade/Camera/View/Anchor_Center/ok_btn", "wait 30", "show");
+				m_out.WriteLine(screen);
+				string[] shows = screen.Split("--\n");
+				Assert.Contains("Pet_BookItemSlot1/Unlock/Item_Count \"0/1\"", shows[0]);
+				Assert.DoesNotContain("Warning_Grade", shows[1]);
+				Assert.Contains("Pet_BookItemSlot1/Unlock/Item_Count \"1/1\"", shows[2]);
+				Assert.Contains("MessageBox(Clone)/Label \"The pet has been made.\"", shows[3]);
+				Assert.Equal(3, pets.FindAll((Pet) => Pet.PetTID == 4002).Count);
+			}
+		}
+		finally
+		{
 			host.Stop();
 		}
 	}
