@@ -1,12 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Threading;
 using GameServer;
-using LANLETEC;
-using Net;
-using Nettention.Proud;
 using Shared;
-using UnityEngine;
 using Xunit;
 using Xunit.Abstractions;
 
@@ -17,38 +12,6 @@ public class PetTests
 	public PetTests(ITestOutputHelper output)
 	{
 		m_out = output;
-	}
-
-	static bool RunUntil(Func<bool> done)
-	{
-		DateTime end = DateTime.UtcNow.AddSeconds(20);
-		while (!done())
-		{
-			if (DateTime.UtcNow > end)
-				return false;
-			UnityPlayer.Frame();
-			Thread.Sleep((int)(UnityPlayer.FrameTime * 1000));
-		}
-		return true;
-	}
-
-	// Until the login screens are in: the title's sessions log a new account in and make its first character.
-	static void ToPets()
-	{
-		TemplateServerEvent<FrontServerEvent, FrontS2C.Stub, FrontProxy>.Ins.UserLoginReq("guest-pets", E_LOGIN_TYPE.Guest, eOSType.Android);
-		Assert.True(RunUntil(() => CUIHomeManager.Ins.HomeState == HOMESTATE.STATE_SELECTSERVER));
-		KGlobalData.Ins.SelectedLoginServerInfo = KGlobalData.Ins.LoginServerList[0];
-		KSingleton<KServerNetwork>.ins.StartCoroutine("ConnectBalanceServer");
-		Assert.True(RunUntil(() => CUIHomeManager.Ins.HomeState == HOMESTATE.STATE_CHAR_CREATEANDSELECT));
-		GameServerEvent Event = TemplateServerEvent<GameServerEvent, GameS2C.Stub, GameC2S.Proxy>.Ins;
-		Event.Stub.CreateCharacterRet = (HostID remote, RmiContext rmiContext, int errorCode) =>
-		{
-			KSingleton<KServerNetwork>.ins.FirstCreateCharacter = true;
-			return true;
-		};
-		Event.Proxy.CreateCharacterReq(HostID.HostID_Server, RmiContext.ReliableSend, KGlobalData.Ins.MyUserData.AccountUID, (byte)CHARCLASS.CLASS_WIZARD);
-		Assert.True(RunUntil(() => CUIHomeManager.Ins.HomeState == HOMESTATE.STATE_LOBBY));
-		CUIHomeManager.Ins.HomeState = HOMESTATE.STATE_PETINVEN;
 	}
 
 	static string Uid(List<DbPetData> pets, int petTID, int nth)
@@ -76,7 +39,8 @@ public class PetTests
 		{
 			using (Player player = new Player(host))
 			{
-				ToPets();
+				player.EnterLobby();
+				player.Play("tap btn_pet", "wait 10");
 				List<DbPetData> pets = KGlobalData.Ins.MyUserData.PetList;
 				string emberB = Uid(pets, 4001, 1), frostA = Uid(pets, 4002, 0), frostB = Uid(pets, 4002, 1);
 				string snack = KGlobalData.Ins.MyUserData.MyCharInfo.EquipItemList.Find((Item) => Item.ItemTID == 4001).ItemUID.ToString();
@@ -149,7 +113,8 @@ public class PetTests
 		{
 			using (Player player = new Player(host))
 			{
-				ToPets();
+				player.EnterLobby();
+				player.Play("tap btn_pet", "wait 10");
 				List<DbPetData> pets = KGlobalData.Ins.MyUserData.PetList;
 				string emberA = Uid(pets, 4001, 0), frostA = Uid(pets, 4002, 0);
 				string snack = KGlobalData.Ins.MyUserData.MyCharInfo.EquipItemList.Find((Item) => Item.ItemTID == 4001).ItemUID.ToString();
