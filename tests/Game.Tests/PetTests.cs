@@ -1,19 +1,10 @@
-using System;
 using System.Collections.Generic;
 using GameServer;
 using Shared;
 using Xunit;
-using Xunit.Abstractions;
 
 public class PetTests
 {
-	readonly ITestOutputHelper m_out;
-
-	public PetTests(ITestOutputHelper output)
-	{
-		m_out = output;
-	}
-
 	static string Uid(List<DbPetData> pets, int petTID, int nth)
 	{
 		return pets.FindAll((Pet) => Pet.PetTID == petTID)[nth].PetUID.ToString();
@@ -45,9 +36,13 @@ public class PetTests
 				string emberB = Uid(pets, 4001, 1), frostA = Uid(pets, 4002, 0), frostB = Uid(pets, 4002, 1);
 				string snack = KGlobalData.Ins.MyUserData.MyCharInfo.EquipItemList.Find((Item) => Item.ItemTID == 4001).ItemUID.ToString();
 
-				string screen = player.Play("wait 10", "tap Inven_Area/" + frostA, "tap Equip_btn", "tap Bravo_Frame", "tap Btn_Ok", "wait 10", "show",
-					"tap Btn_Selected", "wait 5", "show", "tap Bravo_Frame", "tap Btn_Cancel", "wait 10", "tap Btn_Selected", "wait 5", "show", "tap Selected_Popup/Btn_Close");
-				m_out.WriteLine(screen);
+				string screen = player.Play("tap Btn_Collection", "wait 10", "show", "tap Pet_Book/View/Anchor_Left/Back_Btn", "wait 10");
+				Assert.Contains("Pet_Book/View/Anchor_Right/makePet/Value \"2/4\"", screen);
+				Assert.Contains("Grid/4003/Slot/Lock/Value \"Opens at Lv.10\"", screen);
+
+				screen = player.Play("tap Inven_Area/" + frostA, "tap Equip_btn", "tap Bravo_Frame", "tap Btn_Ok", "wait 10", "show",
+					"tap Btn_Selected", "wait 5", "show", "tap Bravo_Frame", "tap Btn_Cancel", "wait 10", "tap Btn_Selected", "wait 5", "show",
+					"tap Selected_Popup/Btn_Close");
 				Assert.Contains("DefaultToast(Clone)/Text \"The pet is beside your character.\"", screen);
 				string[] shows = screen.Split("--\n");
 				Assert.Contains("Selected_Popup/Pet_Info_1/PetName \"Frost Pup\"", shows[1]);
@@ -55,7 +50,6 @@ public class PetTests
 
 				screen = player.Play("tap Inven_Area/" + frostA, "tap Grown_btn", "wait 5", "show", "tap Inven_Area/" + snack, "tap Plus_Btn", "tap ok_btn",
 					"tap Anchor_Left/Grown_btn", "wait 90", "show");
-				m_out.WriteLine(screen);
 				shows = screen.Split("--\n");
 				Assert.Contains("Anchor_Left/Level \"Lv.1\"", shows[0]);
 				Assert.Contains("Anchor_Left/Exp/Value \"0/20\"", shows[0]);
@@ -65,7 +59,6 @@ public class PetTests
 				// both pups at the top of grade 1 compose into the combination table's pet
 				screen = player.Play("tap Anchor_Left/Close_btn", Grow(frostB, snack), "tap Anchor_Left/Close_btn", "tap Btn_Evolution",
 					"tap Inven_Area/" + frostA, "tap Inven_Area/" + frostB, "tap Btn_Combination", "wait 60", "show");
-				m_out.WriteLine(screen);
 				DbPetData hound = pets.Find((Pet) => Pet.PetTID == 4004);
 				Assert.Contains("Inven_Area/" + hound.PetUID + "/Icon [Pet_FrostHound]", screen);
 				Assert.DoesNotContain("Inven_Area/" + frostA + "/", screen);
@@ -73,7 +66,6 @@ public class PetTests
 				// the grade 2 pet takes an enchant for its stones and gold
 				screen = player.Play("tap Inven_Area/" + hound.PetUID, "tap Enchant_btn", "wait 5", "show", "tap Anchor_Center/Enchant_btn", "wait 30", "show",
 					"tap Anchor_Center/Close_btn");
-				m_out.WriteLine(screen);
 				shows = screen.Split("--\n");
 				Assert.Contains("Anchor_Center/NeedStone \"3\"", shows[0]);
 				Assert.Contains("Anchor_Center/NeedGold \"500\"", shows[0]);
@@ -85,7 +77,6 @@ public class PetTests
 				// the other ember pup grows and is upgraded to the pet its row names
 				screen = player.Play(Grow(emberB, snack), "tap Anchor_Left/Close_btn", "tap Inven_Area/" + emberB, "tap Evolution_btn", "wait 5", "show",
 					"tap Upgrade_btn", "wait 60", "show", "tap OK_Btn", "wait 5", "tap Btn_Collection", "wait 10", "show");
-				m_out.WriteLine(screen);
 				shows = screen.Split("--\n");
 				Assert.Contains("ChangePet_Slot/Name_Value \"Ember Hound\"", shows[0]);
 				Assert.Contains("MessageBox(Clone)/Label \"The pet has been upgraded.\"", shows[1]);
@@ -121,21 +112,19 @@ public class PetTests
 
 				string screen = player.Play("wait 10", Grow(frostA, snack), "tap Anchor_Left/Close_btn", "tap Btn_Evolution", "tap Inven_Area/" + frostA,
 					"tap Inven_Area/" + frostA, "tap Btn_Combination", "wait 10", "show", "tap Anchor_Left/Btn_Close");
-				m_out.WriteLine(screen);
 				Assert.Contains("Anchor_Left/Pet1Name \"Frost Pup\"", screen);
 				Assert.DoesNotContain("Pet2Name", screen);
 				Assert.Equal(2, pets.FindAll((Pet) => Pet.PetTID == 4002).Count);
 
 				screen = player.Play("tap Inven_Area/" + emberA, "tap Evolution_btn", "wait 5", "show", "tap OK_Btn");
-				m_out.WriteLine(screen);
 				Assert.Contains("MessageBox(Clone)/Label \"The main pet cannot be upgraded.\"", screen);
 				Assert.DoesNotContain("PetUpgradePopup", screen);
 
 				screen = player.Play("tap Btn_Collection", "wait 10", "tap Grid/4002", "wait 10", "show", "tap MakeByItem_Btn", "wait 5", "show",
-					"tap Pet_BookDesc/Camera/view/Anchor_Center/Back_Btn", "tap Pet_Book/View/Anchor_Left/Back_Btn", "wait 5", "tap Btn_ItemCombine", "wait 5", "tap Grid/Pet_CombineSlot(Clone)", "tap Btn_Combine", "wait 30",
-					"tap ItemResultPopup/Camera/View/Anchor_Center/ok_btn", "tap Cancel_Btn", "tap Btn_Collection", "wait 10", "tap Grid/4002", "wait 10", "show",
+					"tap Pet_BookDesc/Camera/view/Anchor_Center/Back_Btn", "tap Pet_Book/View/Anchor_Left/Back_Btn", "wait 5",
+					"tap Btn_ItemCombine", "wait 5", "tap Grid/Pet_CombineSlot(Clone)", "tap Btn_Combine", "wait 30", "tap ItemResultPopup/Camera/View/Anchor_Center/ok_btn",
+					"tap Cancel_Btn", "tap Btn_Collection", "wait 10", "tap Grid/4002", "wait 10", "show",
 					"tap MakeByItem_Btn", "tap Warning_Grade/Camera/View/Anchor_Center/ok_btn", "wait 30", "show");
-				m_out.WriteLine(screen);
 				string[] shows = screen.Split("--\n");
 				Assert.Contains("Pet_BookItemSlot1/Unlock/Item_Count \"0/1\"", shows[0]);
 				Assert.DoesNotContain("Warning_Grade", shows[1]);
