@@ -5,6 +5,19 @@ using Xunit;
 
 public class PetTests
 {
+	// A new guest from the title to the lobby, and on to its pets, which the basic setting gave.
+	static List<DbPetData> OpenPets(Player player)
+	{
+		player.EnterLobby();
+		player.Play("tap btn_pet", "wait 10");
+		return KGlobalData.Ins.MyUserData.PetList;
+	}
+
+	static string SnackUid()
+	{
+		return KGlobalData.Ins.MyUserData.MyCharInfo.EquipItemList.Find((Item) => Item.ItemTID == 4001).ItemUID.ToString();
+	}
+
 	static string Uid(List<DbPetData> pets, int petTID, int nth)
 	{
 		return pets.FindAll((Pet) => Pet.PetTID == petTID)[nth].PetUID.ToString();
@@ -30,11 +43,9 @@ public class PetTests
 		{
 			using (Player player = new Player(host))
 			{
-				player.EnterLobby();
-				player.Play("tap btn_pet", "wait 10");
-				List<DbPetData> pets = KGlobalData.Ins.MyUserData.PetList;
+				List<DbPetData> pets = OpenPets(player);
 				string emberB = Uid(pets, 4001, 1), frostA = Uid(pets, 4002, 0), frostB = Uid(pets, 4002, 1);
-				string snack = KGlobalData.Ins.MyUserData.MyCharInfo.EquipItemList.Find((Item) => Item.ItemTID == 4001).ItemUID.ToString();
+				string snack = SnackUid();
 
 				string screen = player.Play("tap Btn_Collection", "wait 10", "show", "tap Pet_Book/View/Anchor_Left/Back_Btn", "wait 10");
 				Assert.Contains("Pet_Book/View/Anchor_Right/makePet/Value \"2/4\"", screen);
@@ -104,11 +115,9 @@ public class PetTests
 		{
 			using (Player player = new Player(host))
 			{
-				player.EnterLobby();
-				player.Play("tap btn_pet", "wait 10");
-				List<DbPetData> pets = KGlobalData.Ins.MyUserData.PetList;
+				List<DbPetData> pets = OpenPets(player);
 				string emberA = Uid(pets, 4001, 0), frostA = Uid(pets, 4002, 0);
-				string snack = KGlobalData.Ins.MyUserData.MyCharInfo.EquipItemList.Find((Item) => Item.ItemTID == 4001).ItemUID.ToString();
+				string snack = SnackUid();
 
 				string screen = player.Play("wait 10", Grow(frostA, snack), "tap Anchor_Left/Close_btn", "tap Btn_Evolution", "tap Inven_Area/" + frostA,
 					"tap Inven_Area/" + frostA, "tap Btn_Combination", "wait 10", "show", "tap Anchor_Left/Btn_Close");
