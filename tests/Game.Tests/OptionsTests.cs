@@ -1,0 +1,223 @@
+using System;
+using System.IO;
+using GameServer;
+using UnityEngine;
+using Xunit;
+
+public class OptionsTests
+{
+	// A patch folder like the shipped one, on a patch server of its own whose IP.txt names it.
+	static PatchServer StartPatch(GameServerHost host, string version, bool maintenance)
+	{
+		string folder = Path.Combine(Path.GetTempPath(), "patch-" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(folder);
+		string shipped = Path.Combine(GameStart.FindResources(AppContext.BaseDirectory), "..", "..", "stubs", "GameServer", "Patch");
+		foreach (string file in Directory.GetFiles(shipped))
+			File.Copy(file, Path.Combine(folder, Path.GetFileName(file)));
+		File.WriteAllText(Path.Combine(folder, "Version.txt"), version);
+		PatchServer patch = host.StartPatch(folder, 0);
+		File.WriteAllText(Path.Combine(folder, "IP.txt"), string.Format("Release 127.0.0.1\nCDN http://127.0.0.1:{0}/\nMaintenance {1}\n", patch.ListenPort, maintenance));
+		return patch;
+	}
+
+	// The start with a patch address: the client uses the packing system and begins at the download screen.
+	static string Play(GameServerHost host, PatchServer patch, string data, params string[] lines)
+	{
+		KGlobalData.Ins.HomeState = LANLETEC.HOMESTATE.STATE_TITLE;
+		ABI.AssetBundleMgr.assetBundleList.Clear();
+		GameStart.Boot(GameStart.FindResources(AppContext.BaseDirectory), data, "127.0.0.1", (ushort)host.FrontPort, "http://127.0.0.1:" + patch.ListenPort + "/");
+		StringWriter screen = new StringWriter();
+		GameStart.Play(new StringReader(string.Join("\n", lines)), screen);
+		return screen.ToString();
+	}
+
+	static void Stop(GameServerHost host, PatchServer patch, string data)
+	{
+		if (Net.ServerSessionTemplate<Net.FrontServerSession>.ExistInstance())
+			Net.ServerSessionTemplate<Net.FrontServerSession>.Ins.Disconnect();
+		UnityPlayer.Reset();
+		host.Stop();
+		Directory.Delete(patch.Folder, true);
+		Directory.Delete(data, true);
+	}
+
+	// Job 27: the first run asks before it downloads, shows the bundle it fetches and reaches the
+	// title; the second finds the bundle in the cache, with the patch server no longer holding it.
+	[Fact]
+	public void PackingSystemDownloadsTheBundlesOnceThenReachesTheTitle()
+	{
+		GameServerHost host = GameServerHost.Start();
+		PatchServer patch = StartPatch(host, "1 0 1.0.0\nUI/IxroLia/Login 1\n", false);
+		string data = Path.Combine(Path.GetTempPath(), "player-" + Guid.NewGuid().ToString("N"));
+		try
+		{
+			string screen = Play(host, patch, data, "wait 150", "show", "tap OK_Btn", "wait 2", "show", "wait 60", "show");
+			Assert.Contains("DownloadInfoMsgBox(Clone)/Label \"Very large capacity.", screen);
+			Assert.Contains("Center/LoadFileName \"UI\"", screen);
+			Assert.Contains("Center/LoadCount \"1/1\"", screen);
+			Assert.True(GameStart.AtTitle());
+
+			File.Delete(Path.Combine(patch.Folder, "UI_IxroLia_Login.unity3d"));
+			screen = Play(host, patch, data, "wait 200", "show");
+			Assert.DoesNotContain("DownloadInfoMsgBox", screen);
+			Assert.Contains("Title/Camera/View/Center/Message \"Touch the screen\"", screen);
+		}
+		finally
+		{
+			Stop(host, patch, data);
+		}
+	}
+
+	// The client's checks on the patch server's word: a client older than Version.txt names is
+	// told to update from the store, and a server under maintenance says so; neither downloads.
+	// (Their OK quits the program, which a test in this process cannot undo.)
+	[Fact]
+	public void OldClientIsToldToUpdateAndMaintenanceStopsThePatch()
+	{
+		GameServerHost host = GameServerHost.Start();
+		PatchServer patch = StartPatch(host, "2 0 1.0.1\nUI/IxroLia/Login 2\n", false);
+		string data = Path.Combine(Path.GetTempPath(), "player-" + Guid.NewGuid().ToString("N"));
+		try
+		{
+			string screen = Play(host, patch, data, "wait 210", "show");
+			Assert.Contains("Label \"Updated ver.1.0.1\\n Please download the latest update from the store.\"", screen);
+			Assert.DoesNotContain("LoadCount", screen);
+			Assert.Equal(0, PlayerPrefs.GetInt("PathchVer", 0));
+
+			File.WriteAllText(Path.Combine(patch.Folder, "IP.txt"), string.Format("Release 127.0.0.1\nCDN http://127.0.0.1:{0}/\nMaintenance true\n", patch.ListenPort));
+			screen = Play(host, patch, data, "wait 150", "show");
+			Assert.Contains("Label \"Server is under maintenance.\"", screen);
+			Assert.DoesNotContain("Updated ver.", screen);
+		}
+		finally
+		{
+			Stop(host, patch, data);
+		}
+	}
+
+	// Job 23, the title: a language toggle changes the title's message, and the next start of the
+	// program on the same data folder shows the language chosen.
+	[Fact]
+	public void LanguagePickedOnTheTitleChangesItsMessageAndIsKept()
+	{
+		GameServerHost host = GameServerHost.Start();
+		try
+		{
+			using (Player player = new Player(host))
+			{
+				string screen = player.Play("wait 2", "show", "tap Language/KOREAN", "wait 2", "show");
+				Assert.Contains("Center/Message \"Touch the screen\"", screen);
+				Assert.Contains("Center/Message \"화면을 터치하세요\"", screen);
+
+				// A new program: its sessions are new too.
+				Net.ServerSessionTemplate<Net.FrontServerSession>.Ins.Disconnect();
+				Net.ServerSessionTemplate<Net.FrontServerSession>.ResetInstance();
+				GameStart.Boot(GameStart.FindResources(AppContext.BaseDirectory), player.DataFolder, "127.0.0.1", (ushort)host.FrontPort);
+				screen = player.Play("wait 200", "show");
+				Assert.True(GameStart.AtTitle());
+				Assert.Contains("Center/Message \"화면을 터치하세요\"", screen);
+			}
+		}
+		finally
+		{
+			host.Stop();
+		}
+	}
+
+	// Job 23, the lobby: the option popup shows the account's sign-in, and a push option turned off
+	// is saved on the device and kept by the server for the account when the popup closes.
+	[Fact]
+	public void HomeOptionPopupKeepsAChangedOptionForTheAccount()
+	{
+		GameServerHost host = GameServerHost.Start();
+		try
+		{
+			using (Player player = new Player(host))
+			{
+				player.EnterLobby("Opty");
+				string opened = player.Play("tap btn_option", "wait 2", "show");
+				string closed = player.Play("tap CheckBox_Push/Off", "tap Close_Btn", "wait 10", "show");
+				Assert.Contains("HomeOptionPopup/View/Anchor_Center/Icon_SNS_Guest [Icon_SNS_Guest]", opened);
+				Assert.DoesNotContain("Icon_SNS_Google", opened);
+				Assert.DoesNotContain("HomeOptionPopup", closed);
+				Assert.False(Singleton<LocalDataManager>.Ins.SaveData.PushNotifyEnable);
+				Assert.Equal(0, host.Users.FindByNickName("Opty").PushReceive);
+			}
+		}
+		finally
+		{
+			host.Stop();
+		}
+	}
+
+	// Job 26: in the lobby the game session keeps alive every 25 seconds of play time; when the
+	// game server stops, the indicator shows while the client retries, and once the server is back
+	// TryReconnectReq binds the account again and the lobby returns.
+	[Fact]
+	public void LobbyKeepsAliveAndComesBackWhenTheGameServerDoes()
+	{
+		GameServerHost host = GameServerHost.Start();
+		try
+		{
+			using (Player player = new Player(host))
+			{
+				player.EnterLobby("Back");
+				GameServer.Account account = host.Users.FindByNickName("Back");
+				DateTime heard = account.LastConnTime;
+				for (int i = 0; i < 26 * 30; i++)
+					UnityPlayer.Frame();
+				player.Play("wait 5");
+				Assert.True(account.LastConnTime > heard);
+
+				int port = host.GamePort;
+				host.Game.Server.Stop();
+				string down = player.Play("wait 15", "show");
+				Assert.Contains("_KSystemUI/IndicatorView/Background", down);
+
+				Nettention.Proud.StartServerParameter param = new Nettention.Proud.StartServerParameter();
+				param.protocolVersion = GameServerHost.ProtocolVersion;
+				param.localNicAddr = "127.0.0.1";
+				param.tcpPort = port;
+				host.Game.Server.Start(param);
+				string back = player.Play("wait 200", "show");
+				Assert.DoesNotContain("IndicatorView", back);
+				Assert.Contains("Container/label_playerName \"Back\"", back);
+				Assert.Equal(LANLETEC.HOMESTATE.STATE_LOBBY, LANLETEC.CUIHomeManager.Ins.HomeState);
+				Assert.True(account.IsOnline);
+			}
+		}
+		finally
+		{
+			host.Stop();
+		}
+	}
+
+	// The way back fails when the servers come back without the account (a new server process):
+	// TryReconnectRet's error takes the player to the title, which connects again.
+	[Fact]
+	public void ServersRestartedWithoutTheAccountEndOnTheTitle()
+	{
+		GameServerHost host = GameServerHost.Start();
+		GameServerHost again = null;
+		try
+		{
+			using (Player player = new Player(host))
+			{
+				player.EnterLobby("Gone");
+				host.Stop();
+				player.Play("wait 15");
+				again = GameServerHost.Start("127.0.0.1", host.FrontPort, host.BalancePort, host.GamePort, host.BattlePort, host.ChatPort);
+				string screen = player.Play("wait 250", "show");
+				Assert.Contains("Title/Camera/View/Center/Message \"Touch the screen\"", screen);
+				Assert.DoesNotContain("label_playerName", screen);
+				Assert.True(GameStart.AtTitle());
+			}
+		}
+		finally
+		{
+			host.Stop();
+			if (again != null)
+				again.Stop();
+		}
+	}
+}
