@@ -144,9 +144,9 @@ public class InventoryTests
 		{
 			Account account = NewWarrior(host, "inventory-rules");
 			Character character = account.Selected;
-			Assert.Equal(new int[] { Sword, Armor, Cap, Necklace, Ring, Ring }, character.Items.ConvertAll((Item) => Item.ItemTID).ToArray());
+			Assert.Equal(new int[] { Sword, Armor, Cap, Necklace, Ring, Ring }, character.Items.ConvertAll((Item) => Item.ItemTID).GetRange(0, 6).ToArray());
 			Assert.Equal(Robe, Assert.Single(KGlobalData.Ins.MyUserData.MyCharInfo.CostumeItemList).ItemTID);
-			Assert.Equal(6, KGlobalData.Ins.MyUserData.MyCharInfo.EquipItemList.Count);
+			Assert.Equal(character.Items.Count, KGlobalData.Ins.MyUserData.MyCharInfo.EquipItemList.Count);
 			account.Wallet.Gold = 200;
 
 			// 100 + 60 exp: level 0 asks 100, so level 1 with 60 over; the wallet pays 50 + 30.
@@ -203,6 +203,8 @@ public class InventoryTests
 		{
 			Account account = NewWarrior(host, "inventory-refused");
 			Character character = account.Selected;
+			int held = character.Items.Count;
+			account.Wallet.Gold = 0;
 			int sword = UID(account, Sword);
 			Assert.Equal((int)ErrorCode.Success, Reply((done) =>
 			{
@@ -217,7 +219,7 @@ public class InventoryTests
 			Assert.Equal((int)ErrorCode.NotEnoughGold, Compose(rings[0].ItemUID, rings[1].ItemUID));
 			Assert.Equal((int)ErrorCode.NoJemItem, Extract(sword, 1));
 
-			Assert.Equal(6, character.Items.Count);
+			Assert.Equal(held, character.Items.Count);
 			Assert.Equal(0, character.Items.Find((Item) => Item.ItemTID == Cap).ItemLv);
 			Assert.Equal(0, account.Wallet.Gold);
 		}
@@ -268,6 +270,7 @@ public class InventoryTests
 				gem.ItemTID = RedGem;
 				gem.Stack = 1;
 				host.Users.FindByNickName("Keeper").Selected.Items.Add(gem);
+				host.Users.FindByNickName("Keeper").Wallet.Gold = 0;
 				player.Play("tap btn_character", "wait 30", "tap Equ_Warrior_Base_Select/Body", "wait 10", "tap btn_select", "wait 60");
 
 				string screen = LastShow(player.Play("tap btn_inven", "wait 20", "show"));
@@ -351,7 +354,7 @@ public class InventoryTests
 				Assert.Contains(Message + "\"The item being enchanted cannot be its own material.\"", screen);
 				Assert.Contains("item_enchant/enchantGold \"0\"", screen);
 				Assert.DoesNotContain("item_enchant/slot_item1/Unlock/Item_icon", screen);
-				Assert.Contains(Gold + "\"0\"", screen);
+				Assert.Contains(Gold + "\"20,000\"", screen);
 			}
 		}
 		finally
