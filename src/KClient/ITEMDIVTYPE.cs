@@ -9,6 +9,6 @@ namespace KClient
 		COSTUME,
 		GOODS,
 		GEM = Shared.eItemType.JemStone,
-		PET = 5,
+		PET = Shared.eItemType.Collection,
 	}
 }
