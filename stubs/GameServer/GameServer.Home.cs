@@ -67,6 +67,7 @@ namespace GameServer
 			RegisterPets();
 			RegisterPlay();
 			RegisterItems();
+			RegisterShop();
 			RegisterTableRequests();
 		}
 
@@ -78,10 +79,6 @@ namespace GameServer
 		void RegisterTableRequests()
 		{
 			int noTable = Code(ErrorCode.InvalidTableID);
-			m_stub.BuyItemReq = (remote, rmiContext, tableId) => { m_proxy.BuyItemRet(remote, Reliable, noTable, tableId); return true; };
-			m_stub.BuyShopItemReq = (remote, rmiContext, selectTID) => { m_proxy.BuyShopItemRet(remote, Reliable, noTable, new List<GambleItemOutput>()); return true; };
-			m_stub.PresentShopItemReq = (remote, rmiContext, selectTID, friendAccountUID) => { m_proxy.PresentShopItemRet(remote, Reliable, noTable, new List<GambleItemOutput>()); return true; };
-			m_stub.CreatePetByRubyReq = (remote, rmiContext, petTID) => { m_proxy.CreatePetByRubyRet(remote, Reliable, noTable, 0); return true; };
 			m_stub.OpenGuildShopReq = (remote, rmiContext) => { m_proxy.OpenGuildShopRet(remote, Reliable, noTable, new List<int>(), 0); return true; };
 			m_stub.BuyGuildItemReq = (remote, rmiContext, shopTID, category) => { m_proxy.BuyGuildItemRet(remote, Reliable, noTable, shopTID); return true; };
 			m_stub.SelectPageRewardReq = (remote, rmiContext) => { m_proxy.SelectPageRewardRet(remote, Reliable, noTable, new List<GambleItemOutput>()); return true; };

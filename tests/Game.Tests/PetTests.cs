@@ -48,7 +48,7 @@ public class PetTests
 				string snack = SnackUid();
 
 				string screen = player.Play("tap Btn_Collection", "wait 10", "show", "tap Pet_Book/View/Anchor_Left/Back_Btn", "wait 10");
-				Assert.Contains("Pet_Book/View/Anchor_Right/makePet/Value \"2/4\"", screen);
+				Assert.Contains("Pet_Book/View/Anchor_Right/makePet/Value \"2/5\"", screen);
 				Assert.Contains("Grid/4003/Slot/Lock/Value \"Opens at Lv.10\"", screen);
 
 				screen = player.Play("tap Inven_Area/" + frostA, "tap Equip_btn", "tap Bravo_Frame", "tap Btn_Ok", "wait 10", "show",
@@ -91,7 +91,7 @@ public class PetTests
 				shows = screen.Split("--\n");
 				Assert.Contains("ChangePet_Slot/Name_Value \"Ember Hound\"", shows[0]);
 				Assert.Contains("MessageBox(Clone)/Label \"The pet has been upgraded.\"", shows[1]);
-				Assert.Contains("Pet_Book/View/Anchor_Right/makePet/Value \"4/4\"", shows[2]);
+				Assert.Contains("Pet_Book/View/Anchor_Right/makePet/Value \"4/5\"", shows[2]);
 				Assert.DoesNotContain("Lock/Value", shows[2]);
 			}
 		}
