@@ -69,6 +69,8 @@ namespace GameServer
 		public byte TowerType;
 		public DateTime TowerStart;
 		public Dictionary<int, BookMissionCleared> Missions = new Dictionary<int, BookMissionCleared>();
+		public List<AttendanceEventProgress> Attendance = new List<AttendanceEventProgress>();
+		public List<string> UsedCoupons = new List<string>();
 		public byte OsType;                // the device the game option came from, and its push choice
 		public string DeviceID = string.Empty;
 		public byte PushReceive = 1;
