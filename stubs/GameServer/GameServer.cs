@@ -287,6 +287,10 @@ namespace GameServer
 			character.Info.SkillPoint = TotalSkillPoint(character);
 			GiveNewCharacterItems(character, m_host.Users);
 			account.Characters.Add(character);
+			if (account.Characters.Count == 1)
+			{
+				GiveBasicSetting(account, character);
+			}
 
 			m_proxy.CreateCharacterRet(remote, Reliable, Code(ErrorCode.Success));
 			m_proxy.DisplayCharsDataRet(remote, Reliable, DisplayChars(account));
@@ -334,6 +338,7 @@ namespace GameServer
 			m_proxy.WalletDataRet(remote, Reliable, account.Wallet);
 			m_proxy.SkillDataRet(remote, Reliable, character.Skills);
 			m_proxy.PetDataRet(remote, Reliable, account.Pets);
+			m_proxy.PetCollectionNotify(remote, Reliable, account.PetBook);
 			m_proxy.MagicBookRet(remote, Reliable, ClearBits(account.MagicBooks));
 			m_proxy.RaidBookRet(remote, Reliable, account.RaidBooks);
 			m_proxy.QusetClearedSend(remote, Reliable, account.Quests);

@@ -103,7 +103,7 @@ public class HomeJobsTests
 			Assert.Single(Regex.Matches(screen, @"UIQuestItem/Quest_Complete \[Quest_Complete\]"));
 			screen = player.Play("tap Finish_Btn", "wait 10", "show", "tap OK_Btn", "wait 5", "show");
 			Assert.Contains("MessageBoxQuestReward(Clone)/Gold/GoldCount \"100\"", screen);
-			Assert.Contains("gold/Label \"100\"", screen);
+			Assert.Contains("gold/Label \"20,100\"", screen);
 
 			screen = player.Play("tap Quest/View/Anchor_Left/Back_Btn", "wait 5", "tap btn_letter", "wait 5", "tap ScrollView/1/Receive_Btn", "wait 10",
 				"tap Post/Camera/view/Anchor_Left/Back_Btn", "wait 5", "tap btn_inven", "wait 20", "show");
@@ -116,7 +116,7 @@ public class HomeJobsTests
 			screen = player.Play("tap Inventory/Camera/view/Anchor_Left/Back_Btn", "wait 5", "tap btn_quest", "wait 5", "tap QuestList/Grid/UIQuestItem", "wait 2", "show");
 			Assert.Contains("QuestDetail/Script \"It suits you. Take these potions.\"", screen);
 			screen = player.Play("tap Finish_Btn", "wait 10", "tap OK_Btn", "wait 5", "show");
-			Assert.Contains("gold/Label \"300\"", screen);
+			Assert.Contains("gold/Label \"20,300\"", screen);
 			Assert.Contains("MessageBox(Clone)/Label \"There is no quest now. Go back?\"", screen);
 			Assert.Contains(account.Mails, (Mail) => Mail.MailType == (byte)eMailType.Quest && Mail.ItemTableId == 5001);
 		});
@@ -223,6 +223,7 @@ public class HomeJobsTests
 			// place for the tests after this one.
 			GameS2C.Stub stub = TemplateServerEvent<GameServerEvent, GameS2C.Stub, GameC2S.Proxy>.Ins.Stub;
 			List<int> errors = new List<int>();
+			int gold = account.Wallet.Gold;
 			var learn = stub.LearnSkillRet;
 			var finish = stub.FinishQuestRet;
 			var tutorial = stub.ClearTutorialRet;
@@ -254,7 +255,7 @@ public class HomeJobsTests
 					(int)ErrorCode.Success, (int)ErrorCode.CompletedTutorial, (int)ErrorCode.InvalidCoupon }, errors);
 				Assert.Empty(account.Selected.Skills);
 				Assert.Equal(1, account.Selected.Info.SkillPoint);
-				Assert.Equal(100, account.Wallet.Gold);
+				Assert.Equal(gold + 100, account.Wallet.Gold);
 				Assert.Equal(0, account.Wallet.Ruby);
 			}
 			finally

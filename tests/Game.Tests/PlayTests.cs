@@ -46,7 +46,7 @@ public class PlayTests
 	/// <summary>
 	/// Job 11: the first stage is picked and started; the pad moves the warrior, the attack button
 	/// kills the goblins, and the stage clears to its reward: the goblins' experience makes level
-	/// 2 and their gold with the stage's makes 140, which the lobby's top bar shows afterwards.
+	/// 2 and their gold with the stage's makes 140, added to the starting 20,000 in the lobby's top bar.
 	/// </summary>
 	[Fact]
 	public void FirstStoryStagePlaysToItsReward()
@@ -66,10 +66,10 @@ public class PlayTests
 			screen = player.Play("hold btn_Attack 240", "wait 240", "show");
 			Assert.Contains("Anchor_Right/RewardGold \"140\"", screen);
 			Assert.Contains("Anchor_Right/CharLevel \"Lv.2\"", screen);
-			Assert.Equal(140, account.Wallet.Gold);
+			Assert.Equal(20140, account.Wallet.Gold);
 
 			screen = player.Play("tap Anchor_Right/Btn_Exit", "wait 90", "tap Anchor_Left/Back_Btn", "wait 30", "show");
-			Assert.Contains("gold/Label \"140\"", screen);
+			Assert.Contains("gold/Label \"20,140\"", screen);
 			Assert.Equal(HOMESTATE.STATE_LOBBY, CUIHomeManager.Ins.HomeState);
 		});
 	}
@@ -87,7 +87,7 @@ public class PlayTests
 			player.Play("tap btn_stage", "wait 60", "tap Book/Container/1", "wait 5", "tap Stage_Box/Together_Btn", "wait 30", "tap Start_Btn", "wait 300",
 				"tap btn_option", "wait 5", "tap Giveup_Btn", "wait 90");
 			Assert.Equal(HOMESTATE.STATE_STAGE_SELECT, CUIHomeManager.Ins.HomeState);
-			Assert.Equal(0, account.Wallet.Gold);
+			Assert.Equal(20000, account.Wallet.Gold);
 			Assert.Equal(0, account.Selected.Info.Exp);
 			Assert.Equal(2, account.Wallet.ActivePoint);
 

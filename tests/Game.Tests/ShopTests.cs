@@ -246,6 +246,7 @@ public class ShopTests
 			Account account = LogInWarrior(host, "guest-pet");
 			RecPetTable pet = SingletonSD<PetTable, int, RecPetTable>.Ins.GetRecord(3001);
 			account.Wallet.Ruby = pet.SaleRuby - 1;
+			int held = KGlobalData.Ins.MyUserData.PetList.Count;
 
 			int result = -1, createdTID = -1;
 			Event.Stub.CreatePetByRubyRet = (HostID remote, RmiContext rmiContext, int errorCode, int outPetTID) =>
@@ -257,7 +258,7 @@ public class ShopTests
 			Event.Proxy.CreatePetByRubyReq(HostID.HostID_Server, RmiContext.ReliableSend, pet.TID);
 			Assert.True(NetworkTests.RunUntil(() => result >= 0));
 			Assert.Equal((int)ErrorCode.NotEnoughRuby, result);
-			Assert.Empty(KGlobalData.Ins.MyUserData.PetList);
+			Assert.Equal(held, KGlobalData.Ins.MyUserData.PetList.Count);
 
 			account.Wallet.Ruby = pet.SaleRuby + 5;
 			result = -1;
@@ -266,11 +267,12 @@ public class ShopTests
 			Assert.Equal((int)ErrorCode.Success, result);
 			Assert.Equal(pet.TID, createdTID);
 			Assert.Equal(5, KGlobalData.Ins.MyUserData.MyWallet.Ruby);
-			DbPetData bought = Assert.Single(KGlobalData.Ins.MyUserData.PetList);
+			Assert.Equal(held + 1, KGlobalData.Ins.MyUserData.PetList.Count);
+			DbPetData bought = KGlobalData.Ins.MyUserData.PetList.Find((Pet) => Pet.PetTID == pet.TID);
 			Assert.Equal(pet.TID, bought.PetTID);
 			Assert.Equal(1, bought.Level);
 			Assert.Equal(3001, bought.LevelTID);
-			Assert.Equal(account.Pets[0].PetUID, bought.PetUID);
+			Assert.Equal(account.Pets[held].PetUID, bought.PetUID);
 		}
 		finally
 		{
