@@ -63,6 +63,7 @@ namespace LANLETEC
             base.OnEnable();
 
             SetChildButtonMessage("View/Btn_Cancel", "ClickClose");
+            SetChildButtonMessage("View/Btn_Send", "ClickCommit");
 
             // PopupList Ui
             mTextList = GetComponentInChildren<UITextList>();

@@ -1,4 +1,4 @@
-// Stand-in for the game's servers: the game server's guilds, their members, applicants and notices.
+// Stand-in for the game's servers: the game server's guilds, their members, applicants, notices and shop.
 using System;
 using System.Collections.Generic;
 using Nettention.Proud;
@@ -30,6 +30,9 @@ namespace GameServer
 			m_stub.ChangeEmblemReq = ChangeEmblemReq;
 			m_stub.GetRecommendGuildListReq = GetRecommendGuildListReq;
 			m_stub.SearchGuildReq = SearchGuildReq;
+			m_stub.OpenGuildShopReq = OpenGuildShopReq;
+			m_stub.RefreshGuildShopReq = RefreshGuildShopReq;
+			m_stub.BuyGuildItemReq = BuyGuildItemReq;
 		}
 
 		GuildMemberInfo Member(Account account)
@@ -352,5 +355,99 @@ namespace GameServer
 			m_proxy.SearchGuildRet(remote, Reliable, Code(guilds.Count > 0 ? ErrorCode.Success : ErrorCode.NotExistsGuild), guilds);
 			return true;
 		}
+
+#region # Guild shop
+		// The price in private guild points that the client's refresh question shows.
+		const int GuildShopRefreshPrice = 500;
+		static readonly Random s_guildShopRandom = new Random();
+
+		/// <summary>
+		/// Draws the goods offered to a member: as many rows of the guild shop table as the
+		/// guild's grade has shop slots, until the next day's refresh.
+		/// </summary>
+		static void RollGuildShop(Account account, GuildInfo guild)
+		{
+			List<RecGuildShopTable> rows = new List<RecGuildShopTable>(SingletonSD<GuildShopTable, int, RecGuildShopTable>.Ins.GetList());
+			RecGuildGradeTable grade = SingletonSD<GuildGradeTable, int, RecGuildGradeTable>.Ins.GetRecordByAccrueGuildPoint(guild.GuildPoint);
+			account.GuildShop.Clear();
+			while (grade != null && rows.Count > 0 && account.GuildShop.Count < grade.ShopSlot)
+			{
+				int i = s_guildShopRandom.Next(rows.Count);
+				account.GuildShop.Add(rows[i].TID);
+				rows.RemoveAt(i);
+			}
+			account.GuildShopRefresh = DateTime.Today.AddDays(1);
+		}
+
+		GuildInfo OwnGuild(Account account)
+		{
+			return account != null && account.Selected != null ? m_host.Users.GetGuild(account.GuildName) : null;
+		}
+
+		// The client counts down to the refresh time as ticks of this machine's clock.
+		bool OpenGuildShopReq(HostID remote, RmiContext rmiContext)
+		{
+			Account account = Session(remote);
+			GuildInfo guild = OwnGuild(account);
+			if (guild == null)
+			{
+				m_proxy.OpenGuildShopRet(remote, Reliable, Code(ErrorCode.NotExistsGuild), new List<int>(), 0);
+				return true;
+			}
+			if (account.GuildShopRefresh <= DateTime.Now)
+			{
+				RollGuildShop(account, guild);
+			}
+			m_proxy.OpenGuildShopRet(remote, Reliable, Code(ErrorCode.Success), account.GuildShop, account.GuildShopRefresh.Ticks);
+			return true;
+		}
+
+		// A refresh before its time is paid for; the client reads the reply of OpenGuildShopReq.
+		bool RefreshGuildShopReq(HostID remote, RmiContext rmiContext)
+		{
+			Account account = Session(remote);
+			GuildInfo guild = OwnGuild(account);
+			ErrorCode result = guild == null ? ErrorCode.NotExistsGuild
+				: account.Wallet.PrivateGP < GuildShopRefreshPrice ? ErrorCode.NotEnoughPrivateGP : ErrorCode.Success;
+			if (result != ErrorCode.Success)
+			{
+				m_proxy.OpenGuildShopRet(remote, Reliable, Code(result), new List<int>(), 0);
+				return true;
+			}
+			account.Wallet.PrivateGP -= GuildShopRefreshPrice;
+			RollGuildShop(account, guild);
+			m_proxy.UpdatePrivateGPRet(remote, Reliable, account.Wallet.PrivateGP);
+			m_proxy.OpenGuildShopRet(remote, Reliable, Code(ErrorCode.Success), account.GuildShop, account.GuildShopRefresh.Ticks);
+			return true;
+		}
+
+		/// <summary>
+		/// Goods offered now, of a grade the guild has reached, paid in the buyer's private guild
+		/// points; the item goes to the selected character's bag.
+		/// </summary>
+		bool BuyGuildItemReq(HostID remote, RmiContext rmiContext, int shopTID, byte category)
+		{
+			Account account = Session(remote);
+			GuildInfo guild = OwnGuild(account);
+			RecGuildShopTable row = SingletonSD<GuildShopTable, int, RecGuildShopTable>.Ins.GetRecord(shopTID);
+			RecGuildGradeTable grade = guild != null ? SingletonSD<GuildGradeTable, int, RecGuildGradeTable>.Ins.GetRecordByAccrueGuildPoint(guild.GuildPoint) : null;
+			ErrorCode result = guild == null ? ErrorCode.NotExistsGuild
+				: row == null || row.Category != category || SingletonSD<ItemTable, int, RecItemTable>.Ins.GetRecord(row.ItemTID) == null ? ErrorCode.InvalidTableID
+				: !account.GuildShop.Contains(shopTID) || account.GuildShopRefresh <= DateTime.Now ? ErrorCode.GuildShopRefreshTimeOver
+				: row.BuyType != (byte)LANLETEC.SHOP_BUYTYPE.GUILDPOINT ? ErrorCode.InvalidBuyType
+				: grade == null || grade.TID < row.GuildGrade ? ErrorCode.InvalidGrade
+				: account.Wallet.PrivateGP < row.PurchasePrice ? ErrorCode.NotEnoughPrivateGP : ErrorCode.Success;
+			if (result == ErrorCode.Success)
+			{
+				account.Wallet.PrivateGP -= (int)row.PurchasePrice;
+				List<UpdateItemStack> updates = new List<UpdateItemStack>();
+				AddItem(account, row.ItemTID, 1, updates);
+				m_proxy.UpdateItemRet(remote, Reliable, updates);
+				m_proxy.UpdatePrivateGPRet(remote, Reliable, account.Wallet.PrivateGP);
+			}
+			m_proxy.BuyGuildItemRet(remote, Reliable, Code(result), shopTID);
+			return true;
+		}
+#endregion
 	}
 }

@@ -1,4 +1,4 @@
-// Stand-in for the game's servers: the game server's answers to the home screens (items, mail, skills, pets, quests, friends, rankings, billing).
+// Stand-in for the game's servers: the game server's answers to the home screens (items, mail, skills, pets, quests, rankings, billing).
 using System;
 using System.Collections.Generic;
 using Nettention.Proud;
@@ -46,14 +46,6 @@ namespace GameServer
 			m_stub.CompleteAllMissionReq = CompleteAllMissionReq;
 			m_stub.ClearTutorialReq = ClearTutorialReq;
 
-			m_stub.FriendListReq = FriendListReq;
-			m_stub.SearchFriendReq = SearchFriendReq;
-			m_stub.RequestFriendReq = RequestFriendReq;
-			m_stub.AcceptFriendReq = AcceptFriendReq;
-			m_stub.RejectRequestedFriendReq = RejectRequestedFriendReq;
-			m_stub.DeleteFriendReq = DeleteFriendReq;
-			m_stub.SendFriendShipPointReq = SendFriendShipPointReq;
-
 			m_stub.GetPvPRankingReq = GetPvPRankingReq;
 			m_stub.GetPvPRewardReq = GetPvPRewardReq;
 
@@ -62,7 +54,6 @@ namespace GameServer
 			m_stub.IOSIABPurchaseReq = IOSIABPurchaseReq;
 			m_stub.RegisterOGPCouponReq = RegisterOGPCouponReq;
 			m_stub.RegisterCommonCouponReq = RegisterCommonCouponReq;
-			m_stub.CheatReq = CheatReq;
 			m_stub.ChangeGuestToSnsIdReq = ChangeGuestToSnsIdReq;
 			m_stub.UserDeviceIDReq = (HostID remote, RmiContext rmiContext, string deviceID, byte osType, byte onOff) => true;
 			m_stub.AlterGameOptionReq = (HostID remote, RmiContext rmiContext, byte osType, string deviceID, byte pushReceive) => true;
@@ -71,6 +62,8 @@ namespace GameServer
 			m_stub.LeaveDailyDungeonReq = LeaveDailyDungeonReq;
 			m_stub.ResultDailyDungeonReq = ResultDailyDungeonReq;
 
+			RegisterFriends();
+			RegisterCheat();
 			RegisterGuild();
 			RegisterPlay();
 			RegisterTableRequests();
@@ -103,8 +96,6 @@ namespace GameServer
 			m_stub.CombinePetItemReq = (remote, rmiContext, petItemCombineTID) => { m_proxy.CombinePetItemRet(remote, Reliable, noTable, 0, new List<CommodityItem>()); return true; };
 			m_stub.CreatePetByCollectionReq = (remote, rmiContext, petCreateTableTID) => { m_proxy.CreatePetByCollectionRet(remote, Reliable, noTable, 0, new List<CommodityItem>()); return true; };
 			m_stub.CreatePetByRubyReq = (remote, rmiContext, petTID) => { m_proxy.CreatePetByRubyRet(remote, Reliable, noTable, 0); return true; };
-			m_stub.OpenGuildShopReq = (remote, rmiContext) => { m_proxy.OpenGuildShopRet(remote, Reliable, noTable, new List<int>(), 0); return true; };
-			m_stub.BuyGuildItemReq = (remote, rmiContext, shopTID, category) => { m_proxy.BuyGuildItemRet(remote, Reliable, noTable, shopTID); return true; };
 			m_stub.SelectPageRewardReq = (remote, rmiContext) => { m_proxy.SelectPageRewardRet(remote, Reliable, noTable, new List<GambleItemOutput>()); return true; };
 			m_stub.BuyStageBuffShopGoodsReq = (remote, rmiContext, bookTID, goodsType, goodsTID) => { m_proxy.BuyStageBuffShopGoodsRet(remote, Reliable, noTable, goodsType, goodsTID); return true; };
 		}
@@ -658,132 +649,6 @@ namespace GameServer
 		}
 #endregion
 
-#region # Friends
-		bool FriendListReq(HostID remote, RmiContext rmiContext)
-		{
-			Account account = Session(remote);
-			List<FriendData> friends = new List<FriendData>();
-			List<FriendData> requests = new List<FriendData>();
-			List<FriendData> recommends = new List<FriendData>();
-			List<CharacterData> ranking = new List<CharacterData>();
-			List<int> myRequests = new List<int>();
-			if (account == null)
-			{
-				m_proxy.FrinedListRet(remote, Reliable, Code(ErrorCode.InvalidAccountUID), friends, requests, recommends, ranking, myRequests);
-				return true;
-			}
-
-			foreach (Account other in m_host.Users.FindAll((Other) => Other != account && Other.Characters.Count > 0))
-			{
-				if (account.Friends.Contains(other.AccountUID))
-				{
-					friends.Add(other.ToFriendData());
-					ranking.Add(other.ToCharacterData());
-				}
-				else if (account.FriendRequests.Contains(other.AccountUID))
-				{
-					requests.Add(other.ToFriendData());
-				}
-				else if (other.FriendRequests.Contains(account.AccountUID))
-				{
-					myRequests.Add(other.AccountUID);
-				}
-				else if (other.IsOnline && recommends.Count < 10)
-				{
-					recommends.Add(other.ToFriendData());
-				}
-			}
-			ranking.Add(account.ToCharacterData());
-			m_proxy.FrinedListRet(remote, Reliable, Code(ErrorCode.Success), friends, requests, recommends, ranking, myRequests);
-			return true;
-		}
-
-		bool SearchFriendReq(HostID remote, RmiContext rmiContext, string nickName)
-		{
-			Account found = m_host.Users.FindByNickName(nickName);
-			List<FriendData> list = new List<FriendData>();
-			if (found != null)
-			{
-				list.Add(found.ToFriendData());
-			}
-			m_proxy.SearchFriendRet(remote, Reliable, Code(found != null ? ErrorCode.Success : ErrorCode.NotExistsUser), list);
-			return true;
-		}
-
-		bool RequestFriendReq(HostID remote, RmiContext rmiContext, int accountUID)
-		{
-			Account account = Session(remote);
-			Account target = m_host.Users.Get(accountUID);
-			ErrorCode result = account == null || target == null || target == account ? ErrorCode.NotExistsUser
-				: account.Friends.Contains(accountUID) ? ErrorCode.AlreadyExists
-				: target.FriendRequests.Contains(account.AccountUID) ? ErrorCode.MongoDBAlreadyRequest : ErrorCode.Success;
-			if (result == ErrorCode.Success)
-			{
-				target.FriendRequests.Add(account.AccountUID);
-				if (target.IsOnline)
-				{
-					m_proxy.NotifyRequestFriendRet(target.GameHostID, Reliable, account.AccountUID);
-				}
-			}
-			m_proxy.RequestFriendRet(remote, Reliable, Code(result), accountUID);
-			return true;
-		}
-
-		bool AcceptFriendReq(HostID remote, RmiContext rmiContext, int accountUID)
-		{
-			Account account = Session(remote);
-			Account requester = m_host.Users.Get(accountUID);
-			ErrorCode result = account == null || requester == null ? ErrorCode.NotExistsUser
-				: !account.FriendRequests.Remove(accountUID) ? ErrorCode.MongoDBNotFindFriendData : ErrorCode.Success;
-			if (result == ErrorCode.Success)
-			{
-				account.Friends.Add(accountUID);
-				requester.Friends.Add(account.AccountUID);
-				requester.FriendRequests.Remove(account.AccountUID);
-				if (requester.IsOnline)
-				{
-					m_proxy.NofityAcceptFriendRet(requester.GameHostID, Reliable, account.AccountUID);
-				}
-			}
-			m_proxy.AcceptFriendRet(remote, Reliable, Code(result), accountUID);
-			return true;
-		}
-
-		bool RejectRequestedFriendReq(HostID remote, RmiContext rmiContext, int accountUID)
-		{
-			Account account = Session(remote);
-			Account requester = m_host.Users.Get(accountUID);
-			bool removed = account != null && account.FriendRequests.Remove(accountUID);
-			if (removed && requester != null && requester.IsOnline)
-			{
-				m_proxy.NotifyRejectFriendRet(requester.GameHostID, Reliable, account.AccountUID);
-			}
-			m_proxy.RejectRequestedFriendRet(remote, Reliable, Code(removed ? ErrorCode.Success : ErrorCode.MongoDBNotFindFriendData), accountUID);
-			return true;
-		}
-
-		bool DeleteFriendReq(HostID remote, RmiContext rmiContext, int accountUID)
-		{
-			Account account = Session(remote);
-			Account friend = m_host.Users.Get(accountUID);
-			bool removed = account != null && account.Friends.Remove(accountUID);
-			if (removed && friend != null)
-			{
-				friend.Friends.Remove(account.AccountUID);
-			}
-			m_proxy.DeleteFriendRet(remote, Reliable, Code(removed ? ErrorCode.Success : ErrorCode.MongoDBNotFriend), accountUID);
-			return true;
-		}
-
-		bool SendFriendShipPointReq(HostID remote, RmiContext rmiContext, int accountUID)
-		{
-			Account account = Session(remote);
-			bool friend = account != null && account.Friends.Contains(accountUID);
-			m_proxy.SendFriendShipPointRet(remote, Reliable, Code(friend ? ErrorCode.Success : ErrorCode.MongoDBNotFriend), accountUID);
-			return true;
-		}
-#endregion
-
 #region # PvP ranking
 		bool GetPvPRankingReq(HostID remote, RmiContext rmiContext)
 		{
@@ -845,12 +710,6 @@ namespace GameServer
 		bool RegisterCommonCouponReq(HostID remote, RmiContext rmiContext, string coupon)
 		{
 			m_proxy.RegisterCommonCouponRet(remote, Reliable, Code(ErrorCode.IsWrongRequest));
-			return true;
-		}
-
-		bool CheatReq(HostID remote, RmiContext rmiContext, string command)
-		{
-			m_proxy.CheatRet(remote, Reliable, Code(ErrorCode.FailedCheat));
 			return true;
 		}
 

@@ -57,9 +57,12 @@ namespace GameServer
 		public List<MailInfo> Mails = new List<MailInfo>();
 		public List<int> Friends = new List<int>();
 		public List<int> FriendRequests = new List<int>();     // requests this account received
+		public Dictionary<int, DateTime> FriendPointTimes = new Dictionary<int, DateTime>();     // when this account may send each friend a point again
 		public string GuildName = string.Empty;
 		public string WaitGuildName = string.Empty;     // the guild this account asked to join
 		public long WaitGuildTicks;
+		public List<int> GuildShop = new List<int>();     // the guild shop goods offered to this account, until GuildShopRefresh
+		public DateTime GuildShopRefresh;
 		public int ClearTutorialTID;
 		public List<int> MagicBooks = new List<int>();
 		public List<int> RaidBooks = new List<int>();

@@ -242,8 +242,15 @@ public class UIInput : MonoBehaviour
 public class UITextList : MonoBehaviour
 {
 	public UILabel textLabel;
-	public UIScrollBar scrollBar;
 	public int paragraphHistory = 50;
+
+	// the scroll bar below the list, found when first asked for, as a view can't name it
+	UIScrollBar mScrollBar;
+	public UIScrollBar scrollBar
+	{
+		get { if (mScrollBar == null) mScrollBar = GetComponentInChildren<UIScrollBar>(true); return mScrollBar; }
+		set { mScrollBar = value; }
+	}
 
 	readonly List<string> mParagraphs = new List<string>();
 	float mScroll = 0f;
