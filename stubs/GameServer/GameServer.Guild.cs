@@ -1,6 +1,7 @@
 // Stand-in for the game's servers: the game server's guilds, their members, applicants, notices and shop.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using Nettention.Proud;
 using Shared;
 
@@ -12,8 +13,21 @@ namespace GameServer
 	/// </summary>
 	public partial class GameServer
 	{
+		// The tables the friend, guild shop and cheat answers read.
+		static readonly ETableID[] SocialTables = { ETableID.ItemTable, ETableID.PetTable, ETableID.GuildShopTable, ETableID.GuildGradeTable };
+
 		void RegisterGuild()
 		{
+			// Read where the resources are; a client in the same process shares these tables and
+			// loads them again itself.
+			if (Directory.Exists(UnityEngine.UnityPlayer.ResourcesPath ?? string.Empty))
+			{
+				foreach (ETableID table in SocialTables)
+				{
+					Singleton<TableLoader>.Ins.ReLoad(table);
+				}
+			}
+
 			m_stub.CheckGuildNameReq = CheckGuildNameReq;
 			m_stub.CreateGuildReq = CreateGuildReq;
 			m_stub.GetGuildInfoReq = GetGuildInfoReq;
@@ -362,15 +376,15 @@ namespace GameServer
 		static readonly Random s_guildShopRandom = new Random();
 
 		/// <summary>
-		/// Draws the goods offered to a member: as many rows of the guild shop table as the
-		/// guild's grade has shop slots, until the next day's refresh.
+		/// Draws the goods offered to a member: rows of the guild shop table of a grade the guild
+		/// has reached, as many as its grade has shop slots, until the next day's refresh.
 		/// </summary>
 		static void RollGuildShop(Account account, GuildInfo guild)
 		{
-			List<RecGuildShopTable> rows = new List<RecGuildShopTable>(SingletonSD<GuildShopTable, int, RecGuildShopTable>.Ins.GetList());
 			RecGuildGradeTable grade = SingletonSD<GuildGradeTable, int, RecGuildGradeTable>.Ins.GetRecordByAccrueGuildPoint(guild.GuildPoint);
+			List<RecGuildShopTable> rows = SingletonSD<GuildShopTable, int, RecGuildShopTable>.Ins.GetList().FindAll((Row) => grade != null && Row.GuildGrade <= grade.TID);
 			account.GuildShop.Clear();
-			while (grade != null && rows.Count > 0 && account.GuildShop.Count < grade.ShopSlot)
+			while (rows.Count > 0 && account.GuildShop.Count < grade.ShopSlot)
 			{
 				int i = s_guildShopRandom.Next(rows.Count);
 				account.GuildShop.Add(rows[i].TID);

@@ -36,8 +36,7 @@ namespace GameServer
 				}
 			}
 
-			// Cleared books go out as bits over the client's book table, so that table is read here
-			// too, as are the tables the friend, guild shop and cheat answers read.
+			// Cleared books go out as bits over the client's book table, so that table is read here too.
 			for (System.IO.DirectoryInfo dir = new System.IO.DirectoryInfo(Environment.CurrentDirectory); dir != null; dir = dir.Parent)
 			{
 				string resources = System.IO.Path.Combine(dir.FullName, "src", "Resources");
@@ -48,10 +47,6 @@ namespace GameServer
 				}
 			}
 			Singleton<TableLoader>.Ins.Load_JSonTable(ETableID.BookDetailTable, "Tables/BookDetailTable_json");
-			Singleton<TableLoader>.Ins.Load_JSonTable(ETableID.ItemTable, "Tables/ItemTable_json");
-			Singleton<TableLoader>.Ins.Load_JSonTable(ETableID.PetTable, "Tables/PetTable_json");
-			Singleton<TableLoader>.Ins.Load_JSonTable(ETableID.GuildShopTable, "Tables/GuildShopTable_json");
-			Singleton<TableLoader>.Ins.Load_JSonTable(ETableID.GuildGradeTable, "Tables/GuildGradeTable_json");
 
 			GameServerHost servers = GameServerHost.Start(host, front, balance, game, battle, chat);
 			Console.WriteLine(string.Format("host {0}: front {1}, balance {2}, game {3}, battle {4}, chat {5}",
