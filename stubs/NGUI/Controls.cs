@@ -244,7 +244,7 @@ public class UITextList : MonoBehaviour
 	public UILabel textLabel;
 	public int paragraphHistory = 50;
 
-	// the scroll bar below the list, found when first asked for, as a view can't name it
+	// the label and scroll bar below the list, found when first needed, as a view can't name them
 	UIScrollBar mScrollBar;
 	public UIScrollBar scrollBar
 	{
@@ -265,11 +265,6 @@ public class UITextList : MonoBehaviour
 		}
 	}
 
-	void Awake()
-	{
-		if (textLabel == null) textLabel = GetComponentInChildren<UILabel>();
-	}
-
 	public void Clear()
 	{
 		mParagraphs.Clear();
@@ -285,6 +280,7 @@ public class UITextList : MonoBehaviour
 
 	void UpdateLabel()
 	{
+		if (textLabel == null) textLabel = GetComponentInChildren<UILabel>(true);
 		if (textLabel != null) textLabel.text = string.Join("\n", mParagraphs);
 	}
 }

@@ -81,4 +81,109 @@ public class SocialTests
 			host.Stop();
 		}
 	}
+
+	/// <summary>
+	/// Job 19: Alice makes a guild; Bobby's empty search and the taken name are turned away, then
+	/// he finds her guild and asks to join; she consents and both see the two members and her
+	/// notice; Bobby buys from the guild shop with his guild points and leaves the guild.
+	/// </summary>
+	[Fact]
+	public void GuildMadeJoinedNoticedBoughtFromAndLeft()
+	{
+		GameServerHost host = GameServerHost.Start();
+		try
+		{
+			using (Player alice = new Player(host))
+			using (RemotePlayer bobby = new RemotePlayer(host))
+			{
+				bobby.Play("label_playerName \"Bobby\"", RemotePlayer.LobbyLines("Bobby"));
+				EnterLobby(alice, "Alice");
+
+				string screen = PlayUntil(alice, "MyGuild/GuildName", "tap btn_guild", "wait 30", "tap Btn_CreateGuild", "wait 10", "tap GuildCreatePopup/ScrollView/Grid/2",
+					"type Create/Input Dragons", "tap Btn_OK", "wait 30", "show");
+				Assert.Contains("MyGuild/GuildName \"Dragons\"", screen);
+				Assert.Contains("MyGuild/GuildEmblem [Guild_Emblem_02]", screen);
+
+				Assert.Contains("\"Enter 3 to 20 characters.\"", bobby.Play("Enter 3 to 20", "tap btn_guild", "wait 30", "tap Btn_SearchGuild", "wait 5", "show"));
+				Assert.Contains("\"Already exists.\"", bobby.Play("Already exists.", "tap Btn_CreateGuild", "wait 10", "tap GuildCreatePopup/ScrollView/Grid/1",
+					"type Create/Input Dragons", "tap Btn_OK", "wait 20", "show"));
+				screen = bobby.Play("ScrollView/0/GuildName", "type Input_GuildName Drag", "tap Btn_SearchGuild", "wait 20", "show");
+				Assert.Contains("ScrollView/0/GuildMaster \"Alice\"", screen);
+				Assert.Contains("\"Request to join sent.\"", bobby.Play("Request to join sent.", "tap ScrollView/0/Btn_GuildJoin", "wait 20", "show"));
+
+				screen = PlayUntil(alice, "GuildJoinItem(Clone)/name", "tap Anchor_Center/MyGuild", "wait 20", "tap Tab_Master/Tab_Applicant", "wait 20", "show");
+				Assert.Contains("GuildJoinItem(Clone)/name \"Bobby\"", screen);
+				screen = PlayUntil(alice, "OnlineMember \"2/2\"", "tap Accept_Btn", "wait 20", "tap GuildDetailPopup/View/Anchor_Center/Back_Btn", "wait 5",
+					"tap Anchor_Center/MyGuild", "wait 20", "tap Tab_Master/Tab_Member", "wait 20", "show");
+				Assert.Contains("UIGuildDetailMemberItem/name \"Bobby\"", screen);
+				screen = PlayUntil(alice, "GuildNotify/Label", "tap Tab_Master/Tab_Info", "wait 10", "type NoticeGuild/Leader/Input Welcome to the dragons", "tap Btn_Submit",
+					"wait 20", "show");
+				Assert.Contains("GuildNotify/Label \"Welcome to the dragons\"", screen);
+
+				screen = bobby.Play("Info/Guild_Name", "tap OK_Btn", "tap GuildLobby/View/Anchor_Left/Back_Btn", "wait 20", "tap btn_guild", "wait 30", "tap Anchor_Center/MyGuild",
+					"wait 20", "show");
+				Assert.Contains("GuildNotify/Label \"Welcome to the dragons\"", screen);
+				screen = bobby.Play("OnlineMember", "tap Tab_Master/Tab_Member", "wait 20", "show");
+				Assert.Contains("UIGuildDetailMemberItem/name \"Alice\"", screen);
+				Assert.Contains("UIGuildDetailMemberItem/name \"Bobby\"", screen);
+
+				// the guild points a member has earned
+				host.Users.FindByNickName("Bobby").Wallet.PrivateGP = 150;
+				screen = bobby.Play("GuildStore_Custom(Clone)/Item_name", "tap Tab_Master/Tab_Shop", "wait 20", "show");
+				Assert.Contains("GuildStore_Custom(Clone)/Item_name \"Guild Potion\"", screen);
+				Assert.Contains("GuildStore_Custom(Clone)/price \"100\"", screen);
+				screen = bobby.Play("Bought", "tap Buy_btn", "wait 10", "tap Camera/View/Anchor_Center/OK_Btn", "wait 20", "show");
+				Assert.Contains("\"Bought\"", screen);
+				Assert.Equal(50, host.Users.FindByNickName("Bobby").Wallet.PrivateGP);
+
+				screen = bobby.Play("You left the guild.", "tap OK_Btn", "tap Tab_Master/Tab_Info", "wait 10", "tap Btn_GuildLeave", "wait 10",
+					"tap YesNoMessageBox(Clone)/OK_Btn", "wait 20", "show");
+				Assert.Contains("\"You left the guild.\"", screen);
+				screen = PlayUntil(alice, "OnlineMember", "tap GuildDetailPopup/View/Anchor_Center/Back_Btn", "tap GuildLobby/View/Anchor_Left/Back_Btn", "wait 20",
+					"tap btn_guild", "wait 30", "tap Anchor_Center/MyGuild", "wait 20", "tap Tab_Master/Tab_Member", "wait 20", "show");
+				Assert.Contains("OnlineMember \"1/1\"", screen);
+				Assert.DoesNotContain("Bobby", screen);
+			}
+		}
+		finally
+		{
+			host.Stop();
+		}
+	}
+
+	/// <summary>
+	/// Job 22: an empty chat line is not sent; Alice's line shows on Bobby's chat through the chat
+	/// server; the cheat command she types goes to the game server, which makes the pet it names.
+	/// </summary>
+	[Fact]
+	public void ChatLineReachesTheOtherAndACheatMakesAPet()
+	{
+		GameServerHost host = GameServerHost.Start();
+		try
+		{
+			using (Player alice = new Player(host))
+			using (RemotePlayer bobby = new RemotePlayer(host))
+			{
+				bobby.Play("label_playerName \"Bobby\"", RemotePlayer.LobbyLines("Bobby"));
+				EnterLobby(alice, "Alice");
+
+				string screen = PlayUntil(alice, "View/Btn_Send", "tap btn_chatting", "wait 10", "tap View/Btn_Send", "wait 20", "show");
+				Assert.DoesNotContain("TextList/Label", screen);
+				screen = PlayUntil(alice, "TextList/Label", "type View/Normal/Input hello everyone", "tap View/Btn_Send", "wait 20", "show");
+				Assert.Contains("ChatPopup(Clone)/View/TextList/Label \"Alice: hello everyone\"", screen);
+				screen = bobby.Play("TextList/Label", "tap btn_chatting", "wait 20", "show");
+				Assert.Contains("ChatPopup(Clone)/View/TextList/Label \"Alice: hello everyone\"", screen);
+
+				int pets = KGlobalData.Ins.MyUserData.PetList.Count;
+				screen = alice.Play("type View/Normal/Input /CreatePet/1", "tap View/Btn_Send", "wait 30", "show");
+				Assert.Contains("TextList/Label \"Alice: hello everyone\"", screen);
+				Assert.Equal(pets + 1, KGlobalData.Ins.MyUserData.PetList.Count);
+				Assert.Equal(pets + 1, host.Users.FindByNickName("Alice").Pets.Count);
+			}
+		}
+		finally
+		{
+			host.Stop();
+		}
+	}
 }
