@@ -1,5 +1,3 @@
-using System;
-using System.Diagnostics;
 using GameServer;
 using LANLETEC;
 using Xunit;
@@ -10,16 +8,6 @@ using Xunit;
 /// </summary>
 public class SocialTests
 {
-	// Alice types her way into the lobby.
-	static void EnterLobby(Player player, string nickName)
-	{
-		player.Play(RemotePlayer.LobbyLines(nickName));
-		Stopwatch clock = Stopwatch.StartNew();
-		while (CUIHomeManager.Ins.HomeState != HOMESTATE.STATE_LOBBY && clock.Elapsed.TotalSeconds < 20)
-			player.Play("wait 15");
-		Assert.Equal(HOMESTATE.STATE_LOBBY, CUIHomeManager.Ins.HomeState);
-	}
-
 	// Plays the lines in this process, then looks at the screen again until it shows the text.
 	static string PlayUntil(Player player, string until, params string[] lines)
 	{
@@ -44,7 +32,7 @@ public class SocialTests
 			using (RemotePlayer bobby = new RemotePlayer(host))
 			{
 				Assert.Contains("label_playerName \"Bobby\"", bobby.Play("label_playerName \"Bobby\"", RemotePlayer.LobbyLines("Bobby")));
-				EnterLobby(alice, "Alice");
+				alice.EnterLobby("Alice");
 
 				string screen = PlayUntil(alice, "Lv.1 Bobby", "tap btn_friend", "wait 10", "tap Search_Btn", "wait 20",
 					"type FriendSearchPopup/View/Anchor_Center/Input Bobby", "tap FriendSearchPopup/View/Anchor_Center/Search_Btn", "wait 20", "show");
@@ -97,7 +85,7 @@ public class SocialTests
 			using (RemotePlayer bobby = new RemotePlayer(host))
 			{
 				bobby.Play("label_playerName \"Bobby\"", RemotePlayer.LobbyLines("Bobby"));
-				EnterLobby(alice, "Alice");
+				alice.EnterLobby("Alice");
 
 				string screen = PlayUntil(alice, "MyGuild/GuildName", "tap btn_guild", "wait 30", "tap Btn_CreateGuild", "wait 10", "tap GuildCreatePopup/ScrollView/Grid/2",
 					"type Create/Input Dragons", "tap Btn_OK", "wait 30", "show");
@@ -165,7 +153,7 @@ public class SocialTests
 			using (RemotePlayer bobby = new RemotePlayer(host))
 			{
 				bobby.Play("label_playerName \"Bobby\"", RemotePlayer.LobbyLines("Bobby"));
-				EnterLobby(alice, "Alice");
+				alice.EnterLobby("Alice");
 
 				string screen = PlayUntil(alice, "View/Btn_Send", "tap btn_chatting", "wait 10", "tap View/Btn_Send", "wait 20", "show");
 				Assert.DoesNotContain("TextList/Label", screen);
