@@ -18,7 +18,7 @@ public class SocialTests
 	}
 
 	/// <summary>
-	/// Job 18: Alice finds Bobby by name and asks him to be her friend; he accepts and both lists
+	/// Job 18: a name too short is not looked for; Alice finds Bobby by name and asks him to be her friend; he accepts and both lists
 	/// show the other; her friendship point lands in his mail, once a day; she deletes him and he
 	/// is gone from both lists.
 	/// </summary>
@@ -34,8 +34,12 @@ public class SocialTests
 				Assert.Contains("label_playerName \"Bobby\"", bobby.Play("label_playerName \"Bobby\"", RemotePlayer.LobbyLines("Bobby")));
 				alice.EnterLobby("Alice");
 
-				string screen = PlayUntil(alice, "Lv.1 Bobby", "tap btn_friend", "wait 10", "tap Search_Btn", "wait 20",
-					"type FriendSearchPopup/View/Anchor_Center/Input Bobby", "tap FriendSearchPopup/View/Anchor_Center/Search_Btn", "wait 20", "show");
+				// a name too short to look for is turned away by the client
+				string screen = PlayUntil(alice, "Enter 3 to 20", "tap btn_friend", "wait 10", "tap Search_Btn", "wait 20",
+					"type FriendSearchPopup/View/Anchor_Center/Input Bo", "tap FriendSearchPopup/View/Anchor_Center/Search_Btn", "wait 5", "show");
+				Assert.Contains("\"Enter 3 to 20 characters.\"", screen);
+				screen = PlayUntil(alice, "Input/Label \"Bobby\"", "type FriendSearchPopup/View/Anchor_Center/Input Bobby", "tap FriendSearchPopup/View/Anchor_Center/Search_Btn",
+					"wait 20", "show");
 				Assert.Contains("UIFriendSearchPopupItem/Profile/Profile_Text \"Lv.1 Bobby\"", screen);
 				Assert.Contains("\"Friend request sent.\"", PlayUntil(alice, "Friend request sent.", "tap Request_Btn", "wait 20", "show"));
 
