@@ -287,20 +287,6 @@ namespace GameServer
 			GiveNewCharacterItems(character, m_host.Users);
 			account.Characters.Add(character);
 
-			// The first character comes with a pet at its side, the pet table's first: the lobby
-			// and the friend and guild lists show every player's main pet.
-			List<RecPetTable> pets = SingletonSD<PetTable, int, RecPetTable>.Ins.GetList();
-			if (account.Pets.Count == 0 && pets.Count > 0)
-			{
-				DbPetData pet = new DbPetData();
-				pet.CharUID = character.Info.CharUID;
-				pet.PetUID = m_host.Users.NewUID();
-				pet.PetTID = pets[0].TID;
-				pet.Level = 1;
-				pet.EquipPos = (byte)PETPOSITION.MAIN;
-				account.Pets.Add(pet);
-			}
-
 			m_proxy.CreateCharacterRet(remote, Reliable, Code(ErrorCode.Success));
 			m_proxy.DisplayCharsDataRet(remote, Reliable, DisplayChars(account));
 			SendCharacterData(remote, account, character);
