@@ -161,22 +161,7 @@ namespace GameServer
 			if (result == ErrorCode.Success)
 			{
 				account.FriendPointTimes[accountUID] = DateTime.Today.AddDays(1);
-
-				MailInfo mail = new MailInfo();
-				mail.MailUID = m_host.Users.NewUID();
-				mail.SenderName = account.NickName;
-				mail.ItemType = (byte)eMailItemType.Item;
-				mail.ItemTableId = FriendshipItem().TID;
-				mail.Comment = string.Empty;
-				mail.IsNew = true;
-				mail.SendTime = DateTime.UtcNow;
-				mail.ExpireTime = mail.SendTime.AddDays(30);
-				mail.MailType = (byte)eMailType.Friendship;
-				friend.Mails.Add(mail);
-				if (friend.IsOnline)
-				{
-					m_proxy.AddMailInfoNotify(friend.GameHostID, Reliable, new List<MailInfo>() { mail });
-				}
+				SendMail(friend, eMailType.Friendship, FriendshipItem().TID, string.Empty, account.NickName);
 			}
 			m_proxy.SendFriendShipPointRet(remote, Reliable, Code(result), accountUID);
 			return true;
