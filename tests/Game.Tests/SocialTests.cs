@@ -18,9 +18,9 @@ public class SocialTests
 	}
 
 	/// <summary>
-	/// Job 18: a name too short is not looked for; Alice finds Bobby by name and asks him to be her friend; he accepts and both lists
-	/// show the other; her friendship point lands in his mail, once a day; she deletes him and he
-	/// is gone from both lists.
+	/// Job 18: a name too short is not looked for; Alice finds Bobby by name and asks him to be
+	/// her friend; he accepts and both lists show the other; her friendship point, once a day,
+	/// comes to his mail and his top bar; she deletes him and he is gone from both lists.
 	/// </summary>
 	[Fact]
 	public void FriendsAskAcceptSendAPointAndDelete()
@@ -53,18 +53,19 @@ public class SocialTests
 					"tap FriendList_Btn", "wait 30", "show");
 				Assert.Contains("UIFriendListPopupItem/Profile/Profile_Text \"Lv.1 Bobby\"", screen);
 				Assert.Contains("\"Friendship point sent.\"", PlayUntil(alice, "Friendship point sent.", "tap Send_Btn", "wait 20", "show"));
-				Account bob = host.Users.FindByNickName("Bobby");
-				Assert.Contains(bob.Mails, (Mail) => Mail.MailType == (byte)Shared.eMailType.Friendship && Mail.SenderName == "Alice");
+				screen = bobby.Play("ScrollView/0/From", "tap FriendListPopup/View/Anchor_Center/Cancel_Btn", "tap btn_letter", "wait 30", "tap Tab_Friend", "wait 20", "show");
+				Assert.Contains("Post/Camera/ScrollView/0/From \"Alice\"", screen);
+				Assert.Contains("friend/Label \"10/1,000\"", bobby.Play("10/1,000", "tap ScrollView/0/Receive_Btn", "wait 20", "show"));
 				// the list opened again holds back a second point the same day
 				screen = PlayUntil(alice, "UIFriendListPopupItem", "tap OK_Btn", "tap FriendListPopup/View/Anchor_Center/Cancel_Btn", "tap btn_friend", "wait 10",
 					"tap FriendList_Btn", "wait 30", "tap Send_Btn", "wait 20", "show");
 				Assert.DoesNotContain("Friendship point sent.", screen);
-				Assert.Single(bob.Mails);
+				Assert.Empty(host.Users.FindByNickName("Bobby").Mails.FindAll((Mail) => Mail.MailType == (byte)Shared.eMailType.Friendship));
 
 				screen = PlayUntil(alice, "Friend deleted.", "tap Delete_Btn", "wait 20", "show");
 				Assert.Contains("\"Friend deleted.\"", screen);
 				Assert.DoesNotContain("Lv.1 Bobby", screen);
-				screen = bobby.Play("Tab_GuildMember/Label", "tap FriendListPopup/View/Anchor_Center/Cancel_Btn", "tap btn_friend", "wait 10", "tap FriendList_Btn", "wait 30", "show");
+				screen = bobby.Play("Tab_GuildMember/Label", "tap Post/Camera/view/Anchor_Left/Back_Btn", "wait 20", "tap btn_friend", "wait 10", "tap FriendList_Btn", "wait 30", "show");
 				Assert.DoesNotContain("Lv.1 Alice", screen);
 			}
 		}
