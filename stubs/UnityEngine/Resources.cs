@@ -84,6 +84,7 @@ namespace UnityEngine
 				foreach (string part in path.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
 				{
 					if (part == ".") continue;
+					if (part.StartsWith("@")) { PhysicsWorld.AddClip(t, part.Substring(1), words); words = new string[0]; break; }
 					Transform child = t.Find(part);
 					t = child != null ? child : AssetObject(part, t).transform;
 				}
