@@ -8,6 +8,15 @@ using Xunit;
 /// </summary>
 public class SocialTests
 {
+	// The main pet at each player's side, which the friend and guild lists show with the player.
+	static void GiveMainPets(GameServerHost host)
+	{
+		foreach (Account account in host.Users.FindAll((Account) => Account.Selected != null && !Account.Pets.Exists((Pet) => Pet.EquipPos == (byte)PETPOSITION.MAIN)))
+		{
+			account.Pets.Add(new Shared.DbPetData { CharUID = account.Selected.Info.CharUID, PetUID = host.Users.NewUID(), PetTID = 6001, Level = 1, EquipPos = (byte)PETPOSITION.MAIN });
+		}
+	}
+
 	// Plays the lines in this process, then looks at the screen again until it shows the text.
 	static string PlayUntil(Player player, string until, params string[] lines)
 	{
@@ -33,6 +42,7 @@ public class SocialTests
 			{
 				Assert.Contains("label_playerName \"Bobby\"", bobby.Play("label_playerName \"Bobby\"", RemotePlayer.LobbyLines("Bobby")));
 				alice.EnterLobby("Alice");
+				GiveMainPets(host);
 
 				// a name too short to look for is turned away by the client
 				string screen = PlayUntil(alice, "Enter 3 to 20", "tap btn_friend", "wait 10", "tap Search_Btn", "wait 20",
@@ -91,6 +101,7 @@ public class SocialTests
 			{
 				bobby.Play("label_playerName \"Bobby\"", RemotePlayer.LobbyLines("Bobby"));
 				alice.EnterLobby("Alice");
+				GiveMainPets(host);
 
 				string screen = PlayUntil(alice, "MyGuild/GuildName", "tap btn_guild", "wait 30", "tap Btn_CreateGuild", "wait 10", "tap GuildCreatePopup/ScrollView/Grid/2",
 					"type Create/Input Dragons", "tap Btn_OK", "wait 30", "show");
