@@ -49,11 +49,32 @@ namespace GameServer
 
 #region # Story book play
 		/// <summary>
-		/// The account has the stamina a stage asks, bonus stamina included.
+		/// The account has the stamina a stage asks, bonus stamina included, once refilled.
 		/// </summary>
 		internal bool HasActivePoint(Account account, int need)
 		{
+			RefillActivePoint(account.Wallet);
 			return account.Wallet.Stamina >= need;
+		}
+
+		/// <summary>
+		/// Below the top, stamina grows by RefreshActivePoint each RefreshActivePointMinutes, and
+		/// the wallet holds the time of the next point, which the lobby's top bar counts down to; at
+		/// the top that time moves along with the present. A new account's wallet has never been
+		/// refilled, so its bar starts full.
+		/// </summary>
+		internal static void RefillActivePoint(Wallet wallet)
+		{
+			DateTime now = DateTime.UtcNow;
+			while (wallet.ActivePoint < SharedDefined.DefaultMaxActivePoint && wallet.LatelyUpdateActivePointTime <= now)
+			{
+				wallet.ActivePoint = (short)Math.Min(wallet.ActivePoint + SharedDefined.RefreshActivePoint, SharedDefined.DefaultMaxActivePoint);
+				wallet.LatelyUpdateActivePointTime = wallet.LatelyUpdateActivePointTime.AddMinutes(SharedDefined.RefreshActivePointMinutes);
+			}
+			if (wallet.ActivePoint >= SharedDefined.DefaultMaxActivePoint)
+			{
+				wallet.LatelyUpdateActivePointTime = now.AddMinutes(SharedDefined.RefreshActivePointMinutes);
+			}
 		}
 
 		// Spends the bonus stamina first, and tells the client its stamina.

@@ -335,6 +335,7 @@ namespace GameServer
 			m_proxy.SelectedCharDataRet(remote, Reliable, character.Info);
 			m_proxy.InvenDataRet(remote, Reliable, character.Items);
 			m_proxy.CostumeDataRet(remote, Reliable, character.Costumes);
+			RefillActivePoint(account.Wallet);
 			m_proxy.WalletDataRet(remote, Reliable, account.Wallet);
 			m_proxy.SkillDataRet(remote, Reliable, character.Skills);
 			m_proxy.PetDataRet(remote, Reliable, account.Pets);

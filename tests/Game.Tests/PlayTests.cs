@@ -15,11 +15,11 @@ using Xunit;
 public class PlayTests
 {
 	/// <summary>
-	/// A new guest typed into the lobby as a warrior, given the stamina and a main pet that play
-	/// needs, on the server and in the client's copy of its data, and taken through its tutorial,
-	/// which holds the controls until it ends, back to the lobby.
+	/// A new guest typed into the lobby as a warrior, with the full stamina bar and the main pet
+	/// a new account starts with, and taken through its tutorial, which holds the controls until
+	/// it ends, back to the lobby. A stamina given is set on the server and in the client's copy.
 	/// </summary>
-	static void Play(Action<Player, Account> play, short stamina = 30)
+	static void Play(Action<Player, Account> play, short stamina = -1)
 	{
 		GameServerHost host = GameServerHost.Start();
 		try
@@ -28,11 +28,11 @@ public class PlayTests
 			{
 				player.EnterLobby();
 				Account account = host.Users.Get(KGlobalData.Ins.MyUserData.AccountUID);
-				account.Wallet.ActivePoint = stamina;
-				KGlobalData.Ins.MyUserData.MyWallet.ActivePoint = stamina;
-				DbPetData pet = new DbPetData { CharUID = account.Selected.Info.CharUID, PetUID = host.Users.NewUID(), PetTID = 6001, Level = 1, EquipPos = 1 };
-				account.Pets.Add(pet);
-				KGlobalData.Ins.MyUserData.AddPet(pet.CopyData());
+				if (stamina >= 0)
+				{
+					account.Wallet.ActivePoint = stamina;
+					KGlobalData.Ins.MyUserData.MyWallet.ActivePoint = stamina;
+				}
 				player.Play("tap Btn_Main", "wait 5", "tap Battle/btn_stage", "wait 60", "tap StageSelect/View/Anchor_Left/Back_Btn", "wait 30");
 				play(player, account);
 			}
@@ -56,6 +56,7 @@ public class PlayTests
 			string screen = player.Play("tap btn_stage", "wait 60", "tap Book/Container/1", "wait 5", "show", "tap Stage_Box/Together_Btn", "wait 30", "tap Start_Btn", "wait 300");
 			Assert.Contains("Stage_Box/Stage_Name \"Forest Road\"", screen);
 			Assert.Contains("ActivityPoint/ActivityPoint \"x5\"", screen);
+			Assert.Contains("Staminn/Label \"30/30\"", screen);
 			Assert.Equal(25, account.Wallet.ActivePoint);
 
 			Transform warrior = KSingleton<KPlayerManager>.ins.GetMyCharacter().transform;
