@@ -102,18 +102,20 @@ public class PlayTests
 
 	/// <summary>
 	/// Job 16: the first floor of the tower is started from its screen for the floor's stamina,
-	/// its goblin is killed, and the result shows the floor and the class's reward row.
+	/// its goblin is killed, and the result shows the floor and the class's reward row, whose
+	/// draw the roulette spins to its prize.
 	/// </summary>
 	[Fact]
 	public void InfinityTowerFloorPlaysToItsReward()
 	{
 		Play((player, account) =>
 		{
-			string screen = player.Play("tap btn_infinity", "wait 30", "show", "tap Anchor_Left/Normal1", "tap Start_Btn", "wait 300", "hold btn_Attack 200", "wait 250", "show");
+			string screen = player.Play("tap btn_infinity", "wait 30", "show", "tap Anchor_Left/Normal1", "tap Start_Btn", "wait 300", "hold btn_Attack 200", "wait 500", "show");
 			Assert.Contains("Anchor_Left/Normal1/Cost \"x3\"", screen);
 			Assert.Contains("GameInfinityTower/Anchor_Right/ClearStage \"1F\"", screen);
 			Assert.Contains("GameInfinityTower/Anchor_Right/RewardGold \"200\"", screen);
 			Assert.Contains("GameInfinityTower/Anchor_Right/RewardExp \"50\"", screen);
+			Assert.Contains("ItemResultPopup/Camera/View/Anchor_Center/Title \"You won a prize!\"", screen);
 			Assert.Equal(1, account.Tower.ClearStageTowers[(int)eTowerType.Normal_Tower]);
 			Assert.Equal(27, account.Wallet.ActivePoint);
 		});
