@@ -178,6 +178,13 @@ public class KServerNetwork : KImmortalSingleton<KServerNetwork>
 		// The balance server has done its part.
 		BalanceSession.Disconnect();
 
+		// Joined for the login screen's account screen and ID login, with no front server account.
+		if (KGlobalData.Ins.LastSelectedAccountID == 0)
+		{
+			CUIHomeManager.Ins.HomeState = HOMESTATE.STATE_LOGIN;
+			yield break;
+		}
+
 		// An account on its first server has no nickname yet: the popup names it, and its reply
 		// logs in.
 		if (KGlobalData.Ins.LastSelectedLoginServerNo == 0)

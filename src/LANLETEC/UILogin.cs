@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using Shared;
 using SNS;
 using Net;
+using Nettention.Proud;
 
 namespace LANLETEC
 {
@@ -146,6 +147,11 @@ namespace LANLETEC
 
 		public void ClickAccount()
 		{
+			if (JoinGameServer() == false)
+			{
+				return;
+			}
+
 			if (accountPopup == null)
 			{
 				GameObject prefab = ABI.AssetBundleMgr.LoadBundle("UI/IxroLia/Account/Account UIRoot", false, ".txt") as GameObject;
@@ -154,6 +160,39 @@ namespace LANLETEC
 			accountPopup.gameObject.SetActive(true);
 		}
 		
+		/// <summary>
+		/// The account screen and the ID login speak to a game server. With none joined, the
+		/// front server's list comes first: the server picked joins its game server through its
+		/// balance server, as the guest's does, and this screen comes back.
+		/// </summary>
+		private bool JoinGameServer()
+		{
+			if (ServerSessionTemplate<GameServerSession>.Ins.IsConnection)
+			{
+				return true;
+			}
+
+			// No front server account: the game server joined is this screen's.
+			KGlobalData.Ins.LastSelectedAccountID = 0;
+
+			CUIHomeManager.Ins.OpenNetWaitPopup();
+			TemplateServerEvent<FrontServerEvent, FrontS2C.Stub, FrontProxy>.Ins.Proxy.ServerListReq(HostID.HostID_Server, RmiContext.ReliableSend);
+			return false;
+		}
+
+		// ID로그인
+		private IEnumerator StartLogin()
+		{
+			if (JoinGameServer() == false)
+			{
+				yield break;
+			}
+
+			// The game server's UserLoginRet closes the wait popup; the account's data follows it.
+			CUIHomeManager.Ins.OpenNetWaitPopup();
+			TemplateServerEvent<GameServerEvent, GameS2C.Stub, GameC2S.Proxy>.Ins.Proxy.UserLoginReq(HostID.HostID_Server, RmiContext.ReliableSend, inputID.value, inputPW.value);
+		}
+
 		// SNS로그인버튼
 		
 		private void CreateAccountFromFacebook()
