@@ -10,7 +10,7 @@ using Xunit;
 public class LoginTests
 {
 	// Plays the lines, then waits until the condition holds (20 seconds at most); returns the screen.
-	static string PlayUntil(Player player, Func<bool> done, params string[] lines)
+	internal static string PlayUntil(Player player, Func<bool> done, params string[] lines)
 	{
 		string screen = player.Play(lines);
 		Stopwatch clock = Stopwatch.StartNew();
@@ -20,12 +20,12 @@ public class LoginTests
 		return screen;
 	}
 
-	static bool At(HOMESTATE state)
+	internal static bool At(HOMESTATE state)
 	{
 		return CUIHomeManager.Ins != null && CUIHomeManager.Ins.HomeState == state;
 	}
 
-	static void WithPlayer(Action<GameServerHost, Player> play)
+	internal static void WithPlayer(Action<GameServerHost, Player> play)
 	{
 		GameServerHost host = GameServerHost.Start();
 		try
