@@ -198,6 +198,12 @@ public class UISlider : MonoBehaviour
 		UISprite sprite = foregroundWidget as UISprite;
 		if (sprite != null) sprite.fillAmount = mValue;
 	}
+
+	// a touch dragged along the bar moves the value by the part of the bar's width it crosses
+	void OnDrag(Vector2 delta)
+	{
+		value = mValue + delta.x / (foregroundWidget != null ? foregroundWidget.width : 100);
+	}
 }
 
 public class UIScrollBar : MonoBehaviour
