@@ -184,7 +184,8 @@ namespace Nettention.Proud
 			return sent;
 		}
 
-		// Delivers one message to a client, or to each member of a group but its sender.
+		// Delivers one message to a client, or to each member of a group, its sender too (the
+		// loopback the receivers' own-sender checks expect).
 		bool Route(HostID sender, HostID target, byte[] data)
 		{
 			List<HostID> members;
@@ -193,10 +194,7 @@ namespace Nettention.Proud
 				bool sent = true;
 				foreach (HostID member in members)
 				{
-					if (member != sender)
-					{
-						sent &= SendFrame(member, FrameLink.Rmi, (int)sender, (int)target, data);
-					}
+					sent &= SendFrame(member, FrameLink.Rmi, (int)sender, (int)target, data);
 				}
 				return sent;
 			}

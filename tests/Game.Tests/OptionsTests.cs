@@ -155,42 +155,6 @@ public class OptionsTests
 		}
 	}
 
-	// Job 23, in a stage: the music slider of the game option popup, dragged to half, is saved
-	// on the device and applied, Resume closes the popup, and the popup opened again shows it.
-	[Fact]
-	public void GameOptionPopupKeepsAChangedVolume()
-	{
-		GameServerHost host = GameServerHost.Start();
-		try
-		{
-			using (Player player = new Player(host))
-			{
-				player.EnterLobby("Loud");
-				PlayerPrefs.DeleteKey("K_SOUND_VOLUME_" + (int)KSound.SoundType.BGM);
-				// the stamina and main pet a stage needs, on the server and in the client's copy
-				GameServer.Account account = host.Users.FindByNickName("Loud");
-				account.Wallet.ActivePoint = 30;
-				KGlobalData.Ins.MyUserData.MyWallet.ActivePoint = 30;
-				Shared.DbPetData pet = new Shared.DbPetData { CharUID = account.Selected.Info.CharUID, PetUID = host.Users.NewUID(), PetTID = 6001, Level = 1, EquipPos = 1 };
-				account.Pets.Add(pet);
-				KGlobalData.Ins.MyUserData.AddPet(pet.CopyData());
-				player.Play("tap Btn_Main", "wait 5", "tap Battle/btn_stage", "wait 60", "tap Book/Container/1", "wait 5", "tap Stage_Box/Together_Btn", "wait 30", "tap Start_Btn", "wait 300");
-
-				string screen = player.Play("tap btn_option", "wait 5", "drag Slider_BGM/Volume -50 0 5", "tap Resume_Btn", "wait 5", "show");
-				Assert.DoesNotContain("GameOptionPopup", screen);
-				Assert.Equal(0.5f, KSingleton<KSoundManager>.ins.GetVolume(KSound.SoundType.BGM), 3);
-
-				screen = player.Play("tap btn_option", "wait 5", "show");
-				Assert.Contains("GameOptionPopup/View/Anchor_Center/Resume_Btn (tap)", screen);
-				Assert.Equal(0.5f, GameObject.Find("GameOptionPopup").transform.Find("View/Anchor_Center/Slider_BGM/Volume").GetComponent<UISlider>().value, 3);
-			}
-		}
-		finally
-		{
-			host.Stop();
-		}
-	}
-
 	// Job 26: in the lobby the game session keeps alive every 25 seconds of play time; when the
 	// game server stops, the indicator shows while the client retries, and once the server is back
 	// TryReconnectReq binds the account again and the lobby returns.

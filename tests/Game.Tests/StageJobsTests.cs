@@ -1,0 +1,76 @@
+using System;
+using GameServer;
+using LANLETEC;
+using UnityEngine;
+using Xunit;
+
+// The parts of jobs 10 and 23 that happen in a story stage: the stage's missions, and the game
+// option popup.
+public class StageJobsTests
+{
+	// A new warrior in the lobby, given the stamina and the main pet a stage needs (on the server
+	// and in the client's copy), with its tutorial played to the stage select.
+	static void AtStageSelect(Action<Player, Account> play)
+	{
+		GameServerHost host = GameServerHost.Start();
+		try
+		{
+			using (Player player = new Player(host))
+			{
+				player.EnterLobby();
+				Account account = host.Users.Get(KGlobalData.Ins.MyUserData.AccountUID);
+				account.Wallet.ActivePoint = 30;
+				KGlobalData.Ins.MyUserData.MyWallet.ActivePoint = 30;
+				Shared.DbPetData pet = new Shared.DbPetData { CharUID = account.Selected.Info.CharUID, PetUID = host.Users.NewUID(), PetTID = 6001, Level = 1, EquipPos = 1 };
+				account.Pets.Add(pet);
+				KGlobalData.Ins.MyUserData.AddPet(pet.CopyData());
+				player.Play("tap Btn_Main", "wait 5", "tap Battle/btn_stage", "wait 60");
+				play(player, account);
+			}
+		}
+		finally
+		{
+			host.Stop();
+		}
+	}
+
+	// Job 10, missions: the first stage's popup lists its mission undone; the goblins killed in
+	// the stage meet it, the result's mission popup counts it, and its reward comes by mail.
+	[Fact]
+	public void StageMissionMetByItsKillsPaysByMail()
+	{
+		AtStageSelect((player, account) =>
+		{
+			string screen = player.Play("tap Book/Container/1", "wait 5", "show");
+			Assert.Contains("Mission/Table/UIMissionItem/Title/Mission_Goal \"Defeat a goblin (0/1)\"", screen);
+
+			screen = player.Play("tap Stage_Box/Together_Btn", "wait 30", "tap Start_Btn", "wait 300", "hold btn_Attack 240", "wait 240", "show");
+			Assert.Contains("StageMission_Popup/Camera/View/Anchor_Center/Mission1/Mission_Desc \"Defeat a goblin (1/1)\"", screen);
+
+			screen = player.Play("tap StageMission_Popup/Camera/View/Anchor_Center/Btn_OK", "wait 5", "tap Anchor_Right/Btn_Exit", "wait 90", "tap Anchor_Left/Back_Btn", "wait 30",
+				"tap btn_letter", "wait 10", "show");
+			Assert.Contains("Desc \"Defeat a goblin\"", screen);
+			Assert.Equal(1, account.Missions[1].MissionClearedList.Find((Mission) => Mission.MissionTID == 5001).Count);
+		});
+	}
+
+	// Job 23, in a stage: the music slider of the game option popup, dragged to half, is saved
+	// on the device, Resume closes the popup, and the popup opened again shows it.
+	[Fact]
+	public void GameOptionPopupKeepsAChangedVolume()
+	{
+		AtStageSelect((player, account) =>
+		{
+			PlayerPrefs.DeleteKey("K_SOUND_VOLUME_" + (int)KSound.SoundType.BGM);
+			player.Play("tap Book/Container/1", "wait 5", "tap Stage_Box/Together_Btn", "wait 30", "tap Start_Btn", "wait 300");
+
+			string screen = player.Play("tap btn_option", "wait 5", "drag Slider_BGM/Volume -50 0 5", "tap Resume_Btn", "wait 5", "show");
+			Assert.DoesNotContain("GameOptionPopup", screen);
+			Assert.Equal(0.5f, KSingleton<KSoundManager>.ins.GetVolume(KSound.SoundType.BGM), 3);
+
+			screen = player.Play("tap btn_option", "wait 5", "show");
+			Assert.Contains("GameOptionPopup/View/Anchor_Center/Resume_Btn (tap)", screen);
+			Assert.Equal(0.5f, GameObject.Find("GameOptionPopup").transform.Find("View/Anchor_Center/Slider_BGM/Volume").GetComponent<UISlider>().value, 3);
+		});
+	}
+}
