@@ -9,7 +9,7 @@ using Xunit;
 public class StageJobsTests
 {
 	// A new warrior in the lobby, given the stamina and the main pet a stage needs (on the server
-	// and in the client's copy), with its tutorial played to the stage select.
+	// and in the client's copy), with its tutorial played, back at the stage select.
 	static void AtStageSelect(Action<Player, Account> play)
 	{
 		GameServerHost host = GameServerHost.Start();
@@ -24,7 +24,7 @@ public class StageJobsTests
 				Shared.DbPetData pet = new Shared.DbPetData { CharUID = account.Selected.Info.CharUID, PetUID = host.Users.NewUID(), PetTID = 6001, Level = 1, EquipPos = 1 };
 				account.Pets.Add(pet);
 				KGlobalData.Ins.MyUserData.AddPet(pet.CopyData());
-				player.Play("tap Btn_Main", "wait 5", "tap Battle/btn_stage", "wait 60");
+				player.Play("tap Btn_Main", "wait 5", "tap Battle/btn_stage", "wait 60", "tap StageSelect/View/Anchor_Left/Back_Btn", "wait 30", "tap btn_stage", "wait 60");
 				play(player, account);
 			}
 		}
