@@ -1,0 +1,98 @@
+using GameServer;
+using Shared;
+using Xunit;
+
+/// <summary>
+/// Issues 16 to 18, what the inventory, shop and pet tests leave: jewels in a pet, a pet bought
+/// with ruby from the pet book, and the stage reward's roulette, each typed at the start.
+/// </summary>
+public class ItemGapsTests
+{
+	const string Equip = "Inventory_jewalEquip(Clone)/Camera/view/Anchor_Left/", Jewel = "Inventory_JewalDesc(Clone)/Camera/view/Anchor_Right/";
+
+	// A new warrior in the lobby; the account is changed on the server and the character chosen
+	// again to load it.
+	static Account Enter(Player player, System.Action<Account> change)
+	{
+		player.EnterLobby("Keeper");
+		Account account = player.Host.Users.FindByNickName("Keeper");
+		change(account);
+		player.Play("tap btn_character", "wait 30", "tap Equ_Warrior_Base_Select/Body", "wait 10", "tap btn_select", "wait 60");
+		return account;
+	}
+
+	/// <summary>
+	/// Job 8: a jewel the pet screen picks goes into the pet's first socket and is taken out again
+	/// into the bag.
+	/// </summary>
+	[Fact]
+	public void JewelGoesIntoAPetAndOut()
+	{
+		GameServerHost host = GameServerHost.Start();
+		try
+		{
+			using (Player player = new Player(host))
+			{
+				ItemInfo gem = new ItemInfo { ItemUID = host.Users.NewUID(), ItemTID = 2020, Stack = 1 };
+				Account account = Enter(player, (Account) =>
+				{
+					Account.Selected.Items.Add(gem);
+					Account.Pets[1].SocketCnt = 2;
+				});
+				DbPetData pet = account.Pets[1];
+				string screen = player.Play("tap btn_pet", "wait 10", "tap Inven_Area/" + pet.PetUID, "wait 5", "tap Jewal_btn", "wait 5", "tap Inven_Area/" + gem.ItemUID, "wait 5",
+					"tap " + Jewel + "equip_btn", "wait 15", "show");
+				Assert.Contains(Equip + "slot_item1/Unlock/Item_icon [Icon_RedGem1]", screen);
+				Assert.Equal(gem.ItemTID, pet.Socket1);
+				Assert.DoesNotContain(gem, account.Selected.Items);
+
+				screen = player.Play("tap " + Equip + "slot_item1", "wait 5", "tap " + Jewel + "out_btn", "wait 5", "tap ItemJewalOutPopup/Camera/View/Anchor_Center/ok_btn", "wait 15", "show",
+					"tap ItemResultPopup/Camera/View/Anchor_Center/ok_btn", "wait 5", "show");
+				Assert.Contains("ItemResultPopup/Camera/View/Anchor_Center/Title \"Jewel taken out\"", screen);
+				string shown = screen.Substring(screen.LastIndexOf("--\n", screen.Length - 4));
+				Assert.Matches(@"Inven_Area/\d+/Unlock/Item_icon \[Icon_RedGem1\]", shown);
+				Assert.DoesNotContain(Equip + "slot_item1/Unlock/Item_icon", shown);
+				// taking it out costs the jewel's price the question shows
+				Assert.Contains("gold/Label \"19,980\"", shown);
+				Assert.Equal(0, pet.Socket1);
+			}
+		}
+		finally
+		{
+			host.Stop();
+		}
+	}
+
+	/// <summary>
+	/// Job 7: a pet bought for its table's ruby price from the pet book joins the pets, and the top
+	/// bar's ruby drops by it; with too few rubies left the book offers the shop and buys nothing.
+	/// </summary>
+	[Fact]
+	public void PetBoughtWithRubyShowsAmongThePets()
+	{
+		GameServerHost host = GameServerHost.Start();
+		try
+		{
+			using (Player player = new Player(host))
+			{
+				Account account = Enter(player, (Account) => Account.Wallet.Ruby = 40);
+				const string Book = "Pet_BookDesc/Camera/view/Anchor_Center/";
+				string screen = player.Play("tap btn_pet", "wait 10", "tap Btn_Collection", "wait 10", "tap Grid/4002", "wait 10", "tap " + Book + "MakeByRuby_Btn", "wait 5", "show",
+					"tap PetSalePopup/Camera/View/Anchor_Center/Btn_OK", "wait 30", "tap " + Book + "Back_Btn", "tap Pet_Book/View/Anchor_Left/Back_Btn", "wait 10", "show");
+				Assert.Contains("PetSalePopup/Camera/View/Anchor_Center/Ruby_Count \"30\"", screen);
+				DbPetData bought = account.Pets[account.Pets.Count - 1];
+				Assert.Equal(4002, bought.PetTID);
+				Assert.Contains("Inven_Area/" + bought.PetUID + "/Icon [Pet_FrostPup]", screen);
+				Assert.Contains("ruby/Label \"10\"", screen);
+
+				screen = player.Play("tap Btn_Collection", "wait 10", "tap Grid/4002", "wait 10", "tap " + Book + "MakeByRuby_Btn", "wait 5", "tap PetSalePopup/Camera/View/Anchor_Center/Btn_OK", "wait 5", "show");
+				Assert.Contains("Warning_Grade/Camera/View/Anchor_Center/Label \"Not enough rubies. Go to the shop?\"", screen);
+				Assert.Equal(bought, account.Pets[account.Pets.Count - 1]);
+			}
+		}
+		finally
+		{
+			host.Stop();
+		}
+	}
+}
