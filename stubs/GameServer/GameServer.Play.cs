@@ -210,9 +210,17 @@ namespace GameServer
 				if (goodsType != (int)eStageShopGoodsType.Buff)
 				{
 					List<UpdateItemStack> updates = new List<UpdateItemStack>();
+					int equipPos = goodsType == (int)eStageShopGoodsType.PotionHealth ? (int)eEquipType.Potion_Health : (int)eEquipType.Potion_Mana;
+					ItemInfo worn = account.Selected.Items.Find((Item) => Item.EquipPos == equipPos && Item.ItemTID != goodsTID);
 					ItemInfo potion = AddItem(account, goodsTID, 1, updates);
-					potion.EquipPos = goodsType == (int)eStageShopGoodsType.PotionHealth ? (int)eEquipType.Potion_Health : (int)eEquipType.Potion_Mana;
+					potion.EquipPos = equipPos;
+					if (worn != null)
+					{
+						worn.EquipPos = 0;
+					}
 					m_proxy.UpdateItemRet(remote, Reliable, updates);
+					// the room waits for the potion's equip as well
+					m_proxy.EquipItemRet(remote, Reliable, Code(ErrorCode.Success), potion.ItemUID, worn != null ? worn.ItemUID : 0, (byte)equipPos);
 				}
 			}
 			m_proxy.BuyStageBuffShopGoodsRet(remote, Reliable, Code(result), goodsType, goodsTID);

@@ -95,4 +95,44 @@ public class ItemGapsTests
 			host.Stop();
 		}
 	}
+
+	/// <summary>
+	/// Jobs 16 and 17 on the way through a stage: a health potion bought in the room goes on the
+	/// stage's potion button, and ten reward points spin the reward's roulette to the prize the
+	/// server drew, shown in its result box.
+	/// </summary>
+	[Fact]
+	public void RoomPotionAndRewardRoulette()
+	{
+		GameServerHost host = GameServerHost.Start();
+		try
+		{
+			using (Player player = new Player(host))
+			{
+				player.EnterLobby();
+				Account account = host.Users.Get(KGlobalData.Ins.MyUserData.AccountUID);
+				account.Wallet.RewardPoint = 10;
+				KGlobalData.Ins.MyUserData.MyWallet.RewardPoint = 10;
+				account.Wallet.ActivePoint = 30;
+				KGlobalData.Ins.MyUserData.MyWallet.ActivePoint = 30;
+				DbPetData pet = new DbPetData { CharUID = account.Selected.Info.CharUID, PetUID = host.Users.NewUID(), PetTID = 6001, Level = 1, EquipPos = 1 };
+				account.Pets.Add(pet);
+				KGlobalData.Ins.MyUserData.AddPet(pet.CopyData());
+				player.Play("tap Btn_Main", "wait 5", "tap Battle/btn_stage", "wait 60", "tap StageSelect/View/Anchor_Left/Back_Btn", "wait 30");
+				string screen = player.Play("tap btn_stage", "wait 60", "tap Book/Container/1", "wait 5", "tap Stage_Box/Together_Btn", "wait 30", "tap Bottom/HP", "wait 5",
+					"tap OK_Btn", "wait 15", "show", "tap Start_Btn", "wait 300", "show");
+				Assert.Contains("gold/Label \"19,970\"", screen);
+				Assert.Contains("itemSlot_background/btn_hp/Label \"1\"", screen);
+
+				screen = player.Play("hold btn_Attack 240", "wait 240", "tap Roulette_Func/Btn_Try", "wait 200", "show");
+				// the first page's roulette holds the potion box alone
+				Assert.Contains("ItemResultPopup/Camera/View/Anchor_Center/ItemName \"Health potion\"", screen);
+				Assert.Equal(1, account.Wallet.RewardPoint);
+			}
+		}
+		finally
+		{
+			host.Stop();
+		}
+	}
 }
