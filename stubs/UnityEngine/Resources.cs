@@ -70,7 +70,8 @@ namespace UnityEngine
 		}
 		// a view file holds one line an object: its path below the root ("." for the root; in double quotes when it
 		// has spaces), then the names of its components, split by spaces; NAME=VALUE after a component (or Transform) sets that member
-		// of it, a vector as X,Y,Z, an object or component as its path below the root (an object named on an earlier line)
+		// of it, a vector as X,Y,Z, an object or component as the path below the root ("." for the root) of an object made on an
+		// earlier line
 		static void BuildView(Transform root, string file)
 		{
 			foreach (string line in File.ReadAllLines(file))
@@ -104,15 +105,19 @@ namespace UnityEngine
 			string[] xyz = value.Split(',');
 			return new Vector3(float.Parse(xyz[0], CultureInfo.InvariantCulture), float.Parse(xyz[1], CultureInfo.InvariantCulture), float.Parse(xyz[2], CultureInfo.InvariantCulture));
 		}
+		static Transform Referred(Transform root, string path)
+		{
+			return path == "." ? root : root.Find(path);
+		}
 		static void SetMember(Transform root, Component c, string name, string value, string file)
 		{
 			PropertyInfo p = c.GetType().GetProperty(name, BindingFlags.Instance | BindingFlags.Public);
 			FieldInfo f = p == null ? c.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public) : null;
 			Type type = p != null ? p.PropertyType : f != null ? f.FieldType : null;
 			if (type == null) { Debug.LogError(file + ": no member " + name + " of " + c.GetType().Name); return; }
-			Transform referred = type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type) ? (value == "." ? root : root.Find(value)) : null;
-			object v = type == typeof(GameObject) ? referred.gameObject : referred != null ? referred.GetComponent(type)
-				: type.IsEnum ? Enum.Parse(type, value) : type == typeof(Vector3) ? Vector(value) : Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
+			object v = type.IsEnum ? Enum.Parse(type, value) : type == typeof(Vector3) ? Vector(value)
+				: type == typeof(GameObject) ? Referred(root, value).gameObject
+				: typeof(Component).IsAssignableFrom(type) ? Referred(root, value).GetComponent(type) : Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
 			if (p != null) p.SetValue(c, v);
 			else f.SetValue(c, v);
 		}

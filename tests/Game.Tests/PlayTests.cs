@@ -15,11 +15,11 @@ using Xunit;
 public class PlayTests
 {
 	/// <summary>
-	/// A new guest typed into the lobby as a warrior, given the stamina and a main pet that play
-	/// needs, on the server and in the client's copy of its data, and taken through its tutorial,
-	/// which holds the controls until it ends, back to the lobby.
+	/// A new guest typed into the lobby as a warrior, with the full stamina bar and the main pet
+	/// a new account starts with, and taken through its tutorial, which holds the controls until
+	/// it ends, back to the lobby. A stamina given is set on the server and in the client's copy.
 	/// </summary>
-	static void Play(Action<Player, Account> play, short stamina = 30)
+	static void Play(Action<Player, Account> play, short stamina = -1)
 	{
 		GameServerHost host = GameServerHost.Start();
 		try
@@ -28,11 +28,11 @@ public class PlayTests
 			{
 				player.EnterLobby();
 				Account account = host.Users.Get(KGlobalData.Ins.MyUserData.AccountUID);
-				account.Wallet.ActivePoint = stamina;
-				KGlobalData.Ins.MyUserData.MyWallet.ActivePoint = stamina;
-				DbPetData pet = new DbPetData { CharUID = account.Selected.Info.CharUID, PetUID = host.Users.NewUID(), PetTID = 6001, Level = 1, EquipPos = 1 };
-				account.Pets.Add(pet);
-				KGlobalData.Ins.MyUserData.AddPet(pet.CopyData());
+				if (stamina >= 0)
+				{
+					account.Wallet.ActivePoint = stamina;
+					KGlobalData.Ins.MyUserData.MyWallet.ActivePoint = stamina;
+				}
 				player.Play("tap Btn_Main", "wait 5", "tap Battle/btn_stage", "wait 60", "tap StageSelect/View/Anchor_Left/Back_Btn", "wait 30");
 				play(player, account);
 			}
@@ -56,6 +56,7 @@ public class PlayTests
 			string screen = player.Play("tap btn_stage", "wait 60", "tap Book/Container/1", "wait 5", "show", "tap Stage_Box/Together_Btn", "wait 30", "tap Start_Btn", "wait 300");
 			Assert.Contains("Stage_Box/Stage_Name \"Forest Road\"", screen);
 			Assert.Contains("ActivityPoint/ActivityPoint \"x5\"", screen);
+			Assert.Contains("Staminn/Label \"30/30\"", screen);
 			Assert.Equal(25, account.Wallet.ActivePoint);
 
 			Transform warrior = KSingleton<KPlayerManager>.ins.GetMyCharacter().transform;
@@ -101,18 +102,20 @@ public class PlayTests
 
 	/// <summary>
 	/// Job 16: the first floor of the tower is started from its screen for the floor's stamina,
-	/// its goblin is killed, and the result shows the floor and the class's reward row.
+	/// its goblin is killed, and the result shows the floor and the class's reward row, whose
+	/// draw the roulette spins to its prize.
 	/// </summary>
 	[Fact]
 	public void InfinityTowerFloorPlaysToItsReward()
 	{
 		Play((player, account) =>
 		{
-			string screen = player.Play("tap btn_infinity", "wait 30", "show", "tap Anchor_Left/Normal1", "tap Start_Btn", "wait 300", "hold btn_Attack 200", "wait 250", "show");
+			string screen = player.Play("tap btn_infinity", "wait 30", "show", "tap Anchor_Left/Normal1", "tap Start_Btn", "wait 300", "hold btn_Attack 200", "wait 500", "show");
 			Assert.Contains("Anchor_Left/Normal1/Cost \"x3\"", screen);
 			Assert.Contains("GameInfinityTower/Anchor_Right/ClearStage \"1F\"", screen);
 			Assert.Contains("GameInfinityTower/Anchor_Right/RewardGold \"200\"", screen);
 			Assert.Contains("GameInfinityTower/Anchor_Right/RewardExp \"50\"", screen);
+			Assert.Contains("ItemResultPopup/Camera/View/Anchor_Center/Title \"You won a prize!\"", screen);
 			Assert.Equal(1, account.Tower.ClearStageTowers[(int)eTowerType.Normal_Tower]);
 			Assert.Equal(27, account.Wallet.ActivePoint);
 		});
