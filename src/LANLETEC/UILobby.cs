@@ -63,6 +63,7 @@ namespace LANLETEC
             SetChildButtonMessage("Camera/view/Anchor_TopRight/btn_guild", "ClickGuild", string.Empty, UIPlaySound.Trigger.OnClick);
             SetChildButtonMessage("Camera/BattleView/Anchor_BottomRight/Battle/btn_infinity", "ClickInfinity", string.Empty, UIPlaySound.Trigger.OnClick);
             SetChildButtonMessage("Camera/BattleView/Anchor_BottomRight/Battle/btn_raid", "ClickRaid", string.Empty, UIPlaySound.Trigger.OnClick);
+            SetChildButtonMessage("Camera/BattleView/Anchor_BottomRight/Battle/btn_petpvp", "ClickPetPVP", string.Empty, UIPlaySound.Trigger.OnClick);
             
             SetChildButtonMessage("Camera/view/Anchor_TopLeft/btn_roulette", "ClickRoulette");
             SetChildButtonMessage("Camera/view/Anchor_TopLeft/Container/btn_ComboDown", "ClickCharInfo", string.Empty, UIPlaySound.Trigger.OnClick);

@@ -10,7 +10,7 @@ namespace GameServer
 	/// A story-book, raid or PvP room. Its number is the HostID of its P2P group, which the client
 	/// also uses as the room ID.
 	/// </summary>
-	public class BattleRoom
+	public partial class BattleRoom
 	{
 		public const int MaxStoryMembers = 3;
 
@@ -30,7 +30,7 @@ namespace GameServer
 		}
 	}
 
-	public class BattleServer
+	public partial class BattleServer
 	{
 		static readonly RmiContext Reliable = RmiContext.ReliableSend;
 
@@ -114,22 +114,6 @@ namespace GameServer
 			}
 		}
 
-		// A party room of that book with a free place, for a quick join.
-		public BattleRoom FindOpenRoom(byte roomType, int bookTID)
-		{
-			lock (m_rooms)
-			{
-				foreach (BattleRoom room in m_rooms.Values)
-				{
-					if (room.IsParty && !room.Started && room.RoomType == roomType && room.BookTID == bookTID && room.Members.Count < BattleRoom.MaxStoryMembers)
-					{
-						return room;
-					}
-				}
-				return null;
-			}
-		}
-
 		HostID[] Hosts(BattleRoom room)
 		{
 			List<HostID> hosts = new List<HostID>();
@@ -177,23 +161,6 @@ namespace GameServer
 			return info;
 		}
 
-		static RoomSlotList Slots(BattleRoom room)
-		{
-			RoomSlotList slots = new RoomSlotList();
-			for (int i = 0; i < slots.RoomSlotArray.Length; i++)
-			{
-				RoomSlot slot = new RoomSlot();
-				slot.SlotNumber = (byte)i;
-				if (i < room.Members.Count)
-				{
-					slot.CharUID = room.Members[i].Selected.Info.CharUID;
-					slot.SlotState = 1;
-				}
-				slots.RoomSlotArray[i] = slot;
-			}
-			return slots;
-		}
-
 		// The members as the room screens and the game scene show them: characters, worn pets
 		// and skills.
 		void SendRoomInfo(BattleRoom room)
@@ -212,7 +179,7 @@ namespace GameServer
 			{
 				Account member = room.Members[i];
 				DisplayCharInfo display = GameServer.Display(member, member.Selected);
-				display.PvPSlot = i;
+				display.PvPSlot = i + 1;
 				display.PvPTeam = room.PvPType > 0 ? (int)(i % 2 == 0 ? ePvPTeam.TeamBlue : ePvPTeam.TeamRed) : (int)ePvPTeam.None;
 				displays.Add(display);
 				pets.AddRange(member.Pets.FindAll((Pet) => Pet.EquipPos != 0));
@@ -227,65 +194,6 @@ namespace GameServer
 			}
 		}
 
-		// Puts the account in the room it was sent to and its P2P group.
-		ErrorCode Enter(Account account, BattleRoom room)
-		{
-			if (room == null || account.Selected == null)
-			{
-				return ErrorCode.NotExistsRoom;
-			}
-			if (!room.Members.Contains(account))
-			{
-				if (room.Members.Count >= BattleRoom.MaxStoryMembers || room.Started)
-				{
-					return ErrorCode.RoomIsAlreadyFull;
-				}
-				room.Members.Add(account);
-			}
-			account.Room = room;
-			account.PendingRoom = null;
-			Server.JoinP2PGroup(account.BattleHostID, room.Group, new ByteArray());
-			return ErrorCode.Success;
-		}
-
-		/// <summary>
-		/// Takes the account out of its room; the others hear of it, and a room left empty is
-		/// closed.
-		/// </summary>
-		void Leave(Account account, bool gameOver)
-		{
-			BattleRoom room = account.Room;
-			if (room == null)
-			{
-				return;
-			}
-			account.Room = null;
-			room.Members.Remove(account);
-			room.Loaded.Remove(account);
-			Server.LeaveP2PGroup(account.BattleHostID, room.Group);
-			if (room.Members.Count == 0)
-			{
-				Server.DestroyP2PGroup(room.Group);
-				lock (m_rooms)
-				{
-					m_rooms.Remove(room.RoomID);
-				}
-				return;
-			}
-			if (room.Captain == account)
-			{
-				room.Captain = room.Members[0];
-			}
-			int charUID = account.Selected != null ? account.Selected.Info.CharUID : 0;
-			if (room.PvPType > 0)
-			{
-				m_proxy.NotifyMemberLeaveRet(Hosts(room), Reliable, room.Captain.Selected.Info.CharUID, charUID, gameOver);
-			}
-			else
-			{
-				m_proxy.LeaveStoryBookNotify(Hosts(room), Reliable, charUID);
-			}
-		}
 #endregion
 
 #region # Story book and raid
@@ -308,6 +216,10 @@ namespace GameServer
 			if (result == (int)ErrorCode.Success)
 			{
 				SendRoomInfo(room);
+			}
+			if (go && account != null)
+			{
+				m_host.Game.JoinRoomResult(account, (ErrorCode)result);
 			}
 			return true;
 		}
@@ -459,147 +371,6 @@ namespace GameServer
 			return true;
 		}
 
-		bool OpenMyRoomSlotQuickJoinReq(HostID remote, RmiContext rmiContext, int roomID, byte slotNumber, byte isOpen)
-		{
-			BattleRoom room = RoomOf(remote);
-			ErrorCode result = room == null || room.RoomID != roomID ? ErrorCode.NotExistsRoom
-				: slotNumber >= BattleRoom.MaxStoryMembers ? ErrorCode.NotExistSlot : ErrorCode.Success;
-			m_proxy.OpenMyRoomSlotQuickJoinRet(remote, Reliable, (int)result, slotNumber);
-			if (result == ErrorCode.Success)
-			{
-				RoomSlotList slots = Slots(room);
-				slots.RoomSlotArray[slotNumber].IsQuickJoin = isOpen != 0;
-				m_proxy.ChangeRoomSlotStateNotify(Hosts(room), Reliable, roomID, slots);
-			}
-			return true;
-		}
-
-		// The invitation itself goes through the game server; this answers the free slot.
-		bool InviteRoomFriendOrGuildReq(HostID remote, RmiContext rmiContext, int roomID)
-		{
-			BattleRoom room = RoomOf(remote);
-			ErrorCode result = room == null || room.RoomID != roomID ? ErrorCode.NotExistsRoom
-				: room.Members.Count >= BattleRoom.MaxStoryMembers ? ErrorCode.RoomIsAlreadyFull : ErrorCode.Success;
-			m_proxy.InviteRoomFriendOrGuildRet(remote, Reliable, (int)result, (byte)(room != null ? room.Members.Count : 0));
-			return true;
-		}
-#endregion
-
-#region # PvP
-		/// <summary>
-		/// Players wait until enough for two teams of the PvP type's size have asked; then they
-		/// share a room and each gets the others' data.
-		/// </summary>
-		bool StartMatchingReq(HostID remote, RmiContext rmiContext, int charUID)
-		{
-			Account account = Join(remote, charUID);
-			if (account == null || account.PvPType == 0)
-			{
-				m_proxy.StartMatchingRet(remote, Reliable, (int)(account == null ? ErrorCode.NotExistsCharInDB : ErrorCode.IncorrectPvPType));
-				return true;
-			}
-			m_proxy.StartMatchingRet(remote, Reliable, (int)ErrorCode.Success);
-			if (!m_matching.Contains(account))
-			{
-				m_matching.Add(account);
-			}
-
-			List<Account> players = m_matching.FindAll((Other) => Other.PvPType == account.PvPType);
-			if (players.Count < account.PvPType * 2)
-			{
-				return true;
-			}
-
-			players = players.GetRange(0, account.PvPType * 2);
-			BattleRoom room = new BattleRoom();
-			room.Group = Server.CreateP2PGroup(new HostID[0], new ByteArray());
-			room.PvPType = account.PvPType;
-			room.Captain = players[0];
-			room.Started = true;
-			lock (m_rooms)
-			{
-				m_rooms.Add(room.RoomID, room);
-			}
-			foreach (Account player in players)
-			{
-				m_matching.Remove(player);
-				room.Members.Add(player);
-				player.Room = room;
-				Server.JoinP2PGroup(player.BattleHostID, room.Group, new ByteArray());
-			}
-
-			List<DisplayCharInfo> displays = new List<DisplayCharInfo>();
-			List<DbPetData> pets = new List<DbPetData>();
-			List<PassiveSkillInfo> passives = new List<PassiveSkillInfo>();
-			List<int> peers = new List<int>();
-			List<CharacterData> records = new List<CharacterData>();
-			Collect(room, displays, pets, passives, new List<ActiveSkillInfo>());
-			foreach (Account player in players)
-			{
-				peers.Add(player.Selected.Info.CharUID);
-				records.Add(player.ToCharacterData());
-			}
-			m_proxy.NotifyBattleMemberInfoRet(Hosts(room), Reliable, room.Captain.Selected.Info.CharUID, displays, pets, peers, records, passives);
-			return true;
-		}
-
-		// PvP's LoadingDoneReq: the battle starts once every player is ready.
-		bool ReadyDoneReq(HostID remote, RmiContext rmiContext)
-		{
-			Account account = Member(remote);
-			m_proxy.ReadyDoneRet(remote, Reliable);
-			if (account != null && account.Room != null && AllLoaded(account))
-			{
-				m_proxy.NotifyStartBattleRet(Hosts(account.Room), Reliable);
-			}
-			return true;
-		}
-
-		/// <summary>
-		/// When a whole team is down, the other team wins: the battle is over for all and each
-		/// player's record counts the result.
-		/// </summary>
-		bool KillOtherPlayerReq(HostID remote, RmiContext rmiContext, int dieCharUID)
-		{
-			BattleRoom room = RoomOf(remote);
-			if (room == null || room.PvPType == 0 || !room.Started)
-			{
-				return true;
-			}
-			int dead = room.Members.FindIndex((Member) => Member.Selected.Info.CharUID == dieCharUID);
-			if (dead < 0)
-			{
-				return true;
-			}
-			room.Members[dead].PvPDown = true;
-			int team = dead % 2;
-			for (int i = team; i < room.Members.Count; i += 2)
-			{
-				if (!room.Members[i].PvPDown)
-				{
-					return true;
-				}
-			}
-
-			room.Started = false;
-			m_proxy.NotifyBattleOverRet(Hosts(room), Reliable);
-			for (int i = 0; i < room.Members.Count; i++)
-			{
-				Account player = room.Members[i];
-				player.PvPDown = false;
-				if (i % 2 == team)
-				{
-					player.PvPLose++;
-				}
-				else
-				{
-					player.PvPWin++;
-				}
-				int count = player.PvPWin + player.PvPLose;
-				m_proxy.UpdatePvPResultRet(player.BattleHostID, Reliable, 0, 0, player.PvPWin, player.PvPLose, 0, 0, count > 0 ? (double)player.PvPWin / count : 0.0, count);
-			}
-			return true;
-		}
 #endregion
 	}
 }

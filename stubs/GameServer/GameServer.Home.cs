@@ -54,9 +54,6 @@ namespace GameServer
 			m_stub.DeleteFriendReq = DeleteFriendReq;
 			m_stub.SendFriendShipPointReq = SendFriendShipPointReq;
 
-			m_stub.GetPvPRankingReq = GetPvPRankingReq;
-			m_stub.GetPvPRewardReq = GetPvPRewardReq;
-
 			m_stub.GetGoogleIABDevPayloadReq = GetGoogleIABDevPayloadReq;
 			m_stub.GoogleIABPurchaseReq = GoogleIABPurchaseReq;
 			m_stub.IOSIABPurchaseReq = IOSIABPurchaseReq;
@@ -73,6 +70,7 @@ namespace GameServer
 
 			RegisterGuild();
 			RegisterPlay();
+			RegisterRooms();
 			RegisterTableRequests();
 		}
 
@@ -780,36 +778,6 @@ namespace GameServer
 			Account account = Session(remote);
 			bool friend = account != null && account.Friends.Contains(accountUID);
 			m_proxy.SendFriendShipPointRet(remote, Reliable, Code(friend ? ErrorCode.Success : ErrorCode.MongoDBNotFriend), accountUID);
-			return true;
-		}
-#endregion
-
-#region # PvP ranking
-		bool GetPvPRankingReq(HostID remote, RmiContext rmiContext)
-		{
-			Account account = Session(remote);
-			List<CharacterData> top = new List<CharacterData>();
-			foreach (Account other in m_host.Users.FindAll((Other) => Other.Characters.Count > 0))
-			{
-				if (top.Count < 50)
-				{
-					CharacterData data = other.ToCharacterData();
-					data.Ranking = top.Count + 1;
-					top.Add(data);
-				}
-			}
-			m_proxy.GetPvPRankingRet(remote, Reliable, top);
-			if (account != null)
-			{
-				CharacterData mine = top.Find((Data) => Data.AccountUID == account.AccountUID) ?? account.ToCharacterData();
-				m_proxy.GetMyPvPRankingRet(remote, Reliable, mine);
-			}
-			return true;
-		}
-
-		bool GetPvPRewardReq(HostID remote, RmiContext rmiContext)
-		{
-			m_proxy.GetPvPRewardRet(remote, Reliable, Code(ErrorCode.EmptyPvPReward), 0, 0, 0, 0, DateTime.UtcNow.Ticks);
 			return true;
 		}
 #endregion

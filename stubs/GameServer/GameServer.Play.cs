@@ -118,14 +118,15 @@ namespace GameServer
 			{
 				return true;
 			}
-			if (reply == 0 && room != null)
+			ErrorCode result = m_host.Battle.AnswerInvitation(account, room, reply == 0);
+			if (reply == 0 && result == ErrorCode.Success)
 			{
 				account.PendingRoom = room;
 				m_proxy.ReadyStoryBookServerNotify(remote, Reliable, Code(ErrorCode.Success), room.RoomID, room.RoomType);
 			}
 			else if (reply == 0)
 			{
-				m_proxy.JoinRoomResultNotify(remote, Reliable, Code(ErrorCode.NotExistsRoom));
+				m_proxy.JoinRoomResultNotify(remote, Reliable, Code(result));
 			}
 			if (inviter.IsOnline)
 			{
@@ -148,12 +149,15 @@ namespace GameServer
 #endregion
 
 #region # PvP
-		// The PvP type is the team size; matching itself is the battle server's.
+		// The PvP type is the team size, a mode of the PvP table, which costs its medals; matching
+		// itself is the battle server's.
 		bool StartPvPReq(HostID remote, RmiContext rmiContext, byte pvpType)
 		{
 			Account account = Session(remote);
+			RecPVPTable table = SingletonSD<PVPTable, int, RecPVPTable>.Ins.GetRecord((int)Net.ePVPType.Money, pvpType);
 			ErrorCode result = account == null || account.Selected == null ? ErrorCode.InvalidAccountUID
-				: pvpType < 1 || pvpType > BattleRoom.MaxStoryMembers ? ErrorCode.IncorrectPvPType : ErrorCode.Success;
+				: table == null ? ErrorCode.IncorrectPvPType
+				: !SpendMedals(account, table.NeedMedal) ? ErrorCode.NotEnoughMedal : ErrorCode.Success;
 			if (result == ErrorCode.Success)
 			{
 				account.PvPType = pvpType;

@@ -329,6 +329,7 @@ namespace GameServer
 			m_proxy.SelectedCharDataRet(remote, Reliable, character.Info);
 			m_proxy.InvenDataRet(remote, Reliable, character.Items);
 			m_proxy.CostumeDataRet(remote, Reliable, character.Costumes);
+			RefillMedals(account);
 			m_proxy.WalletDataRet(remote, Reliable, account.Wallet);
 			m_proxy.SkillDataRet(remote, Reliable, character.Skills);
 			m_proxy.PetDataRet(remote, Reliable, account.Pets);

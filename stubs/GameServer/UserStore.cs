@@ -43,6 +43,9 @@ namespace GameServer
 		public bool PvPDown;
 		public int PvPWin;
 		public int PvPLose;
+		public int PvPPoint;
+		public int PvPStraightWin;
+		public int PvPRewardSeason;        // the PvP week after the one whose rewards were taken last
 		public int PetPvPAlive;            // pets still up in a pet PvP match: this account's
 		public int PetPvPTargetAlive;      // and the opponent deck's
 		public int PetPvPStraightWin;
