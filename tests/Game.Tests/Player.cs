@@ -77,6 +77,9 @@ public sealed class Player : IDisposable
 	{
 		if (Net.ServerSessionTemplate<Net.FrontServerSession>.ExistInstance())
 			Net.ServerSessionTemplate<Net.FrontServerSession>.Ins.Disconnect();
+		// a battle session open still would take the next test's battle server for this one
+		if (Net.ServerSessionTemplate<Net.BattleServerSession>.ExistInstance())
+			Net.ServerSessionTemplate<Net.BattleServerSession>.Ins.Disconnect();
 		UnityPlayer.Reset();
 		try { Directory.Delete(DataFolder, true); } catch (IOException) { }
 	}

@@ -115,7 +115,7 @@ public class RoomTests
 		Stopwatch clock = Stopwatch.StartNew();
 		while (!done() && clock.Elapsed.TotalSeconds < 30)
 			screen += player.Play("wait 3");
-		Assert.True(done(), "stuck after " + string.Join(", ", lines) + ":\n" + screen);
+		Assert.True(done(), "stuck after " + string.Join(", ", lines) + ":\n" + screen + player.Play("show"));
 		return screen;
 	}
 
@@ -164,8 +164,29 @@ public class RoomTests
 			screen = other.PlayUntil("Slot2/Profile/Text", "tap Container/9001", "wait 5", "tap QuickStart_Btn");
 			Assert.Contains("Slot/Slot1/Profile/Text \"Lv.1 Alpha\"", screen);
 			Assert.Contains("Slot/Slot2/Profile/Text \"Lv.1 Bravo\"", screen);
+			Assert.DoesNotContain("Start_Btn", screen);
 			screen = player.Play("wait 5", "show");
 			Assert.Contains("Slot/Slot2/Profile/Text \"Lv.1 Bravo\"", screen);
+		});
+	}
+
+	// A room whose captain opened no slot takes no quick join: the popup makes the player a
+	// room of its own instead, with the player as its captain.
+	[Fact]
+	public void QuickJoinWithNoOpenSlotMakesARoomOfOnesOwn()
+	{
+		WithTwoPlayers("Alpha", "Bravo", (host, player, other) =>
+		{
+			PlayUntil(player, () => At(HOMESTATE.STATE_RAID_STAGESELECT), "tap btn_raid");
+			PlayUntil(player, () => At(HOMESTATE.STATE_RAID_ROOM), "tap Container/9001", "wait 5", "tap GoReady_Btn");
+
+			other.PlayUntil("Container/9001", "tap btn_raid");
+			string screen = other.PlayUntil("Slot1/Profile/Text", "tap Container/9001", "wait 5", "tap QuickStart_Btn");
+			Assert.Contains("Slot/Slot1/Profile/Text \"Lv.1 Bravo\"", screen);
+			Assert.Contains("Slot/Slot1/Profile/Leader", screen);
+			Assert.Contains("Anchor_Right/Start_Btn", screen);
+			Assert.Equal(2, host.Users.FindAll((Account) => Account.Room != null && Account.Room.Captain == Account).Count);
+			Assert.DoesNotContain("Slot2/Profile", player.Play("wait 5", "show"));
 		});
 	}
 }
