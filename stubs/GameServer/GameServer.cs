@@ -42,7 +42,7 @@ namespace GameServer
 				}
 			};
 
-			m_stub.NotifyKeepAlive = (HostID remote, RmiContext rmiContext) => true;
+			m_stub.NotifyKeepAlive = NotifyKeepAlive;
 			m_stub.CheckSameEmailReq = CheckSameEmailReq;
 			m_stub.CheckSameNickNameReq = CheckSameNickNameReq;
 			m_stub.CreateAccountIdReq = CreateAccountIdReq;
@@ -284,6 +284,7 @@ namespace GameServer
 			character.Info.Class = jobClass;
 			character.Info.CharUID = m_host.Users.NewUID();
 			character.Info.Level = 1;
+			GiveNewCharacterItems(character, m_host.Users);
 			account.Characters.Add(character);
 
 			m_proxy.CreateCharacterRet(remote, Reliable, Code(ErrorCode.Success));
