@@ -347,7 +347,7 @@ namespace GameServer
 			Account account = Session(remote);
 			ErrorCode result = account == null ? ErrorCode.InvalidAccountUID
 				: deckNo < 1 || deckNo > account.PetDecks.Length ? ErrorCode.IsWrongRequest
-				: !petUIDList.TrueForAll((PetUID) => account.Pets.Exists((Pet) => Pet.PetUID == PetUID)) ? ErrorCode.NotExistsPet : ErrorCode.Success;
+				: !petUIDList.TrueForAll((PetUID) => PetUID == 0 || account.Pets.Exists((Pet) => Pet.PetUID == PetUID)) ? ErrorCode.NotExistsPet : ErrorCode.Success;
 			if (result == ErrorCode.Success)
 			{
 				account.SelectedDeckNo = deckNo;
@@ -365,6 +365,11 @@ namespace GameServer
 			info.Level = data.Level;
 			info.Nickname = account.NickName;
 			info.Ranking = ranking;
+			info.TotalPoint = account.PetPvPPoint;
+			info.Win = (short)account.PetPvPWin;
+			info.Lose = (short)account.PetPvPLose;
+			info.StraightWin = (byte)account.PetPvPStraightWin;
+			info.ParticipatingCnt = (short)(account.PetPvPWin + account.PetPvPLose);
 			info.DisplayPetList = new List<DisplayPetInfo>();
 			foreach (int petUID in account.PetDecks[account.SelectedDeckNo - 1])
 			{
@@ -380,12 +385,14 @@ namespace GameServer
 			return info;
 		}
 
+		// The most points first, ranked from 0 as the client counts.
 		List<PetPvPRanking> PetRankings(List<Account> accounts)
 		{
 			List<PetPvPRanking> list = new List<PetPvPRanking>();
+			accounts.Sort((A, B) => B.PetPvPPoint != A.PetPvPPoint ? B.PetPvPPoint.CompareTo(A.PetPvPPoint) : A.AccountUID.CompareTo(B.AccountUID));
 			for (int i = 0; i < accounts.Count && i < 50; i++)
 			{
-				list.Add(PetRanking(accounts[i], i + 1));
+				list.Add(PetRanking(accounts[i], i));
 			}
 			return list;
 		}
@@ -400,7 +407,7 @@ namespace GameServer
 
 		bool GetPetPvPFiftyRankingReq(HostID remote, RmiContext rmiContext)
 		{
-			m_proxy.GetPetPvPFiftyRankingRet(remote, Reliable, PetRankings(m_host.Users.FindAll((Other) => Other.Characters.Count > 0)));
+			m_proxy.GetPetPvPFiftyRankingRet(remote, Reliable, PetRankings(m_host.Users.FindAll((Other) => Other.PetPvPWin + Other.PetPvPLose > 0)));
 			return true;
 		}
 #endregion

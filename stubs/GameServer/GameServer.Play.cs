@@ -214,22 +214,34 @@ namespace GameServer
 		const int PetPvPWin = 2;
 		const int PetPvPLose = 1;
 
+		// The deck's pets in the order of its slots, which the client's spawn points and slots follow.
 		List<DbPetData> Deck(Account account)
 		{
-			List<int> deck = account.PetDecks[account.SelectedDeckNo - 1];
-			return account.Pets.FindAll((Pet) => deck.Contains(Pet.PetUID));
+			List<DbPetData> pets = new List<DbPetData>();
+			foreach (int petUID in account.PetDecks[account.SelectedDeckNo - 1])
+			{
+				DbPetData pet = account.Pets.Find((Pet) => Pet.PetUID == petUID);
+				if (pet != null)
+				{
+					pets.Add(pet);
+				}
+			}
+			return pets;
 		}
 
 		/// <summary>
-		/// The player's deck meets the selected deck of another player, played by the client.
+		/// The player's deck meets the selected deck of another player, played by the client; a
+		/// match costs the pet PvP mode's medals.
 		/// </summary>
 		bool StartPetPvPMatchingReq(HostID remote, RmiContext rmiContext)
 		{
 			Account account = Session(remote);
 			Account target = account != null ? m_host.Users.Find((Other) => Other != account && Deck(Other).Count > 0) : null;
+			RecPVPTable table = SingletonSD<PVPTable, int, RecPVPTable>.Ins.GetTypeRecord((int)PVPTYPE.PETPVP);
 			ErrorCode result = account == null ? ErrorCode.InvalidAccountUID
 				: Deck(account).Count == 0 ? ErrorCode.NotExistsPet
-				: target == null ? ErrorCode.NotExistsUser : ErrorCode.Success;
+				: target == null ? ErrorCode.NotExistsUser
+				: !SpendMedals(account, table != null ? table.NeedMedal : 0) ? ErrorCode.NotEnoughMedal : ErrorCode.Success;
 			if (result != ErrorCode.Success)
 			{
 				m_proxy.StartPetPvPMatchingRet(remote, Reliable, Code(result), new PetPvPRanking(), new List<DbPetData>(), new PetPvPRanking(), new List<DbPetData>());
@@ -237,7 +249,7 @@ namespace GameServer
 			}
 			account.PetPvPAlive = Deck(account).Count;
 			account.PetPvPTargetAlive = Deck(target).Count;
-			m_proxy.StartPetPvPMatchingRet(remote, Reliable, Code(ErrorCode.Success), PetRanking(account, 0), Deck(account), PetRanking(target, 0), Deck(target));
+			m_proxy.StartPetPvPMatchingRet(remote, Reliable, Code(ErrorCode.Success), PetRanking(account, PetPvPRank(account)), Deck(account), PetRanking(target, PetPvPRank(target)), Deck(target));
 			return true;
 		}
 
@@ -285,12 +297,24 @@ namespace GameServer
 			return true;
 		}
 
+		// The record gains the pet PvP mode's win or lose points.
 		void PetPvPResult(HostID remote, Account account, bool win)
 		{
+			RecPVPTable table = SingletonSD<PVPTable, int, RecPVPTable>.Ins.GetTypeRecord((int)PVPTYPE.PETPVP);
+			int gain = Math.Max(table == null ? 0 : win ? table.WinPoint : table.LosePoint, -account.PetPvPPoint);
+			account.PetPvPPoint += gain;
 			account.PetPvPAlive = 0;
 			account.PetPvPTargetAlive = 0;
 			account.PetPvPStraightWin = win ? account.PetPvPStraightWin + 1 : 0;
-			m_proxy.NotifyGameResultRet(remote, Reliable, account.PetPvPStraightWin, 0, account.PetPvPPoint, win ? PetPvPWin : PetPvPLose);
+			if (win)
+			{
+				account.PetPvPWin++;
+			}
+			else
+			{
+				account.PetPvPLose++;
+			}
+			m_proxy.NotifyGameResultRet(remote, Reliable, account.PetPvPStraightWin, gain, account.PetPvPPoint, win ? PetPvPWin : PetPvPLose);
 		}
 #endregion
 

@@ -162,6 +162,18 @@ namespace GameServer
 			return true;
 		}
 
+		// The account's place among the pet PvP players, the most points first, counted from 0;
+		// -1 when it has not played.
+		int PetPvPRank(Account account)
+		{
+			if (account.PetPvPWin + account.PetPvPLose == 0)
+			{
+				return -1;
+			}
+			List<Account> ranked = m_host.Users.FindAll((Other) => Other.PetPvPWin + Other.PetPvPLose > 0);
+			return ranked.FindAll((Other) => Other.PetPvPPoint > account.PetPvPPoint || (Other.PetPvPPoint == account.PetPvPPoint && Other.AccountUID < account.AccountUID)).Count;
+		}
+
 		// A currency item of the reward tables goes into the wallet, its Count at a time.
 		void PayItem(Account account, int itemTID)
 		{

@@ -50,6 +50,8 @@ namespace GameServer
 		public int PetPvPTargetAlive;      // and the opponent deck's
 		public int PetPvPStraightWin;
 		public int PetPvPPoint;
+		public int PetPvPWin;
+		public int PetPvPLose;
 
 		public List<Character> Characters = new List<Character>();
 		public Character Selected;
