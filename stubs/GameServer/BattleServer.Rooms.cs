@@ -254,7 +254,7 @@ namespace GameServer
 #region # PvP
 		/// <summary>
 		/// Players wait until enough for two teams of the PvP type's size have asked; then they
-		/// share a room and each gets the others' data.
+		/// share a room, each gets the others' data, and all are told to load the battle.
 		/// </summary>
 		bool StartMatchingReq(HostID remote, RmiContext rmiContext, int charUID)
 		{
@@ -310,17 +310,17 @@ namespace GameServer
 				records.Add(PvPRecord(player));
 			}
 			m_proxy.NotifyBattleMemberInfoRet(Hosts(room), Reliable, room.Captain.Selected.Info.CharUID, displays, pets, peers, records, passives);
+			m_proxy.NotifyStartBattleRet(Hosts(room), Reliable);
 			return true;
 		}
 
-		// PvP's LoadingDoneReq: the battle starts once every player is ready.
+		// PvP's LoadingDoneReq: the battle starts for all once every player has loaded it.
 		bool ReadyDoneReq(HostID remote, RmiContext rmiContext)
 		{
 			Account account = Member(remote);
-			m_proxy.ReadyDoneRet(remote, Reliable);
 			if (account != null && account.Room != null && AllLoaded(account))
 			{
-				m_proxy.NotifyStartBattleRet(Hosts(account.Room), Reliable);
+				m_proxy.ReadyDoneRet(Hosts(account.Room), Reliable);
 			}
 			return true;
 		}

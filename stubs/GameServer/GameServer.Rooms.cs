@@ -15,6 +15,7 @@ namespace GameServer
 
 		static readonly object s_RoomTablesLock = new object();
 		static bool s_RoomTablesLoaded;
+		static readonly Random s_RoomRandom = new Random();
 
 		void RegisterRooms()
 		{
@@ -34,7 +35,7 @@ namespace GameServer
 				{
 					return;
 				}
-				ETableID[] tables = { ETableID.PVPTable, ETableID.PVPRankTable, ETableID.RaidContentsTable, ETableID.RaidResultTable };
+				ETableID[] tables = { ETableID.PVPTable, ETableID.PVPRankTable, ETableID.RaidContentsTable, ETableID.RaidResultTable, ETableID.NpcTable, ETableID.PcExpTable };
 				foreach (ETableID table in tables)
 				{
 					Singleton<TableLoader>.Ins.Load_JSonTable(table, SingletonSD<JsonFileTable, ETableID, string>.Ins.GetRecord(table));
@@ -52,6 +53,45 @@ namespace GameServer
 			HostID remote = account.GameHostID;
 			Task.Delay(BattleServerWordMilliseconds).ContinueWith((Task) => m_proxy.JoinRoomResultNotify(remote, Reliable, Code(result)));
 		}
+
+#region # Raid
+		/// <summary>
+		/// Pays a cleared raid: the experience and gold of its kills with the raid's own, and one
+		/// drop of the raid result table drawn by the rows' rates out of 10000; the client hears
+		/// of each.
+		/// </summary>
+		internal void PayRaid(Account account, int raidTID, int gainExp, int gainGold, StoryBookResult result)
+		{
+			RecRaidContentsTable raid = SingletonSD<RaidContentsTable, int, RecRaidContentsTable>.Ins.GetRecord(raidTID);
+			CharacterInfo info = account.Selected.Info;
+			gainExp += raid != null ? (int)raid.RewardEXP : 0;
+			gainGold += raid != null ? raid.RewardGold : 0;
+			info.Exp += gainExp;
+			info.Level = (byte)Math.Max((int)info.Level, SingletonSD<PcExpTable, int, RecPcExpTable>.Ins.AccureExpToLevel(info.Exp));
+			account.Wallet.Gold += gainGold;
+			result.TotalGainExp = gainExp;
+			result.TotalGainGold = gainGold;
+			result.RewardGold = (ushort)gainGold;
+			m_proxy.UpdatePcLevelRet(account.GameHostID, Reliable, info.Level, info.Exp);
+			m_proxy.UpdateGoldRet(account.GameHostID, Reliable, account.Wallet.Gold);
+			m_proxy.UpdateRaidbook(account.GameHostID, Reliable, raidTID);
+
+			int roll = s_RoomRandom.Next(10000);
+			foreach (RecRaidResultTable row in SingletonSD<RaidResultTable, int, RecRaidResultTable>.Ins.GetList())
+			{
+				if (row.BookDetail != raidTID || (roll -= row.Rate) >= 0)
+				{
+					continue;
+				}
+				GambleItemOutput drop = new GambleItemOutput();
+				drop.OutputType = (byte)EOutputType.Item;
+				drop.Value = row.PetItem;
+				result.resultItemList.Add(drop);
+				PayItem(account, row.PetItem);
+				break;
+			}
+		}
+#endregion
 
 #region # Battle medals
 		/// <summary>
@@ -174,7 +214,8 @@ namespace GameServer
 			return ranked.FindAll((Other) => Other.PetPvPPoint > account.PetPvPPoint || (Other.PetPvPPoint == account.PetPvPPoint && Other.AccountUID < account.AccountUID)).Count;
 		}
 
-		// A currency item of the reward tables goes into the wallet, its Count at a time.
+		// An item of the reward tables: a currency goes into the wallet, its Count at a time, any
+		// other item into the bag.
 		void PayItem(Account account, int itemTID)
 		{
 			RecItemTable item = SingletonSD<ItemTable, int, RecItemTable>.Ins.GetRecord(itemTID);
@@ -196,6 +237,11 @@ namespace GameServer
 				case eItemType.PvPMedal:
 					wallet.BonusPvPMedalPoint += (short)item.Count;
 					m_proxy.UpdateMedalPointRet(account.GameHostID, Reliable, wallet.PvPMedalPoint, wallet.BonusPvPMedalPoint, wallet.LatelyUpdateMedalTick);
+					break;
+				default:
+					List<UpdateItemStack> updates = new List<UpdateItemStack>();
+					GiveItem(account.Selected, m_host.Users, item, Math.Max((int)item.Count, 1), updates);
+					m_proxy.UpdateItemRet(account.GameHostID, Reliable, updates);
 					break;
 			}
 		}
