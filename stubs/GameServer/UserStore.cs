@@ -99,6 +99,8 @@ namespace GameServer
 			data.Win = (ushort)PvPWin;
 			data.Lose = (ushort)PvPLose;
 			data.ParticipateCnt = (short)(PvPWin + PvPLose);
+			data.LastClearedBookDetailTID = MagicBooks.Count > 0 ? MagicBooks[MagicBooks.Count - 1] : 0;
+			data.LastClearedRaidTID = RaidBooks.Count > 0 ? RaidBooks[RaidBooks.Count - 1] : 0;
 			Character shown = Selected ?? (Characters.Count > 0 ? Characters[0] : null);
 			if (shown != null)
 			{
