@@ -276,12 +276,14 @@ namespace GameServer
 			return true;
 		}
 
+		// The team with more HP left wins, once a match: at its time's end the client asks every
+		// frame until the result comes.
 		bool NotifyAlivePetHpReq(HostID remote, RmiContext rmiContext, int playerPetTotalHP, int tarPetTotalHP)
 		{
 			Account account = Session(remote);
-			if (account != null)
+			if (account != null && (account.PetPvPAlive > 0 || account.PetPvPTargetAlive > 0))
 			{
-				PetPvPResult(remote, account, account.PetPvPAlive > 0 && account.PetPvPTargetAlive == 0);
+				PetPvPResult(remote, account, playerPetTotalHP > tarPetTotalHP);
 			}
 			return true;
 		}
