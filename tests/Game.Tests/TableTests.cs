@@ -58,12 +58,12 @@ public class TableTests
 		Assert.False(sets.IsHave(1, 105, out setNumber));
 
 		PVPTable modes = SingletonSD<PVPTable, int, RecPVPTable>.Ins;
-		Assert.Equal(2, modes.GetRecord(2, 3).TID);
+		Assert.Equal(9002, modes.GetRecord(0, 3).TID);
 		Assert.Null(modes.GetRecord(2, 1));
 		PVPRankTable rewards = SingletonSD<PVPRankTable, int, RecPVPRankTable>.Ins;
 		Assert.Equal(1u, Assert.Single(rewards.GetTableListByOneTwo(1)).TID);
 		Assert.Equal(2u, Assert.Single(rewards.GetTableListByThree(1)).TID);
-		Assert.Empty(rewards.GetTableListByThree(2));
+		Assert.Empty(rewards.GetTableListByThree(3));
 	}
 
 	[Fact]
