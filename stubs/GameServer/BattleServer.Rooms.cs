@@ -14,6 +14,24 @@ namespace GameServer
 		public eRoomSlotState[] SlotStates = new eRoomSlotState[MaxStoryMembers];
 		public List<Account> Invited = new List<Account>();     // accepted an invitation and not come in yet
 
+		// A PvP room's slots, 1 to twice its PvP type: blue odd, red even; and the slots kept
+		// for invited accounts, by account UID.
+		public Dictionary<Account, int> PvPSlots = new Dictionary<Account, int>();
+		public Dictionary<int, int> PvPKept = new Dictionary<int, int>();
+
+		// The lowest PvP slot no one holds or is kept for, or 0.
+		public int FreePvPSlot()
+		{
+			for (int slot = 1; slot <= PvPType * 2; slot++)
+			{
+				if (!PvPSlots.ContainsValue(slot) && !PvPKept.ContainsValue(slot))
+				{
+					return slot;
+				}
+			}
+			return 0;
+		}
+
 		// The first free slot in that state, or -1.
 		public int FreeSeat(eRoomSlotState state)
 		{
@@ -148,6 +166,7 @@ namespace GameServer
 			{
 				room.Members.Remove(account);
 				room.Loaded.Remove(account);
+				room.PvPSlots.Remove(account);
 				int seat = Array.IndexOf(room.Seats, account);
 				if (seat >= 0)
 				{
@@ -253,8 +272,9 @@ namespace GameServer
 
 #region # PvP
 		/// <summary>
-		/// Players wait until enough for two teams of the PvP type's size have asked; then they
-		/// share a room, each gets the others' data, and all are told to load the battle.
+		/// A player asking for a match takes the slot an invitation kept for it, or the first free
+		/// slot of the first waiting room of its PvP type, or opens one; everyone in the room
+		/// gets the members' data, and a full room is told to load the battle.
 		/// </summary>
 		bool StartMatchingReq(HostID remote, RmiContext rmiContext, int charUID)
 		{
@@ -265,53 +285,91 @@ namespace GameServer
 				return true;
 			}
 			m_proxy.StartMatchingRet(remote, Reliable, (int)ErrorCode.Success);
-			List<Account> players;
-			lock (m_matching)
-			{
-				if (!m_matching.Contains(account))
-				{
-					m_matching.Add(account);
-				}
-				players = m_matching.FindAll((Other) => Other.PvPType == account.PvPType);
-				if (players.Count < account.PvPType * 2)
-				{
-					return true;
-				}
-				players = players.GetRange(0, account.PvPType * 2);
-				players.ForEach((Player) => m_matching.Remove(Player));
-			}
-
-			BattleRoom room = new BattleRoom();
-			room.Group = Server.CreateP2PGroup(new HostID[0], new ByteArray());
-			room.PvPType = account.PvPType;
-			room.Captain = players[0];
-			room.Started = true;
+			BattleRoom room;
 			lock (m_rooms)
 			{
-				m_rooms.Add(room.RoomID, room);
+				List<BattleRoom> waiting = new List<BattleRoom>(m_rooms.Values).FindAll((Room) => Room.PvPType == account.PvPType && !Room.Started);
+				room = waiting.Find((Room) => Room.PvPKept.ContainsKey(account.AccountUID)) ?? waiting.Find((Room) => Room.FreePvPSlot() > 0);
+				if (room == null)
+				{
+					room = new BattleRoom();
+					room.Group = Server.CreateP2PGroup(new HostID[0], new ByteArray());
+					room.PvPType = account.PvPType;
+					room.Captain = account;
+					m_rooms.Add(room.RoomID, room);
+				}
+				int slot;
+				if (room.PvPKept.TryGetValue(account.AccountUID, out slot))
+				{
+					room.PvPKept.Remove(account.AccountUID);
+				}
+				else
+				{
+					slot = room.FreePvPSlot();
+				}
+				room.PvPSlots[account] = slot;
+				room.Members.Add(account);
+				room.Started = room.Members.Count == room.PvPType * 2;
 			}
-			foreach (Account player in players)
+			account.Room = room;
+			account.PvPDown = false;
+			Server.JoinP2PGroup(account.BattleHostID, room.Group, new ByteArray());
+			SendBattleMembers(room);
+			if (room.Started)
 			{
-				room.Members.Add(player);
-				player.Room = room;
-				player.PvPDown = false;
-				Server.JoinP2PGroup(player.BattleHostID, room.Group, new ByteArray());
+				room.Loaded.Clear();
+				m_proxy.NotifyStartBattleRet(Hosts(room), Reliable);
 			}
+			return true;
+		}
 
+		void SendBattleMembers(BattleRoom room)
+		{
 			List<DisplayCharInfo> displays = new List<DisplayCharInfo>();
 			List<DbPetData> pets = new List<DbPetData>();
 			List<PassiveSkillInfo> passives = new List<PassiveSkillInfo>();
 			List<int> peers = new List<int>();
 			List<CharacterData> records = new List<CharacterData>();
 			Collect(room, displays, pets, passives, new List<ActiveSkillInfo>());
-			foreach (Account player in players)
+			foreach (Account player in room.Members)
 			{
 				peers.Add(player.Selected.Info.CharUID);
 				records.Add(PvPRecord(player));
 			}
 			m_proxy.NotifyBattleMemberInfoRet(Hosts(room), Reliable, room.Captain.Selected.Info.CharUID, displays, pets, peers, records, passives);
-			m_proxy.NotifyStartBattleRet(Hosts(room), Reliable);
+		}
+
+		/// <summary>
+		/// The captain of a waiting PvP room keeps a free slot for a friend it invites; the friend
+		/// takes it when it asks for a match.
+		/// </summary>
+		bool InviteReserveSlotReq(HostID remote, RmiContext rmiContext, byte slot, int friendAccountUID)
+		{
+			BattleRoom room = RoomOf(remote);
+			if (room != null && room.PvPType > 0 && !room.Started && room.Captain == Member(remote) && slot >= 1 && slot <= room.PvPType * 2)
+			{
+				lock (m_rooms)
+				{
+					if (!room.PvPSlots.ContainsValue(slot) && !room.PvPKept.ContainsValue(slot))
+					{
+						room.PvPKept[friendAccountUID] = slot;
+					}
+				}
+			}
 			return true;
+		}
+
+		// An invitation refused frees the slot kept for it.
+		public void ReleasePvPSlot(Account inviter, int friendAccountUID)
+		{
+			BattleRoom room = inviter.Room;
+			if (room != null)
+			{
+				lock (m_rooms)
+				{
+					room.PvPKept.Remove(friendAccountUID);
+				}
+			}
 		}
 
 		// PvP's LoadingDoneReq: the battle starts for all once every player has loaded it.
@@ -336,19 +394,16 @@ namespace GameServer
 			{
 				return true;
 			}
-			int dead = room.Members.FindIndex((Member) => Member.Selected.Info.CharUID == dieCharUID);
-			if (dead < 0)
+			Account dead = room.Members.Find((Member) => Member.Selected.Info.CharUID == dieCharUID);
+			if (dead == null)
 			{
 				return true;
 			}
-			room.Members[dead].PvPDown = true;
-			int team = dead % 2;
-			for (int i = team; i < room.Members.Count; i += 2)
+			dead.PvPDown = true;
+			int team = room.PvPSlots[dead] % 2;
+			if (room.Members.Exists((Member) => room.PvPSlots[Member] % 2 == team && !Member.PvPDown))
 			{
-				if (!room.Members[i].PvPDown)
-				{
-					return true;
-				}
+				return true;
 			}
 
 			room.Started = false;
@@ -357,7 +412,7 @@ namespace GameServer
 			for (int i = 0; i < room.Members.Count; i++)
 			{
 				Account player = room.Members[i];
-				bool win = i % 2 != team;
+				bool win = room.PvPSlots[player] % 2 != team;
 				int gain = table == null ? 0 : win ? table.WinPoint : table.LosePoint;
 				gain = Math.Max(gain, -player.PvPPoint);
 				player.PvPPoint += gain;

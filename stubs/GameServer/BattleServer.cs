@@ -39,7 +39,6 @@ namespace GameServer
 		readonly PvPS2C.Proxy m_proxy = new PvPS2C.Proxy();
 		readonly Dictionary<HostID, Account> m_members = new Dictionary<HostID, Account>();
 		readonly Dictionary<int, BattleRoom> m_rooms = new Dictionary<int, BattleRoom>();
-		readonly List<Account> m_matching = new List<Account>();
 
 		public NetServer Server { get; private set; }
 
@@ -55,7 +54,6 @@ namespace GameServer
 				if (m_members.TryGetValue(Info.hostID, out account))
 				{
 					Leave(account, false);
-					m_matching.Remove(account);
 					m_members.Remove(Info.hostID);
 					account.BattleHostID = HostID.HostID_None;
 				}
@@ -79,6 +77,7 @@ namespace GameServer
 			m_stub.StartMatchingReq = StartMatchingReq;
 			m_stub.ReadyDoneReq = ReadyDoneReq;
 			m_stub.KillOtherPlayerReq = KillOtherPlayerReq;
+			m_stub.InviteReserveSlotReq = InviteReserveSlotReq;
 			m_stub.LeaveRoomReq = (HostID remote, RmiContext rmiContext) => LeaveRoom(remote);
 			m_stub.ReturnToLobbyReq = (HostID remote, RmiContext rmiContext) => LeaveRoom(remote);
 		}
@@ -179,8 +178,8 @@ namespace GameServer
 			{
 				Account member = room.Members[i];
 				DisplayCharInfo display = GameServer.Display(member, member.Selected);
-				display.PvPSlot = i + 1;
-				display.PvPTeam = room.PvPType > 0 ? (int)(i % 2 == 0 ? ePvPTeam.TeamBlue : ePvPTeam.TeamRed) : (int)ePvPTeam.None;
+				display.PvPSlot = room.PvPType > 0 ? room.PvPSlots[member] : i + 1;
+				display.PvPTeam = room.PvPType > 0 ? (int)(display.PvPSlot % 2 == 1 ? ePvPTeam.TeamBlue : ePvPTeam.TeamRed) : (int)ePvPTeam.None;
 				displays.Add(display);
 				pets.AddRange(member.Pets.FindAll((Pet) => Pet.EquipPos != 0));
 				foreach (LearnSkillInfo skill in member.Selected.Skills)
@@ -365,7 +364,6 @@ namespace GameServer
 			Account account = Member(remote);
 			if (account != null)
 			{
-				m_matching.Remove(account);
 				Leave(account, account.Room != null && account.Room.Started);
 			}
 			return true;

@@ -196,14 +196,22 @@ namespace GameServer
 			{
 				return true;
 			}
+			// one who accepts pays the mode's medals too, and takes the slot the inviter kept
+			RecPVPTable table = SingletonSD<PVPTable, int, RecPVPTable>.Ins.GetRecord((int)Net.ePVPType.Money, inviter.PvPType);
+			ErrorCode result = !isInvite ? ErrorCode.Success : table == null ? ErrorCode.IncorrectPvPType
+				: !SpendMedals(account, table.NeedMedal) ? ErrorCode.NotEnoughMedal : ErrorCode.Success;
 			if (inviter.IsOnline)
 			{
-				m_proxy.PvPInviteFriendOrGuildRet(inviter.GameHostID, Reliable, Code(ErrorCode.Success), isInvite, account.AccountUID, reason);
+				m_proxy.PvPInviteFriendOrGuildRet(inviter.GameHostID, Reliable, Code(result == ErrorCode.NotEnoughMedal ? ErrorCode.FriendNotEnoughMedal : result), isInvite && result == ErrorCode.Success, account.AccountUID, reason);
 			}
 			if (isInvite)
 			{
 				account.PvPType = inviter.PvPType;
-				m_proxy.StartPvPRet(remote, Reliable, Code(inviter.PvPType != 0 ? ErrorCode.Success : ErrorCode.IncorrectPvPType), inviter.PvPType, m_host.Host, (ushort)m_host.BattlePort);
+				m_proxy.StartPvPRet(remote, Reliable, Code(result), inviter.PvPType, m_host.Host, (ushort)m_host.BattlePort);
+			}
+			if (!isInvite || result != ErrorCode.Success)
+			{
+				m_host.Battle.ReleasePvPSlot(inviter, account.AccountUID);
 			}
 			return true;
 		}
