@@ -37,9 +37,6 @@ namespace GameServer
 			m_stub.UserDeviceIDReq = (HostID remote, RmiContext rmiContext, string deviceID, byte osType, byte onOff) => true;
 			m_stub.AlterGameOptionReq = AlterGameOptionReq;
 
-			m_stub.EnterDailyDungeonReq = EnterDailyDungeonReq;
-			m_stub.LeaveDailyDungeonReq = LeaveDailyDungeonReq;
-			m_stub.ResultDailyDungeonReq = ResultDailyDungeonReq;
 
 			RegisterGuild();
 			RegisterPlay();
@@ -69,8 +66,6 @@ namespace GameServer
 			m_stub.CreatePetByCollectionReq = (remote, rmiContext, petCreateTableTID) => { m_proxy.CreatePetByCollectionRet(remote, Reliable, noTable, 0, new List<CommodityItem>()); return true; };
 			m_stub.OpenGuildShopReq = (remote, rmiContext) => { m_proxy.OpenGuildShopRet(remote, Reliable, noTable, new List<int>(), 0); return true; };
 			m_stub.BuyGuildItemReq = (remote, rmiContext, shopTID, category) => { m_proxy.BuyGuildItemRet(remote, Reliable, noTable, shopTID); return true; };
-			m_stub.SelectPageRewardReq = (remote, rmiContext) => { m_proxy.SelectPageRewardRet(remote, Reliable, noTable, new List<GambleItemOutput>()); return true; };
-			m_stub.BuyStageBuffShopGoodsReq = (remote, rmiContext, bookTID, goodsType, goodsTID) => { m_proxy.BuyStageBuffShopGoodsRet(remote, Reliable, noTable, goodsType, goodsTID); return true; };
 		}
 
 		// The account's pet of that UID, or an empty one for a reply about a pet it lacks.
@@ -387,31 +382,6 @@ namespace GameServer
 				account.LoginType = loginType;
 			}
 			m_proxy.ChangeGuestToSnsIdRet(remote, Reliable, Code(result));
-			return true;
-		}
-#endregion
-
-#region # Daily dungeon
-		bool EnterDailyDungeonReq(HostID remote, RmiContext rmiContext, byte difficult, bool isUseRuby)
-		{
-			m_proxy.EnterDailyDungeonRet(remote, Reliable, Code(Selected(remote) != null ? ErrorCode.Success : ErrorCode.InvalidAccountUID));
-			return true;
-		}
-
-		bool LeaveDailyDungeonReq(HostID remote, RmiContext rmiContext)
-		{
-			m_proxy.LeaveDailyDungeonRet(remote, Reliable, Code(ErrorCode.Success));
-			return true;
-		}
-
-		bool ResultDailyDungeonReq(HostID remote, RmiContext rmiContext, bool isSuccess)
-		{
-			Character character = Selected(remote);
-			if (character != null && isSuccess)
-			{
-				character.Info.LastClearTimeDailyDungeon = DateTime.UtcNow;
-			}
-			m_proxy.ResultDailyDungeonRet(remote, Reliable, Code(character != null ? ErrorCode.Success : ErrorCode.InvalidAccountUID), isSuccess);
 			return true;
 		}
 #endregion

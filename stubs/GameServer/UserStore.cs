@@ -72,6 +72,8 @@ namespace GameServer
 		public TowerInfo Tower = new TowerInfo();
 		public byte TowerType;
 		public DateTime TowerStart;
+		public bool TowerRewardReady;      // a finished tower run's reward draw is still to be taken
+		public byte DungeonLevel;          // the daily dungeon level entered last
 		public Dictionary<int, BookMissionCleared> Missions = new Dictionary<int, BookMissionCleared>();
 		public List<AttendanceEventProgress> Attendance = new List<AttendanceEventProgress>();
 		public List<string> UsedCoupons = new List<string>();
