@@ -409,13 +409,13 @@ namespace GameServer
 			room.Started = false;
 			m_proxy.NotifyBattleOverRet(Hosts(room), Reliable);
 			RecPVPTable table = SingletonSD<PVPTable, int, RecPVPTable>.Ins.GetRecord((int)Net.ePVPType.Money, room.PvPType);
+			int[] gains = new int[room.Members.Count];
 			for (int i = 0; i < room.Members.Count; i++)
 			{
 				Account player = room.Members[i];
 				bool win = room.PvPSlots[player] % 2 != team;
-				int gain = table == null ? 0 : win ? table.WinPoint : table.LosePoint;
-				gain = Math.Max(gain, -player.PvPPoint);
-				player.PvPPoint += gain;
+				gains[i] = Math.Max(table == null ? 0 : win ? table.WinPoint : table.LosePoint, -player.PvPPoint);
+				player.PvPPoint += gains[i];
 				player.PvPDown = false;
 				if (win)
 				{
@@ -427,8 +427,12 @@ namespace GameServer
 					player.PvPLose++;
 					player.PvPStraightWin = 0;
 				}
-				CharacterData record = PvPRecord(player);
-				m_proxy.UpdatePvPResultRet(player.BattleHostID, Reliable, (short)gain, record.TotalPoint, record.Win, record.Lose, (byte)record.ConsecutiveWin, record.Ranking, record.PercentRanking, record.ParticipateCnt);
+			}
+			// the places are counted once every player's record has its result
+			for (int i = 0; i < room.Members.Count; i++)
+			{
+				CharacterData record = PvPRecord(room.Members[i]);
+				m_proxy.UpdatePvPResultRet(room.Members[i].BattleHostID, Reliable, (short)gains[i], record.TotalPoint, record.Win, record.Lose, (byte)record.ConsecutiveWin, record.Ranking, record.PercentRanking, record.ParticipateCnt);
 			}
 			return true;
 		}

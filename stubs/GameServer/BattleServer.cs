@@ -312,9 +312,14 @@ namespace GameServer
 			return true;
 		}
 
-		// The stamina a story book's stage asks; raids ask none here.
+		// The stamina a story book's stage or a raid asks.
 		static int NeedActivity(BattleRoom room)
 		{
+			if (room.RoomType == (byte)eStoryBookType.RAID)
+			{
+				RecRaidContentsTable raid = SingletonSD<RaidContentsTable, int, RecRaidContentsTable>.Ins.GetRecord(room.BookTID);
+				return raid != null ? raid.NeedActivity : 0;
+			}
 			RecBookDetailTable book = SingletonSD<BookDetailTable, int, RecBookDetailTable>.Ins.GetRecord(room.BookTID);
 			return room.RoomType == (byte)eStoryBookType.STORYBOOK && book != null ? book.NeedActivity : 0;
 		}
@@ -353,7 +358,11 @@ namespace GameServer
 				}
 				StoryBookResult result = new StoryBookResult();
 				result.resultClear = resultClear;
-				if (resultClear)
+				if (resultClear && room.RoomType == (byte)eStoryBookType.RAID)
+				{
+					m_host.Game.PayRaid(member, room.BookTID, gainExp, gainGold, result);
+				}
+				else if (resultClear)
 				{
 					m_host.Game.PayStory(member, room.BookTID, gainExp, gainGold + (book != null ? book.RewardGold : 0), result);
 				}

@@ -5,6 +5,7 @@ using System.IO;
 using System.Text;
 using GameServer;
 using LANLETEC;
+using Shared;
 using Xunit;
 
 // Jobs 12 to 15, two players side by side: the in-process player and a second start, each with
@@ -124,7 +125,24 @@ public class RoomTests
 		return CUIHomeManager.Ins != null && CUIHomeManager.Ins.HomeState == state;
 	}
 
-	// Two new guests in the lobby: the in-process player and the second start.
+	// The in-process player's stage has loaded and its play has begun.
+	static bool InStage()
+	{
+		return KSingleton<KSceneSystem>.ins.isGameScene && KIngameUI.Ins != null && KClientData.isIngameLoaded;
+	}
+
+	// The second player moves with the pad, and the in-process player sees its character move.
+	static void SeesTheOtherMove(GameServerHost host, Player player, OtherPlayer other)
+	{
+		UnityEngine.Transform moved = KSingleton<KPlayerManager>.ins.GetCharacter(host.Users.FindByNickName("Bravo").Selected.Info.CharUID).transform;
+		UnityEngine.Vector3 from = moved.position;
+		other.Play("drag DynamicPad 100 0 20");
+		player.Play("wait 10");
+		Assert.True(UnityEngine.Vector3.Distance(from, moved.position) > 1f, "the other player's character stayed at " + from);
+	}
+
+	// Two new guests in the lobby, through the first character's tutorial, each with a main pet
+	// and a full day's stamina; the second player takes them by choosing its character again.
 	static void WithTwoPlayers(string nickName, string otherNickName, Action<GameServerHost, Player, OtherPlayer> play)
 	{
 		GameServerHost host = GameServerHost.Start();
@@ -133,9 +151,16 @@ public class RoomTests
 			using (Player player = new Player(host))
 			{
 				player.EnterLobby(nickName, "Warrior");
+				player.Play("tap Btn_Main", "wait 5", "tap Battle/btn_stage", "wait 60", "tap StageSelect/View/Anchor_Left/Back_Btn", "wait 30");
+				KGlobalData.Ins.MyUserData.AddPet(GivePetAndStamina(host, nickName).CopyData());
+				KGlobalData.Ins.MyUserData.MyWallet.ActivePoint = SharedDefined.DefaultMaxActivePoint;
 				using (OtherPlayer other = new OtherPlayer(host, player))
 				{
 					other.EnterLobby(otherNickName, "Archer");
+					other.PlayUntil("label_playerName", "tap Btn_Main", "wait 5", "tap Battle/btn_stage", "wait 60", "tap StageSelect/View/Anchor_Left/Back_Btn", "wait 30");
+					GivePetAndStamina(host, otherNickName);
+					other.PlayUntil("Equ_Archer_Base_Select", "tap btn_character", "wait 30");
+					other.PlayUntil("label_playerName", "wait 2", "tap Equ_Archer_Base_Select/Body", "wait 2", "tap btn_select", "wait 30");
 					play(host, player, other);
 				}
 			}
@@ -146,11 +171,64 @@ public class RoomTests
 		}
 	}
 
-	// Job 15: a raid room is made by one player and opened to quick join, the other joins it,
-	// both see each other in its slots, and the captain's start counts down and loads the raid
-	// stage for both.
+	static DbPetData GivePetAndStamina(GameServerHost host, string nickName)
+	{
+		Account account = host.Users.FindByNickName(nickName);
+		account.Wallet.ActivePoint = SharedDefined.DefaultMaxActivePoint;
+		DbPetData pet = new DbPetData { CharUID = account.Selected.Info.CharUID, PetUID = host.Users.NewUID(), PetTID = 6001, Level = 1, EquipPos = 1 };
+		account.Pets.Add(pet);
+		return pet;
+	}
+
+	// Makes the two players friends on the server, as accepted requests do, and the second one a
+	// player who has cleared the first stage, whom the invite list of a multi room shows.
+	static void BeFriends(GameServerHost host)
+	{
+		Account one = host.Users.FindByNickName("Alpha");
+		Account other = host.Users.FindByNickName("Bravo");
+		one.Friends.Add(other.AccountUID);
+		other.Friends.Add(one.AccountUID);
+		other.MagicBooks.Add(1);
+	}
+
+	// Job 12: a multi room is made from the stage select, its captain invites a friend from the
+	// invite list, the friend accepts and joins, the captain starts, each sees the other move in
+	// the stage, and both get the stage's result when the goblins are down.
 	[Fact]
-	public void RaidRoomIsMadeJoinedAndStarted()
+	public void MultiRoomIsJoinedByInviteAndPlayedToItsResult()
+	{
+		WithTwoPlayers("Alpha", "Bravo", (host, player, other) =>
+		{
+			BeFriends(host);
+			PlayUntil(player, () => At(HOMESTATE.STATE_STAGE_SELECT), "tap btn_stage");
+			PlayUntil(player, () => At(HOMESTATE.STATE_MULTIREADY_GAME), "tap Toggle_Multi", "wait 2", "tap Book/Container/1", "wait 5", "tap Stage_Box/Together_Btn");
+			string screen = PlayUntil(player, () => UnityEngine.Object.FindObjectOfType<UIFriendListPopup>() != null, "tap InviteBattle_Btn");
+			screen = player.Play("wait 5", "show");
+			Assert.Contains("Profile/Profile_Text \"Lv.1 Bravo\"", screen);
+
+			player.Play("tap Invite/Invite_Btn", "wait 10");
+			screen = other.PlayUntil("YesNoMessageBox(Clone)/OK_Btn");
+			Assert.Contains("\"Alpha invites you to page 1, stage 1 (Normal).\"", screen);
+			screen = other.PlayUntil("Slot2/Profile/Text", "tap YesNoMessageBox(Clone)/OK_Btn");
+			Assert.Contains("Slot/Slot1/Profile/Text \"Lv.1 Alpha\"", screen);
+			Assert.Contains("Slot/Slot2/Profile/Text \"Lv.1 Bravo\"", screen);
+			Assert.Contains("Slot/Slot2/Profile/Text \"Lv.1 Bravo\"", player.Play("wait 10", "show"));
+
+			PlayUntil(player, InStage, "tap Start_Btn");
+			other.PlayUntil("partyInfo_Pos1/UI_PartyInfo(Clone)/hero/face [Face_Warrior]");
+			SeesTheOtherMove(host, player, other);
+
+			PlayUntil(player, () => UnityEngine.Object.FindObjectOfType<KResultUIProcess>() != null, "hold btn_Attack 300");
+			Assert.Contains("Anchor_Right/RewardGold \"140\"", player.Play("wait 60", "show"));
+			Assert.Contains("Anchor_Right/RewardGold \"140\"", other.PlayUntil("StageReward/View"));
+		});
+	}
+
+	// Job 15: a raid room is made by one player and opened to quick join, the other joins it,
+	// both see each other in its slots, and the captain's start takes both into the raid stage,
+	// where each sees the other move; the boss falls and both get the raid's pay and its drop.
+	[Fact]
+	public void RaidRoomIsMadeJoinedAndPlayedToItsResult()
 	{
 		WithTwoPlayers("Alpha", "Bravo", (host, player, other) =>
 		{
@@ -165,8 +243,62 @@ public class RoomTests
 			Assert.Contains("Slot/Slot1/Profile/Text \"Lv.1 Alpha\"", screen);
 			Assert.Contains("Slot/Slot2/Profile/Text \"Lv.1 Bravo\"", screen);
 			Assert.DoesNotContain("Start_Btn", screen);
-			screen = player.Play("wait 5", "show");
-			Assert.Contains("Slot/Slot2/Profile/Text \"Lv.1 Bravo\"", screen);
+			Assert.Contains("Slot/Slot2/Profile/Text \"Lv.1 Bravo\"", player.Play("wait 5", "show"));
+
+			PlayUntil(player, InStage, "tap Start_Btn");
+			other.PlayUntil("partyInfo_Pos1/UI_PartyInfo(Clone)/hero/face [Face_Warrior]");
+			SeesTheOtherMove(host, player, other);
+
+			screen = PlayUntil(player, () => UnityEngine.Object.FindObjectOfType<UIRaidResult>() != null, "hold btn_Attack 600");
+			screen = player.Play("wait 30", "show");
+			Assert.Contains("Item_Text_Value \"Ruby Chest\"", screen);
+			Assert.Contains("Text_Gold_Value \"350\"", screen);
+			Assert.Contains("Text_EXP_Value \"400\"", screen);
+			Assert.Contains("ExpBox/MyLv \"Lv.3 Alpha\"", screen);
+			screen = other.PlayUntil("RaidResult(Clone)");
+			Assert.Contains("ExpBox/MyLv \"Lv.3 Bravo\"", screen);
+			Assert.Contains("Item_Text_Value \"Ruby Chest\"", screen);
+			Assert.Equal(30, host.Users.FindByNickName("Bravo").Wallet.Ruby);
+		});
+	}
+
+	// Job 13: both players start a single PvP match of the league and are matched together;
+	// the warrior beats the archer, each sees its result, the league's ranking shows both with
+	// the PvP table's points, and the winner takes the week's rewards of the PvP rank table.
+	[Fact]
+	public void PvPMatchEndsWithAWinnerAndTheRankingShowsBoth()
+	{
+		WithTwoPlayers("Alpha", "Bravo", (host, player, other) =>
+		{
+			PlayUntil(player, () => At(HOMESTATE.STATE_PVP_CHAMPIONLEAGUE), "tap btn_arena");
+			string screen = player.Play("wait 5", "show", "tap Start_Btn", "wait 10", "show", "tap Toggle_VS1", "wait 10");
+			Assert.Contains("Medal/Medal_Icon/Label \"5/5\"", screen);
+			Assert.Contains("Toggle_VS1/Cost \"x1\"", screen);
+
+			other.PlayUntil("Toggle_VS1", "tap btn_arena", "wait 20", "tap Start_Btn", "wait 10");
+			other.PlayUntil("Team_Blue/Profile/Player_Text \"Alpha\"", "tap Toggle_VS1");
+			PlayUntil(player, InStage);
+			other.PlayUntil("InGameUI/Camera");
+
+			PlayUntil(player, () => !KGlobalData.Ins.IsGamePlayWait);
+			PlayUntil(player, () => UnityEngine.Object.FindObjectOfType<KPVPResultUIWindow>() != null, "drag DynamicPad 0 -100 25", "hold btn_Attack 300");
+			screen = player.Play("wait 10", "show");
+			Assert.Contains("Anchor_Center/win [Result_Win]", screen);
+			Assert.Contains("Result/point_val \"20\"", screen);
+			Assert.Contains("Anchor_Center/fail [Result_Lose]", other.PlayUntil("PVPResult(Clone)"));
+
+			PlayUntil(player, () => At(HOMESTATE.STATE_PVP_CHAMPIONLEAGUE), "tap Btn_Gohome");
+			screen = player.Play("wait 5", "tap Tab_TopRanker", "wait 30", "show");
+			Assert.Contains("Info/Info/Rank_Text \"Rank 1 (top 50%)\"", screen);
+			Assert.Contains("ScrollView/1/User_Text \"Alpha\"", screen);
+			Assert.Contains("ScrollView/1/Point_Text_Top \"20 points\"", screen);
+			Assert.Contains("ScrollView/2/User_Text \"Bravo\"", screen);
+			Assert.Contains("ScrollView/2/Point_Text_Top \"0 points\"", screen);
+
+			screen = player.Play("tap Reward_Btn", "wait 30", "show");
+			Assert.Contains("View/Rank/Reward \"30\"", screen);
+			Assert.Contains("View/PartiNum/Reward \"1,000\"", screen);
+			Assert.Contains("ruby/Label \"30\"", screen);
 		});
 	}
 
