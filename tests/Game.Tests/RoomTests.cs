@@ -201,7 +201,7 @@ public class RoomTests
 		{
 			BeFriends(host);
 			PlayUntil(player, () => At(HOMESTATE.STATE_STAGE_SELECT), "tap btn_stage");
-			PlayUntil(player, () => At(HOMESTATE.STATE_MULTIREADY_GAME), "tap Toggle_Multi", "wait 2", "tap Book/Container/1", "wait 5", "tap Stage_Box/Together_Btn");
+			PlayUntil(player, () => At(HOMESTATE.STATE_MULTIREADY_GAME), "wait 60", "tap Toggle_Multi", "wait 2", "tap Book/Container/1", "wait 5", "tap Stage_Box/Together_Btn");
 			string screen = PlayUntil(player, () => UnityEngine.Object.FindObjectOfType<UIFriendListPopup>() != null, "tap InviteBattle_Btn");
 			screen = player.Play("wait 5", "show");
 			Assert.Contains("Profile/Profile_Text \"Lv.1 Bravo\"", screen);
@@ -299,6 +299,55 @@ public class RoomTests
 			Assert.Contains("View/Rank/Reward \"30\"", screen);
 			Assert.Contains("View/PartiNum/Reward \"1,000\"", screen);
 			Assert.Contains("ruby/Label \"30\"", screen);
+		});
+	}
+
+	// An invitation answered after its room has closed finds no room: the invited player is
+	// told so and stays out, in the lobby.
+	[Fact]
+	public void InvitationToAClosedRoomShowsTheMessage()
+	{
+		WithTwoPlayers("Alpha", "Bravo", (host, player, other) =>
+		{
+			BeFriends(host);
+			PlayUntil(player, () => At(HOMESTATE.STATE_STAGE_SELECT), "tap btn_stage");
+			PlayUntil(player, () => At(HOMESTATE.STATE_MULTIREADY_GAME), "wait 60", "tap Toggle_Multi", "wait 2", "tap Book/Container/1", "wait 5", "tap Stage_Box/Together_Btn");
+			PlayUntil(player, () => UnityEngine.Object.FindObjectOfType<UIFriendListPopup>() != null, "tap InviteBattle_Btn");
+			player.Play("wait 5", "tap Invite/Invite_Btn", "wait 5");
+			other.PlayUntil("YesNoMessageBox(Clone)/OK_Btn");
+
+			PlayUntil(player, () => At(HOMESTATE.STATE_STAGE_SELECT), "tap Anchor_Left/Back_Btn");
+			string screen = other.PlayUntil("DefaultToast(Clone)/Text", "tap YesNoMessageBox(Clone)/OK_Btn");
+			Assert.Contains("DefaultToast(Clone)/Text \"The room is closed.\"", screen);
+			Assert.Contains("label_playerName \"Bravo\"", screen);
+			Assert.Null(host.Users.FindByNickName("Bravo").Room);
+		});
+	}
+
+	// A team PvP room: the captain keeps a slot of its team for a friend and invites it, the
+	// friend accepts and takes that slot, and both see the team; the other team's slots wait.
+	[Fact]
+	public void PvPTeamRoomTakesAnInvitedFriendIntoTheCaptainsTeam()
+	{
+		WithTwoPlayers("Alpha", "Bravo", (host, player, other) =>
+		{
+			BeFriends(host);
+			PlayUntil(player, () => At(HOMESTATE.STATE_PVP_CHAMPIONLEAGUE), "tap btn_arena");
+			string screen = PlayUntil(player, () => At(HOMESTATE.STATE_PVP_MULTI_GAME), "wait 5", "tap Start_Btn", "wait 10", "tap Toggle_VS2");
+			screen = player.Play("wait 10", "show");
+			Assert.Contains("Team_Blue/Slot_1/Profile/Level_Text \"Lv.1 Alpha\"", screen);
+			Assert.DoesNotContain("Slot_3", screen);
+
+			PlayUntil(player, () => UnityEngine.Object.FindObjectOfType<UIFriendListPopup>() != null, "tap Team_Blue/Slot_2/Wait");
+			player.Play("wait 5", "tap Invite/Invite_Btn", "wait 5");
+			screen = other.PlayUntil("YesNoMessageBox(Clone)/OK_Btn");
+			Assert.Contains("Alpha", screen);
+			screen = other.PlayUntil("Team_Blue/Slot_2/Profile/Level_Text", "tap YesNoMessageBox(Clone)/OK_Btn");
+			Assert.Contains("Team_Blue/Slot_1/Profile/Level_Text \"Lv.1 Alpha\"", screen);
+			Assert.Contains("Team_Blue/Slot_2/Profile/Level_Text \"Lv.1 Bravo\"", screen);
+			Assert.DoesNotContain("Team_Red/Slot_1/Profile", screen);
+			Assert.Contains("Team_Blue/Slot_2/Profile/Level_Text \"Lv.1 Bravo\"", player.Play("wait 10", "show"));
+			Assert.Equal(4, host.Users.FindByNickName("Bravo").Wallet.PvPMedalPoint);
 		});
 	}
 
