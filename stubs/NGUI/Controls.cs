@@ -242,8 +242,15 @@ public class UIInput : MonoBehaviour
 public class UITextList : MonoBehaviour
 {
 	public UILabel textLabel;
-	public UIScrollBar scrollBar;
 	public int paragraphHistory = 50;
+
+	// the label and scroll bar below the list, found when first needed, as a view can't name them
+	UIScrollBar mScrollBar;
+	public UIScrollBar scrollBar
+	{
+		get { if (mScrollBar == null) mScrollBar = GetComponentInChildren<UIScrollBar>(true); return mScrollBar; }
+		set { mScrollBar = value; }
+	}
 
 	readonly List<string> mParagraphs = new List<string>();
 	float mScroll = 0f;
@@ -256,11 +263,6 @@ public class UITextList : MonoBehaviour
 			mScroll = Mathf.Clamp01(value);
 			if (scrollBar != null) scrollBar.value = mScroll;
 		}
-	}
-
-	void Awake()
-	{
-		if (textLabel == null) textLabel = GetComponentInChildren<UILabel>();
 	}
 
 	public void Clear()
@@ -278,6 +280,7 @@ public class UITextList : MonoBehaviour
 
 	void UpdateLabel()
 	{
+		if (textLabel == null) textLabel = GetComponentInChildren<UILabel>(true);
 		if (textLabel != null) textLabel.text = string.Join("\n", mParagraphs);
 	}
 }
