@@ -505,6 +505,7 @@ namespace GameServer
 				account.PetPvPLose++;
 			}
 			m_proxy.NotifyGameResultRet(remote, Reliable, account.PetPvPStraightWin, gain, account.PetPvPPoint, win ? PetPvPWin : PetPvPLose);
+			SendPetRankings(remote, account);
 		}
 #endregion
 

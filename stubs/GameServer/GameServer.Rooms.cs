@@ -214,6 +214,15 @@ namespace GameServer
 			return ranked.FindAll((Other) => Other.PetPvPPoint > account.PetPvPPoint || (Other.PetPvPPoint == account.PetPvPPoint && Other.AccountUID < account.AccountUID)).Count;
 		}
 
+		// The client asks for no pet PvP ranking: its record, the top fifty and its friends' come
+		// with the character's data and after each match.
+		void SendPetRankings(HostID remote, Account account)
+		{
+			m_proxy.NotifyPetPvPRankingRet(remote, Reliable, PetRanking(account, PetPvPRank(account)));
+			GetPetPvPFiftyRankingReq(remote, null);
+			GetFriendPetRankingReq(remote, null);
+		}
+
 		// An item of the reward tables: a currency goes into the wallet, its Count at a time, any
 		// other item into the bag.
 		void PayItem(Account account, int itemTID)

@@ -350,6 +350,7 @@ namespace GameServer
 			m_proxy.GuildRankingListRet(remote, Reliable, guilds.GetRange(0, Math.Min(guilds.Count, 30)));
 			m_proxy.AttendanceEventNotify(remote, Reliable, Attend(account));
 			m_proxy.NotifyClearPvPRankingTicksRet(remote, Reliable, m_host.Started.Ticks);
+			SendPetRankings(remote, account);
 			if (!string.IsNullOrEmpty(account.WaitGuildName))
 			{
 				m_proxy.WaitJoinedGuildRet(remote, Reliable, account.WaitGuildName, account.WaitGuildTicks);

@@ -302,6 +302,35 @@ public class RoomTests
 		});
 	}
 
+	// Job 14: each player sets a pet PvP deck from its pets; the in-process player's two pets meet
+	// the other's one until the time runs out, the side with more HP left wins, and the screen
+	// shows the player's record and the ranking the server sends back after the match.
+	[Fact]
+	public void PetPvPDeckIsSetAndAMatchPlayedToItsResult()
+	{
+		WithTwoPlayers("Alpha", "Bravo", (host, player, other) =>
+		{
+			int otherPet = host.Users.FindByNickName("Bravo").Pets[0].PetUID;
+			other.PlayUntil("MainTeam/" + otherPet + "/Icon", "tap btn_petpvp", "wait 30", "tap ScrollView/" + otherPet, "wait 5", "tap MainTeam/-1");
+			Account account = host.Users.FindByNickName("Alpha");
+			PlayUntil(player, () => At(HOMESTATE.STATE_PETPVP), "tap btn_petpvp");
+			player.Play("wait 10", "tap ScrollView/" + account.Pets[0].PetUID, "wait 5", "tap MainTeam/-1", "wait 10", "tap ScrollView/" + account.Pets[1].PetUID, "wait 5", "tap MainTeam/-1", "wait 10");
+			Assert.Equal(2, account.PetDecks[account.SelectedDeckNo - 1].FindAll((PetUID) => PetUID > 0).Count);
+
+			PlayUntil(player, () => UnityEngine.Object.FindObjectOfType<KPetPVPResultUIWindow>() != null, "tap Start_Btn", "wait 2700");
+			string screen = player.Play("wait 10", "show");
+			Assert.Contains("Anchor_Center/win [Result_Win]", screen);
+			Assert.Contains("Result/point_val \"20\"", screen);
+
+			PlayUntil(player, () => At(HOMESTATE.STATE_PETPVP), "tap Btn_Gohome");
+			screen = player.Play("wait 5", "tap Tab_TopRanker", "wait 10", "show");
+			Assert.Contains("Info/Info/WinLose_Text \"1 wins 0 losses\"", screen);
+			Assert.Contains("Info/Info/Rank_Text \"Rank 1 (top 0%)\"", screen);
+			Assert.Contains("Ranking/ScrollView/0/Point_TopText \"20\"", screen);
+			Assert.Contains("Medal/Medal_Icon/Label \"4/5\"", screen);
+		});
+	}
+
 	// An invitation answered after its room has closed finds no room: the invited player is
 	// told so and stays out, in the lobby.
 	[Fact]
