@@ -19,9 +19,6 @@ namespace GameServer
 			m_stub.GetFriendPetRankingReq = GetFriendPetRankingReq;
 			m_stub.GetPetPvPFiftyRankingReq = GetPetPvPFiftyRankingReq;
 
-			m_stub.GetPvPRankingReq = GetPvPRankingReq;
-			m_stub.GetPvPRewardReq = GetPvPRewardReq;
-
 			m_stub.GetGoogleIABDevPayloadReq = GetGoogleIABDevPayloadReq;
 			m_stub.GoogleIABPurchaseReq = GoogleIABPurchaseReq;
 			m_stub.IOSIABPurchaseReq = IOSIABPurchaseReq;
@@ -34,6 +31,7 @@ namespace GameServer
 			RegisterGuild();
 			RegisterPets();
 			RegisterPlay();
+			RegisterRooms();
 			RegisterItems();
 			RegisterShop();
 			RegisterQuests();
@@ -82,7 +80,7 @@ namespace GameServer
 			Account account = Session(remote);
 			ErrorCode result = account == null ? ErrorCode.InvalidAccountUID
 				: deckNo < 1 || deckNo > account.PetDecks.Length ? ErrorCode.IsWrongRequest
-				: !petUIDList.TrueForAll((PetUID) => account.Pets.Exists((Pet) => Pet.PetUID == PetUID)) ? ErrorCode.NotExistsPet : ErrorCode.Success;
+				: !petUIDList.TrueForAll((PetUID) => PetUID == 0 || account.Pets.Exists((Pet) => Pet.PetUID == PetUID)) ? ErrorCode.NotExistsPet : ErrorCode.Success;
 			if (result == ErrorCode.Success)
 			{
 				account.SelectedDeckNo = deckNo;
@@ -100,6 +98,11 @@ namespace GameServer
 			info.Level = data.Level;
 			info.Nickname = account.NickName;
 			info.Ranking = ranking;
+			info.TotalPoint = account.PetPvPPoint;
+			info.Win = (short)account.PetPvPWin;
+			info.Lose = (short)account.PetPvPLose;
+			info.StraightWin = (byte)account.PetPvPStraightWin;
+			info.ParticipatingCnt = (short)(account.PetPvPWin + account.PetPvPLose);
 			info.DisplayPetList = new List<DisplayPetInfo>();
 			foreach (int petUID in account.PetDecks[account.SelectedDeckNo - 1])
 			{
@@ -115,12 +118,14 @@ namespace GameServer
 			return info;
 		}
 
+		// The most points first, ranked from 0 as the client counts.
 		List<PetPvPRanking> PetRankings(List<Account> accounts)
 		{
 			List<PetPvPRanking> list = new List<PetPvPRanking>();
+			accounts.Sort((A, B) => B.PetPvPPoint != A.PetPvPPoint ? B.PetPvPPoint.CompareTo(A.PetPvPPoint) : A.AccountUID.CompareTo(B.AccountUID));
 			for (int i = 0; i < accounts.Count && i < 50; i++)
 			{
-				list.Add(PetRanking(accounts[i], i + 1));
+				list.Add(PetRanking(accounts[i], i));
 			}
 			return list;
 		}
@@ -135,37 +140,7 @@ namespace GameServer
 
 		bool GetPetPvPFiftyRankingReq(HostID remote, RmiContext rmiContext)
 		{
-			m_proxy.GetPetPvPFiftyRankingRet(remote, Reliable, PetRankings(m_host.Users.FindAll((Other) => Other.Characters.Count > 0)));
-			return true;
-		}
-#endregion
-
-#region # PvP ranking
-		bool GetPvPRankingReq(HostID remote, RmiContext rmiContext)
-		{
-			Account account = Session(remote);
-			List<CharacterData> top = new List<CharacterData>();
-			foreach (Account other in m_host.Users.FindAll((Other) => Other.Characters.Count > 0))
-			{
-				if (top.Count < 50)
-				{
-					CharacterData data = other.ToCharacterData();
-					data.Ranking = top.Count + 1;
-					top.Add(data);
-				}
-			}
-			m_proxy.GetPvPRankingRet(remote, Reliable, top);
-			if (account != null)
-			{
-				CharacterData mine = top.Find((Data) => Data.AccountUID == account.AccountUID) ?? account.ToCharacterData();
-				m_proxy.GetMyPvPRankingRet(remote, Reliable, mine);
-			}
-			return true;
-		}
-
-		bool GetPvPRewardReq(HostID remote, RmiContext rmiContext)
-		{
-			m_proxy.GetPvPRewardRet(remote, Reliable, Code(ErrorCode.EmptyPvPReward), 0, 0, 0, 0, DateTime.UtcNow.Ticks);
+			m_proxy.GetPetPvPFiftyRankingRet(remote, Reliable, PetRankings(m_host.Users.FindAll((Other) => Other.PetPvPWin + Other.PetPvPLose > 0)));
 			return true;
 		}
 #endregion

@@ -327,14 +327,15 @@ namespace GameServer
 			{
 				return true;
 			}
-			if (reply == 0 && room != null)
+			ErrorCode result = m_host.Battle.AnswerInvitation(account, room, reply == 0);
+			if (reply == 0 && result == ErrorCode.Success)
 			{
 				account.PendingRoom = room;
 				m_proxy.ReadyStoryBookServerNotify(remote, Reliable, Code(ErrorCode.Success), room.RoomID, room.RoomType);
 			}
 			else if (reply == 0)
 			{
-				m_proxy.JoinRoomResultNotify(remote, Reliable, Code(ErrorCode.NotExistsRoom));
+				m_proxy.JoinRoomResultNotify(remote, Reliable, Code(result));
 			}
 			if (inviter.IsOnline)
 			{
@@ -357,12 +358,15 @@ namespace GameServer
 #endregion
 
 #region # PvP
-		// The PvP type is the team size; matching itself is the battle server's.
+		// The PvP type is the team size, a mode of the PvP table, which costs its medals; matching
+		// itself is the battle server's.
 		bool StartPvPReq(HostID remote, RmiContext rmiContext, byte pvpType)
 		{
 			Account account = Session(remote);
+			RecPVPTable table = SingletonSD<PVPTable, int, RecPVPTable>.Ins.GetRecord((int)Net.ePVPType.Money, pvpType);
 			ErrorCode result = account == null || account.Selected == null ? ErrorCode.InvalidAccountUID
-				: pvpType < 1 || pvpType > BattleRoom.MaxStoryMembers ? ErrorCode.IncorrectPvPType : ErrorCode.Success;
+				: table == null ? ErrorCode.IncorrectPvPType
+				: !SpendMedals(account, table.NeedMedal) ? ErrorCode.NotEnoughMedal : ErrorCode.Success;
 			if (result == ErrorCode.Success)
 			{
 				account.PvPType = pvpType;
@@ -401,14 +405,22 @@ namespace GameServer
 			{
 				return true;
 			}
+			// one who accepts pays the mode's medals too, and takes the slot the inviter kept
+			RecPVPTable table = SingletonSD<PVPTable, int, RecPVPTable>.Ins.GetRecord((int)Net.ePVPType.Money, inviter.PvPType);
+			ErrorCode result = !isInvite ? ErrorCode.Success : table == null ? ErrorCode.IncorrectPvPType
+				: !SpendMedals(account, table.NeedMedal) ? ErrorCode.NotEnoughMedal : ErrorCode.Success;
 			if (inviter.IsOnline)
 			{
-				m_proxy.PvPInviteFriendOrGuildRet(inviter.GameHostID, Reliable, Code(ErrorCode.Success), isInvite, account.AccountUID, reason);
+				m_proxy.PvPInviteFriendOrGuildRet(inviter.GameHostID, Reliable, Code(result == ErrorCode.NotEnoughMedal ? ErrorCode.FriendNotEnoughMedal : result), isInvite && result == ErrorCode.Success, account.AccountUID, reason);
 			}
 			if (isInvite)
 			{
 				account.PvPType = inviter.PvPType;
-				m_proxy.StartPvPRet(remote, Reliable, Code(inviter.PvPType != 0 ? ErrorCode.Success : ErrorCode.IncorrectPvPType), inviter.PvPType, m_host.Host, (ushort)m_host.BattlePort);
+				m_proxy.StartPvPRet(remote, Reliable, Code(result), inviter.PvPType, m_host.Host, (ushort)m_host.BattlePort);
+			}
+			if (!isInvite || result != ErrorCode.Success)
+			{
+				m_host.Battle.ReleasePvPSlot(inviter, account.AccountUID);
 			}
 			return true;
 		}
@@ -419,22 +431,34 @@ namespace GameServer
 		const int PetPvPWin = 2;
 		const int PetPvPLose = 1;
 
+		// The deck's pets in the order of its slots, which the client's spawn points and slots follow.
 		List<DbPetData> Deck(Account account)
 		{
-			List<int> deck = account.PetDecks[account.SelectedDeckNo - 1];
-			return account.Pets.FindAll((Pet) => deck.Contains(Pet.PetUID));
+			List<DbPetData> pets = new List<DbPetData>();
+			foreach (int petUID in account.PetDecks[account.SelectedDeckNo - 1])
+			{
+				DbPetData pet = account.Pets.Find((Pet) => Pet.PetUID == petUID);
+				if (pet != null)
+				{
+					pets.Add(pet);
+				}
+			}
+			return pets;
 		}
 
 		/// <summary>
-		/// The player's deck meets the selected deck of another player, played by the client.
+		/// The player's deck meets the selected deck of another player, played by the client; a
+		/// match costs the pet PvP mode's medals.
 		/// </summary>
 		bool StartPetPvPMatchingReq(HostID remote, RmiContext rmiContext)
 		{
 			Account account = Session(remote);
 			Account target = account != null ? m_host.Users.Find((Other) => Other != account && Deck(Other).Count > 0) : null;
+			RecPVPTable table = SingletonSD<PVPTable, int, RecPVPTable>.Ins.GetTypeRecord((int)PVPTYPE.PETPVP);
 			ErrorCode result = account == null ? ErrorCode.InvalidAccountUID
 				: Deck(account).Count == 0 ? ErrorCode.NotExistsPet
-				: target == null ? ErrorCode.NotExistsUser : ErrorCode.Success;
+				: target == null ? ErrorCode.NotExistsUser
+				: !SpendMedals(account, table != null ? table.NeedMedal : 0) ? ErrorCode.NotEnoughMedal : ErrorCode.Success;
 			if (result != ErrorCode.Success)
 			{
 				m_proxy.StartPetPvPMatchingRet(remote, Reliable, Code(result), new PetPvPRanking(), new List<DbPetData>(), new PetPvPRanking(), new List<DbPetData>());
@@ -442,7 +466,7 @@ namespace GameServer
 			}
 			account.PetPvPAlive = Deck(account).Count;
 			account.PetPvPTargetAlive = Deck(target).Count;
-			m_proxy.StartPetPvPMatchingRet(remote, Reliable, Code(ErrorCode.Success), PetRanking(account, 0), Deck(account), PetRanking(target, 0), Deck(target));
+			m_proxy.StartPetPvPMatchingRet(remote, Reliable, Code(ErrorCode.Success), PetRanking(account, PetPvPRank(account)), Deck(account), PetRanking(target, PetPvPRank(target)), Deck(target));
 			return true;
 		}
 
@@ -469,12 +493,14 @@ namespace GameServer
 			return true;
 		}
 
+		// The team with more HP left wins, once a match: at its time's end the client asks every
+		// frame until the result comes.
 		bool NotifyAlivePetHpReq(HostID remote, RmiContext rmiContext, int playerPetTotalHP, int tarPetTotalHP)
 		{
 			Account account = Session(remote);
-			if (account != null)
+			if (account != null && (account.PetPvPAlive > 0 || account.PetPvPTargetAlive > 0))
 			{
-				PetPvPResult(remote, account, account.PetPvPAlive > 0 && account.PetPvPTargetAlive == 0);
+				PetPvPResult(remote, account, playerPetTotalHP > tarPetTotalHP);
 			}
 			return true;
 		}
@@ -490,12 +516,25 @@ namespace GameServer
 			return true;
 		}
 
+		// The record gains the pet PvP mode's win or lose points.
 		void PetPvPResult(HostID remote, Account account, bool win)
 		{
+			RecPVPTable table = SingletonSD<PVPTable, int, RecPVPTable>.Ins.GetTypeRecord((int)PVPTYPE.PETPVP);
+			int gain = Math.Max(table == null ? 0 : win ? table.WinPoint : table.LosePoint, -account.PetPvPPoint);
+			account.PetPvPPoint += gain;
 			account.PetPvPAlive = 0;
 			account.PetPvPTargetAlive = 0;
 			account.PetPvPStraightWin = win ? account.PetPvPStraightWin + 1 : 0;
-			m_proxy.NotifyGameResultRet(remote, Reliable, account.PetPvPStraightWin, 0, account.PetPvPPoint, win ? PetPvPWin : PetPvPLose);
+			if (win)
+			{
+				account.PetPvPWin++;
+			}
+			else
+			{
+				account.PetPvPLose++;
+			}
+			m_proxy.NotifyGameResultRet(remote, Reliable, account.PetPvPStraightWin, gain, account.PetPvPPoint, win ? PetPvPWin : PetPvPLose);
+			SendPetRankings(remote, account);
 		}
 #endregion
 

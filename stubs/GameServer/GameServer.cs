@@ -335,6 +335,7 @@ namespace GameServer
 			m_proxy.SelectedCharDataRet(remote, Reliable, character.Info);
 			m_proxy.InvenDataRet(remote, Reliable, character.Items);
 			m_proxy.CostumeDataRet(remote, Reliable, character.Costumes);
+			RefillMedals(account);
 			RefillActivePoint(account.Wallet);
 			m_proxy.WalletDataRet(remote, Reliable, account.Wallet);
 			m_proxy.SkillDataRet(remote, Reliable, character.Skills);
@@ -350,6 +351,7 @@ namespace GameServer
 			m_proxy.GuildRankingListRet(remote, Reliable, guilds.GetRange(0, Math.Min(guilds.Count, 30)));
 			m_proxy.AttendanceEventNotify(remote, Reliable, Attend(account));
 			m_proxy.NotifyClearPvPRankingTicksRet(remote, Reliable, m_host.Started.Ticks);
+			SendPetRankings(remote, account);
 			if (!string.IsNullOrEmpty(account.WaitGuildName))
 			{
 				m_proxy.WaitJoinedGuildRet(remote, Reliable, account.WaitGuildName, account.WaitGuildTicks);

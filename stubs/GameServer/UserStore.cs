@@ -43,10 +43,15 @@ namespace GameServer
 		public bool PvPDown;
 		public int PvPWin;
 		public int PvPLose;
+		public int PvPPoint;
+		public int PvPStraightWin;
+		public int PvPRewardSeason;        // the PvP week after the one whose rewards were taken last
 		public int PetPvPAlive;            // pets still up in a pet PvP match: this account's
 		public int PetPvPTargetAlive;      // and the opponent deck's
 		public int PetPvPStraightWin;
 		public int PetPvPPoint;
+		public int PetPvPWin;
+		public int PetPvPLose;
 
 		public List<Character> Characters = new List<Character>();
 		public Character Selected;
@@ -102,6 +107,8 @@ namespace GameServer
 			data.Win = (ushort)PvPWin;
 			data.Lose = (ushort)PvPLose;
 			data.ParticipateCnt = (short)(PvPWin + PvPLose);
+			data.LastClearedBookDetailTID = MagicBooks.Count > 0 ? MagicBooks[MagicBooks.Count - 1] : 0;
+			data.LastClearedRaidTID = RaidBooks.Count > 0 ? RaidBooks[RaidBooks.Count - 1] : 0;
 			Character shown = Selected ?? (Characters.Count > 0 ? Characters[0] : null);
 			if (shown != null)
 			{
