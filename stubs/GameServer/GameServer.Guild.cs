@@ -13,21 +13,8 @@ namespace GameServer
 	/// </summary>
 	public partial class GameServer
 	{
-		// The tables the friend, guild shop and cheat answers read.
-		static readonly ETableID[] SocialTables = { ETableID.ItemTable, ETableID.PetTable, ETableID.GuildShopTable, ETableID.GuildGradeTable };
-
 		void RegisterGuild()
 		{
-			// Read where the resources are; a client in the same process shares these tables and
-			// loads them again itself.
-			if (Directory.Exists(UnityEngine.UnityPlayer.ResourcesPath ?? string.Empty))
-			{
-				foreach (ETableID table in SocialTables)
-				{
-					Singleton<TableLoader>.Ins.ReLoad(table);
-				}
-			}
-
 			m_stub.CheckGuildNameReq = CheckGuildNameReq;
 			m_stub.CreateGuildReq = CreateGuildReq;
 			m_stub.GetGuildInfoReq = GetGuildInfoReq;

@@ -17,14 +17,10 @@ namespace GameServer
 	/// </summary>
 	public partial class GameServer
 	{
-		static readonly object s_ItemTablesLock = new object();
-		static bool s_ItemTablesLoaded;
 		static readonly Random s_ItemRandom = new Random();
 
 		void RegisterItems()
 		{
-			LoadItemTables();
-
 			m_stub.EquipItemReq = EquipItemReq;
 			m_stub.EquipCostumeItemReq = EquipCostumeItemReq;
 			m_stub.TakeOffEquipitemReq = TakeOffEquipitemReq;
@@ -36,27 +32,6 @@ namespace GameServer
 			m_stub.InsertJemOnSocketReq = InsertJemOnSocketReq;
 			m_stub.ExtractJemStoneReq = ExtractJemStoneReq;
 			m_stub.JemStoneComposeReq = JemStoneComposeReq;
-		}
-
-		// Read once a process from src/Resources, as the client reads them; a client in the same
-		// process shares the tables.
-		static void LoadItemTables()
-		{
-			lock (s_ItemTablesLock)
-			{
-				if (s_ItemTablesLoaded)
-				{
-					return;
-				}
-				ETableID[] tables = { ETableID.ItemTable, ETableID.ItemExpTable, ETableID.PcBaseTable,
-					ETableID.WeaponSynthesisTable, ETableID.ArmorSynthesisTable, ETableID.HeadSynthesisTable,
-					ETableID.NecklaceSynthesisTable, ETableID.RingSynthesisTable };
-				foreach (ETableID table in tables)
-				{
-					Singleton<TableLoader>.Ins.Load_JSonTable(table, SingletonSD<JsonFileTable, ETableID, string>.Ins.GetRecord(table));
-				}
-				s_ItemTablesLoaded = true;
-			}
 		}
 
 		/// <summary>

@@ -17,25 +17,8 @@ namespace GameServer
 	{
 		const string CouponFile = "Coupons.txt";
 
-		// The tables these answers read.
-		static readonly ETableID[] QuestTables =
-		{
-			ETableID.ItemTable, ETableID.PcLevelTable, ETableID.SkillLevelTable, ETableID.ShopTable, ETableID.BookDetailTable,
-			ETableID.MissionTable, ETableID.QuestAimTable, ETableID.QuestTable, ETableID.TutorialTable, ETableID.EventMasterTable, ETableID.EventAttendTable,
-		};
-
 		void RegisterQuests()
 		{
-			// Read where the resources are; a client in the same process shares these tables and
-			// loads them again itself, so the loader's load-once flag is left to it.
-			if (Directory.Exists(UnityEngine.UnityPlayer.ResourcesPath ?? string.Empty))
-			{
-				foreach (ETableID table in QuestTables)
-				{
-					Singleton<TableLoader>.Ins.ReLoad(table);
-				}
-			}
-
 			m_stub.LoadMailReq = LoadMailReq;
 			m_stub.ReadMailAllReq = ReadMailAllReq;
 			m_stub.SendMailReq = SendMailReq;

@@ -13,35 +13,12 @@ namespace GameServer
 		// the client.
 		const int BattleServerWordMilliseconds = 200;
 
-		static readonly object s_RoomTablesLock = new object();
-		static bool s_RoomTablesLoaded;
 		static readonly Random s_RoomRandom = new Random();
 
 		void RegisterRooms()
 		{
-			LoadRoomTables();
-
 			m_stub.GetPvPRankingReq = GetPvPRankingReq;
 			m_stub.GetPvPRewardReq = GetPvPRewardReq;
-		}
-
-		// Read once a process from src/Resources, as the client reads them; a client in the same
-		// process shares the tables.
-		static void LoadRoomTables()
-		{
-			lock (s_RoomTablesLock)
-			{
-				if (s_RoomTablesLoaded)
-				{
-					return;
-				}
-				ETableID[] tables = { ETableID.PVPTable, ETableID.PVPRankTable, ETableID.RaidContentsTable, ETableID.RaidResultTable, ETableID.NpcTable, ETableID.PcExpTable };
-				foreach (ETableID table in tables)
-				{
-					Singleton<TableLoader>.Ins.Load_JSonTable(table, SingletonSD<JsonFileTable, ETableID, string>.Ins.GetRecord(table));
-				}
-				s_RoomTablesLoaded = true;
-			}
 		}
 
 		/// <summary>

@@ -15,25 +15,8 @@ namespace GameServer
 	/// </summary>
 	public partial class GameServer
 	{
-		// The tables these answers read.
-		static readonly ETableID[] ShopTables =
-		{
-			ETableID.ShopTable, ETableID.GambleBoxTable, ETableID.ItemSetTable, ETableID.ItemTable,
-			ETableID.PetTable, ETableID.PetDetailTable, ETableID.PetLevelTable,
-		};
-
 		void RegisterShop()
 		{
-			// Read where the resources are; a client in the same process shares these tables and
-			// loads them itself, so the loader's load-once flag is left to it.
-			if (Directory.Exists(UnityEngine.UnityPlayer.ResourcesPath ?? string.Empty))
-			{
-				foreach (ETableID table in ShopTables)
-				{
-					Singleton<TableLoader>.Ins.ReLoad(table);
-				}
-			}
-
 			m_stub.BuyItemReq = BuyItemReq;
 			m_stub.BuyShopItemReq = BuyShopItemReq;
 			m_stub.PresentShopItemReq = PresentShopItemReq;
