@@ -1,0 +1,44 @@
+using GameServer;
+using Shared;
+using Xunit;
+
+/// <summary>
+/// Job 6's use of a potion, typed at the start: a health potion bought in the stage room is
+/// drunk from the stage's potion button.
+/// </summary>
+public class PotionTests
+{
+	/// <summary>
+	/// With the warrior's HP below its top, the potion button's recovery skill heals it by the
+	/// skill's 100, the count drops to 0, and the server takes the potion from the bag.
+	/// </summary>
+	[Fact]
+	public void PotionFromTheButtonHealsAndIsUsedUp()
+	{
+		GameServerHost host = GameServerHost.Start();
+		try
+		{
+			using (Player player = new Player(host))
+			{
+				player.EnterLobby();
+				Account account = host.Users.Get(KGlobalData.Ins.MyUserData.AccountUID);
+				player.Play("tap Btn_Main", "wait 5", "tap Battle/btn_stage", "wait 60", "tap StageSelect/View/Anchor_Left/Back_Btn", "wait 30");
+				string screen = player.Play("tap btn_stage", "wait 60", "tap Book/Container/1", "wait 5", "tap Stage_Box/Together_Btn", "wait 30", "tap Bottom/HP", "wait 5",
+					"tap OK_Btn", "wait 15", "tap Start_Btn", "wait 300", "show");
+				Assert.Contains("itemSlot_background/btn_hp/Label \"1\"", screen);
+				ItemInfo potion = account.Selected.Items.Find((Item) => Item.EquipPos == (int)eEquipType.Potion_Health);
+
+				// the goblins of the first stage strike no blow, so the wound is given here
+				KSingleton<KPlayerManager>.ins.GetMyCharacter().BaseAbility.hp = 300;
+				screen = player.Play("tap btn_hp", "wait 30", "show");
+				Assert.Contains("myInfo/hp/gauge/Label \"400/500\"", screen);
+				Assert.Contains("itemSlot_background/btn_hp/Label \"0\"", screen);
+				Assert.DoesNotContain(potion, account.Selected.Items);
+			}
+		}
+		finally
+		{
+			host.Stop();
+		}
+	}
+}
