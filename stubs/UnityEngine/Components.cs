@@ -373,7 +373,7 @@ namespace UnityEngine
 		}
 	}
 
-	// walks straight to its destination at its speed, once a frame
+	// walks straight to its destination at its speed, once a frame, and steers clear of the other agents
 	public sealed class NavMeshAgent : Behaviour
 	{
 		internal static readonly List<NavMeshAgent> s_Agents = new List<NavMeshAgent>();
@@ -416,7 +416,16 @@ namespace UnityEngine
 					continue;
 				}
 				a.velocity = to.normalized * a.speed;
-				a.transform.position = pos + to.normalized * step;
+				Vector3 next = pos + to.normalized * step;
+				// avoidance: a moving agent keeps both radii away from every other agent
+				foreach (NavMeshAgent b in s_Agents)
+				{
+					if (b == a || !b.isActiveAndEnabled) continue;
+					Vector3 away = next - b.transform.position;
+					away.y = 0f;
+					if (away.magnitude > 0.001f && away.magnitude < a.radius + b.radius) next += away.normalized * (a.radius + b.radius - away.magnitude);
+				}
+				a.transform.position = next;
 				a.transform.rotation = Quaternion.LookRotation(to);
 			}
 		}

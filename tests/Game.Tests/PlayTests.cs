@@ -44,20 +44,22 @@ public class PlayTests
 	}
 
 	/// <summary>
-	/// Job 11: the first stage is picked and started; the pad moves the warrior, the attack button
-	/// kills the goblins, and the stage clears to its reward: the goblins' experience makes level
-	/// 2 and their gold with the stage's makes 140, added to the starting 20,000 in the lobby's top bar.
+	/// Job 11: the first stage is picked and started; the goblins come and strike the waiting
+	/// warrior, the pad moves the warrior, the attack button kills the goblins, and the stage clears
+	/// to its reward: the goblins' experience makes level 2 and their gold with the stage's makes
+	/// 140, added to the starting 20,000 in the lobby's top bar.
 	/// </summary>
 	[Fact]
 	public void FirstStoryStagePlaysToItsReward()
 	{
 		Play((player, account) =>
 		{
-			string screen = player.Play("tap btn_stage", "wait 60", "tap Book/Container/1", "wait 5", "show", "tap Stage_Box/Together_Btn", "wait 30", "tap Start_Btn", "wait 300");
+			string screen = player.Play("tap btn_stage", "wait 60", "tap Book/Container/1", "wait 5", "show", "tap Stage_Box/Together_Btn", "wait 30", "tap Start_Btn", "wait 300", "show");
 			Assert.Contains("Stage_Box/Stage_Name \"Forest Road\"", screen);
 			Assert.Contains("ActivityPoint/ActivityPoint \"x5\"", screen);
 			Assert.Contains("Staminn/Label \"30/30\"", screen);
 			Assert.Equal(25, account.Wallet.ActivePoint);
+			Assert.Matches("myInfo/hp/gauge/Label \"[1-4][0-9][0-9]/500\"", screen);
 
 			Transform warrior = KSingleton<KPlayerManager>.ins.GetMyCharacter().transform;
 			Vector3 from = warrior.position;
