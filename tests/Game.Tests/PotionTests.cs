@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using GameServer;
 using Shared;
 using Xunit;
@@ -10,7 +11,8 @@ public class PotionTests
 {
 	/// <summary>
 	/// With the warrior's HP below its top, the potion button's recovery skill heals it by the
-	/// skill's 100, the count drops to 0, and the server takes the potion from the bag.
+	/// skill's 100 (less a goblin's blow or two), the count drops to 0, and the server takes the
+	/// potion from the bag.
 	/// </summary>
 	[Fact]
 	public void PotionFromTheButtonHealsAndIsUsedUp()
@@ -28,10 +30,11 @@ public class PotionTests
 				Assert.Contains("itemSlot_background/btn_hp/Label \"1\"", screen);
 				ItemInfo potion = account.Selected.Items.Find((Item) => Item.EquipPos == (int)eEquipType.Potion_Health);
 
-				// the goblins of the first stage strike no blow, so the wound is given here
+				// a wound deeper than the goblins' blows so far, so the heal shows under the top
 				KSingleton<KPlayerManager>.ins.GetMyCharacter().BaseAbility.hp = 300;
 				screen = player.Play("tap btn_hp", "wait 30", "show");
-				Assert.Contains("myInfo/hp/gauge/Label \"400/500\"", screen);
+				Match hp = Regex.Match(screen, "myInfo/hp/gauge/Label \"([0-9]+)/500\"");
+				Assert.InRange(int.Parse(hp.Groups[1].Value), 320, 400);
 				Assert.Contains("itemSlot_background/btn_hp/Label \"0\"", screen);
 				Assert.DoesNotContain(potion, account.Selected.Items);
 			}
