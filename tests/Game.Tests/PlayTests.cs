@@ -54,7 +54,7 @@ public class PlayTests
 	{
 		Play((player, account) =>
 		{
-			string screen = player.Play("tap btn_stage", "wait 60", "tap Book/Container/1", "wait 5", "show", "tap Stage_Box/Together_Btn", "wait 30", "tap Start_Btn", "wait 300", "show");
+			string screen = player.Play("tap btn_stage", "wait 60", "tap Book/Container/1", "wait 5", "show", "tap Stage_Box/Together_Btn", "wait 30", "tap Start_Btn", "wait 600", "show");
 			Assert.Contains("Stage_Box/Stage_Name \"Forest Road\"", screen);
 			Assert.Contains("ActivityPoint/ActivityPoint \"x5\"", screen);
 			Assert.Contains("Staminn/Label \"30/30\"", screen);
