@@ -1,7 +1,6 @@
 // Stand-in for the game's servers: the game server's guilds, their members, applicants, notices and shop.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using Nettention.Proud;
 using Shared;
 

@@ -1,7 +1,6 @@
 // Stand-in for the game's servers: the game server's shop, selling from the client's own shop, gamble box, item and pet tables.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using Nettention.Proud;
 using Shared;
 

@@ -19,7 +19,7 @@ public class PlayTests
 	/// a new account starts with, and taken through its tutorial, which holds the controls until
 	/// it ends, back to the lobby. A stamina given is set on the server and in the client's copy.
 	/// </summary>
-	static void Play(Action<Player, Account> play, short stamina = -1)
+	internal static void Play(Action<Player, Account> play, short stamina = -1)
 	{
 		GameServerHost host = GameServerHost.Start();
 		try

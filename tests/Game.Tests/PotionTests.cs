@@ -1,5 +1,4 @@
 using System.Text.RegularExpressions;
-using GameServer;
 using Shared;
 using Xunit;
 
@@ -17,31 +16,20 @@ public class PotionTests
 	[Fact]
 	public void PotionFromTheButtonHealsAndIsUsedUp()
 	{
-		GameServerHost host = GameServerHost.Start();
-		try
+		PlayTests.Play((player, account) =>
 		{
-			using (Player player = new Player(host))
-			{
-				player.EnterLobby();
-				Account account = host.Users.Get(KGlobalData.Ins.MyUserData.AccountUID);
-				player.Play("tap Btn_Main", "wait 5", "tap Battle/btn_stage", "wait 60", "tap StageSelect/View/Anchor_Left/Back_Btn", "wait 30");
-				string screen = player.Play("tap btn_stage", "wait 60", "tap Book/Container/1", "wait 5", "tap Stage_Box/Together_Btn", "wait 30", "tap Bottom/HP", "wait 5",
-					"tap OK_Btn", "wait 15", "tap Start_Btn", "wait 300", "show");
-				Assert.Contains("itemSlot_background/btn_hp/Label \"1\"", screen);
-				ItemInfo potion = account.Selected.Items.Find((Item) => Item.EquipPos == (int)eEquipType.Potion_Health);
+			string screen = player.Play("tap btn_stage", "wait 60", "tap Book/Container/1", "wait 5", "tap Stage_Box/Together_Btn", "wait 30", "tap Bottom/HP", "wait 5",
+				"tap OK_Btn", "wait 15", "tap Start_Btn", "wait 300", "show");
+			Assert.Contains("itemSlot_background/btn_hp/Label \"1\"", screen);
+			ItemInfo potion = account.Selected.Items.Find((Item) => Item.EquipPos == (int)eEquipType.Potion_Health);
 
-				// a wound deeper than the goblins' blows so far, so the heal shows under the top
-				KSingleton<KPlayerManager>.ins.GetMyCharacter().BaseAbility.hp = 300;
-				screen = player.Play("tap btn_hp", "wait 30", "show");
-				Match hp = Regex.Match(screen, "myInfo/hp/gauge/Label \"([0-9]+)/500\"");
-				Assert.InRange(int.Parse(hp.Groups[1].Value), 320, 400);
-				Assert.Contains("itemSlot_background/btn_hp/Label \"0\"", screen);
-				Assert.DoesNotContain(potion, account.Selected.Items);
-			}
-		}
-		finally
-		{
-			host.Stop();
-		}
+			// a wound deeper than the goblins' blows so far, so the heal shows under the top
+			KSingleton<KPlayerManager>.ins.GetMyCharacter().BaseAbility.hp = 300;
+			screen = player.Play("tap btn_hp", "wait 30", "show");
+			Match hp = Regex.Match(screen, "myInfo/hp/gauge/Label \"([0-9]+)/500\"");
+			Assert.InRange(int.Parse(hp.Groups[1].Value), 320, 400);
+			Assert.Contains("itemSlot_background/btn_hp/Label \"0\"", screen);
+			Assert.DoesNotContain(potion, account.Selected.Items);
+		});
 	}
 }
