@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Text;
@@ -168,57 +169,62 @@ public static partial class GameStart
 		return new Vector2(point.x, point.y);
 	}
 
-	// The path of an object from its root.
-	static string PathOf(Transform t)
+	// The active objects in the order the screen holds them, each root, then its children, by path;
+	// a second active object of one path is named apart by a number after its name (Row#2).
+	static List<KeyValuePair<string, GameObject>> Objects()
 	{
-		return t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name;
-	}
-
-	// The active objects in the order the screen holds them: each root, then its children.
-	static List<GameObject> Objects()
-	{
-		List<GameObject> list = new List<GameObject>();
+		List<KeyValuePair<string, GameObject>> list = new List<KeyValuePair<string, GameObject>>();
+		Dictionary<string, int> seen = new Dictionary<string, int>();
 		foreach (GameObject go in UnityEngine.Object.FindObjectsOfType<GameObject>())
 		{
 			if (go.transform.parent == null)
-				Collect(go.transform, list);
+				Collect(go.transform, "", list, seen);
 		}
 		return list;
 	}
 
-	static void Collect(Transform t, List<GameObject> list)
+	static void Collect(Transform t, string parent, List<KeyValuePair<string, GameObject>> list, Dictionary<string, int> seen)
 	{
 		if (!t.gameObject.activeInHierarchy)
 			return;
-		list.Add(t.gameObject);
+		string path = parent + t.name;
+		int count;
+		seen[path] = count = seen.TryGetValue(path, out count) ? count + 1 : 1;
+		if (count > 1)
+			path += "#" + count;
+		list.Add(new KeyValuePair<string, GameObject>(path, t.gameObject));
 		foreach (Transform child in t)
-			Collect(child, list);
+			Collect(child, path + "/", list, seen);
 	}
 
 	// The active object at a full path, or at its last parts; of several, the newest that takes touches.
 	static GameObject Find(string path)
 	{
 		GameObject found = null;
-		foreach (GameObject go in Objects())
+		foreach (KeyValuePair<string, GameObject> pair in Objects())
 		{
-			string full = PathOf(go.transform);
-			if (full != path && !full.EndsWith("/" + path))
+			if (pair.Key != path && !pair.Key.EndsWith("/" + path))
 				continue;
-			if (found == null || TakesTouches(go) || !TakesTouches(found))
-				found = go;
+			if (found == null || TakesTouches(pair.Value) || !TakesTouches(found))
+				found = pair.Value;
 		}
 		return found;
 	}
 
 	static readonly Dictionary<Type, bool> s_Touchable = new Dictionary<Type, bool>();
 
-	// NGUI's camera touches what has a collider, or a script that answers a press or click.
+	// NGUI's camera touches what has a collider, or a script that answers a press or click; not a
+	// disabled collider, nor a disabled image button, whose collider follows it.
 	static bool TakesTouches(GameObject go)
 	{
+		UIImageButton button = go.GetComponent<UIImageButton>();
+		if (button != null && !button.isEnabled)
+			return false;
+		Collider collider = go.GetComponent<Collider>();
+		if (collider != null)
+			return collider.enabled;
 		foreach (Component c in go.GetComponents<Component>())
 		{
-			if (c is Collider && ((Collider)c).enabled)
-				return true;
 			bool answers;
 			if (!s_Touchable.TryGetValue(c.GetType(), out answers))
 			{
@@ -237,13 +243,15 @@ public static partial class GameStart
 	}
 
 	/// <summary>
-	/// Prints each active object that shows a label, a sprite or a texture, or takes touches:
-	/// its path, the label's text in quotes, the sprite or texture in brackets, "(tap)".
+	/// Prints each active object that shows a label, a sprite or a texture, a slider or a toggle, or
+	/// takes touches: its path, the label's text in quotes, the sprite or texture in brackets, the
+	/// slider's value or the toggle's state in angle brackets, "(tap)".
 	/// </summary>
 	public static void Show(TextWriter screen)
 	{
-		foreach (GameObject go in Objects())
+		foreach (KeyValuePair<string, GameObject> pair in Objects())
 		{
+			GameObject go = pair.Value;
 			StringBuilder line = new StringBuilder();
 			UILabel label = go.GetComponent<UILabel>();
 			if (label != null && label.enabled && label.text.Length > 0)
@@ -254,10 +262,16 @@ public static partial class GameStart
 			UITexture texture = go.GetComponent<UITexture>();
 			if (texture != null && texture.enabled && texture.mainTexture != null)
 				line.Append(" [").Append(texture.mainTexture.name).Append(']');
+			UISlider slider = go.GetComponent<UISlider>();
+			if (slider != null)
+				line.Append(" <").Append(slider.value.ToString("0.##", CultureInfo.InvariantCulture)).Append('>');
+			UIToggle toggle = go.GetComponent<UIToggle>();
+			if (toggle != null)
+				line.Append(toggle.value ? " <on>" : " <off>");
 			if (TakesTouches(go))
 				line.Append(" (tap)");
 			if (line.Length > 0)
-				screen.WriteLine(PathOf(go.transform) + line);
+				screen.WriteLine(pair.Key + line);
 		}
 		screen.WriteLine("--");
 	}

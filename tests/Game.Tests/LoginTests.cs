@@ -165,7 +165,7 @@ public class LoginTests
 			Assert.Contains("Anchor_TopLeft/Stamina/Label \"30/30\"", screen);
 
 			screen = PlayUntil(player, () => At(HOMESTATE.STATE_EVENT), "tap btn_event", "wait 2", "show");
-			Assert.Contains("Event/Camera/View/Anchor_Center/Tab/Attend (tap)", screen);
+			Assert.Contains("Event/Camera/View/Anchor_Center/Tab/Attend <on> (tap)", screen);
 			PlayUntil(player, () => At(HOMESTATE.STATE_LOBBY), "tap Anchor_Left/Back_Btn");
 		});
 	}

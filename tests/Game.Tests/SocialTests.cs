@@ -119,7 +119,7 @@ public class SocialTests
 				Assert.Contains("GuildJoinItem(Clone)/name \"Bobby\"", screen);
 				screen = PlayUntil(alice, "OnlineMember \"2/2\"", "tap Accept_Btn", "wait 20", "tap GuildDetailPopup/View/Anchor_Center/Back_Btn", "wait 5",
 					"tap Anchor_Center/MyGuild", "wait 20", "tap Tab_Master/Tab_Member", "wait 20", "show");
-				Assert.Contains("UIGuildDetailMemberItem/name \"Bobby\"", screen);
+				Assert.Contains("UIGuildDetailMemberItem#2/name \"Bobby\"", screen);
 				screen = PlayUntil(alice, "GuildNotify/Label", "tap Tab_Master/Tab_Info", "wait 10", "type NoticeGuild/Leader/Input Welcome to the dragons", "tap Btn_Submit",
 					"wait 20", "show");
 				Assert.Contains("GuildNotify/Label \"Welcome to the dragons\"", screen);
@@ -129,7 +129,7 @@ public class SocialTests
 				Assert.Contains("GuildNotify/Label \"Welcome to the dragons\"", screen);
 				screen = bobby.Play("OnlineMember", "tap Tab_Master/Tab_Member", "wait 20", "show");
 				Assert.Contains("UIGuildDetailMemberItem/name \"Alice\"", screen);
-				Assert.Contains("UIGuildDetailMemberItem/name \"Bobby\"", screen);
+				Assert.Contains("UIGuildDetailMemberItem#2/name \"Bobby\"", screen);
 
 				// the guild points a member has earned
 				host.Users.FindByNickName("Bobby").Wallet.PrivateGP = 150;
