@@ -97,10 +97,16 @@ public static partial class GameStart
 			yield break;
 		}
 
+		bool world = !OnScreen(target.transform);
+		if (!world && words[0] != "drag" && !TakesTouches(target))
+		{
+			screen.WriteLine("no touch taken at " + words[1]);
+			yield break;
+		}
+
 		// a tap is a press let go in the next frame; a drag moves the press by X, Y pixels
 		frames = words[0] == "hold" ? int.Parse(words[2]) : words[0] == "drag" ? int.Parse(words[4]) : 1;
 		Vector2 move = words[0] == "drag" ? new Vector2(float.Parse(words[2]), float.Parse(words[3])) : Vector2.zero;
-		bool world = !OnScreen(target.transform);
 		Vector2 start = ScreenPoint(target, world);
 		Vector2 at = start;
 

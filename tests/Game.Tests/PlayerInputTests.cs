@@ -29,10 +29,11 @@ public class PlayerInputTests
 				Assert.Contains("Slider_BGM/Volume <0.5>", screen);
 				Assert.Contains("CheckBox_Push/On <off> (tap)", screen);
 
-				screen = player.Play("tap btn_quest", "wait 5", "tap UIQuestItem#2", "wait 2", "show");
+				screen = player.Play("tap btn_quest", "wait 5", "tap UIQuestItem#2", "wait 2", "show", "tap Finish_Btn");
 				Assert.Contains("Grid/UIQuestItem#2/Quest_Title \"Wear a ring\"", screen);
 				Assert.Contains("QuestDetail/Script \"A ring makes you stronger. Wear one.\"", screen);
 				Assert.DoesNotContain("Finish_Btn (tap)", screen);
+				Assert.Contains("no touch taken at Finish_Btn", screen);
 				screen = player.Play("tap UIQuestItem", "wait 2", "tap Finish_Btn", "wait 10", "show");
 				Assert.Contains("MessageBoxQuestReward(Clone)/Gold/GoldCount \"100\"", screen);
 			}
