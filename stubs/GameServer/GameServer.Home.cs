@@ -60,18 +60,17 @@ namespace GameServer
 			return stack;
 		}
 
-		// Adds one item of the table ID to the selected character's bag.
+		/// <summary>
+		/// Puts count of the item in the selected character's bag by the item table: onto the
+		/// stacks held up to the item's Stack, the rest as new items. Returns the item the last
+		/// of them went to.
+		/// </summary>
 		ItemInfo AddItem(Account account, int itemTID, int count, List<UpdateItemStack> updates)
 		{
-			ItemInfo item = new ItemInfo();
-			item.AccountUID = account.AccountUID;
-			item.CharUID = account.Selected.Info.CharUID;
-			item.ItemUID = m_host.Users.NewUID();
-			item.ItemTID = itemTID;
-			item.Stack = count;
-			account.Selected.Items.Add(item);
-			updates.Add(ItemStack(item, eItemWorkingType.Create));
-			return item;
+			Character character = account.Selected;
+			GiveItem(character, m_host.Users, ItemTable.Ins.GetRecord(itemTID), count, updates);
+			int itemUID = updates[updates.Count - 1].ItemUID;
+			return character.Items.Find((Item) => Item.ItemUID == itemUID) ?? character.Costumes.Find((Item) => Item.ItemUID == itemUID);
 		}
 
 #region # Pets

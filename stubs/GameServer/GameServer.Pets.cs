@@ -147,20 +147,6 @@ namespace GameServer
 			}
 		}
 
-		// Puts the item on its stack in the bag when it stacks, else as a new item.
-		void GiveItem(Account account, int itemTID, int count, List<UpdateItemStack> updates)
-		{
-			RecItemTable itemTable = SingletonSD<ItemTable, int, RecItemTable>.Ins.GetRecord(itemTID);
-			ItemInfo stack = itemTable != null && itemTable.Stack > 1 ? account.Selected.Items.Find((Item) => Item.ItemTID == itemTID && Item.EquipPos == (int)eItemPosition.Inven) : null;
-			if (stack == null)
-			{
-				AddItem(account, itemTID, count, updates);
-				return;
-			}
-			stack.Stack += count;
-			updates.Add(ItemStack(stack, eItemWorkingType.Update));
-		}
-
 		void SpendGold(HostID remote, Account account, int gold)
 		{
 			account.Wallet.Gold -= gold;
@@ -445,7 +431,7 @@ namespace GameServer
 			{
 				SpendGold(remote, account, jewelTable.JewalCpdGold);
 				List<UpdateItemStack> updates = new List<UpdateItemStack>();
-				GiveItem(account, jewelTID, 1, updates);
+				AddItem(account, jewelTID, 1, updates);
 				m_proxy.UpdateItemRet(remote, Reliable, updates);
 				if (socket == 1)
 				{
@@ -485,7 +471,7 @@ namespace GameServer
 			SpendGold(remote, account, (int)row.NeedGold);
 			List<UpdateItemStack> updates = new List<UpdateItemStack>();
 			TakeItems(character, materials, updates, spent);
-			GiveItem(account, row.FinishItem, 1, updates);
+			AddItem(account, row.FinishItem, 1, updates);
 			m_proxy.UpdateItemRet(remote, Reliable, updates);
 			m_proxy.CombinePetItemRet(remote, Reliable, Code(ErrorCode.Success), row.FinishItem, spent);
 			return true;

@@ -237,14 +237,12 @@ namespace GameServer
 
 		/// <summary>
 		/// Gives count of the item: count of a currency is added to the wallet and the new total
-		/// sent; a costume joins the costumes, a stackable item the stack already held, any other
-		/// item the bag.
+		/// sent; any other item goes to the bag as AddItem puts it.
 		/// </summary>
 		void GiveItem(HostID remote, Account account, int itemTID, int count, List<UpdateItemStack> updates)
 		{
 			RecItemTable record = SingletonSD<ItemTable, int, RecItemTable>.Ins.GetRecord(itemTID);
 			Wallet wallet = account.Wallet;
-			Character character = account.Selected;
 			switch ((eItemType)record.Type)
 			{
 				case eItemType.Gold:
@@ -265,19 +263,7 @@ namespace GameServer
 					return;
 			}
 
-			ItemInfo held = record.IsStack != 0 ? character.Items.Find((Item) => Item.ItemTID == itemTID) : null;
-			if (held != null)
-			{
-				held.Stack += count;
-				updates.Add(ItemStack(held, eItemWorkingType.Update));
-				return;
-			}
-			ItemInfo item = AddItem(account, itemTID, count, updates);
-			if (record.Type == (int)eItemType.Costume)
-			{
-				character.Items.Remove(item);
-				character.Costumes.Add(item);
-			}
+			AddItem(account, itemTID, count, updates);
 		}
 
 		/// <summary>

@@ -123,7 +123,8 @@ public class HomeJobsTests
 	}
 
 	// Job 20: the mail lists the day's attendance potion, the quest's ring and the coupon's
-	// potion; one is taken into the bag, one deleted, and the rest taken all at once.
+	// potion; one is taken into the bag, one deleted, and the rest taken all at once: the two
+	// potions of three make one stack of six, as the item's Stack allows.
 	[Fact]
 	public void MailTakenDeletedAndTakenAll()
 	{
@@ -141,8 +142,8 @@ public class HomeJobsTests
 			Assert.Equal(3, account.Selected.Items.Find((Item) => Item.ItemTID == 5001).Stack);
 			Assert.Equal(3, KGlobalData.Ins.MyUserData.MyCharInfo.GetItemCount(5001));
 
-			screen = player.Play("tap ScrollView/1/Delete_Btn", "wait 2", "tap Delete_btn", "wait 10", "show");
-			Assert.Contains("ScrollView/0/Desc \"Quest reward: a ring\"", screen);
+			screen = player.Play("tap ScrollView/0/Delete_Btn", "wait 2", "tap Delete_btn", "wait 10", "show");
+			Assert.Contains("ScrollView/0/Desc \"Coupon WELCOME\"", screen);
 			Assert.DoesNotContain("ScrollView/1/", screen);
 
 			screen = player.Play("tap Btn_AllReceive", "wait 2", "tap ConfirmPopup/Camera/View/Anchor_Center/OK_Btn", "wait 10", "show");
@@ -150,8 +151,9 @@ public class HomeJobsTests
 			Assert.Empty(account.Mails);
 
 			screen = player.Play("tap Post/Camera/view/Anchor_Left/Back_Btn", "wait 5", "tap btn_inven", "wait 20", "show");
-			Assert.Contains("/Unlock/Item_icon [Icon_Potion_HP]", screen);
-			Assert.Contains("/Unlock/Item_icon [Icon_Ring]", screen);
+			ItemInfo potions = Assert.Single(account.Selected.Items, (Item) => Item.ItemTID == 5001);
+			Assert.Equal(6, potions.Stack);
+			Assert.Contains("Item_Area/" + potions.ItemUID + "/Unlock/Item_Count \"6\"", screen);
 		});
 	}
 
