@@ -266,29 +266,15 @@ namespace GameServer
 			AddItem(account, itemTID, count, updates);
 		}
 
-		/// <summary>
-		/// New pets of the kind at level 1 join the account's pets: the detail row of the pet and
-		/// the first level row of its level group.
-		/// </summary>
+		// New pets of the kind, made as every pet is made, join the account's pets and its pet book.
 		void GivePets(HostID remote, Account account, int petTID, int count)
 		{
-			RecPetDetailTable detail = SingletonSD<PetDetailTable, int, RecPetDetailTable>.Ins.GetList().Find((Row) => Row.PetTID == petTID);
-			RecPetLevelTable level = detail != null ? SingletonSD<PetLevelTable, int, RecPetLevelTable>.Ins.GetList().Find((Row) => Row.GroupID == detail.LevelGID && Row.Level == 1) : null;
 			List<DbPetData> pets = new List<DbPetData>();
 			for (int i = 0; i < count; i++)
 			{
-				DbPetData pet = new DbPetData();
-				pet.CharUID = account.Selected.Info.CharUID;
-				pet.PetUID = m_host.Users.NewUID();
-				pet.PetTID = petTID;
-				pet.DetailTID = (ushort)(detail != null ? detail.TID : 0);
-				pet.Type = (byte)(detail != null ? detail.Type : 0);
-				pet.Level = 1;
-				pet.LevelTID = level != null ? level.TID : 0;
-				account.Pets.Add(pet);
-				pets.Add(pet);
+				pets.Add(CreatePet(account, account.Selected, petTID, 0));
 			}
-			m_proxy.CreatePetRet(remote, Reliable, Code(ErrorCode.Success), pets);
+			SendNewPets(remote, pets);
 		}
 	}
 }

@@ -233,8 +233,8 @@ public class ShopTests
 	}
 
 	/// <summary>
-	/// The pet table's ruby price buys a pet that joins the client's pets; too little ruby is
-	/// refused.
+	/// The pet table's ruby price buys a pet that joins the client's pets, made as every pet is,
+	/// with its grade's socket and in the pet book; too little ruby is refused.
 	/// </summary>
 	[Fact]
 	public void PetBoughtWithRubyJoinsThePets()
@@ -272,6 +272,8 @@ public class ShopTests
 			Assert.Equal(pet.TID, bought.PetTID);
 			Assert.Equal(1, bought.Level);
 			Assert.Equal(3001, bought.LevelTID);
+			Assert.Equal(1, bought.SocketCnt);
+			Assert.True(KGlobalData.Ins.petbook.Contains(pet.TID));
 			Assert.Equal(account.Pets[held].PetUID, bought.PetUID);
 		}
 		finally
