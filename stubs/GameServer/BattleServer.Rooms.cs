@@ -417,6 +417,7 @@ namespace GameServer
 				gains[i] = Math.Max(table == null ? 0 : win ? table.WinPoint : table.LosePoint, -player.PvPPoint);
 				player.PvPPoint += gains[i];
 				player.PvPDown = false;
+				m_host.Game.CreditGuildPoint(player, GainGuildPoint.PvPPlay);
 				if (win)
 				{
 					player.PvPWin++;

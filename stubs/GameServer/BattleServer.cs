@@ -349,6 +349,9 @@ namespace GameServer
 			}
 			RecBookDetailTable book = room.RoomType == (byte)eStoryBookType.STORYBOOK ? SingletonSD<BookDetailTable, int, RecBookDetailTable>.Ins.GetRecord(room.BookTID) : null;
 			room.Kills.Clear();
+			// what the run earns each member's guild: a raid played, or a story book cleared alone, by two or by three
+			int guildPoints = room.RoomType == (byte)eStoryBookType.RAID ? GainGuildPoint.RaidPlay : !resultClear ? 0
+				: room.Members.Count == 1 ? GainGuildPoint.SingleMagicbook : room.Members.Count == 2 ? GainGuildPoint.TwoMagicbook : GainGuildPoint.ThreeMagicbook;
 			foreach (Account member in room.Members)
 			{
 				List<int> cleared = room.RoomType == (byte)eStoryBookType.RAID ? member.RaidBooks : member.MagicBooks;
@@ -370,6 +373,7 @@ namespace GameServer
 				result.CurrentExp = member.Selected.Info.Exp;
 				result.P2PGroupHostID = room.RoomID;
 				result.totalMilliseconds = totalMilliseconds;
+				result.GainPrivateGP = m_host.Game.CreditGuildPoint(member, guildPoints);
 				m_proxy.EndStoryNotify(member.BattleHostID, Reliable, roomID, result);
 			}
 			return true;

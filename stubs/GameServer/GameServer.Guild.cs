@@ -52,7 +52,7 @@ namespace GameServer
 			return member;
 		}
 
-		// The guild with its members' current state, as the guild screens show it.
+		// The guild with its members' current state and what each has contributed, as the guild screens show it.
 		GuildInfo Refresh(GuildInfo guild)
 		{
 			for (int i = 0; i < guild.MemberList.Count; i++)
@@ -60,10 +60,74 @@ namespace GameServer
 				Account member = m_host.Users.Get(guild.MemberList[i].AccountUID);
 				if (member != null)
 				{
+					int contribution = guild.MemberList[i].GuildContributePoint;
 					guild.MemberList[i] = Member(member);
+					guild.MemberList[i].GuildContributePoint = contribution;
 				}
 			}
 			return guild;
+		}
+
+		/// <summary>
+		/// A member's act earns the guild points GainGuildPoint names for it: the member's private
+		/// points, which the wallet shows, its contribution and the guild's points. Every player
+		/// then hears the guild lists again, as the guild's rank may have changed. An account in no
+		/// guild earns none; returns what was earned.
+		/// </summary>
+		internal int CreditGuildPoint(Account account, int points)
+		{
+			GuildInfo guild = m_host.Users.GetGuild(account.GuildName);
+			GuildMemberInfo member = guild != null ? guild.GetMyMember(account.AccountUID) : null;
+			if (member == null || points == 0)
+			{
+				return 0;
+			}
+			account.Wallet.PrivateGP += points;
+			member.GuildContributePoint += points;
+			guild.GuildPoint += points;
+			m_proxy.UpdatePrivateGPRet(account.GameHostID, Reliable, account.Wallet.PrivateGP);
+			SendGuildLists();
+			return points;
+		}
+
+		// Every guild ranked by its points, the most first, with its place counted from 0 as the client counts.
+		List<GuildInfo> RankGuilds()
+		{
+			List<GuildInfo> guilds = m_host.Users.FindGuilds((Guild) => true);
+			guilds.Sort((A, B) => B.GuildPoint != A.GuildPoint ? B.GuildPoint.CompareTo(A.GuildPoint) : string.CompareOrdinal(A.GuildName, B.GuildName));
+			for (int i = 0; i < guilds.Count; i++)
+			{
+				guilds[i].Ranking = i;
+			}
+			return guilds;
+		}
+
+		// The first ten guilds of the ranking other than the account's own.
+		List<GuildInfo> RecommendGuilds(Account account, List<GuildInfo> ranked)
+		{
+			string own = account != null ? account.GuildName : string.Empty;
+			List<GuildInfo> guilds = ranked.FindAll((Guild) => Guild.GuildName != own);
+			return guilds.GetRange(0, Math.Min(guilds.Count, 10));
+		}
+
+		/// <summary>
+		/// The guild ranking's first 30 and the guilds recommended to the account, which the client
+		/// takes unasked and no screen asks for.
+		/// </summary>
+		void SendGuildLists(HostID remote, Account account)
+		{
+			List<GuildInfo> guilds = RankGuilds();
+			m_proxy.GuildRankingListRet(remote, Reliable, guilds.GetRange(0, Math.Min(guilds.Count, 30)));
+			m_proxy.GetRecommendGuildListRet(remote, Reliable, Code(ErrorCode.Success), RecommendGuilds(account, guilds));
+		}
+
+		// Every player in the lobby hears the guild lists again once a guild is made, ended or gains points.
+		void SendGuildLists()
+		{
+			foreach (Account account in m_host.Users.FindAll((Account) => Account.IsOnline && Account.Selected != null))
+			{
+				SendGuildLists(account.GameHostID, account);
+			}
 		}
 
 		// The guild the connection's account leads, or null.
@@ -115,6 +179,7 @@ namespace GameServer
 			{
 				account.GuildName = guildName;
 				WithdrawApplication(account);
+				SendGuildLists();
 			}
 			m_proxy.CreateGuildRet(remote, Reliable, Code(result), guild);
 			return true;
@@ -195,6 +260,7 @@ namespace GameServer
 				applicant.GuildName = guild.GuildName;
 				guild.MemberList.Add(Member(applicant));
 				Notify(accountUID, (Host) => m_proxy.NotifyConsentGuildRet(Host, Reliable, guild.GuildName));
+				CreditGuildPoint(applicant, GainGuildPoint.ConsentGuild);
 			}
 			else
 			{
@@ -250,6 +316,7 @@ namespace GameServer
 				if (guild.MemberList.Count == 0)
 				{
 					m_host.Users.RemoveGuild(guild.GuildName);
+					SendGuildLists();
 				}
 			}
 			m_proxy.LeaveGuildRet(remote, Reliable, Code(result));
@@ -315,6 +382,10 @@ namespace GameServer
 				m_host.Users.RemoveGuild(guild.GuildName);
 			}
 			m_proxy.BreakUpGuildRet(remote, Reliable, Code(guild != null ? ErrorCode.Success : ErrorCode.NotGuildLeader));
+			if (guild != null)
+			{
+				SendGuildLists();
+			}
 			return true;
 		}
 
@@ -342,10 +413,7 @@ namespace GameServer
 
 		bool GetRecommendGuildListReq(HostID remote, RmiContext rmiContext)
 		{
-			Account account = Session(remote);
-			string own = account != null ? account.GuildName : string.Empty;
-			List<GuildInfo> guilds = m_host.Users.FindGuilds((Guild) => Guild.GuildName != own);
-			m_proxy.GetRecommendGuildListRet(remote, Reliable, Code(ErrorCode.Success), guilds.GetRange(0, Math.Min(guilds.Count, 10)));
+			m_proxy.GetRecommendGuildListRet(remote, Reliable, Code(ErrorCode.Success), RecommendGuilds(Session(remote), RankGuilds()));
 			return true;
 		}
 

@@ -657,6 +657,7 @@ namespace GameServer
 			info.Level = (byte)Math.Max((int)info.Level, SingletonSD<PcExpTable, int, RecPcExpTable>.Ins.AccureExpToLevel(info.Exp));
 			account.Wallet.Gold += gainGold;
 			account.TowerRewardReady = reward != null;
+			CreditGuildPoint(account, GainGuildPoint.InfinitePlay);
 			m_proxy.UpdatePcLevelRet(remote, Reliable, info.Level, info.Exp);
 			m_proxy.UpdateGoldRet(remote, Reliable, account.Wallet.Gold);
 			m_proxy.GameOverInfiniteTowerRet(remote, Reliable, gainExp, gainGold, account.Tower.ClearStageTowers[account.TowerType], (int)(DateTime.UtcNow - account.TowerStart).TotalMilliseconds);

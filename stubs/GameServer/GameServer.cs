@@ -346,9 +346,7 @@ namespace GameServer
 			m_proxy.QusetClearedSend(remote, Reliable, account.Quests);
 			m_proxy.MissionClearedSend(remote, Reliable, account.Missions);
 			m_proxy.MailInfoListRet(remote, Reliable, account.Mails);
-			List<GuildInfo> guilds = m_host.Users.FindGuilds((Guild) => true);
-			guilds.Sort((A, B) => B.GuildPoint.CompareTo(A.GuildPoint));
-			m_proxy.GuildRankingListRet(remote, Reliable, guilds.GetRange(0, Math.Min(guilds.Count, 30)));
+			SendGuildLists(remote, account);
 			m_proxy.AttendanceEventNotify(remote, Reliable, Attend(account));
 			m_proxy.NotifyClearPvPRankingTicksRet(remote, Reliable, m_host.Started.Ticks);
 			SendPetRankings(remote, account);

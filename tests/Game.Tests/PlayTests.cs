@@ -47,13 +47,18 @@ public class PlayTests
 	/// Job 11: the first stage is picked and started; the goblins come and strike the waiting
 	/// warrior, the pad moves the warrior, the attack button kills the goblins, and the stage clears
 	/// to its reward: the goblins' experience makes level 2 and their gold with the stage's makes
-	/// 140, added to the starting 20,000 in the lobby's top bar.
+	/// 140, added to the starting 20,000 in the lobby's top bar; the clear alone earns the
+	/// player's guild its guild points.
 	/// </summary>
 	[Fact]
 	public void FirstStoryStagePlaysToItsReward()
 	{
 		Play((player, account) =>
 		{
+			GuildInfo guild = new GuildInfo { GuildName = "Rangers", LeaderAccountUID = account.AccountUID };
+			guild.MemberList.Add(new GuildMemberInfo { AccountUID = account.AccountUID });
+			player.Host.Users.AddGuild(guild);
+			account.GuildName = guild.GuildName;
 			string screen = player.Play("tap btn_stage", "wait 60", "tap Book/Container/1", "wait 5", "show", "tap Stage_Box/Together_Btn", "wait 30", "tap Start_Btn", "wait 600", "show");
 			Assert.Contains("Stage_Box/Stage_Name \"Forest Road\"", screen);
 			Assert.Contains("ActivityPoint/ActivityPoint \"x5\"", screen);
@@ -70,6 +75,8 @@ public class PlayTests
 			Assert.Contains("Anchor_Right/RewardGold \"140\"", screen);
 			Assert.Contains("Anchor_Right/CharLevel \"Lv.2\"", screen);
 			Assert.Equal(20140, account.Wallet.Gold);
+			Assert.Equal(GainGuildPoint.SingleMagicbook, KGlobalData.Ins.MyUserData.MyWallet.PrivateGP);
+			Assert.Equal(GainGuildPoint.SingleMagicbook, guild.GuildPoint);
 
 			screen = player.Play("tap Anchor_Right/Btn_Exit", "wait 90", "tap Anchor_Left/Back_Btn", "wait 30", "show");
 			Assert.Contains("gold/Label \"20,140\"", screen);

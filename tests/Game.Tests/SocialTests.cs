@@ -86,8 +86,9 @@ public class SocialTests
 	}
 
 	/// <summary>
-	/// Job 19: Alice makes a guild; Bobby's empty search and the taken name are turned away, then
-	/// he finds her guild and asks to join; she consents and both see the two members and her
+	/// Job 19: Alice makes a guild, which Bobby's recommended list shows with its rank; his empty
+	/// search and the taken name are turned away, then he finds her guild and asks to join; she
+	/// consents, which earns him and the guild a point, and both see the two members and her
 	/// notice; Bobby buys from the guild shop with his guild points and leaves the guild.
 	/// </summary>
 	[Fact]
@@ -108,7 +109,11 @@ public class SocialTests
 				Assert.Contains("MyGuild/GuildName \"Dragons\"", screen);
 				Assert.Contains("MyGuild/GuildEmblem [Guild_Emblem_02]", screen);
 
-				Assert.Contains("\"Enter 3 to 20 characters.\"", bobby.Play("Enter 3 to 20", "tap btn_guild", "wait 30", "tap Btn_SearchGuild", "wait 5", "show"));
+				// Bobby, in since before the guild was made, is sent it as a guild to join, ranked first
+				screen = bobby.Play("ScrollView/0/RankNo", "tap btn_guild", "wait 30", "tap Btn_RecommendGuild", "wait 10", "show");
+				Assert.Contains("ScrollView/0/GuildName \"Dragons\"", screen);
+				Assert.Contains("ScrollView/0/RankNo \"1\"", screen);
+				Assert.Contains("\"Enter 3 to 20 characters.\"", bobby.Play("Enter 3 to 20", "tap Btn_SearchGuild", "wait 5", "show"));
 				Assert.Contains("\"Already exists.\"", bobby.Play("Already exists.", "tap Btn_CreateGuild", "wait 10", "tap GuildCreatePopup/ScrollView/Grid/1",
 					"type Create/Input Dragons", "tap Btn_OK", "wait 20", "show"));
 				screen = bobby.Play("ScrollView/0/GuildName", "type Input_GuildName Drag", "tap Btn_SearchGuild", "wait 20", "show");
@@ -127,18 +132,21 @@ public class SocialTests
 				screen = bobby.Play("Info/Guild_Name", "tap OK_Btn", "tap GuildLobby/View/Anchor_Left/Back_Btn", "wait 20", "tap btn_guild", "wait 30", "tap Anchor_Center/MyGuild",
 					"wait 20", "show");
 				Assert.Contains("GuildNotify/Label \"Welcome to the dragons\"", screen);
+				// joining earned him and the guild their first point
+				Assert.Contains("Info/Guild_GP \"1\"", screen);
+				Assert.Contains("Info/Guild_MyRemainGP \"1\"", screen);
 				screen = bobby.Play("OnlineMember", "tap Tab_Master/Tab_Member", "wait 20", "show");
 				Assert.Contains("UIGuildDetailMemberItem/name \"Alice\"", screen);
 				Assert.Contains("UIGuildDetailMemberItem/name \"Bobby\"", screen);
 
-				// the guild points a member has earned
-				host.Users.FindByNickName("Bobby").Wallet.PrivateGP = 150;
+				// and a stage cleared alone elsewhere the point the good still lacks
+				host.Users.FindByNickName("Bobby").Wallet.PrivateGP += Shared.GainGuildPoint.SingleMagicbook;
 				screen = bobby.Play("GuildStore_Custom(Clone)/Item_name", "tap Tab_Master/Tab_Shop", "wait 20", "show");
 				Assert.Contains("GuildStore_Custom(Clone)/Item_name \"Guild Potion\"", screen);
-				Assert.Contains("GuildStore_Custom(Clone)/price \"100\"", screen);
+				Assert.Contains("GuildStore_Custom(Clone)/price \"2\"", screen);
 				screen = bobby.Play("Bought", "tap Buy_btn", "wait 10", "tap Camera/View/Anchor_Center/OK_Btn", "wait 20", "show");
 				Assert.Contains("\"Bought\"", screen);
-				Assert.Equal(50, host.Users.FindByNickName("Bobby").Wallet.PrivateGP);
+				Assert.Equal(0, host.Users.FindByNickName("Bobby").Wallet.PrivateGP);
 
 				screen = bobby.Play("You left the guild.", "tap OK_Btn", "tap Tab_Master/Tab_Info", "wait 10", "tap Btn_GuildLeave", "wait 10",
 					"tap YesNoMessageBox(Clone)/OK_Btn", "wait 20", "show");
