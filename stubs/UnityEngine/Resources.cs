@@ -71,7 +71,7 @@ namespace UnityEngine
 		// a view file holds one line an object: its path below the root ("." for the root; in double quotes when it
 		// has spaces), then the names of its components, split by spaces; NAME=VALUE after a component (or Transform) sets that member
 		// of it, a vector as X,Y,Z, an object or component as the path below the root ("." for the root) of an object made on an
-		// earlier line
+		// earlier line, a list of them as their paths split by commas
 		static void BuildView(Transform root, string file)
 		{
 			foreach (string line in File.ReadAllLines(file))
@@ -109,6 +109,14 @@ namespace UnityEngine
 		{
 			return path == "." ? root : root.Find(path);
 		}
+		// components of one type, their paths split by commas
+		static Array Components(Transform root, string value, Type type)
+		{
+			string[] paths = value.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+			Array array = Array.CreateInstance(type, paths.Length);
+			for (int i = 0; i < paths.Length; i++) array.SetValue(Referred(root, paths[i]).GetComponent(type), i);
+			return array;
+		}
 		static void SetMember(Transform root, Component c, string name, string value, string file)
 		{
 			PropertyInfo p = c.GetType().GetProperty(name, BindingFlags.Instance | BindingFlags.Public);
@@ -117,7 +125,8 @@ namespace UnityEngine
 			if (type == null) { Debug.LogError(file + ": no member " + name + " of " + c.GetType().Name); return; }
 			object v = type.IsEnum ? Enum.Parse(type, value) : type == typeof(Vector3) ? Vector(value)
 				: type == typeof(GameObject) ? Referred(root, value).gameObject
-				: typeof(Component).IsAssignableFrom(type) ? Referred(root, value).GetComponent(type) : Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
+				: typeof(Component).IsAssignableFrom(type) ? Referred(root, value).GetComponent(type)
+				: type.IsArray ? Components(root, value, type.GetElementType()) : Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
 			if (p != null) p.SetValue(c, v);
 			else f.SetValue(c, v);
 		}
