@@ -484,6 +484,7 @@ namespace LANLETEC {
                 // redraws it.
                 ClickClose();
                 inventoryPage.UpdateStatus(0, false);
+                inventoryPage.JewalEquipWindow.UpdateSlots();
             }
             else {
                 KMessageBoxUI.ins.Show(KErrorCodeMgr.ParseMsg(), null);
@@ -558,6 +559,7 @@ namespace LANLETEC {
             CUIHomeManager.Ins.CloseNetWaitPopup();
 
             if (serverResult == ServerState.Success) {
+                inventoryPage.JewalEquipWindow.UpdateSlots();
                 //탈착 알림
                 KMessageBoxUI.ins.ShowItemJewalOutResult(selectItemInfo, (ok) => {
                     // The popup is hidden directly instead of through ClickClose, so the inventory

@@ -251,8 +251,9 @@ public class InventoryTests
 	/// <summary>
 	/// Job 6 typed at the start: in the inventory a new warrior wears its sword and the attack
 	/// on the screen rises, takes it off, sells its necklace for the top bar's gold, enchants the
-	/// sword with its armor, composes its two rings, and puts a jewel into the sword and takes it
-	/// out again.
+	/// sword with its armor, composes its two rings under the compose popup's title, and puts a
+	/// jewel into the sword and takes it out again, the open socket window showing each step; the
+	/// potions' descriptions name their heal.
 	/// </summary>
 	[Fact]
 	public void PlayerUsesTheInventoryFromTheLobby()
@@ -270,6 +271,9 @@ public class InventoryTests
 				gem.ItemTID = RedGem;
 				gem.Stack = 1;
 				host.Users.FindByNickName("Keeper").Selected.Items.Add(gem);
+				// and a potion of each kind, as the shop sells them
+				host.Users.FindByNickName("Keeper").Selected.Items.Add(new ItemInfo { ItemUID = host.Users.NewUID(), ItemTID = 3001, Stack = 1 });
+				host.Users.FindByNickName("Keeper").Selected.Items.Add(new ItemInfo { ItemUID = host.Users.NewUID(), ItemTID = 3002, Stack = 1 });
 				host.Users.FindByNickName("Keeper").Wallet.Gold = 0;
 				player.Play("tap btn_character", "wait 30", "tap Equ_Warrior_Base_Select/Body", "wait 10", "tap btn_select", "wait 60");
 
@@ -278,6 +282,15 @@ public class InventoryTests
 				string sword = Slot(screen, "Icon_TrainingSword"), armor = Slot(screen, "Icon_LeatherArmor"), necklace = Slot(screen, "Icon_CopperNecklace");
 				string ring = Slot(screen, "Icon_CopperRing"), jewel = Slot(screen, "Icon_RedGem1");
 				string otherRing = Slot(screen.Replace(ring + "/", string.Empty), "Icon_CopperRing");
+
+				// each potion's description names its heal: the health potion's 100 of the 500 HP, the mana potion's 100 of the 100 MP
+				screen = LastShow(player.Play("tap " + Slot(screen, "Icon_HPPotion"), "wait 5", "show"));
+				Assert.Contains(Desc + "Item_Stats/stats \"HP recovery\"", screen);
+				Assert.Contains(Desc + "Item_Stats/value \"20%\"", screen);
+				screen = LastShow(player.Play("tap " + Desc + "close_btn", "wait 5", "tap " + Slot(screen, "Icon_MPPotion"), "wait 5", "show"));
+				Assert.Contains(Desc + "Item_Stats/stats \"MP recovery\"", screen);
+				Assert.Contains(Desc + "Item_Stats/value \"100%\"", screen);
+				player.Play("tap " + Desc + "close_btn", "wait 5");
 
 				screen = LastShow(player.Play("tap " + sword, "wait 5", "tap " + Desc + "equip_btn", "wait 15", "show"));
 				Assert.Contains("APStatus/Value1 \"50 [FFD085]+ 20[-]\"", screen);
@@ -299,18 +312,21 @@ public class InventoryTests
 				screen = LastShow(player.Play("tap ItemResultPopup/Camera/View/Anchor_Center/ok_btn", "wait 5", "tap item_enchant/close_btn", "wait 5",
 					"tap " + ring, "wait 5", "tap " + Desc + "compound_btn", "wait 5", "tap " + otherRing, "wait 5", "tap Btn_Combination", "wait 90", "show"));
 				Assert.Contains(sword + "/Unlock/EnchantValue \"+1\"", screen);
+				Assert.Contains("ItemResultPopup/Camera/View/Anchor_Center/Title \"Compose\"", screen);
 				Assert.Contains("ItemResultPopup/Camera/View/Anchor_Center/ItemName \"Silver Ring\"", screen);
 				Assert.Contains(Gold + "\"150\"", screen);
 				Assert.DoesNotContain("[Icon_CopperRing]", screen);
 
 				screen = LastShow(player.Play("tap ItemResultPopup/Camera/View/Anchor_Center/ok_btn", "wait 5", "tap " + sword, "wait 5", "tap " + Desc + "gem_btn", "wait 5",
-					"tap " + jewel, "wait 5", "tap Inventory_JewalDesc(Clone)/Camera/view/Anchor_Right/equip_btn", "wait 15",
-					"tap Inventory_jewalEquip(Clone)/Camera/view/Anchor_Left/close_btn", "wait 5", "tap " + sword, "wait 5", "tap " + Desc + "gem_btn", "wait 5", "show"));
+					"tap " + jewel, "wait 5", "tap Inventory_JewalDesc(Clone)/Camera/view/Anchor_Right/equip_btn", "wait 15", "show"));
+				// the open socket window shows the socket as it is after each step
 				Assert.Contains("Inventory_jewalEquip(Clone)/Camera/view/Anchor_Left/slot_item1/Unlock/Item_icon [Icon_RedGem1]", screen);
 				Assert.DoesNotContain(jewel + "/", screen);
 				screen = LastShow(player.Play("tap Inventory_jewalEquip(Clone)/Camera/view/Anchor_Left/slot_item1", "wait 5", "tap Inventory_JewalDesc(Clone)/Camera/view/Anchor_Right/out_btn",
 					"wait 5", "tap ItemJewalOutPopup/Camera/View/Anchor_Center/ok_btn", "wait 15", "show"));
 				Assert.Contains("ItemResultPopup/Camera/View/Anchor_Center/Title \"Jewel taken out\"", screen);
+				Assert.Contains("Inventory_jewalEquip(Clone)/Camera/view/Anchor_Left/slot_item1 (tap)", screen);
+				Assert.DoesNotContain("Inventory_jewalEquip(Clone)/Camera/view/Anchor_Left/slot_item1/Unlock/Item_icon", screen);
 				Assert.Contains(Gold + "\"130\"", screen);
 				Assert.Contains("/Unlock/Item_icon [Icon_RedGem1]", screen.Replace("ItemResultPopup/Camera/View/Anchor_Center/Slot_Item", string.Empty));
 			}
