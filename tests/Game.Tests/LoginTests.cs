@@ -57,8 +57,8 @@ public class LoginTests
 		});
 	}
 
-	// Job 2: a guest logs in, and on its first server a taken nickname is refused and a free one
-	// names the account, which goes on to making a character.
+	// Job 2: a guest logs in, and on its first server a nickname too short and a taken one are
+	// refused and a free one names the account, which goes on to making a character.
 	[Fact]
 	public void GuestLogsInAndNamesItself()
 	{
@@ -69,7 +69,9 @@ public class LoginTests
 			PlayUntil(player, () => At(HOMESTATE.STATE_SELECTSERVER), "tap Btn_Guest", "wait 2", "tap OK_btn");
 			PlayUntil(player, () => UINickNamePopup.Ins != null, "tap Server_Btn");
 
-			string screen = player.Play("type Input_Box Taken", "tap OK_btn", "wait 20", "show");
+			string screen = player.Play("type Input_Box Ab", "tap OK_btn", "wait 2", "show");
+			Assert.Contains("DefaultToast(Clone)/Text \"What you typed is too short or too long.\"", screen);
+			screen = player.Play("type Input_Box Taken", "tap OK_btn", "wait 20", "show");
 			Assert.Contains("DefaultToast(Clone)/Text \"Exist nickname.\"", screen);
 			Assert.Contains("Login_Nickname(Clone)/View/Anchor_Center/OK_btn (tap)", screen);
 

@@ -45,7 +45,7 @@ public class SocialTests
 				GiveMainPets(host);
 
 				// a name too short to look for is turned away by the client
-				string screen = PlayUntil(alice, "Enter 3 to 20", "tap btn_friend", "wait 10", "tap Search_Btn", "wait 20",
+				string screen = PlayUntil(alice, "too short or too long", "tap btn_friend", "wait 10", "tap Search_Btn", "wait 20",
 					"type FriendSearchPopup/View/Anchor_Center/Input Bo", "tap FriendSearchPopup/View/Anchor_Center/Search_Btn", "wait 5", "show");
 				Assert.Contains("\"Enter 3 to 20 characters.\"", screen);
 				screen = PlayUntil(alice, "Input/Label \"Bobby\"", "type FriendSearchPopup/View/Anchor_Center/Input Bobby", "tap FriendSearchPopup/View/Anchor_Center/Search_Btn",
@@ -113,7 +113,7 @@ public class SocialTests
 				screen = bobby.Play("ScrollView/0/RankNo", "tap btn_guild", "wait 30", "tap Btn_RecommendGuild", "wait 10", "show");
 				Assert.Contains("ScrollView/0/GuildName \"Dragons\"", screen);
 				Assert.Contains("ScrollView/0/RankNo \"1\"", screen);
-				Assert.Contains("\"Enter 3 to 20 characters.\"", bobby.Play("Enter 3 to 20", "tap Btn_SearchGuild", "wait 5", "show"));
+				Assert.Contains("\"What you typed is too short or too long.\"", bobby.Play("too short or too long", "tap Btn_SearchGuild", "wait 5", "show"));
 				Assert.Contains("\"Already exists.\"", bobby.Play("Already exists.", "tap Btn_CreateGuild", "wait 10", "tap GuildCreatePopup/ScrollView/Grid/1",
 					"type Create/Input Dragons", "tap Btn_OK", "wait 20", "show"));
 				screen = bobby.Play("ScrollView/0/GuildName", "type Input_GuildName Drag", "tap Btn_SearchGuild", "wait 20", "show");
