@@ -9,8 +9,9 @@ using Nettention.Proud;
 using Shared;
 using Xunit;
 
-// Jobs 9, 10, 20, 21 and 25, typed at the start as a player would: skills, quests and missions,
-// mail, attendance and coupons, the tutorial; and the rules of the server stand-in's answers.
+// Jobs 5, 9, 10, 20, 21 and 25, typed at the start as a player would: the lobby's roulette,
+// skills, quests and missions, mail, attendance and coupons, the tutorial; and the rules of the
+// server stand-in's answers.
 public class HomeJobsTests
 {
 	// A new warrior in the lobby, with the server stand-in's account behind it.
@@ -122,8 +123,9 @@ public class HomeJobsTests
 		});
 	}
 
-	// Job 20: the mail lists the day's attendance potion, the quest's ring and the coupon's
-	// potion; one is taken into the bag, one deleted, and the rest taken all at once: the two
+	// Job 20: the mails' arrival shows the top bar's mark until the mail is opened; the mail
+	// lists the day's attendance potion, the quest's ring and the coupon's potion; one is taken
+	// into the bag, one deleted, and the rest taken all at once: the two
 	// potions of three make one stack of six, as the item's Stack allows.
 	[Fact]
 	public void MailTakenDeletedAndTakenAll()
@@ -132,7 +134,10 @@ public class HomeJobsTests
 		{
 			player.Play("tap btn_quest", "wait 5", "tap Finish_Btn", "wait 10", "tap OK_Btn", "wait 2", "tap Quest/View/Anchor_Left/Back_Btn", "wait 5", "tap btn_event", "wait 5");
 			Coupon(player, "WELCOME");
-			string screen = player.Play("tap Event/Camera/View/Anchor_Left/Back_Btn", "wait 5", "tap btn_letter", "wait 5", "show");
+			string screen = player.Play("tap Event/Camera/View/Anchor_Left/Back_Btn", "wait 5", "show");
+			Assert.Contains("btn_letter/New [New]", screen);
+			screen = player.Play("tap btn_letter", "wait 5", "show");
+			Assert.DoesNotContain("btn_letter/New", screen);
 			Assert.Contains("ScrollView/0/Desc \"Attendance day 1\"", screen);
 			Assert.Contains("ScrollView/1/ItemSlot/Item_icon [Icon_Ring]", screen);
 			Assert.Contains("ScrollView/2/Desc \"Coupon WELCOME\"", screen);
@@ -154,6 +159,29 @@ public class HomeJobsTests
 			ItemInfo potions = Assert.Single(account.Selected.Items, (Item) => Item.ItemTID == 5001);
 			Assert.Equal(6, potions.Stack);
 			Assert.Contains("Item_Area/" + potions.ItemUID + "/Unlock/Item_Count \"6\"", screen);
+		});
+	}
+
+	// Job 5: ten reward points spin the lobby's roulette, as the stage result's, to the prize the
+	// server drew; the top bar is hidden while it is open and Btn_Exit brings the lobby back with it.
+	[Fact]
+	public void LobbyRouletteSpinsAndExitsToTheLobby()
+	{
+		InLobby((account, player) =>
+		{
+			account.Wallet.RewardPoint = 10;
+			KGlobalData.Ins.MyUserData.MyWallet.RewardPoint = 10;
+			string screen = player.Play("tap btn_roulette", "wait 5", "show", "tap Btn_PointTry", "wait 200", "show");
+			Assert.Contains("StageReward/View/Home/Anchor_Right/MyPoint \"10/99\"", screen);
+			Assert.DoesNotContain("HomeTop/", screen);
+			// the first page's roulette holds the potion box alone
+			Assert.Contains("ItemResultPopup/Camera/View/Anchor_Center/ItemName \"Health potion\"", screen);
+			Assert.Equal(0, account.Wallet.RewardPoint);
+
+			screen = player.Play("tap ItemResultPopup/Camera/View/Anchor_Center/ok_btn", "wait 5", "tap Btn_Exit", "wait 5", "show");
+			Assert.DoesNotContain("StageReward", screen);
+			Assert.Contains("HomeTop/Camera/View/Anchor_TopLeft/gold/Label \"20,000\"", screen);
+			Assert.Contains("Lobby/Camera/view/Anchor_TopLeft/btn_roulette (tap)", screen);
 		});
 	}
 

@@ -44,11 +44,11 @@ public class PlayTests
 	}
 
 	/// <summary>
-	/// Job 11: the first stage is picked and started; the goblins come and strike the waiting
-	/// warrior, the pad moves the warrior, the attack button kills the goblins, and the stage clears
-	/// to its reward: the goblins' experience makes level 2 and their gold with the stage's makes
-	/// 140, added to the starting 20,000 in the lobby's top bar; the clear alone earns the
-	/// player's guild its guild points.
+	/// Job 11: the second stage, still locked, says why; the first stage is picked and started;
+	/// the goblins come and strike the waiting warrior, the pad moves the warrior, the attack
+	/// button kills the goblins, and the stage clears to its reward: the goblins' experience makes
+	/// level 2 and their gold with the stage's makes 140, added to the starting 20,000 in the
+	/// lobby's top bar; the clear alone earns the player's guild its guild points.
 	/// </summary>
 	[Fact]
 	public void FirstStoryStagePlaysToItsReward()
@@ -59,7 +59,9 @@ public class PlayTests
 			guild.MemberList.Add(new GuildMemberInfo { AccountUID = account.AccountUID });
 			player.Host.Users.AddGuild(guild);
 			account.GuildName = guild.GuildName;
-			string screen = player.Play("tap btn_stage", "wait 60", "tap Book/Container/1", "wait 5", "show", "tap Stage_Box/Together_Btn", "wait 30", "tap Start_Btn", "wait 600", "show");
+			string screen = player.Play("tap btn_stage", "wait 60", "tap Book/Container/2", "wait 5", "show");
+			Assert.Contains("MessageBox(Clone)/Label \"Clear the stage before this one to open it.\"", screen);
+			screen = player.Play("tap MessageBox(Clone)/OK_Btn", "wait 5", "tap Book/Container/1", "wait 5", "show", "tap Stage_Box/Together_Btn", "wait 30", "tap Start_Btn", "wait 600", "show");
 			Assert.Contains("Stage_Box/Stage_Name \"Forest Road\"", screen);
 			Assert.Contains("ActivityPoint/ActivityPoint \"x5\"", screen);
 			Assert.Contains("Staminn/Label \"30/30\"", screen);
