@@ -47,7 +47,7 @@ public class SocialTests
 				// a name too short to look for is turned away by the client
 				string screen = PlayUntil(alice, "too short or too long", "tap btn_friend", "wait 10", "tap Search_Btn", "wait 20",
 					"type FriendSearchPopup/View/Anchor_Center/Input Bo", "tap FriendSearchPopup/View/Anchor_Center/Search_Btn", "wait 5", "show");
-				Assert.Contains("\"Enter 3 to 20 characters.\"", screen);
+				Assert.Contains("\"What you typed is too short or too long.\"", screen);
 				screen = PlayUntil(alice, "Input/Label \"Bobby\"", "type FriendSearchPopup/View/Anchor_Center/Input Bobby", "tap FriendSearchPopup/View/Anchor_Center/Search_Btn",
 					"wait 20", "show");
 				Assert.Contains("UIFriendSearchPopupItem/Profile/Profile_Text \"Lv.1 Bobby\"", screen);
