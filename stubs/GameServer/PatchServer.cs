@@ -1,4 +1,4 @@
-// Stand-in for the game's patch server: plain HTTP on this machine, serving the files of one folder (IP.txt, Version.txt and the bundle files).
+// Stand-in for the game's patch server: plain HTTP on this machine, serving the files of one folder (IP.txt, Version.txt, the bundle files, the notice and the banners).
 using System;
 using System.IO;
 using System.Net;
@@ -9,13 +9,16 @@ using System.Threading;
 namespace GameServer
 {
 	/// <summary>
-	/// Answers each GET with the file of that name in the folder, or 404 when there is none.
+	/// Answers each GET with the file of that name in the folder, or 404 when there is none. A text
+	/// file names this server as {HOST} and {PORT}, which it answers with the address it was started on.
 	/// </summary>
 	public class PatchServer
 	{
 		TcpListener m_listener;
 
 		public string Folder { get; private set; }
+
+		public string Host { get; private set; }
 
 		public int ListenPort { get; private set; }
 
@@ -28,6 +31,7 @@ namespace GameServer
 		{
 			m_listener = new TcpListener(IPAddress.Parse(host), port);
 			m_listener.Start();
+			Host = host;
 			ListenPort = ((IPEndPoint)m_listener.LocalEndpoint).Port;
 			Thread thread = new Thread(AcceptLoop);
 			thread.IsBackground = true;
@@ -69,6 +73,8 @@ namespace GameServer
 					string file = Path.GetFullPath(Path.Combine(Folder, name));
 					bool found = request[0] == "GET" && file.StartsWith(Folder + Path.DirectorySeparatorChar) && File.Exists(file);
 					byte[] body = found ? File.ReadAllBytes(file) : Encoding.ASCII.GetBytes("Not Found");
+					if (found && (file.EndsWith(".txt") || file.EndsWith(".xml")))
+						body = Encoding.UTF8.GetBytes(Encoding.UTF8.GetString(body).Replace("{HOST}", Host).Replace("{PORT}", ListenPort.ToString()));
 
 					string head = string.Format("HTTP/1.1 {0}\r\nContent-Type: application/octet-stream\r\nContent-Length: {1}\r\nConnection: close\r\n\r\n",
 						found ? "200 OK" : "404 Not Found", body.Length);

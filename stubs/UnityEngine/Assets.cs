@@ -211,7 +211,8 @@ namespace UnityEngine
 				return m_AssetBundle;
 			}
 		}
-		public Texture2D texture { get { return null; } }
+		// The image downloaded, named by its file; its pixels are not read.
+		public Texture2D texture { get { return isDone && m_Error == null && m_Bytes.Length > 0 ? new Texture2D(0, 0) { name = Path.GetFileNameWithoutExtension(url) } : null; } }
 		public AudioClip GetAudioClip(bool threeD) { return null; }
 		public void Dispose() { }
 	}
