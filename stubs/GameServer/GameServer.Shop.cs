@@ -135,6 +135,11 @@ namespace GameServer
 				if (drawn.ItemType == (byte)eGambleTypeItem.Pet)
 				{
 					GivePets(remote, account, drawn.Value, (int)Math.Max(drawn.Count, 1));
+					// Each pet made is an output, which the client shows in turn.
+					for (int i = 1; i < drawn.Count; i++)
+					{
+						outputs.Add(Output(EOutputType.Item, drawn.Value));
+					}
 				}
 				else
 				{

@@ -181,6 +181,7 @@ namespace UnityEngine
 			foreach (Component c in m_GameObject.m_Components.ToArray())
 			{
 				if (c is MonoBehaviour mb && !mb.m_Destroyed) mb.Activate(active);
+				else if (active && c is Animation anim && anim.enabled && anim.playAutomatically) anim.Play();
 			}
 			foreach (Transform child in m_Children.ToArray())
 			{

@@ -62,6 +62,8 @@ namespace UnityEngine
 		List<AnimationState> m_States = new List<AnimationState>();
 		public AnimationClip clip;
 		public WrapMode wrapMode;
+		// the default clip plays when the object becomes active
+		public bool playAutomatically = true;
 
 		public Animation() { s_Animations.Add(this); }
 
