@@ -86,7 +86,7 @@ namespace LANLETEC
             grades[newPetTable.Grade - 1].SetActive(true);
 
             pets[2].gameObject.SetActive(true);
-            pets[2].animation.Play("Idle");
+            pets[2].GetComponentInChildren<Animation>().Play("Idle");
         }
     }
 }
