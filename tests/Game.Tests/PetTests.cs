@@ -67,9 +67,14 @@ public class PetTests
 				Assert.Contains("Anchor_Left/Level \"Lv.2\"", shows[1]);
 				Assert.Contains("Anchor_Left/Exp/Value \"0/30\"", shows[1]);
 
-				// both pups at the top of grade 1 compose into the combination table's pet
+				// both pups at the top of grade 1 compose into the combination table's pet, which the effect names
 				screen = player.Play("tap Anchor_Left/Close_btn", Grow(frostB, snack), "tap Anchor_Left/Close_btn", "tap Btn_Evolution",
-					"tap Inven_Area/" + frostA, "tap Inven_Area/" + frostB, "tap Btn_Combination", "wait 60", "show");
+					"tap Inven_Area/" + frostA, "tap Inven_Area/" + frostB, "tap Btn_Combination");
+				for (int i = 0; i < 40 && !screen.Contains("Pet_CombinationEffect(Clone)/Camera/View/Anchor_Center/Name \"Frost Hound\""); i++)
+					screen = player.Play("wait 2", "show");
+				Assert.Contains("Pet_CombinationEffect(Clone)/Camera/View/Anchor_Center/Name \"Frost Hound\"", screen);
+				screen = player.Play("wait 30", "show");
+				Assert.DoesNotContain("Pet_CombinationEffect", screen);
 				DbPetData hound = pets.Find((Pet) => Pet.PetTID == 4004);
 				Assert.Contains("Inven_Area/" + hound.PetUID + "/Icon [Pet_FrostHound]", screen);
 				Assert.DoesNotContain("Inven_Area/" + frostA + "/", screen);

@@ -58,7 +58,19 @@ public class ShopTests
 			using (Player player = new Player(host))
 			{
 				player.EnterLobby("Buyer", "Warrior");
+				host.Users.FindByNickName("Buyer").Wallet.Ruby = 50;
 				Earn(player, "Buyer", 1300);
+
+				// The pet box for its rubies: the effect shows its two pets in turn, and Skip shows both at once and closes it.
+				string shown = player.Play("tap btn_shop", "wait 5", "tap Pet_Tab", "tap StorePet(Clone)/Buy_btn", "wait 3", "tap OK_Btn");
+				for (int i = 0; i < 40 && !shown.Contains("Anchor_Center/Name \"Ember Fox\""); i++)
+					shown = player.Play("wait 2", "show");
+				Assert.Contains("Pet_GambleEffect(Clone)/Camera/View/Anchor_Center/Count \"1/2\"", shown);
+				Assert.Contains("Anchor_TopLeft/ruby/Label \"0\"", shown);
+				shown = player.Play("tap Anchor_Center/Skip", "wait 3", "show", "tap ok_btn", "tap Equip_Tab", "tap Store/Camera/view/Anchor_Left/Back_Btn", "wait 10");
+				Assert.Contains("Anchor_Center/Pet Card1/PetName \"Ember Fox\"", shown);
+				Assert.DoesNotContain("Pet_GambleEffect", shown);
+
 				string[] screens = player.Play("tap btn_shop", "wait 5", "show",
 					"tap Item_Equip/Buy_btn", "wait 3", "tap OK_Btn", "wait 10", "show", "tap ok_btn",
 					"tap Potion_Tab", "wait 3", "tap StoreItem_HPotion(Clone)/Item_Potion/Buy_btn", "wait 3", "tap OK_Btn", "wait 10", "show", "tap ok_btn",

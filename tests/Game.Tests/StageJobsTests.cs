@@ -54,6 +54,24 @@ public class StageJobsTests
 		});
 	}
 
+	// Job 22, in a stage: an emoticon picked shows in a bubble over the character for its time,
+	// and the picker closes.
+	[Fact]
+	public void EmoticonPickedShowsOverTheCharacter()
+	{
+		AtStageSelect((player, account) =>
+		{
+			player.Play("tap Book/Container/1", "wait 5", "tap Stage_Box/Together_Btn", "wait 30", "tap Start_Btn", "wait 300");
+
+			string screen = player.Play("tap Emoticon_btn", "wait 5", "show", "tap EmoticonSelectView/Grid/2", "wait 5", "show", "wait 60", "show");
+			string[] shows = screen.Split("--\n");
+			Assert.Contains("EmoticonSelectView/Grid/2 [Emoticon_2] (tap)", shows[0]);
+			Assert.Contains("EmoticonHUD(Clone)/Emoticon [Emoticon_2]", shows[1]);
+			Assert.DoesNotContain("EmoticonSelectView", shows[1]);
+			Assert.DoesNotContain("EmoticonHUD", shows[2]);
+		});
+	}
+
 	// Job 23, in a stage: the music slider of the game option popup, dragged to half, is saved
 	// on the device, Resume closes the popup, and the popup opened again shows it.
 	[Fact]
