@@ -102,10 +102,12 @@ namespace GameServer
 			return true;
 		}
 
+		const int GachaTenDraws = 11;
+
 		/// <summary>
 		/// Takes the row's price, then gives its goods by the row's kind: a gamble row draws from
-		/// the gamble box group its ItemTID names, an equipment group or a custom set row gives the
-		/// items of its item set, any other row its item.
+		/// the gamble box group its ItemTID names, an equipment group row eleven of its item set's
+		/// items, a custom set row the items of its item set, any other row its item.
 		/// </summary>
 		ErrorCode Buy(HostID remote, Account account, RecShopTable row, List<GambleItemOutput> outputs)
 		{
@@ -150,19 +152,20 @@ namespace GameServer
 			}
 			else if (isSet)
 			{
-				foreach (int itemTID in new int[] { set.ItemTID1, set.ItemTID2, set.ItemTID3, set.ItemTID4 })
+				List<int> pieces = new List<int>(new int[] { set.ItemTID1, set.ItemTID2, set.ItemTID3, set.ItemTID4 }).FindAll((TID) => TID > 0);
+				if (row.ItemType == (int)eShopItemType.GachaTen)
 				{
-					if (itemTID > 0)
+					// Ten draws and one more, one for each card the client's effect opens, each one of the set's items.
+					for (int i = 0; i < GachaTenDraws; i++)
 					{
+						int itemTID = pieces[Random.Shared.Next(pieces.Count)];
 						GiveItem(remote, account, itemTID, 1, updates);
-						if (row.ItemType == (int)eShopItemType.GachaTen)
-						{
-							outputs.Add(Output(EOutputType.Item, itemTID));
-						}
+						outputs.Add(Output(EOutputType.Item, itemTID));
 					}
 				}
-				if (row.ItemType != (int)eShopItemType.GachaTen)
+				else
 				{
+					pieces.ForEach((TID) => GiveItem(remote, account, TID, 1, updates));
 					outputs.Add(Output(EOutputType.ItemSet, set.TID));
 				}
 			}

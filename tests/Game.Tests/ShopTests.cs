@@ -58,7 +58,7 @@ public class ShopTests
 			using (Player player = new Player(host))
 			{
 				player.EnterLobby("Buyer", "Warrior");
-				host.Users.FindByNickName("Buyer").Wallet.Ruby = 50;
+				host.Users.FindByNickName("Buyer").Wallet.Ruby = 150;
 				Earn(player, "Buyer", 1300);
 
 				// The pet box for its rubies: the effect shows its two pets in turn, and Skip shows both at once and closes it.
@@ -66,7 +66,7 @@ public class ShopTests
 				for (int i = 0; i < 40 && !shown.Contains("Anchor_Center/Name \"Ember Fox\""); i++)
 					shown = player.Play("wait 2", "show");
 				Assert.Contains("Pet_GambleEffect(Clone)/Camera/View/Anchor_Center/Count \"1/2\"", shown);
-				Assert.Contains("Anchor_TopLeft/ruby/Label \"0\"", shown);
+				Assert.Contains("Anchor_TopLeft/ruby/Label \"100\"", shown);
 				shown = player.Play("tap Anchor_Center/Skip", "wait 3", "show", "tap ok_btn", "tap Equip_Tab", "tap Store/Camera/view/Anchor_Left/Back_Btn", "wait 10");
 				Assert.Contains("Anchor_Center/Pet Card1/PetName \"Ember Fox\"", shown);
 				Assert.DoesNotContain("Pet_GambleEffect", shown);
@@ -101,6 +101,15 @@ public class ShopTests
 				Assert.Contains(potion.Substring(0, potion.Length - "Item_icon [Icon_HPPotion]".Length) + "Item_Count \"5\"", screens[4]);
 				Assert.Contains("Inventory/Item_Area/", potion);
 				Assert.Contains("/Unlock/Item_icon [" + drawn.ItemIcon + "]", screens[4]);
+
+				// The equipment set for its rubies: its effect opens a card for each of its eleven draws, and OK closes it.
+				shown = player.Play("tap Inventory/Camera/view/Anchor_Left/Back_Btn", "wait 10", "tap btn_shop", "wait 5", "tap EquipGroup_Tab",
+					"tap StoreItem_EquipGroup/Buy_btn", "wait 3", "tap OK_Btn");
+				for (int i = 0; i < 60 && !shown.Contains("ItemCard10/ItemName"); i++)
+					shown = player.Play("wait 2", "show");
+				Assert.Contains("StoreBuyGroupItem_Effect(Clone)/Camera/View/Anchor_Center/ItemCard10/ItemName \"", shown);
+				Assert.Contains("Anchor_TopLeft/ruby/Label \"0\"", shown);
+				Assert.DoesNotContain("StoreBuyGroupItem_Effect", player.Play("tap StoreBuyGroupItem_Effect(Clone)/Camera/View/Anchor_Bottom/ok_btn", "wait 3", "show"));
 			}
 		}
 		finally
