@@ -77,7 +77,6 @@ public class AccountLoginTests
 		foreach (string file in Directory.GetFiles(Path.Combine(GameStart.FindResources(AppContext.BaseDirectory), "..", "..", "stubs", "GameServer", "Patch")))
 			File.Copy(file, Path.Combine(folder, Path.GetFileName(file)));
 		PatchServer patch = host.StartPatch(folder, 0);
-		File.WriteAllText(Path.Combine(folder, "IP.txt"), string.Format("Release 127.0.0.1\nCDN http://127.0.0.1:{0}/\nMaintenance false\n", patch.ListenPort));
 		Func<string[], string> play = (lines) =>
 		{
 			KGlobalData.Ins.HomeState = HOMESTATE.STATE_TITLE;
@@ -89,9 +88,14 @@ public class AccountLoginTests
 		};
 		try
 		{
-			string screen = play(new[] { "wait 150", "tap OK_Btn", "wait 60", "show", "tap Btn_OK", "wait 30", "show" });
+			// Jobs 5 and 27 on from the title: in the lobby the notice and the banner list come from the patch server.
+			string screen = play(new[] { "wait 150", "tap OK_Btn", "wait 60", "show", "tap Btn_OK", "wait 30", "show", "tap Center/Message", "wait 30",
+				"tap Btn_Guest", "wait 30", "tap OK_btn", "wait 30", "tap Server_Btn", "wait 30", "type Input_Box Reader", "tap OK_btn", "wait 30",
+				"tap Equ_Warrior_Base_Select/Body", "tap btn_select", "wait 60", "show", "tap NoticePopup/View/btn_Close", "wait 30", "show" });
 			Assert.Contains("Agreement/ScrollView/Grid/Value \"Terms of service", screen);
 			Assert.Contains("Title/Camera/View/Center/Message \"Touch the screen\"", screen);
+			Assert.Contains("NoticePopup/ScrollView/Grid/Value \"Welcome, adventurer!", screen);
+			Assert.Contains("NoticeBannerPopup/ScrollView/Grid/0 [Banner] (tap)", screen);
 
 			screen = play(new[] { "wait 150", "show" });
 			Assert.DoesNotContain("Agreement", screen);
