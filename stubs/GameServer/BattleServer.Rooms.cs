@@ -144,6 +144,11 @@ namespace GameServer
 					room.Members.Add(account);
 				}
 			}
+			// a player is in one room at a time: a party or raid exit sends no leave
+			if (account.Room != null && account.Room != room)
+			{
+				Leave(account, false);
+			}
 			account.Room = room;
 			account.PendingRoom = null;
 			Server.JoinP2PGroup(account.BattleHostID, room.Group, new ByteArray());
