@@ -193,32 +193,35 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// A buff or potion of the stage's shop, at the stage's price in gold; a potion goes to the
-		/// bag worn in its potion slot.
+		/// A buff or potion of the stage's shop, at the stage's price in gold, or the raid's in a
+		/// raid room; a potion goes to the bag worn in its potion slot.
 		/// </summary>
 		bool BuyStageBuffShopGoodsReq(HostID remote, RmiContext rmiContext, int bookTID, int goodsType, int goodsTID)
 		{
 			Account account = Session(remote);
 			RecBookDetailTable book = SingletonSD<BookDetailTable, int, RecBookDetailTable>.Ins.GetRecord(bookTID);
+			RecRaidContentsTable raid = account != null && account.Room != null && account.Room.RoomType == (byte)eStoryBookType.RAID ? SingletonSD<RaidContentsTable, int, RecRaidContentsTable>.Ins.GetRecord(bookTID) : null;
+			// the buffs' skills and gold, then the health and mana potions' items and prices
+			uint[,] goods = raid != null ? new uint[,] { { raid.BuffSKill1TID, raid.BuffSkill1Gold }, { raid.BuffSKill2TID, raid.BuffSkill2Gold }, { raid.BuffSKill3TID, raid.BuffSkill3Gold }, { raid.BuffSKill4TID, raid.BuffSkill4Gold }, { raid.HPPotionTID, raid.HPPotionPrice }, { raid.MPPotionTID, raid.MPPotionPrice } }
+				: book != null ? new uint[,] { { book.BuffSKill1TID, book.BuffSkill1Gold }, { book.BuffSKill2TID, book.BuffSkill2Gold }, { book.BuffSKill3TID, book.BuffSkill3Gold }, { book.BuffSKill4TID, book.BuffSkill4Gold }, { book.HPPotionTID, book.HPPotionPrice }, { book.MPPotionTID, book.MPPotionPrice } } : null;
 			int price = -1;
-			if (book != null && goodsType == (int)eStageShopGoodsType.Buff)
+			if (goods != null && goodsType == (int)eStageShopGoodsType.Buff)
 			{
-				uint[,] buffs = { { book.BuffSKill1TID, book.BuffSkill1Gold }, { book.BuffSKill2TID, book.BuffSkill2Gold }, { book.BuffSKill3TID, book.BuffSkill3Gold }, { book.BuffSKill4TID, book.BuffSkill4Gold } };
 				for (int i = 0; i < 4; i++)
 				{
-					if (buffs[i, 0] == goodsTID && goodsTID != 0)
+					if (goods[i, 0] == goodsTID && goodsTID != 0)
 					{
-						price = (int)buffs[i, 1];
+						price = (int)goods[i, 1];
 					}
 				}
 			}
-			else if (book != null && goodsType == (int)eStageShopGoodsType.PotionHealth && book.HPPotionTID == goodsTID)
+			else if (goods != null && goodsType == (int)eStageShopGoodsType.PotionHealth && goods[4, 0] == goodsTID)
 			{
-				price = (int)book.HPPotionPrice;
+				price = (int)goods[4, 1];
 			}
-			else if (book != null && goodsType == (int)eStageShopGoodsType.PotionMana && book.MPPotionTID == goodsTID)
+			else if (goods != null && goodsType == (int)eStageShopGoodsType.PotionMana && goods[5, 0] == goodsTID)
 			{
-				price = (int)book.MPPotionPrice;
+				price = (int)goods[5, 1];
 			}
 
 			ErrorCode result = account == null || account.Selected == null ? ErrorCode.InvalidAccountUID

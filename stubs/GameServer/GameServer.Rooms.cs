@@ -33,9 +33,9 @@ namespace GameServer
 
 #region # Raid
 		/// <summary>
-		/// Pays a cleared raid: the experience and gold of its kills with the raid's own, and one
-		/// drop of the raid result table drawn by the rows' rates out of 10000; the client hears
-		/// of each.
+		/// Pays a cleared raid: the experience and gold of its kills with the raid's own, one page
+		/// reward point, its score, and one drop of the raid result table drawn by the rows' rates
+		/// out of 10000; the client hears of each.
 		/// </summary>
 		internal void PayRaid(Account account, int raidTID, int gainExp, int gainGold, StoryBookResult result)
 		{
@@ -46,11 +46,14 @@ namespace GameServer
 			info.Exp += gainExp;
 			info.Level = (byte)Math.Max((int)info.Level, SingletonSD<PcExpTable, int, RecPcExpTable>.Ins.AccureExpToLevel(info.Exp));
 			account.Wallet.Gold += gainGold;
+			account.Wallet.RewardPoint = Math.Min(account.Wallet.RewardPoint + 1, SharedDefined.MaxPageRewardPoint);
 			result.TotalGainExp = gainExp;
 			result.TotalGainGold = gainGold;
 			result.RewardGold = (ushort)gainGold;
+			result.PageRewardPoint = 1;
 			m_proxy.UpdatePcLevelRet(account.GameHostID, Reliable, info.Level, info.Exp);
 			m_proxy.UpdateGoldRet(account.GameHostID, Reliable, account.Wallet.Gold);
+			m_proxy.UpdateRewardPointRet(account.GameHostID, Reliable, account.Wallet.RewardPoint);
 			m_proxy.UpdateRaidbook(account.GameHostID, Reliable, raidTID);
 
 			int roll = s_RoomRandom.Next(10000);
