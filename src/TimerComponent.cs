@@ -3,7 +3,7 @@
  * on. It runs on KUnknown's timers: a timer fires every interval until its count runs out, and
  * Infinity keeps it firing until it is removed.
  */
-public class TimerComponent : KSingleton<TimerComponent>
+public class TimerComponent : KImmortalSingleton<TimerComponent>
 {
 	// KUnknown repeats a timer whose count starts at 0 or below forever.
 	public const int Infinity = 0;
