@@ -5,6 +5,7 @@ using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Text.Json;
 
 namespace UnityEngine
@@ -70,8 +71,8 @@ namespace UnityEngine
 		}
 		// a view file holds one line an object: its path below the root ("." for the root; in double quotes when it
 		// has spaces), then the names of its components, split by spaces; NAME=VALUE after a component (or Transform) sets that member
-		// of it, a vector as X,Y,Z, an object or component as the path below the root ("." for the root) of an object made on an
-		// earlier line
+		// of it (NAME="VALUE" when it has spaces), a vector as X,Y,Z, an object or component as the path below the root ("." for the
+		// root) of an object made on an earlier line
 		static void BuildView(Transform root, string file)
 		{
 			foreach (string line in File.ReadAllLines(file))
@@ -80,12 +81,14 @@ namespace UnityEngine
 				if (text.Length == 0) continue;
 				int quote = text[0] == '"' ? text.IndexOf('"', 1) : -1;
 				string path = quote > 0 ? text.Substring(1, quote - 1) : text.Split(new[] { ' ', '\t' })[0];
-				string[] words = text.Substring(quote > 0 ? quote + 1 : path.Length).Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+				List<string> words = new List<string>();
+				foreach (Match word in Regex.Matches(text.Substring(quote > 0 ? quote + 1 : path.Length), "([^\\s=]+=)\"([^\"]*)\"|\\S+"))
+					words.Add(word.Groups[2].Success ? word.Groups[1].Value + word.Groups[2].Value : word.Value);
 				Transform t = root;
 				foreach (string part in path.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
 				{
 					if (part == ".") continue;
-					if (part.StartsWith("@")) { PhysicsWorld.AddClip(t, part.Substring(1), words); words = new string[0]; break; }
+					if (part.StartsWith("@")) { PhysicsWorld.AddClip(t, part.Substring(1), words.ToArray()); words.Clear(); break; }
 					Transform child = t.Find(part);
 					t = child != null ? child : AssetObject(part, t).transform;
 				}
