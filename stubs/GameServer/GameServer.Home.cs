@@ -89,7 +89,7 @@ namespace GameServer
 			return true;
 		}
 
-		static PetPvPRanking PetRanking(Account account, int ranking)
+		PetPvPRanking PetRanking(Account account, int ranking)
 		{
 			PetPvPRanking info = new PetPvPRanking();
 			CharacterData data = account.ToCharacterData();
@@ -102,6 +102,9 @@ namespace GameServer
 			info.Lose = (short)account.PetPvPLose;
 			info.StraightWin = (byte)account.PetPvPStraightWin;
 			info.ParticipatingCnt = (short)(account.PetPvPWin + account.PetPvPLose);
+			// the share of pet PvP players ranked at or above the account, as PvP's record gives it
+			int place = PetPvPRank(account);
+			info.PercentRanking = place < 0 ? 0.0 : (place + 1) * 100.0 / m_host.Users.FindAll((Other) => Other.PetPvPWin + Other.PetPvPLose > 0).Count;
 			info.DisplayPetList = new List<DisplayPetInfo>();
 			foreach (int petUID in account.PetDecks[account.SelectedDeckNo - 1])
 			{

@@ -537,7 +537,11 @@ namespace GameServer
 				account.PetPvPLose++;
 			}
 			m_proxy.NotifyGameResultRet(remote, Reliable, account.PetPvPStraightWin, gain, account.PetPvPPoint, win ? PetPvPWin : PetPvPLose);
-			SendPetRankings(remote, account);
+			// every player's place may move: each in the lobby hears the rankings again
+			foreach (Account other in m_host.Users.FindAll((Other) => Other.IsOnline && Other.Selected != null))
+			{
+				SendPetRankings(other.GameHostID, other);
+			}
 		}
 #endregion
 

@@ -195,7 +195,7 @@ namespace GameServer
 		}
 
 		// The client asks for no pet PvP ranking: its record, the top fifty and its friends' come
-		// with the character's data and after each match.
+		// with the character's data and after each match, any player's.
 		void SendPetRankings(HostID remote, Account account)
 		{
 			m_proxy.NotifyPetPvPRankingRet(remote, Reliable, PetRanking(account, PetPvPRank(account)));
