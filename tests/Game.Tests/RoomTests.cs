@@ -193,7 +193,9 @@ public class RoomTests
 
 	// Job 12: a multi room is made from the stage select, its captain invites a friend from the
 	// invite list, the friend accepts and joins, the captain starts, each sees the other move in
-	// the stage, and both get the stage's result when the goblins are down.
+	// the stage, and both get the stage's result when the goblins are down. Out of the result,
+	// the captain makes a new room and the friend, in the lobby, is invited into it: a player is
+	// in one room at a time.
 	[Fact]
 	public void MultiRoomIsJoinedByInviteAndPlayedToItsResult()
 	{
@@ -221,12 +223,27 @@ public class RoomTests
 			PlayUntil(player, () => UnityEngine.Object.FindObjectOfType<KResultUIProcess>() != null, "hold btn_Attack 300");
 			Assert.Contains("Anchor_Right/RewardGold \"140\"", player.Play("wait 60", "show"));
 			Assert.Contains("Anchor_Right/RewardGold \"140\"", other.PlayUntil("StageReward/View"));
+
+			PlayUntil(player, () => !UnityEngine.Object.FindObjectOfType<KRewardGameOther>().IsResultSeqPlaying);
+			PlayUntil(player, () => At(HOMESTATE.STATE_STAGE_SELECT), "tap StageMission_Popup/Camera/View/Anchor_Center/Btn_OK", "wait 5", "tap Anchor_Right/Btn_Exit");
+			PlayUntil(player, () => At(HOMESTATE.STATE_MULTIREADY_GAME), "wait 60", "tap Book/Container/1", "wait 5", "tap Stage_Box/Together_Btn");
+			other.PlayUntil("StageMission_Popup/Camera/View/Anchor_Center/Btn_OK");
+			other.PlayUntil("StageSelect/View/Anchor_Left/Back_Btn", "tap StageMission_Popup/Camera/View/Anchor_Center/Btn_OK", "wait 5", "tap Anchor_Right/Btn_Exit");
+			other.PlayUntil("label_playerName", "wait 30", "tap StageSelect/View/Anchor_Left/Back_Btn");
+			PlayUntil(player, () => UnityEngine.Object.FindObjectOfType<UIFriendListPopup>() != null, "tap InviteBattle_Btn");
+			player.Play("wait 5", "tap Invite/Invite_Btn", "wait 10");
+			other.PlayUntil("YesNoMessageBox(Clone)/OK_Btn");
+			screen = other.PlayUntil("Slot2/Profile/Text", "tap YesNoMessageBox(Clone)/OK_Btn");
+			Assert.Contains("Slot/Slot1/Profile/Text \"Lv.2 Alpha\"", screen);
+			Assert.Contains("Slot/Slot2/Profile/Text \"Lv.2 Bravo\"", screen);
+			Assert.Contains("Slot/Slot2/Profile/Text \"Lv.2 Bravo\"", player.Play("wait 10", "show"));
 		});
 	}
 
 	// Job 15: a raid room is made by one player and opened to quick join, the other joins it,
 	// both see each other in its slots, and the captain's start takes both into the raid stage,
-	// where each sees the other move; the boss falls and both get the raid's pay and its drop.
+	// where each sees the other move; the boss falls and both get the raid's pay, its score and
+	// its drop. The room's shop sells at the raid's prices.
 	[Fact]
 	public void RaidRoomIsMadeJoinedAndPlayedToItsResult()
 	{
@@ -234,6 +251,12 @@ public class RoomTests
 		{
 			PlayUntil(player, () => At(HOMESTATE.STATE_RAID_STAGESELECT), "tap btn_raid");
 			PlayUntil(player, () => At(HOMESTATE.STATE_RAID_ROOM), "tap Container/9001", "wait 5", "tap GoReady_Btn");
+			Account account = host.Users.FindByNickName("Alpha");
+			int gold = account.Wallet.Gold;
+			player.Play("tap Bottom/APUP", "wait 5");
+			PlayUntil(player, () => account.Wallet.Gold != gold, "tap YesNoMessageBox(Clone)/OK_Btn");
+			Assert.Equal(gold - (int)SingletonSD<RaidContentsTable, int, RecRaidContentsTable>.Ins.GetRecord(9001).BuffSkill1Gold, account.Wallet.Gold);
+
 			string screen = player.Play("tap Slot/Slot2", "wait 10", "show");
 			Assert.Contains("Slot/Slot1/Profile/Text \"Lv.1 Alpha\"", screen);
 			Assert.Contains("Quick join[-]", screen);
@@ -252,6 +275,7 @@ public class RoomTests
 			screen = PlayUntil(player, () => UnityEngine.Object.FindObjectOfType<UIRaidResult>() != null, "hold btn_Attack 600");
 			screen = player.Play("wait 30", "show");
 			Assert.Contains("Item_Text_Value \"Ruby Chest\"", screen);
+			Assert.Contains("Text_Score_Value \"1\"", screen);
 			Assert.Contains("Text_Gold_Value \"350\"", screen);
 			Assert.Contains("Text_EXP_Value \"400\"", screen);
 			Assert.Contains("ExpBox/MyLv \"Lv.3 Alpha\"", screen);
@@ -263,15 +287,17 @@ public class RoomTests
 	}
 
 	// Job 13: both players start a single PvP match of the league and are matched together;
-	// the warrior beats the archer, each sees its result, the league's ranking shows both with
-	// the PvP table's points, and the winner takes the week's rewards of the PvP rank table.
+	// the warrior beats the archer, each sees its result, the league's ranking, opened before
+	// the match, is asked again within a minute and shows both with the PvP table's points, and
+	// the winner takes the week's rewards of the PvP rank table, once: a second claim says why.
 	[Fact]
 	public void PvPMatchEndsWithAWinnerAndTheRankingShowsBoth()
 	{
 		WithTwoPlayers("Alpha", "Bravo", (host, player, other) =>
 		{
 			PlayUntil(player, () => At(HOMESTATE.STATE_PVP_CHAMPIONLEAGUE), "tap btn_arena");
-			string screen = player.Play("wait 5", "show", "tap Start_Btn", "wait 10", "show", "tap Toggle_VS1", "wait 10");
+			string screen = player.Play("wait 5", "tap Tab_TopRanker", "wait 30", "show", "tap Start_Btn", "wait 10", "show", "tap Toggle_VS1", "wait 10");
+			Assert.DoesNotContain("User_Text", screen);
 			Assert.Contains("Medal/Medal_Icon/Label \"5/5\"", screen);
 			Assert.Contains("Toggle_VS1/Cost \"x1\"", screen);
 
@@ -288,7 +314,8 @@ public class RoomTests
 			Assert.Contains("Anchor_Center/fail [Result_Lose]", other.PlayUntil("PVPResult(Clone)"));
 
 			PlayUntil(player, () => At(HOMESTATE.STATE_PVP_CHAMPIONLEAGUE), "tap Btn_Gohome");
-			screen = player.Play("wait 5", "tap Tab_TopRanker", "wait 30", "show");
+			Stopwatch clock = Stopwatch.StartNew();
+			while (!(screen = player.Play("wait 5", "tap Tab_RankReward", "wait 5", "tap Tab_TopRanker", "wait 30", "show")).Contains("User_Text") && clock.Elapsed.TotalSeconds < 90) { }
 			Assert.Contains("Info/Info/Rank_Text \"Rank 1 (top 50%)\"", screen);
 			Assert.Contains("ScrollView/1/User_Text \"Alpha\"", screen);
 			Assert.Contains("ScrollView/1/Point_Text_Top \"20 points\"", screen);
@@ -299,12 +326,15 @@ public class RoomTests
 			Assert.Contains("View/Rank/Reward \"30\"", screen);
 			Assert.Contains("View/PartiNum/Reward \"1,000\"", screen);
 			Assert.Contains("ruby/Label \"30\"", screen);
+			screen = player.Play("tap View/Btn_Reward", "wait 5", "tap Reward_Btn", "wait 30", "show");
+			Assert.Contains("View/Desc \"There is no reward to claim: this week's reward has already been received, or none has been earned yet.\"", screen);
 		});
 	}
 
 	// Job 14: each player sets a pet PvP deck from its pets; the in-process player's two pets meet
 	// the other's one until the time runs out, the side with more HP left wins, and the screen
-	// shows the player's record and the ranking the server sends back after the match.
+	// shows the player's record and the ranking the server sends back after the match. The other
+	// player's match comes after, and the first player's ranking then lists both.
 	[Fact]
 	public void PetPvPDeckIsSetAndAMatchPlayedToItsResult()
 	{
@@ -325,9 +355,18 @@ public class RoomTests
 			PlayUntil(player, () => At(HOMESTATE.STATE_PETPVP), "tap Btn_Gohome");
 			screen = player.Play("wait 5", "tap Tab_TopRanker", "wait 10", "show");
 			Assert.Contains("Info/Info/WinLose_Text \"1 wins 0 losses\"", screen);
-			Assert.Contains("Info/Info/Rank_Text \"Rank 1 (top 0%)\"", screen);
+			Assert.Contains("Info/Info/Rank_Text \"Rank 1 (top 100%)\"", screen);
 			Assert.Contains("Ranking/ScrollView/0/Point_TopText \"20\"", screen);
+			Assert.DoesNotContain("Ranking/ScrollView/1/", screen);
 			Assert.Contains("Medal/Medal_Icon/Label \"4/5\"", screen);
+
+			other.Play("tap Start_Btn", "wait 1500");
+			other.PlayUntil("PVPResult(Clone)", "wait 1200");
+			other.PlayUntil("Info/Info/Rank_Text \"Rank 2 (top 100%)\"", "tap Btn_Gohome", "wait 60", "tap Tab_TopRanker", "wait 10");
+			PlayUntil(player, () => KGlobalData.Ins.petRankingList.Count == 2);
+			screen = player.Play("tap Tab_TeamFormation", "wait 5", "tap Tab_TopRanker", "wait 10", "show");
+			Assert.Contains("Ranking/ScrollView/1/No_TopText \"2\"", screen);
+			Assert.Contains("Ranking/ScrollView/1/Point_TopText \"0\"", screen);
 		});
 	}
 
