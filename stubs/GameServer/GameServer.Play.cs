@@ -635,7 +635,11 @@ namespace GameServer
 			}
 			TowerInfo tower = account.Tower;
 			tower.ClearStageTowers[account.TowerType] = Math.Max(tower.ClearStageTowers[account.TowerType], stage);
-			tower.Score[account.TowerType] += gainScore;
+			if (gainScore > tower.Score[account.TowerType])
+			{
+				tower.Score[account.TowerType] = gainScore;
+				account.TowerMilliSeconds[account.TowerType] = (long)(DateTime.UtcNow - account.TowerStart).TotalMilliseconds;
+			}
 			m_proxy.ClearInfiniteTowerStage(remote, Reliable, tower.ClearStageTowers[(int)eTowerType.Legendary_Tower], tower.ClearStageTowers[(int)eTowerType.Difficult_Tower], tower.ClearStageTowers[(int)eTowerType.Normal_Tower]);
 			return true;
 		}
@@ -702,6 +706,7 @@ namespace GameServer
 			info.MainPetTID = data.PetTID;
 			info.MainPetLv = data.PetLevel;
 			info.Stage = (short)account.Tower.ClearStageTowers[towerType];
+			info.TotalMilliSeconds = account.TowerMilliSeconds[towerType];
 			info.Score = account.Tower.Score[towerType];
 			info.Ranking = ranking;
 			info.Nickname = account.NickName;

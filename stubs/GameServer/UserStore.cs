@@ -76,6 +76,7 @@ namespace GameServer
 		public TowerInfo Tower = new TowerInfo();
 		public byte TowerType;
 		public DateTime TowerStart;
+		public long[] TowerMilliSeconds = new long[4];     // the time of each tower type's best run, as far as its last clear
 		public bool TowerRewardReady;      // a finished tower run's reward draw is still to be taken
 		public byte DungeonLevel;          // the daily dungeon level entered last
 		public Dictionary<int, BookMissionCleared> Missions = new Dictionary<int, BookMissionCleared>();
