@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Text.RegularExpressions;
 using GameServer;
 using LANLETEC;
 using Net;
@@ -112,23 +114,46 @@ public class PlayTests
 	}
 
 	/// <summary>
-	/// Job 16: the first floor of the tower is started from its screen for the floor's stamina,
-	/// its goblin is killed, and the result shows the floor and the class's reward row, whose
-	/// draw the roulette spins to its prize.
+	/// Job 16: the tower's first floor is started from its screen for the floor's stamina, its
+	/// goblin is killed and the run goes on to the second floor; given up there, the tower screen
+	/// shows the run's score and time as the record. With the fiftieth floor set as reached, on the
+	/// server and in the client's copy, its tab opens, and that floor, the top, ends the run: the
+	/// result shows the floor and the class's reward row, whose draw the roulette spins to its
+	/// prize, and the record is the better run's, not the sum of both.
 	/// </summary>
 	[Fact]
 	public void InfinityTowerFloorPlaysToItsReward()
 	{
 		Play((player, account) =>
 		{
-			string screen = player.Play("tap btn_infinity", "wait 30", "show", "tap Anchor_Left/Normal1", "tap Start_Btn", "wait 300", "hold btn_Attack 200", "wait 500", "show");
+			string screen = player.Play("tap btn_infinity", "wait 30", "show", "tap Anchor_Left/Normal1", "tap Start_Btn");
 			Assert.Contains("Anchor_Left/Normal1/Cost \"x3\"", screen);
-			Assert.Contains("GameInfinityTower/Anchor_Right/ClearStage \"1F\"", screen);
+			Assert.Contains("Anchor_Left/Normal4_lock", screen);
+			Until(player, "Infinity_Stage \"1\"", "wait 15");
+			screen = Until(player, "Infinity_Stage \"2\"", "hold btn_Attack 15");
+			string first = Regex.Match(screen, "Infinity_Score \"([0-9,]+)\"").Groups[1].Value;
+			Assert.NotEqual("0", first);
+			screen = Until(player, "Info/Step \"1F\"", "wait 15", "tap btn_option", "wait 5", "tap Giveup_Btn");
+			TimeSpan time = TimeSpan.FromMilliseconds(account.TowerMilliSeconds[(int)eTowerType.Normal_Tower]);
+			Assert.Contains("Info/Point \"" + first + "\"", screen);
+			Assert.Contains(string.Format("Info/BestTime \"{0:D2}:{1:D2}:{2:D2}\"", time.Minutes, time.Seconds, time.Milliseconds), screen);
+			Assert.InRange(time.TotalSeconds, 1, 60);
+
+			account.Tower.ClearStageTowers[(int)eTowerType.Normal_Tower] = 50;
+			KGlobalData.Ins.MyUserData.infinityTowerInfo.normalStage = 50;
+			screen = Until(player, "Info/Step \"50F\"", "wait 15", "tap Anchor_Left/Back_Btn", "wait 30", "tap btn_infinity");
+			Assert.DoesNotContain("Normal4_lock", screen);
+			Until(player, "Infinity_Stage \"50\"", "wait 15", "tap Anchor_Left/Normal4", "tap Start_Btn");
+			Until(player, "no active object at btn_Attack", "hold btn_Attack 15");
+			screen = Until(player, "\"You won a prize!\"", "wait 15");
+			Assert.Contains("GameInfinityTower/Anchor_Right/ClearStage \"50F\"", screen);
 			Assert.Contains("GameInfinityTower/Anchor_Right/RewardGold \"200\"", screen);
 			Assert.Contains("GameInfinityTower/Anchor_Right/RewardExp \"50\"", screen);
-			Assert.Contains("ItemResultPopup/Camera/View/Anchor_Center/Title \"You won a prize!\"", screen);
-			Assert.Equal(1, account.Tower.ClearStageTowers[(int)eTowerType.Normal_Tower]);
-			Assert.Equal(27, account.Wallet.ActivePoint);
+			string second = Regex.Match(screen, "ClearScore \"([0-9,]+)\"").Groups[1].Value;
+			int best = Math.Max(int.Parse(first, NumberStyles.AllowThousands), int.Parse(second, NumberStyles.AllowThousands));
+			screen = Until(player, "Info/Step \"50F\"", "wait 15", "tap Anchor_Right/Btn_Exit");
+			Assert.Contains("Info/Point \"" + best.ToString("n0") + "\"", screen);
+			Assert.Equal(24, account.Wallet.ActivePoint);
 		});
 	}
 
@@ -147,5 +172,18 @@ public class PlayTests
 			Assert.Contains(account.Selected.Items, (Item) => Item.ItemTID == 6001);
 			Assert.Equal(DateTime.UtcNow.Date, account.Selected.Info.LastClearTimeDailyDungeon.Date);
 		});
+	}
+
+	/// <summary>
+	/// Plays the lines, then the step and "show" again and again until the screen shows the text
+	/// (60 times at most); returns that screen.
+	/// </summary>
+	static string Until(Player player, string shown, string step, params string[] lines)
+	{
+		string screen = player.Play(lines);
+		for (int i = 0; i < 60 && !screen.Contains(shown); i++)
+			screen = player.Play(step, "show");
+		Assert.True(screen.Contains(shown), "no " + shown + " after " + string.Join(", ", lines) + ":\n" + screen);
+		return screen;
 	}
 }
