@@ -184,7 +184,8 @@ namespace Net
 			}
 
 			AliveDeltaTime = 0f;
-			// The handler is added on each call that gets this far, and Disconnect removes one.
+			// Taken off first, so a failed attempt before this one leaves no second handler.
+			KSingleton<KServerNetwork>.ins.UpdateEventHandler -= this.UpdateEvent;
 			KSingleton<KServerNetwork>.ins.UpdateEventHandler += this.UpdateEvent;
 
 			NetConnectionParam = new NetConnectionParam();
