@@ -177,11 +177,11 @@ public class KUserData
     
 
     /// <summary>
-    /// Dictionary.Add throws ArgumentException when a key already exists, so this overload works
-    /// only while decks 1, 2 and 3 are all absent. InitData does not clear the decks.
+    /// Replaces every deck with decks 1, 2 and 3, as each login sends them again.
     /// </summary>
     public void SetPetPVPList(List<int> petPVP1, List<int> petPVP2, List<int> petPVP3)
     {
+        myPetPVPList.Clear();
         myPetPVPList.Add(1, petPVP1);
         myPetPVPList.Add(2, petPVP2);
         myPetPVPList.Add(3, petPVP3);
