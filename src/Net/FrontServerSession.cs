@@ -26,8 +26,10 @@ namespace Net
 		public bool Connect()
 		{
 			// The system info table is reloaded first, so the server IP and port reflect the
-			// table's current values.
+			// table's current values; the language picked on the title stays, as the title reads it.
 			Singleton<TableLoader>.Ins.ReLoad(ETableID.SystemInfoTable);
+			if (KSystemInfo.IsSelectLanguage && PlayerPrefs.GetInt(KDefine.Language_UserSelect) != (int)ELANGUAGE.None)
+				KSystemInfo.currentLanguage = (ELANGUAGE)PlayerPrefs.GetInt(KDefine.Language_UserSelect);
 			return Connect(KSystemInfo.ServerIP, KSystemInfo.ServerPort, true);
 		}
 
