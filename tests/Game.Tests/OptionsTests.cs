@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Text.RegularExpressions;
 using GameServer;
 using UnityEngine;
 using Xunit;
@@ -96,7 +97,9 @@ public class OptionsTests
 	}
 
 	// Job 23, the title: a language toggle changes the title's message, and the next start of the
-	// program on the same data folder shows the language chosen.
+	// program on the same data folder shows the language chosen; the lobby keeps it after the
+	// option popup's server change, which logs in again with no exception, and the title after
+	// logging out.
 	[Fact]
 	public void LanguagePickedOnTheTitleChangesItsMessageAndIsKept()
 	{
@@ -116,6 +119,27 @@ public class OptionsTests
 				screen = player.Play("wait 200", "show");
 				Assert.True(GameStart.AtTitle());
 				Assert.Contains("Center/Message \"화면을 터치하세요\"", screen);
+
+				player.EnterLobby("Kept");
+				TextWriter errors = Console.Error;
+				StringWriter log = new StringWriter();
+				Console.SetError(log);
+				try
+				{
+					SocialTests.PlayUntil(player, "UISelectServerItem/Server_Btn", "tap btn_option", "wait 2", "tap HomeOptionPopup/View/Anchor_Center/Server_Btn", "wait 15", "show");
+					screen = SocialTests.PlayUntil(player, "Item_icon [Icon_TrainingSword]", "tap UISelectServerItem/Server_Btn", "wait 15", "tap btn_inven", "wait 15", "show");
+					string sword = Regex.Match(screen, @"(Item_Area/\d+)/Unlock/Item_icon \[Icon_TrainingSword\]").Groups[1].Value;
+					screen = SocialTests.PlayUntil(player, "Item_Stats/itemname", "tap " + sword, "wait 5", "show");
+				}
+				finally
+				{
+					Console.SetError(errors);
+				}
+				Assert.Contains("Item_Stats/itemname \"연습용 검\"", screen);
+				Assert.DoesNotContain("same key", log.ToString());
+
+				screen = SocialTests.PlayUntil(player, "Title/Camera/View/Center/Message \"화", "tap close_btn", "wait 2", "tap Anchor_Left/Back_Btn", "wait 2", "tap btn_option", "wait 2", "tap SNS_Btn", "wait 2", "tap YesNoMessageBox(Clone)/OK_Btn", "wait 15", "show");
+				Assert.Contains("Title/Camera/View/Center/Message \"화면을 터치하세요\"", screen);
 			}
 		}
 		finally
