@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Text.RegularExpressions;
+using System.Threading;
 using GameServer;
 using UnityEngine;
 using Xunit;
@@ -181,7 +182,8 @@ public class OptionsTests
 
 	// Job 26: in the lobby the game session keeps alive every 25 seconds of play time; when the
 	// game server stops, the indicator shows while the client retries, and once the server is back
-	// TryReconnectReq binds the account again and the lobby returns.
+	// TryReconnectReq binds the account again and the lobby returns, keeping alive every 25
+	// seconds still after the failed tries.
 	[Fact]
 	public void LobbyKeepsAliveAndComesBackWhenTheGameServerDoes()
 	{
@@ -202,6 +204,9 @@ public class OptionsTests
 				host.Game.Server.Stop();
 				string down = player.Play("wait 15", "show");
 				Assert.Contains("_KSystemUI/IndicatorView/Background", down);
+				// Down for ten seconds of play, so the client's tries to join again fail.
+				for (int i = 0; i < 10 * 30; i++)
+					UnityPlayer.Frame();
 
 				Nettention.Proud.StartServerParameter param = new Nettention.Proud.StartServerParameter();
 				param.protocolVersion = GameServerHost.ProtocolVersion;
@@ -213,6 +218,20 @@ public class OptionsTests
 				Assert.Contains("Container/label_playerName \"Back\"", back);
 				Assert.Equal(LANLETEC.HOMESTATE.STATE_LOBBY, LANLETEC.CUIHomeManager.Ins.HomeState);
 				Assert.True(account.IsOnline);
+
+				// The frames between two keep-alives the server hears; a millisecond a frame lets it
+				// hear each in the frame it is sent.
+				int frames = 0;
+				for (int alive = 0; alive < 2; alive++)
+				{
+					heard = account.LastConnTime;
+					for (frames = 0; account.LastConnTime == heard && frames < 30 * 30; frames++)
+					{
+						UnityPlayer.Frame();
+						Thread.Sleep(1);
+					}
+				}
+				Assert.InRange(frames, 24 * 30, 26 * 30);
 			}
 		}
 		finally
