@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Text.RegularExpressions;
+using System.Threading;
 using GameServer;
 using UnityEngine;
 using Xunit;
@@ -96,7 +98,9 @@ public class OptionsTests
 	}
 
 	// Job 23, the title: a language toggle changes the title's message, and the next start of the
-	// program on the same data folder shows the language chosen.
+	// program on the same data folder shows the language chosen; the lobby keeps it after the
+	// option popup's server change, which logs in again with no exception, and the title after
+	// logging out.
 	[Fact]
 	public void LanguagePickedOnTheTitleChangesItsMessageAndIsKept()
 	{
@@ -116,6 +120,27 @@ public class OptionsTests
 				screen = player.Play("wait 200", "show");
 				Assert.True(GameStart.AtTitle());
 				Assert.Contains("Center/Message \"화면을 터치하세요\"", screen);
+
+				player.EnterLobby("Kept");
+				TextWriter errors = Console.Error;
+				StringWriter log = new StringWriter();
+				Console.SetError(log);
+				try
+				{
+					SocialTests.PlayUntil(player, "UISelectServerItem/Server_Btn", "tap btn_option", "wait 2", "tap HomeOptionPopup/View/Anchor_Center/Server_Btn", "wait 15", "show");
+					screen = SocialTests.PlayUntil(player, "Item_icon [Icon_TrainingSword]", "tap UISelectServerItem/Server_Btn", "wait 15", "tap btn_inven", "wait 15", "show");
+					string sword = Regex.Match(screen, @"(Item_Area/\d+)/Unlock/Item_icon \[Icon_TrainingSword\]").Groups[1].Value;
+					screen = SocialTests.PlayUntil(player, "Item_Stats/itemname", "tap " + sword, "wait 5", "show");
+				}
+				finally
+				{
+					Console.SetError(errors);
+				}
+				Assert.Contains("Item_Stats/itemname \"연습용 검\"", screen);
+				Assert.DoesNotContain("same key", log.ToString());
+
+				screen = SocialTests.PlayUntil(player, "Title/Camera/View/Center/Message \"화", "tap close_btn", "wait 2", "tap Anchor_Left/Back_Btn", "wait 2", "tap btn_option", "wait 2", "tap SNS_Btn", "wait 2", "tap YesNoMessageBox(Clone)/OK_Btn", "wait 15", "show");
+				Assert.Contains("Title/Camera/View/Center/Message \"화면을 터치하세요\"", screen);
 			}
 		}
 		finally
@@ -157,7 +182,8 @@ public class OptionsTests
 
 	// Job 26: in the lobby the game session keeps alive every 25 seconds of play time; when the
 	// game server stops, the indicator shows while the client retries, and once the server is back
-	// TryReconnectReq binds the account again and the lobby returns.
+	// TryReconnectReq binds the account again and the lobby returns, keeping alive every 25
+	// seconds still after the failed tries.
 	[Fact]
 	public void LobbyKeepsAliveAndComesBackWhenTheGameServerDoes()
 	{
@@ -178,6 +204,9 @@ public class OptionsTests
 				host.Game.Server.Stop();
 				string down = player.Play("wait 15", "show");
 				Assert.Contains("_KSystemUI/IndicatorView/Background", down);
+				// Down for ten seconds of play, so the client's tries to join again fail.
+				for (int i = 0; i < 10 * 30; i++)
+					UnityPlayer.Frame();
 
 				Nettention.Proud.StartServerParameter param = new Nettention.Proud.StartServerParameter();
 				param.protocolVersion = GameServerHost.ProtocolVersion;
@@ -189,6 +218,20 @@ public class OptionsTests
 				Assert.Contains("Container/label_playerName \"Back\"", back);
 				Assert.Equal(LANLETEC.HOMESTATE.STATE_LOBBY, LANLETEC.CUIHomeManager.Ins.HomeState);
 				Assert.True(account.IsOnline);
+
+				// The frames between two keep-alives the server hears; a millisecond a frame lets it
+				// hear each in the frame it is sent.
+				int frames = 0;
+				for (int alive = 0; alive < 2; alive++)
+				{
+					heard = account.LastConnTime;
+					for (frames = 0; account.LastConnTime == heard && frames < 30 * 30; frames++)
+					{
+						UnityPlayer.Frame();
+						Thread.Sleep(1);
+					}
+				}
+				Assert.InRange(frames, 24 * 30, 26 * 30);
 			}
 		}
 		finally
