@@ -95,7 +95,7 @@ namespace GameServer
 		{
 			CharacterInfo info = account.Selected.Info;
 			info.Exp += gainExp;
-			info.Level = (byte)Math.Max((int)info.Level, SingletonSD<PcExpTable, int, RecPcExpTable>.Ins.AccureExpToLevel(info.Exp));
+			RaiseLevel(account);
 			account.Wallet.Gold += gainGold;
 			account.Wallet.RewardPoint = Math.Min(account.Wallet.RewardPoint + 1, SharedDefined.MaxPageRewardPoint);
 			result.TotalGainExp = gainExp;
@@ -661,7 +661,7 @@ namespace GameServer
 			int gainGold = reward != null ? (int)reward.RewardGold : 0;
 			CharacterInfo info = account.Selected.Info;
 			info.Exp += gainExp;
-			info.Level = (byte)Math.Max((int)info.Level, SingletonSD<PcExpTable, int, RecPcExpTable>.Ins.AccureExpToLevel(info.Exp));
+			RaiseLevel(account);
 			account.Wallet.Gold += gainGold;
 			account.TowerRewardReady = reward != null;
 			CreditGuildPoint(account, GainGuildPoint.InfinitePlay);

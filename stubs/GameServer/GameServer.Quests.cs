@@ -205,6 +205,28 @@ namespace GameServer
 			return (short)((level != null ? level.TotalPoint : 0) + character.Info.BuySkillPoint);
 		}
 
+		/// <summary>
+		/// Raises the character's level to what its experience makes it by the experience table,
+		/// adding the character level table's skill point of each level gained; the client hears
+		/// of the points.
+		/// </summary>
+		internal void RaiseLevel(Account account)
+		{
+			CharacterInfo info = account.Selected.Info;
+			int level = SingletonSD<PcExpTable, int, RecPcExpTable>.Ins.AccureExpToLevel(info.Exp);
+			if (level <= info.Level)
+			{
+				return;
+			}
+			while (info.Level < level)
+			{
+				info.Level++;
+				RecPcLevelTable row = SingletonSD<PcLevelTable, int, RecPcLevelTable>.Ins.GetRecord(info.Class, info.Level);
+				info.SkillPoint += (short)(row != null ? row.SkillPoint : 0);
+			}
+			m_proxy.UpdateSkillPointRet(account.GameHostID, Reliable, info.SkillPoint);
+		}
+
 		// The learned skill in the same slot and group as the record, or null.
 		static LearnSkillInfo SameGroup(Character character, RecSkillLevelTable record)
 		{

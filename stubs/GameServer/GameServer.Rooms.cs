@@ -44,7 +44,7 @@ namespace GameServer
 			gainExp += raid != null ? (int)raid.RewardEXP : 0;
 			gainGold += raid != null ? raid.RewardGold : 0;
 			info.Exp += gainExp;
-			info.Level = (byte)Math.Max((int)info.Level, SingletonSD<PcExpTable, int, RecPcExpTable>.Ins.AccureExpToLevel(info.Exp));
+			RaiseLevel(account);
 			account.Wallet.Gold += gainGold;
 			account.Wallet.RewardPoint = Math.Min(account.Wallet.RewardPoint + 1, SharedDefined.MaxPageRewardPoint);
 			result.TotalGainExp = gainExp;
