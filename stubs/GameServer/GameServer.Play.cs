@@ -347,9 +347,15 @@ namespace GameServer
 			return true;
 		}
 
+		// The result's next stage: the room plays, pays and marks the stage asked for.
 		bool ResetBookDataForRoomReq(HostID remote, RmiContext rmiContext, int bookTID)
 		{
-			m_proxy.ResetBookDataForRoomRet(remote, Reliable, Code(Session(remote) != null ? ErrorCode.Success : ErrorCode.InvalidAccountUID), bookTID);
+			Account account = Session(remote);
+			if (account != null && account.Room != null)
+			{
+				account.Room.BookTID = bookTID;
+			}
+			m_proxy.ResetBookDataForRoomRet(remote, Reliable, Code(account != null ? ErrorCode.Success : ErrorCode.InvalidAccountUID), bookTID);
 			return true;
 		}
 
