@@ -86,6 +86,43 @@ public class PlayTests
 		});
 	}
 
+	// Plays the lines, then looks at the screen again until it shows the text (a bound of 900 frames).
+	internal static string PlayUntil(Player player, string until, params string[] lines)
+	{
+		string screen = player.Play(lines);
+		for (int i = 0; i < 60 && !screen.Contains(until); i++)
+			screen = player.Play("wait 15", "show");
+		Assert.True(screen.Contains(until), "no " + until + " after " + string.Join(", ", lines) + ":\n" + screen);
+		return screen;
+	}
+
+	/// <summary>
+	/// Job 11, the result's next stage: Btn_Next on the first stage's reward takes the player to
+	/// the second stage's room; its clear pays the second stage's gold, 40 of the goblins and
+	/// its own 150, and the stage select shows it cleared.
+	/// </summary>
+	[Fact]
+	public void NextStageFromTheResultPaysAndMarksThatStage()
+	{
+		Play((player, account) =>
+		{
+			PlayUntil(player, "Book/Container/1", "tap btn_stage", "show");
+			PlayUntil(player, "Stage_Box/Together_Btn", "tap Book/Container/1", "show");
+			PlayUntil(player, "Anchor_Right/Start_Btn", "tap Stage_Box/Together_Btn", "show");
+			PlayUntil(player, "UI_TextHUD(Clone)/Label", "tap Start_Btn", "show");
+			PlayUntil(player, "Anchor_Right/Btn_Next (tap)", "hold btn_Attack 240", "show");
+			string screen = PlayUntil(player, "Anchor_Right/Start_Btn", "tap Anchor_Right/Btn_Next", "show");
+			Assert.Contains("Quest_Info/Top/QuestTitle \"Cross the old bridge\"", screen);
+
+			PlayUntil(player, "UI_TextHUD(Clone)/Label", "tap Start_Btn", "show");
+			screen = PlayUntil(player, "Anchor_Right/Btn_Exit (tap)", "hold btn_Attack 240", "show");
+			Assert.Contains("Anchor_Right/RewardGold \"190\"", screen);
+			Assert.Contains(2, account.MagicBooks);
+			screen = PlayUntil(player, "Book/Container/2/Img", "tap Anchor_Right/Btn_Exit", "show");
+			Assert.Contains("Book/Container/2/Img [Stage_2_color]", screen);
+		});
+	}
+
 	/// <summary>
 	/// A stage given up from the option popup goes back to the stage select with nothing paid
 	/// but the stamina spent; with too little stamina left the next start is refused and opens
