@@ -48,17 +48,29 @@ public class HomeJobsTests
 		return player.Play("tap Tab/CouponEvent", "wait 2", "type CouponEvent/Input " + code, "tap CouponEvent/Btn_OK", "wait 15", "show", "tap OK_Btn", "wait 2");
 	}
 
-	// Job 9: the first skill learned spends the level's one point and shows level 1, is worn in
-	// its slot, and a reset paid with a coupon's ruby gives the point back.
+	// Job 9: the first skill learned spends the level's one point and shows level 1; level 2,
+	// gained in the first stage, adds its point; the skill is worn in its slot, and a reset paid
+	// with a coupon's ruby gives the level's two points back.
 	[Fact]
 	public void SkillLearnedEquippedAndReset()
 	{
-		InLobby((account, player) =>
+		PlayTests.Play((player, account) =>
 		{
 			string screen = player.Play("tap btn_Skill", "wait 5", "tap btn_skill_learn", "tap slot_A1/slot_G1/slot_btn", "tap slot_A1/slot_G1/Learn/Up",
 				"tap btn_skill_confirm", "wait 15", "show");
 			Assert.Contains("slot_A1/slot_G1/skillpoint_use \"Lv.1\"", screen);
 			Assert.Contains("Anchor_Center/skillpoint_remain \"0\"", screen);
+
+			PlayTests.PlayUntil(player, "Book/Container/1", "tap SkillTree/Camera/view/Anchor_Left/Back_Btn", "wait 5", "tap btn_stage", "show");
+			PlayTests.PlayUntil(player, "Stage_Box/Together_Btn", "tap Book/Container/1", "show");
+			PlayTests.PlayUntil(player, "Anchor_Right/Start_Btn", "tap Stage_Box/Together_Btn", "show");
+			PlayTests.PlayUntil(player, "UI_TextHUD(Clone)/Label", "tap Start_Btn", "show");
+			PlayTests.PlayUntil(player, "Anchor_Right/Btn_Exit (tap)", "hold btn_Attack 240", "show");
+			PlayTests.PlayUntil(player, "StageSelect/View/Anchor_Left/Back_Btn", "tap Anchor_Right/Btn_Exit", "show");
+			PlayTests.PlayUntil(player, "btn_Skill", "tap StageSelect/View/Anchor_Left/Back_Btn", "show");
+			screen = PlayTests.PlayUntil(player, "skillpoint_current", "tap btn_Skill", "show");
+			Assert.Contains("Anchor_Center/skillpoint_remain \"1\"", screen);
+			Assert.Contains("Anchor_Center/skillpoint_current \"1/2\"", screen);
 
 			player.Play("tap btn_skill_equip", "tap slot_A1/slot_G1/slot_btn", "tap btn_skill_confirm", "wait 15", "tap SkillTree/Camera/view/Anchor_Left/Back_Btn", "wait 5");
 			screen = player.Play("tap btn_Skill", "wait 5", "show");
@@ -69,7 +81,7 @@ public class HomeJobsTests
 			Coupon(player, "WELCOME");
 			screen = player.Play("tap Event/Camera/View/Anchor_Left/Back_Btn", "wait 5", "tap btn_Skill", "wait 5", "tap btn_skill_reset", "wait 2", "tap ConfirmPopup/Camera/View/Anchor_Center/OK_Btn", "wait 15", "show");
 			Assert.Contains("slot_A1/slot_G1/skillpoint_use \"Lv.0\"", screen);
-			Assert.Contains("Anchor_Center/skillpoint_remain \"1\"", screen);
+			Assert.Contains("Anchor_Center/skillpoint_remain \"2\"", screen);
 			Assert.Contains("ruby/Label \"20\"", screen);
 		});
 	}
