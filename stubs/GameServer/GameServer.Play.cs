@@ -95,7 +95,7 @@ namespace GameServer
 		{
 			CharacterInfo info = account.Selected.Info;
 			info.Exp += gainExp;
-			info.Level = (byte)Math.Max((int)info.Level, SingletonSD<PcExpTable, int, RecPcExpTable>.Ins.AccureExpToLevel(info.Exp));
+			RaiseLevel(account);
 			account.Wallet.Gold += gainGold;
 			account.Wallet.RewardPoint = Math.Min(account.Wallet.RewardPoint + 1, SharedDefined.MaxPageRewardPoint);
 			result.TotalGainExp = gainExp;
@@ -347,9 +347,15 @@ namespace GameServer
 			return true;
 		}
 
+		// The result's next stage: the room plays, pays and marks the stage asked for.
 		bool ResetBookDataForRoomReq(HostID remote, RmiContext rmiContext, int bookTID)
 		{
-			m_proxy.ResetBookDataForRoomRet(remote, Reliable, Code(Session(remote) != null ? ErrorCode.Success : ErrorCode.InvalidAccountUID), bookTID);
+			Account account = Session(remote);
+			if (account != null && account.Room != null)
+			{
+				account.Room.BookTID = bookTID;
+			}
+			m_proxy.ResetBookDataForRoomRet(remote, Reliable, Code(account != null ? ErrorCode.Success : ErrorCode.InvalidAccountUID), bookTID);
 			return true;
 		}
 
@@ -665,7 +671,7 @@ namespace GameServer
 			int gainGold = reward != null ? (int)reward.RewardGold : 0;
 			CharacterInfo info = account.Selected.Info;
 			info.Exp += gainExp;
-			info.Level = (byte)Math.Max((int)info.Level, SingletonSD<PcExpTable, int, RecPcExpTable>.Ins.AccureExpToLevel(info.Exp));
+			RaiseLevel(account);
 			account.Wallet.Gold += gainGold;
 			account.TowerRewardReady = reward != null;
 			CreditGuildPoint(account, GainGuildPoint.InfinitePlay);
