@@ -15,7 +15,7 @@ public static partial class GameStart
 	/// <summary>
 	/// Runs the player loop, taking one typed line after another between frames, until `quit`
 	/// or the end of the input. tap PATH, hold PATH FRAMES, drag PATH X Y FRAMES, type PATH TEXT,
-	/// show, wait FRAMES, quit; a path with spaces is written in double quotes.
+	/// show, wait FRAMES, cut game|battle, quit; a path with spaces is written in double quotes.
 	/// </summary>
 	public static void Play(TextReader commands, TextWriter screen)
 	{
@@ -70,6 +70,15 @@ public static partial class GameStart
 				frames = words.Count > 1 ? int.Parse(words[1]) : 1;
 				for (int i = 0; i < frames; i++)
 					yield return true;
+				yield break;
+			case "cut":
+				// the game or battle link lost as a lost network loses it, so the client's reconnect runs
+				Net.ServerSession session = words.Count < 2 ? null : words[1] == "game" ? Net.ServerSessionTemplate<Net.GameServerSession>.Ins
+					: words[1] == "battle" ? Net.ServerSessionTemplate<Net.BattleServerSession>.Ins : null;
+				if (session == null || !session.IsConnection)
+					screen.WriteLine("no link to cut at " + (words.Count > 1 ? words[1] : "(no link)"));
+				else
+					session.NetClient.BreakLink();
 				yield break;
 			case "tap":
 			case "hold":

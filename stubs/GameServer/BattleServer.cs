@@ -1,6 +1,7 @@
 // Stand-in for the game's servers: the battle server, which gathers the players of one room in a P2P group so their ClientC2C messages are relayed.
 using System;
 using System.Collections.Generic;
+using System.Threading.Tasks;
 using Nettention.Proud;
 using Shared;
 
@@ -34,6 +35,8 @@ namespace GameServer
 	public partial class BattleServer
 	{
 		static readonly RmiContext Reliable = RmiContext.ReliableSend;
+		// the client's reconnect: ten tries three seconds apart
+		const int ReconnectWaitMilliseconds = 30000;
 
 		readonly GameServerHost m_host;
 		readonly PvPC2S.Stub m_stub = new PvPC2S.Stub();
@@ -54,7 +57,22 @@ namespace GameServer
 				Account account;
 				if (m_members.TryGetValue(Info.hostID, out account))
 				{
-					Leave(account, false);
+					BattleRoom room = account.Room;
+					if (room != null && room.Started && room.Members.Count == 1)
+					{
+						// a stage played alone waits out the client's tries to come back with ReconnectStoryBookReq
+						Task.Delay(ReconnectWaitMilliseconds).ContinueWith((Task) =>
+						{
+							if (account.Room == room && account.BattleHostID == HostID.HostID_None)
+							{
+								Leave(account, false);
+							}
+						});
+					}
+					else
+					{
+						Leave(account, false);
+					}
 					m_members.Remove(Info.hostID);
 					account.BattleHostID = HostID.HostID_None;
 				}

@@ -212,7 +212,11 @@ namespace GameServer
 			return true;
 		}
 
-		// A dropped connection comes back: the account is bound again, with no data resent.
+		/// <summary>
+		/// A dropped connection comes back: the account is bound again, with no data resent. The
+		/// client dropped the chat with it; outside play it goes back to the lobby, and
+		/// EndLoadingDataRet's chat address joins the chat again as at a login's end.
+		/// </summary>
 		bool TryReconnectReq(HostID remote, RmiContext rmiContext, int accountUID)
 		{
 			Account account = m_host.Users.Get(accountUID);
@@ -223,6 +227,10 @@ namespace GameServer
 			}
 			Bind(remote, account);
 			m_proxy.TryReconnectRet(remote, Reliable, Code(ErrorCode.Success));
+			if (account.Room == null || !account.Room.Started)
+			{
+				m_proxy.EndLoadingDataRet(remote, Reliable, Code(ErrorCode.Success), m_host.Host, (ushort)m_host.ChatPort);
+			}
 			return true;
 		}
 

@@ -78,6 +78,17 @@ namespace Nettention.Proud
 			Disconnect();
 		}
 
+		// The link breaks as a lost network breaks it: the server sees the client gone, and
+		// LeaveServer follows here as after a server lost. The start's "cut" line calls it.
+		public void BreakLink()
+		{
+			Session session = m_session;
+			if (session != null && session.link != null)
+			{
+				session.link.Close();
+			}
+		}
+
 		public void FrameMove()
 		{
 			Action action;
