@@ -18,7 +18,7 @@ public class SocialTests
 	}
 
 	// Plays the lines in this process, then looks at the screen again until it shows the text.
-	static string PlayUntil(Player player, string until, params string[] lines)
+	internal static string PlayUntil(Player player, string until, params string[] lines)
 	{
 		string screen = player.Play(lines);
 		for (int i = 0; i < 20 && !screen.Contains(until); i++)
