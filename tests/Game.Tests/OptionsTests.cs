@@ -233,13 +233,17 @@ public class OptionsTests
 				SocialTests.PlayUntil(alice, "Book/Container/1", "tap Btn_Cancel", "wait 5", "tap btn_stage", "wait 15", "show");
 				SocialTests.PlayUntil(alice, "Stage_Box/Together_Btn", "tap Book/Container/1", "wait 5", "show");
 				SocialTests.PlayUntil(alice, "Start_Btn", "tap Stage_Box/Together_Btn", "wait 15", "show");
-				screen = SocialTests.PlayUntil(alice, "myInfo/hp/gauge", "tap Start_Btn", "wait 15", "show");
+				screen = alice.Play("tap Start_Btn");
+				for (int i = 0; i < 60 && !screen.Contains("Container/stageNo \"1-1\""); i++)
+					screen = alice.Play("wait 15", "show");
 				Assert.Contains("Container/stageNo \"1-1\"", screen);
 				lost = account.BattleHostID;
 				screen = alice.Play("cut battle");
 				for (int i = 0; i < 20 && (account.BattleHostID == lost || account.BattleHostID == Nettention.Proud.HostID.HostID_None); i++)
 					screen = alice.Play("wait 15", "show");
-				screen = SocialTests.PlayUntil(alice, "RewardGold", "drag DynamicPad 0 -100 10", "hold btn_Attack 240", "wait 15", "show");
+				screen = alice.Play("drag DynamicPad 0 -100 10", "hold btn_Attack 240");
+				for (int i = 0; i < 60 && !screen.Contains("RewardGold"); i++)
+					screen = alice.Play("wait 15", "show");
 				Assert.Contains("Anchor_Right/RewardGold \"140\"", screen);
 				Assert.Contains(1, account.MagicBooks);
 			}
