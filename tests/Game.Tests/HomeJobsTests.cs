@@ -61,14 +61,14 @@ public class HomeJobsTests
 			Assert.Contains("slot_A1/slot_G1/skillpoint_use \"Lv.1\"", screen);
 			Assert.Contains("Anchor_Center/skillpoint_remain \"0\"", screen);
 
-			PlayTests.PlayUntil(player, "Book/Container/1", "tap SkillTree/Camera/view/Anchor_Left/Back_Btn", "wait 5", "tap btn_stage", "show");
-			PlayTests.PlayUntil(player, "Stage_Box/Together_Btn", "tap Book/Container/1", "show");
-			PlayTests.PlayUntil(player, "Anchor_Right/Start_Btn", "tap Stage_Box/Together_Btn", "show");
-			PlayTests.PlayUntil(player, "UI_TextHUD(Clone)/Label", "tap Start_Btn", "show");
-			PlayTests.PlayUntil(player, "Anchor_Right/Btn_Exit (tap)", "hold btn_Attack 240", "show");
-			PlayTests.PlayUntil(player, "StageSelect/View/Anchor_Left/Back_Btn", "tap Anchor_Right/Btn_Exit", "show");
-			PlayTests.PlayUntil(player, "btn_Skill", "tap StageSelect/View/Anchor_Left/Back_Btn", "show");
-			screen = PlayTests.PlayUntil(player, "skillpoint_current", "tap btn_Skill", "show");
+			PlayTests.Until(player, "Book/Container/1", "wait 15", "tap SkillTree/Camera/view/Anchor_Left/Back_Btn", "wait 5", "tap btn_stage", "show");
+			PlayTests.Until(player, "Stage_Box/Together_Btn", "wait 15", "tap Book/Container/1", "show");
+			PlayTests.Until(player, "Anchor_Right/Start_Btn", "wait 15", "tap Stage_Box/Together_Btn", "show");
+			PlayTests.Until(player, "UI_TextHUD(Clone)/Label", "wait 15", "tap Start_Btn", "show");
+			PlayTests.Until(player, "Anchor_Right/Btn_Exit (tap)", "wait 15", "hold btn_Attack 240", "show");
+			PlayTests.Until(player, "StageSelect/View/Anchor_Left/Back_Btn", "wait 15", "tap Anchor_Right/Btn_Exit", "show");
+			PlayTests.Until(player, "btn_Skill", "wait 15", "tap StageSelect/View/Anchor_Left/Back_Btn", "show");
+			screen = PlayTests.Until(player, "skillpoint_current", "wait 15", "tap btn_Skill", "show");
 			Assert.Contains("Anchor_Center/skillpoint_remain \"1\"", screen);
 			Assert.Contains("Anchor_Center/skillpoint_current \"1/2\"", screen);
 

@@ -88,16 +88,6 @@ public class PlayTests
 		});
 	}
 
-	// Plays the lines, then looks at the screen again until it shows the text (a bound of 900 frames).
-	internal static string PlayUntil(Player player, string until, params string[] lines)
-	{
-		string screen = player.Play(lines);
-		for (int i = 0; i < 60 && !screen.Contains(until); i++)
-			screen = player.Play("wait 15", "show");
-		Assert.True(screen.Contains(until), "no " + until + " after " + string.Join(", ", lines) + ":\n" + screen);
-		return screen;
-	}
-
 	/// <summary>
 	/// Job 11, the result's next stage: Btn_Next on the first stage's reward takes the player to
 	/// the second stage's room; its clear pays the second stage's gold, 40 of the goblins and
@@ -108,19 +98,19 @@ public class PlayTests
 	{
 		Play((player, account) =>
 		{
-			PlayUntil(player, "Book/Container/1", "tap btn_stage", "show");
-			PlayUntil(player, "Stage_Box/Together_Btn", "tap Book/Container/1", "show");
-			PlayUntil(player, "Anchor_Right/Start_Btn", "tap Stage_Box/Together_Btn", "show");
-			PlayUntil(player, "UI_TextHUD(Clone)/Label", "tap Start_Btn", "show");
-			PlayUntil(player, "Anchor_Right/Btn_Next (tap)", "hold btn_Attack 240", "show");
-			string screen = PlayUntil(player, "Anchor_Right/Start_Btn", "tap Anchor_Right/Btn_Next", "show");
+			Until(player, "Book/Container/1", "wait 15", "tap btn_stage", "show");
+			Until(player, "Stage_Box/Together_Btn", "wait 15", "tap Book/Container/1", "show");
+			Until(player, "Anchor_Right/Start_Btn", "wait 15", "tap Stage_Box/Together_Btn", "show");
+			Until(player, "UI_TextHUD(Clone)/Label", "wait 15", "tap Start_Btn", "show");
+			Until(player, "Anchor_Right/Btn_Next (tap)", "wait 15", "hold btn_Attack 240", "show");
+			string screen = Until(player, "Anchor_Right/Start_Btn", "wait 15", "tap Anchor_Right/Btn_Next", "show");
 			Assert.Contains("Quest_Info/Top/QuestTitle \"Cross the old bridge\"", screen);
 
-			PlayUntil(player, "UI_TextHUD(Clone)/Label", "tap Start_Btn", "show");
-			screen = PlayUntil(player, "Anchor_Right/Btn_Exit (tap)", "hold btn_Attack 240", "show");
+			Until(player, "UI_TextHUD(Clone)/Label", "wait 15", "tap Start_Btn", "show");
+			screen = Until(player, "Anchor_Right/Btn_Exit (tap)", "wait 15", "hold btn_Attack 240", "show");
 			Assert.Contains("Anchor_Right/RewardGold \"190\"", screen);
 			Assert.Contains(2, account.MagicBooks);
-			screen = PlayUntil(player, "Book/Container/2/Img", "tap Anchor_Right/Btn_Exit", "show");
+			screen = Until(player, "Book/Container/2/Img", "wait 15", "tap Anchor_Right/Btn_Exit", "show");
 			Assert.Contains("Book/Container/2/Img [Stage_2_color]", screen);
 		});
 	}
@@ -215,7 +205,7 @@ public class PlayTests
 	/// Plays the lines, then the step and "show" again and again until the screen shows the text
 	/// (60 times at most); returns that screen.
 	/// </summary>
-	static string Until(Player player, string shown, string step, params string[] lines)
+	internal static string Until(Player player, string shown, string step, params string[] lines)
 	{
 		string screen = player.Play(lines);
 		for (int i = 0; i < 60 && !screen.Contains(shown); i++)
