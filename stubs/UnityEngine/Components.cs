@@ -337,6 +337,14 @@ namespace UnityEngine
 		public Vector3 velocity { get; private set; }
 		public bool isGrounded { get { return m_Grounded; } }
 		public override Bounds bounds { get { Vector3 s = transform.lossyScale; float side = radius * 2f * Mathf.Max(Mathf.Abs(s.x), Mathf.Abs(s.z)); return new Bounds(transform.TransformPoint(center), new Vector3(side, Mathf.Max(side, height * Mathf.Abs(s.y)), side)); } }
+		// rays meet it as the upright capsule it is, not as its bounds
+		internal override bool Cast(Ray ray, out float distance, out Vector3 normal)
+		{
+			Bounds b = bounds;
+			float r = b.size.x * 0.5f;
+			Vector3 half = Vector3.up * (b.size.y * 0.5f - r);
+			return Physics.RayCapsule(ray, b.center - half, b.center + half, r, out distance, out normal);
+		}
 
 		public CollisionFlags Move(Vector3 motion)
 		{

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine: physics queries. Rays are cast against the colliders of the active
-// objects (box, sphere, capsule by their shape, other colliders by their bounds); overlaps, sweeps
+// objects (box, sphere, capsule and character controller by their shape, others by their bounds); overlaps, sweeps
 // and trigger messages are PlayPhysics.cs; there is no simulation.
 using System.Collections.Generic;
 
