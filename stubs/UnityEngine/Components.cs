@@ -427,10 +427,11 @@ namespace UnityEngine
 				}
 				a.velocity = to.normalized * a.speed;
 				Vector3 next = pos + to.normalized * step;
-				// avoidance: a moving agent keeps both radii away from every other agent
+				// avoidance: a moving agent keeps both radii away from every other agent of its priority or a
+				// more important one (a lower number); one of lower priority is ignored and gives way itself
 				foreach (NavMeshAgent b in s_Agents)
 				{
-					if (b == a || !b.isActiveAndEnabled) continue;
+					if (b == a || !b.isActiveAndEnabled || b.avoidancePriority > a.avoidancePriority) continue;
 					Vector3 away = next - b.transform.position;
 					away.y = 0f;
 					if (away.magnitude > 0.001f && away.magnitude < a.radius + b.radius) next += away.normalized * (a.radius + b.radius - away.magnitude);
