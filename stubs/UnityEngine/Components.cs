@@ -337,6 +337,14 @@ namespace UnityEngine
 		public Vector3 velocity { get; private set; }
 		public bool isGrounded { get { return m_Grounded; } }
 		public override Bounds bounds { get { Vector3 s = transform.lossyScale; float side = radius * 2f * Mathf.Max(Mathf.Abs(s.x), Mathf.Abs(s.z)); return new Bounds(transform.TransformPoint(center), new Vector3(side, Mathf.Max(side, height * Mathf.Abs(s.y)), side)); } }
+		// rays meet it as the upright capsule it is, not as its bounds
+		internal override bool Cast(Ray ray, out float distance, out Vector3 normal)
+		{
+			Bounds b = bounds;
+			float r = b.size.x * 0.5f;
+			Vector3 half = Vector3.up * (b.size.y * 0.5f - r);
+			return Physics.RayCapsule(ray, b.center - half, b.center + half, r, out distance, out normal);
+		}
 
 		public CollisionFlags Move(Vector3 motion)
 		{
@@ -419,10 +427,11 @@ namespace UnityEngine
 				}
 				a.velocity = to.normalized * a.speed;
 				Vector3 next = pos + to.normalized * step;
-				// avoidance: a moving agent keeps both radii away from every other agent
+				// avoidance: a moving agent keeps both radii away from every other agent of its priority or a
+				// more important one (a lower number); one of lower priority is ignored and gives way itself
 				foreach (NavMeshAgent b in s_Agents)
 				{
-					if (b == a || !b.isActiveAndEnabled) continue;
+					if (b == a || !b.isActiveAndEnabled || b.avoidancePriority > a.avoidancePriority) continue;
 					Vector3 away = next - b.transform.position;
 					away.y = 0f;
 					if (away.magnitude > 0.001f && away.magnitude < a.radius + b.radius) next += away.normalized * (a.radius + b.radius - away.magnitude);
