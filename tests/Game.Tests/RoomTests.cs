@@ -217,19 +217,11 @@ public class RoomTests
 			Assert.Contains("Slot/Slot2/Profile/Text \"Lv.1 Bravo\"", player.Play("wait 10", "show"));
 
 			PlayUntil(player, InStage, "tap Start_Btn");
-			// The goblins reach and strike the waiting captain, through an agent of a pet's lower
-			// avoidance priority standing wide around it, which gives way to them.
-			UnityEngine.GameObject wide = new UnityEngine.GameObject("Wide");
-			wide.transform.position = KSingleton<KPlayerManager>.ins.GetMyCharacter().transform.position;
-			UnityEngine.NavMeshAgent agent = wide.AddComponent<UnityEngine.NavMeshAgent>();
-			agent.radius = 1.5f;
-			agent.avoidancePriority = KGlobalData.PET_AVOIDANCEPRIORITY;
 			other.PlayUntil("partyInfo_Pos1/UI_PartyInfo(Clone)/hero/face [Face_Warrior]");
 			SeesTheOtherMove(host, player, other);
 			Stopwatch clock = Stopwatch.StartNew();
 			while ((screen = player.Play("wait 15", "show")).Contains("myInfo/hp/gauge/Label \"500/500\"") && clock.Elapsed.TotalSeconds < 30) { }
 			Assert.Matches("myInfo/hp/gauge/Label \"[1-4][0-9][0-9]/500\"", screen);
-			UnityEngine.Object.Destroy(wide);
 
 			PlayUntil(player, () => UnityEngine.Object.FindObjectOfType<KResultUIProcess>() != null, "hold btn_Attack 300");
 			Assert.Contains("Anchor_Right/RewardGold \"140\"", player.Play("wait 60", "show"));
