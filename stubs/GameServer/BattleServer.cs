@@ -306,9 +306,20 @@ namespace GameServer
 			return true;
 		}
 
+		// A revive in play costs the ruby price of the shop table's ETC row 2, as the revive popup shows it.
 		bool ResurrectionReq(HostID remote, RmiContext rmiContext)
 		{
-			m_proxy.ResurrectionRet(remote, Reliable, (int)(RoomOf(remote) != null ? ErrorCode.Success : ErrorCode.HaveNotRoom));
+			Account account = Member(remote);
+			BattleRoom room = account != null ? account.Room : null;
+			RecShopTable price = SingletonSD<ShopTable, int, RecShopTable>.Ins.GetRecord(LANLETEC.SHOP_TAB.ETC, 2, LANLETEC.SHOP_BUYTYPE.RUBY);
+			ErrorCode result = room == null ? ErrorCode.HaveNotRoom : !room.Started ? ErrorCode.RoomStateIsNotPlay
+				: price == null || account.Wallet.Ruby < price.PurchasePrice ? ErrorCode.NotEnoughRuby : ErrorCode.Success;
+			if (result == ErrorCode.Success)
+			{
+				account.Wallet.Ruby -= (int)price.PurchasePrice;
+				m_host.Game.UpdateRuby(account);
+			}
+			m_proxy.ResurrectionRet(remote, Reliable, (int)result);
 			return true;
 		}
 

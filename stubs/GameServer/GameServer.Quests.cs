@@ -50,7 +50,7 @@ namespace GameServer
 			}
 		}
 
-		void UpdateRuby(Account account)
+		internal void UpdateRuby(Account account)
 		{
 			if (account.IsOnline)
 			{
