@@ -65,7 +65,8 @@ public class HomeJobsTests
 			PlayTests.Until(player, "Stage_Box/Together_Btn", "wait 15", "tap Book/Container/1", "show");
 			PlayTests.Until(player, "Anchor_Right/Start_Btn", "wait 15", "tap Stage_Box/Together_Btn", "show");
 			PlayTests.Until(player, "UI_TextHUD(Clone)/Label", "wait 15", "tap Start_Btn", "show");
-			PlayTests.Until(player, "Anchor_Right/Btn_Exit (tap)", "wait 15", "hold btn_Attack 240", "show");
+			PlayTests.Until(player, "no active object at btn_Attack", "hold btn_Attack 30");
+			PlayTests.Until(player, "Anchor_Right/Btn_Exit (tap)", "wait 15");
 			PlayTests.Until(player, "StageSelect/View/Anchor_Left/Back_Btn", "wait 15", "tap Anchor_Right/Btn_Exit", "show");
 			PlayTests.Until(player, "btn_Skill", "wait 15", "tap StageSelect/View/Anchor_Left/Back_Btn", "show");
 			screen = PlayTests.Until(player, "skillpoint_current", "wait 15", "tap btn_Skill", "show");

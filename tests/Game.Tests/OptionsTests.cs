@@ -284,9 +284,9 @@ public class OptionsTests
 				screen = alice.Play("cut battle");
 				for (int i = 0; i < 20 && (account.BattleHostID == lost || account.BattleHostID == Nettention.Proud.HostID.HostID_None); i++)
 					screen = alice.Play("wait 15", "show");
-				screen = alice.Play("drag DynamicPad 0 -100 10", "hold btn_Attack 240");
+				screen = alice.Play("drag DynamicPad 0 -100 10");
 				for (int i = 0; i < 60 && !screen.Contains("RewardGold"); i++)
-					screen = alice.Play("wait 15", "show");
+					screen = alice.Play("hold btn_Attack 30", "wait 5", "show");
 				Assert.Contains("Anchor_Right/RewardGold \"140\"", screen);
 				Assert.Contains(1, account.MagicBooks);
 			}

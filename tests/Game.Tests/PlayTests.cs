@@ -102,12 +102,14 @@ public class PlayTests
 			Until(player, "Stage_Box/Together_Btn", "wait 15", "tap Book/Container/1", "show");
 			Until(player, "Anchor_Right/Start_Btn", "wait 15", "tap Stage_Box/Together_Btn", "show");
 			Until(player, "UI_TextHUD(Clone)/Label", "wait 15", "tap Start_Btn", "show");
-			Until(player, "Anchor_Right/Btn_Next (tap)", "wait 15", "hold btn_Attack 240", "show");
+			Until(player, "no active object at btn_Attack", "hold btn_Attack 30");
+			Until(player, "Anchor_Right/Btn_Next (tap)", "wait 15");
 			string screen = Until(player, "Anchor_Right/Start_Btn", "wait 15", "tap Anchor_Right/Btn_Next", "show");
 			Assert.Contains("Quest_Info/Top/QuestTitle \"Cross the old bridge\"", screen);
 
 			Until(player, "UI_TextHUD(Clone)/Label", "wait 15", "tap Start_Btn", "show");
-			screen = Until(player, "Anchor_Right/Btn_Exit (tap)", "wait 15", "hold btn_Attack 240", "show");
+			Until(player, "no active object at btn_Attack", "hold btn_Attack 30");
+			screen = Until(player, "Anchor_Right/Btn_Exit (tap)", "wait 15");
 			Assert.Contains("Anchor_Right/RewardGold \"190\"", screen);
 			Assert.Contains(2, account.MagicBooks);
 			screen = Until(player, "Book/Container/2/Img", "wait 15", "tap Anchor_Right/Btn_Exit", "show");

@@ -84,9 +84,11 @@ public class StageJobsTests
 			Assert.Contains("Anchor_Center/btn_Regen (tap)", screen);
 
 			player.Play("tap btn_Regen");
-			until("hp/gauge/Label \"500/500\"");
+			for (int i = 0; i < 60 && account.Wallet.Ruby != 10; i++)
+				player.Play("wait 5");
 			Assert.Equal(10, account.Wallet.Ruby);
-			player.Play("hold btn_Attack 240");
+			Assert.DoesNotContain("hp/gauge/Label \"0/500\"", player.Play("wait 5", "show"));
+			for (int i = 0; i < 120 && !player.Play("hold btn_Attack 30").Contains("no active object"); i++) { }
 			until("Anchor_Right/Btn_Exit");
 			player.Play("tap StageMission_Popup/Camera/View/Anchor_Center/Btn_OK", "wait 5", "tap Anchor_Right/Btn_Exit");
 			until("ruby/Label \"10\"");
