@@ -240,6 +240,62 @@ public class OptionsTests
 		}
 	}
 
+	// Job 26: links lost as a lost network loses them come back. Alice's game link cut in the
+	// lobby: the lobby returns on a new link and joins the chat again, so her line reaches Bobby.
+	// Her battle link cut in stage 1: the room waits for her, and the stage goes on to its reward.
+	[Fact]
+	public void CutLinksComeBackToTheChatAndToTheStage()
+	{
+		GameServerHost host = GameServerHost.Start();
+		try
+		{
+			using (Player alice = new Player(host))
+			using (RemotePlayer bobby = new RemotePlayer(host))
+			{
+				bobby.Play("label_playerName \"Bobby\"", RemotePlayer.LobbyLines("Bobby"));
+				alice.EnterLobby("Alice");
+				GameServer.Account account = host.Users.FindByNickName("Alice");
+				Nettention.Proud.HostID lost = account.GameHostID;
+
+				// the lobby is back once the screen shows it with no indicator or loading bar; a
+				// notice or event screen a login's end opens is closed first
+				string screen = alice.Play("cut game");
+				for (int i = 0; i < 20 && (account.GameHostID == lost || !screen.Contains("label_playerName \"Alice\"") || screen.Contains("IndicatorView") || screen.Contains("LoadingBarView")); i++)
+				{
+					foreach (string close in new[] { "NoticePopup/View/btn_Close", "NoticeBannerPopup/View/btn_Close", "Event/Camera/View/Anchor_Left/Back_Btn", "InGameScript(Clone)/View/Anchor_Center/Btn_Main" })
+						if (screen.Contains(close))
+							alice.Play("tap " + close);
+					screen = alice.Play("wait 15", "show");
+				}
+				Assert.NotEqual(lost, account.GameHostID);
+				PlayTests.Until(alice, "ChatPopup(Clone)/View/TextList/Label \"Alice: back again\"", "wait 15", "tap btn_chatting", "wait 10", "type View/Normal/Input back again", "tap View/Btn_Send", "wait 20", "show");
+				screen = bobby.Play("Alice: back again", "tap btn_chatting", "wait 20", "show");
+				Assert.Contains("ChatPopup(Clone)/View/TextList/Label \"Alice: back again\"", screen);
+
+				SocialTests.PlayUntil(alice, "Book/Container/1", "tap Btn_Cancel", "wait 5", "tap btn_stage", "wait 15", "show");
+				SocialTests.PlayUntil(alice, "Stage_Box/Together_Btn", "tap Book/Container/1", "wait 5", "show");
+				SocialTests.PlayUntil(alice, "Start_Btn", "tap Stage_Box/Together_Btn", "wait 15", "show");
+				screen = alice.Play("tap Start_Btn");
+				for (int i = 0; i < 60 && !screen.Contains("Container/stageNo \"1-1\""); i++)
+					screen = alice.Play("wait 15", "show");
+				Assert.Contains("Container/stageNo \"1-1\"", screen);
+				lost = account.BattleHostID;
+				screen = alice.Play("cut battle");
+				for (int i = 0; i < 20 && (account.BattleHostID == lost || account.BattleHostID == Nettention.Proud.HostID.HostID_None); i++)
+					screen = alice.Play("wait 15", "show");
+				screen = alice.Play("drag DynamicPad 0 -100 10");
+				for (int i = 0; i < 60 && !screen.Contains("Anchor_Right/Btn_Exit (tap)"); i++)
+					screen = alice.Play("hold btn_Attack 30", "wait 5", "show");
+				Assert.Contains("Anchor_Right/RewardGold \"140\"", screen);
+				Assert.Contains(1, account.MagicBooks);
+			}
+		}
+		finally
+		{
+			host.Stop();
+		}
+	}
+
 	// The way back fails when the servers come back without the account (a new server process):
 	// TryReconnectRet's error takes the player to the title, which connects again.
 	[Fact]

@@ -89,6 +89,35 @@ public class PlayTests
 	}
 
 	/// <summary>
+	/// Job 11, the result's next stage: Btn_Next on the first stage's reward takes the player to
+	/// the second stage's room; its clear pays the second stage's gold, 40 of the goblins and
+	/// its own 150, and the stage select shows it cleared.
+	/// </summary>
+	[Fact]
+	public void NextStageFromTheResultPaysAndMarksThatStage()
+	{
+		Play((player, account) =>
+		{
+			Until(player, "Book/Container/1", "wait 15", "tap btn_stage", "show");
+			Until(player, "Stage_Box/Together_Btn", "wait 15", "tap Book/Container/1", "show");
+			Until(player, "Anchor_Right/Start_Btn", "wait 15", "tap Stage_Box/Together_Btn", "show");
+			Until(player, "UI_TextHUD(Clone)/Label", "wait 15", "tap Start_Btn", "show");
+			Until(player, "no active object at btn_Attack", "hold btn_Attack 30");
+			Until(player, "Anchor_Right/Btn_Next (tap)", "wait 15");
+			string screen = Until(player, "Anchor_Right/Start_Btn", "wait 15", "tap Anchor_Right/Btn_Next", "show");
+			Assert.Contains("Quest_Info/Top/QuestTitle \"Cross the old bridge\"", screen);
+
+			Until(player, "UI_TextHUD(Clone)/Label", "wait 15", "tap Start_Btn", "show");
+			Until(player, "no active object at btn_Attack", "hold btn_Attack 30");
+			screen = Until(player, "Anchor_Right/Btn_Exit (tap)", "wait 15");
+			Assert.Contains("Anchor_Right/RewardGold \"190\"", screen);
+			Assert.Contains(2, account.MagicBooks);
+			screen = Until(player, "Book/Container/2/Img", "wait 15", "tap Anchor_Right/Btn_Exit", "show");
+			Assert.Contains("Book/Container/2/Img [Stage_2_color]", screen);
+		});
+	}
+
+	/// <summary>
 	/// A stage given up from the option popup goes back to the stage select with nothing paid
 	/// but the stamina spent; with too little stamina left the next start is refused and opens
 	/// no room.

@@ -19,8 +19,10 @@ public sealed class Player : IDisposable
 		Host = host;
 		DataFolder = Path.Combine(Path.GetTempPath(), "player-" + Guid.NewGuid().ToString("N"));
 		Directory.CreateDirectory(DataFolder);
-		// The home state, user data, room peers and local saves a fresh program starts with; other tests leave theirs behind.
+		// The home state, stage mode, user data, room peers and local saves a fresh program starts with; other tests leave theirs behind.
 		KGlobalData.Ins.HomeState = LANLETEC.HOMESTATE.STATE_TITLE;
+		KGlobalData.Ins.gameNetMode = GAMENETMODE.NONET;
+		KGlobalData.Ins.lastSelectMagicbookMode = 0;
 		KGlobalData.Ins.MyUserData = new KUserData();
 		KGlobalData.Ins.HostIDList.Clear();
 		GameStart.Boot(GameStart.FindResources(AppContext.BaseDirectory), DataFolder, "127.0.0.1", (ushort)host.FrontPort);

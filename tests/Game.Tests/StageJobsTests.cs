@@ -54,6 +54,59 @@ public class StageJobsTests
 		});
 	}
 
+	// Job 11, death: a player who calls the pet back and walks up to the goblins dies; the revive
+	// popup shows the shop's revive price, the server takes it from the rubies and the player
+	// clears to the reward. Dead again with too few rubies, the revive is off and btn_GoTown ends
+	// the stage.
+	[Fact]
+	public void DeadPlayerRevivesForRubiesOrGoesToTown()
+	{
+		AtStageSelect((player, account) =>
+		{
+			account.Wallet.Ruby = 30;
+			KGlobalData.Ins.MyUserData.MyWallet.Ruby = 30;
+			Func<string, string> until = (text) =>
+			{
+				string shown = "";
+				for (int i = 0; i < 1200 && !shown.Contains(text); i++)
+					shown = player.Play("wait 5", "show");
+				Assert.Contains(text, shown);
+				return shown;
+			};
+			string[] start = { "tap Book/Container/1", "wait 5", "tap Stage_Box/Together_Btn", "wait 30", "tap Start_Btn" };
+			string[] die = { "tap btn_callPet", "wait 5", "drag DynamicPad 0 100 45", "drag DynamicPad 0 100 45", "drag DynamicPad 0 100 45" };
+
+			player.Play(start);
+			until("btn_callPet");
+			player.Play(die);
+			string screen = until("FailSub");
+			Assert.Contains("Anchor_Center/btn_Regen/RubyPrice \"20\"", screen);
+			Assert.Contains("Anchor_Center/btn_Regen (tap)", screen);
+
+			player.Play("tap btn_Regen");
+			for (int i = 0; i < 60 && account.Wallet.Ruby != 10; i++)
+				player.Play("wait 5");
+			Assert.Equal(10, account.Wallet.Ruby);
+			Assert.DoesNotContain("hp/gauge/Label \"0/500\"", player.Play("wait 5", "show"));
+			for (int i = 0; i < 120 && !player.Play("hold btn_Attack 30").Contains("no active object"); i++) { }
+			until("Anchor_Right/Btn_Exit");
+			player.Play("tap StageMission_Popup/Camera/View/Anchor_Center/Btn_OK", "wait 5", "tap Anchor_Right/Btn_Exit");
+			until("ruby/Label \"10\"");
+
+			player.Play(start);
+			until("btn_callPet");
+			player.Play(die);
+			until("FailSub");
+			screen = player.Play("wait 5", "show");
+			Assert.Contains("Anchor_Center/btn_Regen/RubyPrice \"20\"", screen);
+			Assert.DoesNotContain("Anchor_Center/btn_Regen (tap)", screen);
+			player.Play("tap btn_GoTown");
+			until("Anchor_Right/Btn_Exit");
+			player.Play("tap Anchor_Right/Btn_Exit");
+			until("StageSelect/View/Anchor_Center/Book/Container/1");
+		});
+	}
+
 	// Job 22, in a stage: an emoticon picked shows in a bubble over the character for its time,
 	// and the picker closes.
 	[Fact]
