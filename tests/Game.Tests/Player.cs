@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using GameServer;
 using UnityEngine;
@@ -19,12 +20,8 @@ public sealed class Player : IDisposable
 		Host = host;
 		DataFolder = Path.Combine(Path.GetTempPath(), "player-" + Guid.NewGuid().ToString("N"));
 		Directory.CreateDirectory(DataFolder);
-		// The home state, stage mode, user data, room peers and local saves a fresh program starts with; other tests leave theirs behind.
-		KGlobalData.Ins.HomeState = LANLETEC.HOMESTATE.STATE_TITLE;
-		KGlobalData.Ins.gameNetMode = GAMENETMODE.NONET;
-		KGlobalData.Ins.lastSelectMagicbookMode = 0;
-		KGlobalData.Ins.MyUserData = new KUserData();
-		KGlobalData.Ins.HostIDList.Clear();
+		// The global data (home state, stage mode, chat lines, user data, room peers) and local saves a fresh program starts with; other tests leave theirs behind.
+		typeof(Singleton<KGlobalData>).GetField("_ins", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 		GameStart.Boot(GameStart.FindResources(AppContext.BaseDirectory), DataFolder, "127.0.0.1", (ushort)host.FrontPort);
 		Singleton<LocalDataManager>.Ins.Load();
 		Stopwatch clock = Stopwatch.StartNew();
