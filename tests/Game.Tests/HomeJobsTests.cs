@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Text.RegularExpressions;
 using GameServer;
 using LANLETEC;
@@ -30,17 +29,6 @@ public class HomeJobsTests
 		{
 			host.Stop();
 		}
-	}
-
-	// Plays the lines, then waits until the condition holds (20 seconds at most); returns the screen.
-	static string PlayUntil(Player player, Func<bool> done, params string[] lines)
-	{
-		string screen = player.Play(lines);
-		Stopwatch clock = Stopwatch.StartNew();
-		while (!done() && clock.Elapsed.TotalSeconds < 20)
-			screen += player.Play("wait 3");
-		Assert.True(done(), "stuck after " + string.Join(", ", lines) + ":\n" + screen);
-		return screen;
 	}
 
 	static string Coupon(Player player, string code)
@@ -290,7 +278,7 @@ public class HomeJobsTests
 				proxy.ClearTutorialReq(HostID.HostID_Server, RmiContext.ReliableSend, 2);
 				proxy.ClearTutorialReq(HostID.HostID_Server, RmiContext.ReliableSend, 1);
 				proxy.RegisterCommonCouponReq(HostID.HostID_Server, RmiContext.ReliableSend, "NOSUCHCODE");
-				PlayUntil(player, () => errors.Count == 8, "wait 5");
+				LoginTests.PlayUntil(player, () => errors.Count == 8, "wait 5");
 
 				Assert.Equal(new List<int>() {
 					(int)ErrorCode.NotEnoughPoint, (int)ErrorCode.InvalidTableID,

@@ -9,14 +9,14 @@ using Xunit;
 // Jobs 2 to 5, typed at the start as a player would: login, server select, characters, lobby.
 public class LoginTests
 {
-	// Plays the lines, then waits until the condition holds (20 seconds at most); returns the screen.
+	// Plays the lines, then waits until the condition holds (30 seconds at most); returns the screen.
 	internal static string PlayUntil(Player player, Func<bool> done, params string[] lines)
 	{
 		string screen = player.Play(lines);
 		Stopwatch clock = Stopwatch.StartNew();
-		while (!done() && clock.Elapsed.TotalSeconds < 20)
+		while (!done() && clock.Elapsed.TotalSeconds < 30)
 			screen += player.Play("wait 3");
-		Assert.True(done(), "stuck after " + string.Join(", ", lines) + ":\n" + screen);
+		Assert.True(done(), "stuck after " + string.Join(", ", lines) + ":\n" + screen + player.Play("show"));
 		return screen;
 	}
 

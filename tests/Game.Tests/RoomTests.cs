@@ -109,22 +109,6 @@ public class RoomTests
 		}
 	}
 
-	// Plays the lines, then waits until the condition holds (30 seconds at most); returns the screen.
-	static string PlayUntil(Player player, Func<bool> done, params string[] lines)
-	{
-		string screen = player.Play(lines);
-		Stopwatch clock = Stopwatch.StartNew();
-		while (!done() && clock.Elapsed.TotalSeconds < 30)
-			screen += player.Play("wait 3");
-		Assert.True(done(), "stuck after " + string.Join(", ", lines) + ":\n" + screen + player.Play("show"));
-		return screen;
-	}
-
-	static bool At(HOMESTATE state)
-	{
-		return CUIHomeManager.Ins != null && CUIHomeManager.Ins.HomeState == state;
-	}
-
 	// The in-process player's stage has loaded and its play has begun.
 	static bool InStage()
 	{
@@ -202,9 +186,9 @@ public class RoomTests
 		WithTwoPlayers("Alpha", "Bravo", (host, player, other) =>
 		{
 			BeFriends(host);
-			PlayUntil(player, () => At(HOMESTATE.STATE_STAGE_SELECT), "tap btn_stage");
-			PlayUntil(player, () => At(HOMESTATE.STATE_MULTIREADY_GAME), "wait 60", "tap Toggle_Multi", "wait 2", "tap Book/Container/1", "wait 5", "tap Stage_Box/Together_Btn");
-			string screen = PlayUntil(player, () => UnityEngine.Object.FindObjectOfType<UIFriendListPopup>() != null, "tap InviteBattle_Btn");
+			LoginTests.PlayUntil(player, () => LoginTests.At(HOMESTATE.STATE_STAGE_SELECT), "tap btn_stage");
+			LoginTests.PlayUntil(player, () => LoginTests.At(HOMESTATE.STATE_MULTIREADY_GAME), "wait 60", "tap Toggle_Multi", "wait 2", "tap Book/Container/1", "wait 5", "tap Stage_Box/Together_Btn");
+			string screen = LoginTests.PlayUntil(player, () => UnityEngine.Object.FindObjectOfType<UIFriendListPopup>() != null, "tap InviteBattle_Btn");
 			screen = player.Play("wait 5", "show");
 			Assert.Contains("Profile/Profile_Text \"Lv.1 Bravo\"", screen);
 
@@ -216,24 +200,24 @@ public class RoomTests
 			Assert.Contains("Slot/Slot2/Profile/Text \"Lv.1 Bravo\"", screen);
 			Assert.Contains("Slot/Slot2/Profile/Text \"Lv.1 Bravo\"", player.Play("wait 10", "show"));
 
-			PlayUntil(player, InStage, "tap Start_Btn");
+			LoginTests.PlayUntil(player, InStage, "tap Start_Btn");
 			other.PlayUntil("partyInfo_Pos1/UI_PartyInfo(Clone)/hero/face [Face_Warrior]");
 			SeesTheOtherMove(host, player, other);
 			Stopwatch clock = Stopwatch.StartNew();
 			while ((screen = player.Play("wait 15", "show")).Contains("myInfo/hp/gauge/Label \"500/500\"") && clock.Elapsed.TotalSeconds < 30) { }
 			Assert.Matches("myInfo/hp/gauge/Label \"[1-4][0-9][0-9]/500\"", screen);
 
-			PlayUntil(player, () => UnityEngine.Object.FindObjectOfType<KResultUIProcess>() != null, "hold btn_Attack 300");
+			LoginTests.PlayUntil(player, () => UnityEngine.Object.FindObjectOfType<KResultUIProcess>() != null, "hold btn_Attack 300");
 			Assert.Contains("Anchor_Right/RewardGold \"140\"", player.Play("wait 60", "show"));
 			Assert.Contains("Anchor_Right/RewardGold \"140\"", other.PlayUntil("StageReward/View"));
 
-			PlayUntil(player, () => !UnityEngine.Object.FindObjectOfType<KRewardGameOther>().IsResultSeqPlaying);
-			PlayUntil(player, () => At(HOMESTATE.STATE_STAGE_SELECT), "tap StageMission_Popup/Camera/View/Anchor_Center/Btn_OK", "wait 5", "tap Anchor_Right/Btn_Exit");
-			PlayUntil(player, () => At(HOMESTATE.STATE_MULTIREADY_GAME), "wait 60", "tap Book/Container/1", "wait 5", "tap Stage_Box/Together_Btn");
+			LoginTests.PlayUntil(player, () => !UnityEngine.Object.FindObjectOfType<KRewardGameOther>().IsResultSeqPlaying);
+			LoginTests.PlayUntil(player, () => LoginTests.At(HOMESTATE.STATE_STAGE_SELECT), "tap StageMission_Popup/Camera/View/Anchor_Center/Btn_OK", "wait 5", "tap Anchor_Right/Btn_Exit");
+			LoginTests.PlayUntil(player, () => LoginTests.At(HOMESTATE.STATE_MULTIREADY_GAME), "wait 60", "tap Book/Container/1", "wait 5", "tap Stage_Box/Together_Btn");
 			other.PlayUntil("StageMission_Popup/Camera/View/Anchor_Center/Btn_OK");
 			other.PlayUntil("StageSelect/View/Anchor_Left/Back_Btn", "tap StageMission_Popup/Camera/View/Anchor_Center/Btn_OK", "wait 5", "tap Anchor_Right/Btn_Exit");
 			other.PlayUntil("label_playerName", "wait 30", "tap StageSelect/View/Anchor_Left/Back_Btn");
-			PlayUntil(player, () => UnityEngine.Object.FindObjectOfType<UIFriendListPopup>() != null, "tap InviteBattle_Btn");
+			LoginTests.PlayUntil(player, () => UnityEngine.Object.FindObjectOfType<UIFriendListPopup>() != null, "tap InviteBattle_Btn");
 			player.Play("wait 5", "tap Invite/Invite_Btn", "wait 10");
 			other.PlayUntil("YesNoMessageBox(Clone)/OK_Btn");
 			screen = other.PlayUntil("Slot2/Profile/Text", "tap YesNoMessageBox(Clone)/OK_Btn");
@@ -252,12 +236,12 @@ public class RoomTests
 	{
 		WithTwoPlayers("Alpha", "Bravo", (host, player, other) =>
 		{
-			PlayUntil(player, () => At(HOMESTATE.STATE_RAID_STAGESELECT), "tap btn_raid");
-			PlayUntil(player, () => At(HOMESTATE.STATE_RAID_ROOM), "tap Container/9001", "wait 5", "tap GoReady_Btn");
+			LoginTests.PlayUntil(player, () => LoginTests.At(HOMESTATE.STATE_RAID_STAGESELECT), "tap btn_raid");
+			LoginTests.PlayUntil(player, () => LoginTests.At(HOMESTATE.STATE_RAID_ROOM), "tap Container/9001", "wait 5", "tap GoReady_Btn");
 			Account account = host.Users.FindByNickName("Alpha");
 			int gold = account.Wallet.Gold;
 			player.Play("tap Bottom/APUP", "wait 5");
-			PlayUntil(player, () => account.Wallet.Gold != gold, "tap YesNoMessageBox(Clone)/OK_Btn");
+			LoginTests.PlayUntil(player, () => account.Wallet.Gold != gold, "tap YesNoMessageBox(Clone)/OK_Btn");
 			Assert.Equal(gold - (int)SingletonSD<RaidContentsTable, int, RecRaidContentsTable>.Ins.GetRecord(9001).BuffSkill1Gold, account.Wallet.Gold);
 
 			string screen = player.Play("tap Slot/Slot2", "wait 10", "show");
@@ -271,11 +255,11 @@ public class RoomTests
 			Assert.DoesNotContain("Start_Btn", screen);
 			Assert.Contains("Slot/Slot2/Profile/Text \"Lv.1 Bravo\"", player.Play("wait 5", "show"));
 
-			PlayUntil(player, InStage, "tap Start_Btn");
+			LoginTests.PlayUntil(player, InStage, "tap Start_Btn");
 			other.PlayUntil("partyInfo_Pos1/UI_PartyInfo(Clone)/hero/face [Face_Warrior]");
 			SeesTheOtherMove(host, player, other);
 
-			screen = PlayUntil(player, () => UnityEngine.Object.FindObjectOfType<UIRaidResult>() != null, "hold btn_Attack 600");
+			screen = LoginTests.PlayUntil(player, () => UnityEngine.Object.FindObjectOfType<UIRaidResult>() != null, "hold btn_Attack 600");
 			screen = player.Play("wait 30", "show");
 			Assert.Contains("Item_Text_Value \"Ruby Chest\"", screen);
 			Assert.Contains("Text_Score_Value \"1\"", screen);
@@ -298,7 +282,7 @@ public class RoomTests
 	{
 		WithTwoPlayers("Alpha", "Bravo", (host, player, other) =>
 		{
-			PlayUntil(player, () => At(HOMESTATE.STATE_PVP_CHAMPIONLEAGUE), "tap btn_arena");
+			LoginTests.PlayUntil(player, () => LoginTests.At(HOMESTATE.STATE_PVP_CHAMPIONLEAGUE), "tap btn_arena");
 			string screen = player.Play("wait 5", "tap Tab_TopRanker", "wait 30", "show", "tap Start_Btn", "wait 10", "show", "tap Toggle_VS1", "wait 10");
 			Assert.DoesNotContain("User_Text", screen);
 			Assert.Contains("Medal/Medal_Icon/Label \"5/5\"", screen);
@@ -306,17 +290,17 @@ public class RoomTests
 
 			other.PlayUntil("Toggle_VS1", "tap btn_arena", "wait 20", "tap Start_Btn", "wait 10");
 			other.PlayUntil("Team_Blue/Profile/Player_Text \"Alpha\"", "tap Toggle_VS1");
-			PlayUntil(player, InStage);
+			LoginTests.PlayUntil(player, InStage);
 			other.PlayUntil("InGameUI/Camera");
 
-			PlayUntil(player, () => !KGlobalData.Ins.IsGamePlayWait);
-			PlayUntil(player, () => UnityEngine.Object.FindObjectOfType<KPVPResultUIWindow>() != null, "drag DynamicPad 0 -100 25", "hold btn_Attack 300");
+			LoginTests.PlayUntil(player, () => !KGlobalData.Ins.IsGamePlayWait);
+			LoginTests.PlayUntil(player, () => UnityEngine.Object.FindObjectOfType<KPVPResultUIWindow>() != null, "drag DynamicPad 0 -100 25", "hold btn_Attack 300");
 			screen = player.Play("wait 10", "show");
 			Assert.Contains("Anchor_Center/win [Result_Win]", screen);
 			Assert.Contains("Result/point_val \"20\"", screen);
 			Assert.Contains("Anchor_Center/fail [Result_Lose]", other.PlayUntil("PVPResult(Clone)"));
 
-			PlayUntil(player, () => At(HOMESTATE.STATE_PVP_CHAMPIONLEAGUE), "tap Btn_Gohome");
+			LoginTests.PlayUntil(player, () => LoginTests.At(HOMESTATE.STATE_PVP_CHAMPIONLEAGUE), "tap Btn_Gohome");
 			Stopwatch clock = Stopwatch.StartNew();
 			while (!(screen = player.Play("wait 5", "tap Tab_RankReward", "wait 5", "tap Tab_TopRanker", "wait 30", "show")).Contains("User_Text") && clock.Elapsed.TotalSeconds < 90) { }
 			Assert.Contains("Info/Info/Rank_Text \"Rank 1 (top 50%)\"", screen);
@@ -346,16 +330,16 @@ public class RoomTests
 			int otherPet = host.Users.FindByNickName("Bravo").Pets[0].PetUID;
 			other.PlayUntil("MainTeam/" + otherPet + "/Icon", "tap btn_petpvp", "wait 30", "tap ScrollView/" + otherPet, "wait 5", "tap MainTeam/-1");
 			Account account = host.Users.FindByNickName("Alpha");
-			PlayUntil(player, () => At(HOMESTATE.STATE_PETPVP), "tap btn_petpvp");
+			LoginTests.PlayUntil(player, () => LoginTests.At(HOMESTATE.STATE_PETPVP), "tap btn_petpvp");
 			player.Play("wait 10", "tap ScrollView/" + account.Pets[0].PetUID, "wait 5", "tap MainTeam/-1", "wait 10", "tap ScrollView/" + account.Pets[1].PetUID, "wait 5", "tap MainTeam/-1", "wait 10");
 			Assert.Equal(2, account.PetDecks[account.SelectedDeckNo - 1].FindAll((PetUID) => PetUID > 0).Count);
 
-			PlayUntil(player, () => UnityEngine.Object.FindObjectOfType<KPetPVPResultUIWindow>() != null, "tap Start_Btn", "wait 2700");
+			LoginTests.PlayUntil(player, () => UnityEngine.Object.FindObjectOfType<KPetPVPResultUIWindow>() != null, "tap Start_Btn", "wait 2700");
 			string screen = player.Play("wait 10", "show");
 			Assert.Contains("Anchor_Center/win [Result_Win]", screen);
 			Assert.Contains("Result/point_val \"20\"", screen);
 
-			PlayUntil(player, () => At(HOMESTATE.STATE_PETPVP), "tap Btn_Gohome");
+			LoginTests.PlayUntil(player, () => LoginTests.At(HOMESTATE.STATE_PETPVP), "tap Btn_Gohome");
 			screen = player.Play("wait 5", "tap Tab_TopRanker", "wait 10", "show");
 			Assert.Contains("Info/Info/WinLose_Text \"1 wins 0 losses\"", screen);
 			Assert.Contains("Info/Info/Rank_Text \"Rank 1 (top 100%)\"", screen);
@@ -366,7 +350,7 @@ public class RoomTests
 			other.Play("tap Start_Btn", "wait 1500");
 			other.PlayUntil("PVPResult(Clone)", "wait 1200");
 			other.PlayUntil("Info/Info/Rank_Text \"Rank 2 (top 100%)\"", "tap Btn_Gohome", "wait 60", "tap Tab_TopRanker", "wait 10");
-			PlayUntil(player, () => KGlobalData.Ins.petRankingList.Count == 2);
+			LoginTests.PlayUntil(player, () => KGlobalData.Ins.petRankingList.Count == 2);
 			screen = player.Play("tap Tab_TeamFormation", "wait 5", "tap Tab_TopRanker", "wait 10", "show");
 			Assert.Contains("Ranking/ScrollView/1/No_TopText \"2\"", screen);
 			Assert.Contains("Ranking/ScrollView/1/Point_TopText \"0\"", screen);
@@ -381,13 +365,13 @@ public class RoomTests
 		WithTwoPlayers("Alpha", "Bravo", (host, player, other) =>
 		{
 			BeFriends(host);
-			PlayUntil(player, () => At(HOMESTATE.STATE_STAGE_SELECT), "tap btn_stage");
-			PlayUntil(player, () => At(HOMESTATE.STATE_MULTIREADY_GAME), "wait 60", "tap Toggle_Multi", "wait 2", "tap Book/Container/1", "wait 5", "tap Stage_Box/Together_Btn");
-			PlayUntil(player, () => UnityEngine.Object.FindObjectOfType<UIFriendListPopup>() != null, "tap InviteBattle_Btn");
+			LoginTests.PlayUntil(player, () => LoginTests.At(HOMESTATE.STATE_STAGE_SELECT), "tap btn_stage");
+			LoginTests.PlayUntil(player, () => LoginTests.At(HOMESTATE.STATE_MULTIREADY_GAME), "wait 60", "tap Toggle_Multi", "wait 2", "tap Book/Container/1", "wait 5", "tap Stage_Box/Together_Btn");
+			LoginTests.PlayUntil(player, () => UnityEngine.Object.FindObjectOfType<UIFriendListPopup>() != null, "tap InviteBattle_Btn");
 			player.Play("wait 5", "tap Invite/Invite_Btn", "wait 5");
 			other.PlayUntil("YesNoMessageBox(Clone)/OK_Btn");
 
-			PlayUntil(player, () => At(HOMESTATE.STATE_STAGE_SELECT), "tap Anchor_Left/Back_Btn");
+			LoginTests.PlayUntil(player, () => LoginTests.At(HOMESTATE.STATE_STAGE_SELECT), "tap Anchor_Left/Back_Btn");
 			string screen = other.PlayUntil("DefaultToast(Clone)/Text", "tap YesNoMessageBox(Clone)/OK_Btn");
 			Assert.Contains("DefaultToast(Clone)/Text \"The room is closed.\"", screen);
 			Assert.Contains("label_playerName \"Bravo\"", screen);
@@ -403,13 +387,13 @@ public class RoomTests
 		WithTwoPlayers("Alpha", "Bravo", (host, player, other) =>
 		{
 			BeFriends(host);
-			PlayUntil(player, () => At(HOMESTATE.STATE_PVP_CHAMPIONLEAGUE), "tap btn_arena");
-			string screen = PlayUntil(player, () => At(HOMESTATE.STATE_PVP_MULTI_GAME), "wait 5", "tap Start_Btn", "wait 10", "tap Toggle_VS2");
+			LoginTests.PlayUntil(player, () => LoginTests.At(HOMESTATE.STATE_PVP_CHAMPIONLEAGUE), "tap btn_arena");
+			string screen = LoginTests.PlayUntil(player, () => LoginTests.At(HOMESTATE.STATE_PVP_MULTI_GAME), "wait 5", "tap Start_Btn", "wait 10", "tap Toggle_VS2");
 			screen = player.Play("wait 10", "show");
 			Assert.Contains("Team_Blue/Slot_1/Profile/Level_Text \"Lv.1 Alpha\"", screen);
 			Assert.DoesNotContain("Slot_3", screen);
 
-			PlayUntil(player, () => UnityEngine.Object.FindObjectOfType<UIFriendListPopup>() != null, "tap Team_Blue/Slot_2/Wait");
+			LoginTests.PlayUntil(player, () => UnityEngine.Object.FindObjectOfType<UIFriendListPopup>() != null, "tap Team_Blue/Slot_2/Wait");
 			player.Play("wait 5", "tap Invite/Invite_Btn", "wait 5");
 			screen = other.PlayUntil("YesNoMessageBox(Clone)/OK_Btn");
 			Assert.Contains("Alpha", screen);
@@ -429,8 +413,8 @@ public class RoomTests
 	{
 		WithTwoPlayers("Alpha", "Bravo", (host, player, other) =>
 		{
-			PlayUntil(player, () => At(HOMESTATE.STATE_RAID_STAGESELECT), "tap btn_raid");
-			PlayUntil(player, () => At(HOMESTATE.STATE_RAID_ROOM), "tap Container/9001", "wait 5", "tap GoReady_Btn");
+			LoginTests.PlayUntil(player, () => LoginTests.At(HOMESTATE.STATE_RAID_STAGESELECT), "tap btn_raid");
+			LoginTests.PlayUntil(player, () => LoginTests.At(HOMESTATE.STATE_RAID_ROOM), "tap Container/9001", "wait 5", "tap GoReady_Btn");
 
 			other.PlayUntil("Container/9001", "tap btn_raid");
 			string screen = other.PlayUntil("Slot1/Profile/Text", "tap Container/9001", "wait 5", "tap QuickStart_Btn");
