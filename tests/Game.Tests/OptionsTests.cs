@@ -283,9 +283,9 @@ public class OptionsTests
 				screen = alice.Play("cut battle");
 				for (int i = 0; i < 20 && (account.BattleHostID == lost || account.BattleHostID == Nettention.Proud.HostID.HostID_None); i++)
 					screen = alice.Play("wait 15", "show");
-				screen = alice.Play("drag DynamicPad 0 -100 10");
-				for (int i = 0; i < 60 && !screen.Contains("Anchor_Right/Btn_Exit (tap)"); i++)
-					screen = alice.Play("hold btn_Attack 30", "wait 5", "show");
+				alice.Play("drag DynamicPad 0 -100 10");
+				PlayTests.Until(alice, "no active object at btn_Attack", "hold btn_Attack 30");
+				screen = PlayTests.Until(alice, "Anchor_Right/Btn_Exit (tap)", "wait 15");
 				Assert.Contains("Anchor_Right/RewardGold \"140\"", screen);
 				Assert.Contains(1, account.MagicBooks);
 			}

@@ -65,14 +65,7 @@ public class StageJobsTests
 		{
 			account.Wallet.Ruby = 30;
 			KGlobalData.Ins.MyUserData.MyWallet.Ruby = 30;
-			Func<string, string> until = (text) =>
-			{
-				string shown = "";
-				for (int i = 0; i < 1200 && !shown.Contains(text); i++)
-					shown = player.Play("wait 5", "show");
-				Assert.Contains(text, shown);
-				return shown;
-			};
+			Func<string, string> until = (text) => PlayTests.Until(player, text, "wait 100");
 			string[] start = { "tap Book/Container/1", "wait 5", "tap Stage_Box/Together_Btn", "wait 30", "tap Start_Btn" };
 			string[] die = { "tap btn_callPet", "wait 5", "drag DynamicPad 0 100 45", "drag DynamicPad 0 100 45", "drag DynamicPad 0 100 45" };
 
