@@ -65,7 +65,8 @@ public class ItemGapsTests
 
 	/// <summary>
 	/// Job 7: a pet bought for its table's ruby price from the pet book joins the pets, and the top
-	/// bar's ruby drops by it; with too few rubies left the book offers the shop and buys nothing.
+	/// bar's ruby drops by it; its page, the pet screen and the lobby build it and name its skill,
+	/// as the wolf's page does; with too few rubies left the book offers the shop and buys nothing.
 	/// </summary>
 	[Fact]
 	public void PetBoughtWithRubyShowsAmongThePets()
@@ -77,15 +78,26 @@ public class ItemGapsTests
 			{
 				Account account = Enter(player, (Account) => Account.Wallet.Ruby = 40);
 				const string Book = "Pet_BookDesc/Camera/view/Anchor_Center/";
-				string screen = player.Play("tap btn_pet", "wait 10", "tap Btn_Collection", "wait 10", "tap Grid/4002", "wait 10", "tap " + Book + "MakeByRuby_Btn", "wait 5", "show",
-					"tap PetSalePopup/Camera/View/Anchor_Center/Btn_OK", "wait 30", "tap " + Book + "Back_Btn", "tap Pet_Book/View/Anchor_Left/Back_Btn", "wait 10", "show");
-				Assert.Contains("PetSalePopup/Camera/View/Anchor_Center/Ruby_Count \"30\"", screen);
+				string screen = player.Play("tap btn_pet", "wait 10", "tap Btn_Collection", "wait 10", "tap SortGrade_Btn", "tap Grid/3001", "wait 10", "show",
+					"tap " + Book + "MakeByRuby_Btn", "wait 5", "show", "tap PetSalePopup/Camera/View/Anchor_Center/Btn_OK", "wait 30", "tap " + Book + "Back_Btn",
+					"tap Grid/6001", "wait 10", "show", "tap " + Book + "Back_Btn", "tap Pet_Book/View/Anchor_Left/Back_Btn", "wait 10", "show");
+				string[] shows = screen.Split("--\n");
+				Assert.Contains(Book + "Pet_HP/Value \"100\"", shows[0]);
+				Assert.Contains(Book + "SkillScrollView/Grid/Skill_Act/name \"Pet Bite\"", shows[0]);
+				Assert.Contains("PetSalePopup/Camera/View/Anchor_Center/Ruby_Count \"30\"", shows[1]);
+				Assert.Contains(Book + "PetName \"Wolf\"", shows[2]);
+				Assert.Contains(Book + "SkillScrollView/Grid/Skill_Act/name \"Bite\"", shows[2]);
 				DbPetData bought = account.Pets[account.Pets.Count - 1];
-				Assert.Equal(4002, bought.PetTID);
-				Assert.Contains("Inven_Area/" + bought.PetUID + "/Icon [Pet_FrostPup]", screen);
-				Assert.Contains("ruby/Label \"10\"", screen);
+				Assert.Equal(3001, bought.PetTID);
+				Assert.Contains("Inven_Area/" + bought.PetUID + "/Icon [Pet_EmberFox]", shows[3]);
+				Assert.Contains("ruby/Label \"10\"", shows[3]);
 
-				screen = player.Play("tap Btn_Collection", "wait 10", "tap Grid/4002", "wait 10", "tap " + Book + "MakeByRuby_Btn", "wait 5", "tap PetSalePopup/Camera/View/Anchor_Center/Btn_OK", "wait 5", "show");
+				screen = player.Play("tap Inven_Area/" + bought.PetUID, "wait 5", "show", "tap Equip_btn", "tap Alpah_Frame", "tap Btn_Ok", "wait 10", "show");
+				Assert.Contains("Pet_Info/Skill/active/skillName \"Pet Bite\"", screen);
+				Assert.Contains("PetSpawnPos/EmberFox(Clone)", screen.Split("--\n")[1]);
+				Assert.Equal(1, bought.EquipPos);
+
+				screen = player.Play("tap Btn_Collection", "wait 10", "tap SortGrade_Btn", "tap Grid/3001", "wait 10", "tap " + Book + "MakeByRuby_Btn", "wait 5", "tap PetSalePopup/Camera/View/Anchor_Center/Btn_OK", "wait 5", "show");
 				Assert.Contains("Warning_Grade/Camera/View/Anchor_Center/Label \"Not enough rubies. Go to the shop?\"", screen);
 				Assert.Equal(bought, account.Pets[account.Pets.Count - 1]);
 			}
