@@ -82,13 +82,15 @@ public class PlayTests
 				return sum;
 			};
 			int goblins = UnityEngine.Object.FindObjectsOfType<KEnemy>().Length;
-			LoginTests.PlayUntil(player, () => goblinsHP() < goblins);
+			for (int i = 0; i < 60 && goblinsHP() == goblins; i++)
+				player.Play("wait 2");
 			float before = goblinsHP();
 			KPetBase pup = KSingleton<KPlayerManager>.ins.GetMyCharacter().Pet;
 			screen = player.Play("tap btn_petskill", "show");
 			Assert.Matches("btn_petskill/Label \"[1-3]\"", screen);
 			Assert.DoesNotContain("btn_petskill [Skill_PetBite_default] (tap)", screen);
-			LoginTests.PlayUntil(player, () => !pup.AnimationState.IsUsedSkill);
+			for (int i = 0; i < 60 && pup.AnimationState.IsUsedSkill; i++)
+				player.Play("wait 2");
 			Assert.True(goblinsHP() < before, "no goblin's HP bar dropped from the bite");
 			Assert.Equal(25, account.Wallet.ActivePoint);
 
