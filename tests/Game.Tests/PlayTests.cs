@@ -47,9 +47,10 @@ public class PlayTests
 
 	/// <summary>
 	/// Job 11: the second stage, still locked, says why; the first stage is picked and started;
-	/// the goblins come and strike the waiting warrior, the pad moves the warrior, the attack
-	/// button kills the goblins, and the stage clears to its reward: the goblins' experience makes
-	/// level 2 and their gold with the stage's makes 140, added to the starting 20,000 in the
+	/// the pup's skill button counts its cooldown down, then takes a tap and the bite strikes a
+	/// goblin; the goblins come and strike the waiting warrior, the pad moves the warrior, the
+	/// attack button kills the goblins, and the stage clears to its reward: the goblins' experience
+	/// makes level 2 and their gold with the stage's makes 140, added to the starting 20,000 in the
 	/// lobby's top bar; the clear alone earns the player's guild its guild points.
 	/// </summary>
 	[Fact]
@@ -63,11 +64,35 @@ public class PlayTests
 			account.GuildName = guild.GuildName;
 			string screen = player.Play("tap btn_stage", "wait 60", "tap Book/Container/2", "wait 5", "show");
 			Assert.Contains("MessageBox(Clone)/Label \"Clear the stage before this one to open it.\"", screen);
-			screen = player.Play("tap MessageBox(Clone)/OK_Btn", "wait 5", "tap Book/Container/1", "wait 5", "show", "tap Stage_Box/Together_Btn", "wait 30", "tap Start_Btn", "wait 600", "show");
+			screen = player.Play("tap MessageBox(Clone)/OK_Btn", "wait 5", "tap Book/Container/1", "wait 5", "show", "tap Stage_Box/Together_Btn", "wait 30", "tap Start_Btn");
 			Assert.Contains("Stage_Box/Stage_Name \"Forest Road\"", screen);
 			Assert.Contains("ActivityPoint/ActivityPoint \"x5\"", screen);
 			Assert.Contains("Staminn/Label \"30/30\"", screen);
+
+			// The pup's bite: its button counts the cooldown down and takes a tap once it is over;
+			// tapped when the pup has met a goblin, the bite takes from a goblin's HP bar before its
+			// clip ends, and the button counts down again.
+			Until(player, "btn_petskill/Label \"", "wait 5");
+			Until(player, "btn_petskill [Skill_PetBite_default] (tap)", "wait 5");
+			Func<float> goblinsHP = () =>
+			{
+				float sum = 0f;
+				foreach (KEnemy goblin in UnityEngine.Object.FindObjectsOfType<KEnemy>())
+					sum += goblin.hudHP.value;
+				return sum;
+			};
+			int goblins = UnityEngine.Object.FindObjectsOfType<KEnemy>().Length;
+			LoginTests.PlayUntil(player, () => goblinsHP() < goblins);
+			float before = goblinsHP();
+			KPetBase pup = KSingleton<KPlayerManager>.ins.GetMyCharacter().Pet;
+			screen = player.Play("tap btn_petskill", "show");
+			Assert.Matches("btn_petskill/Label \"[1-3]\"", screen);
+			Assert.DoesNotContain("btn_petskill [Skill_PetBite_default] (tap)", screen);
+			LoginTests.PlayUntil(player, () => !pup.AnimationState.IsUsedSkill);
+			Assert.True(goblinsHP() < before, "no goblin's HP bar dropped from the bite");
 			Assert.Equal(25, account.Wallet.ActivePoint);
+
+			screen = player.Play("wait 360", "show");
 			Assert.Matches("myInfo/hp/gauge/Label \"[1-4][0-9][0-9]/500\"", screen);
 
 			Transform warrior = KSingleton<KPlayerManager>.ins.GetMyCharacter().transform;

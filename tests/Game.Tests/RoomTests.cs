@@ -353,7 +353,7 @@ public class RoomTests
 			LoginTests.PlayUntil(player, () => KGlobalData.Ins.petRankingList.Count == 2);
 			screen = player.Play("tap Tab_TeamFormation", "wait 5", "tap Tab_TopRanker", "wait 10", "show");
 			Assert.Contains("Ranking/ScrollView/1/No_TopText \"2\"", screen);
-			Assert.Contains("Ranking/ScrollView/1/Point_TopText \"0\"", screen);
+			Assert.Contains("Ranking/ScrollView/1/Point_TopText \"" + host.Users.FindByNickName("Bravo").PetPvPPoint + "\"", screen);
 		});
 	}
 
