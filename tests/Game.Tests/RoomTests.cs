@@ -319,9 +319,11 @@ public class RoomTests
 	}
 
 	// Job 14: each player sets a pet PvP deck from its pets; the in-process player's two pets meet
-	// the other's one until the time runs out, the side with more HP left wins, and the screen
-	// shows the player's record and the ranking the server sends back after the match. The other
-	// player's match comes after, and the first player's ranking then lists both.
+	// the other's one until a side falls or the time runs out, the side with more HP left wins,
+	// and the screen shows the player's record and the ranking the server sends back after the
+	// match. The other player's match comes after: its lone pet bites while the opposing bots
+	// never cast a skill, so it may win or lose, and the first player's ranking then lists both
+	// with the points the server holds.
 	[Fact]
 	public void PetPvPDeckIsSetAndAMatchPlayedToItsResult()
 	{
