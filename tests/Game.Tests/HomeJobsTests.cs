@@ -36,9 +36,10 @@ public class HomeJobsTests
 		return player.Play("tap Tab/CouponEvent", "wait 2", "type CouponEvent/Input " + code, "tap CouponEvent/Btn_OK", "wait 15", "show", "tap OK_Btn", "wait 2");
 	}
 
-	// Job 9: the first skill learned spends the level's one point and shows level 1; level 2,
-	// gained in the first stage, adds its point; the skill is worn in its slot, and a reset paid
-	// with a coupon's ruby gives the level's two points back.
+	// Job 9: the first skill learned spends the level's one point and shows level 1, and is worn
+	// in its slot; in the first stage its button, tapped when the goblins have come, takes from
+	// their HP bars and counts its cooldown down to take a tap again; level 2, gained there, adds
+	// its point, and a reset paid with a coupon's ruby gives the level's two points back.
 	[Fact]
 	public void SkillLearnedEquippedAndReset()
 	{
@@ -48,11 +49,17 @@ public class HomeJobsTests
 				"tap btn_skill_confirm", "wait 15", "show");
 			Assert.Contains("slot_A1/slot_G1/skillpoint_use \"Lv.1\"", screen);
 			Assert.Contains("Anchor_Center/skillpoint_remain \"0\"", screen);
+			player.Play("tap btn_skill_equip", "tap slot_A1/slot_G1/slot_btn", "tap btn_skill_confirm", "wait 15");
 
 			PlayTests.Until(player, "Book/Container/1", "wait 15", "tap SkillTree/Camera/view/Anchor_Left/Back_Btn", "wait 5", "tap btn_stage", "show");
 			PlayTests.Until(player, "Stage_Box/Together_Btn", "wait 15", "tap Book/Container/1", "show");
 			PlayTests.Until(player, "Anchor_Right/Start_Btn", "wait 15", "tap Stage_Box/Together_Btn", "show");
 			PlayTests.Until(player, "UI_TextHUD(Clone)/Label", "wait 15", "tap Start_Btn", "show");
+			float before = PlayTests.GoblinsHP();
+			screen = player.Play("tap btn_skill1", "show");
+			Assert.Matches("btn_skill1/Label \"[1-5]\"", screen);
+			LoginTests.PlayUntil(player, () => PlayTests.GoblinsHP() < before);
+			PlayTests.Until(player, "btn_skill1 [Icon_Chr_Warrior_Skill1_default] (tap)", "wait 15");
 			PlayTests.Until(player, "no active object at btn_Attack", "hold btn_Attack 30");
 			PlayTests.Until(player, "Anchor_Right/Btn_Exit (tap)", "wait 15");
 			PlayTests.Until(player, "StageSelect/View/Anchor_Left/Back_Btn", "wait 15", "tap Anchor_Right/Btn_Exit", "show");
@@ -60,9 +67,6 @@ public class HomeJobsTests
 			screen = PlayTests.Until(player, "skillpoint_current", "wait 15", "tap btn_Skill", "show");
 			Assert.Contains("Anchor_Center/skillpoint_remain \"1\"", screen);
 			Assert.Contains("Anchor_Center/skillpoint_current \"1/2\"", screen);
-
-			player.Play("tap btn_skill_equip", "tap slot_A1/slot_G1/slot_btn", "tap btn_skill_confirm", "wait 15", "tap SkillTree/Camera/view/Anchor_Left/Back_Btn", "wait 5");
-			screen = player.Play("tap btn_Skill", "wait 5", "show");
 			Assert.Contains("slot_A1/slot_use/slot_btn [Icon_Chr_Warrior_Skill1_default]", screen);
 			Assert.Equal(1, account.Selected.Skills.Find((Skill) => Skill.SkillTID == 5011).EquipPos);
 

@@ -74,22 +74,15 @@ public class PlayTests
 			// clip ends, and the button counts down again.
 			Until(player, "btn_petskill/Label \"", "wait 5");
 			Until(player, "btn_petskill [Skill_PetBite_default] (tap)", "wait 5");
-			Func<float> goblinsHP = () =>
-			{
-				float sum = 0f;
-				foreach (KEnemy goblin in UnityEngine.Object.FindObjectsOfType<KEnemy>())
-					sum += goblin.hudHP.value;
-				return sum;
-			};
 			int goblins = UnityEngine.Object.FindObjectsOfType<KEnemy>().Length;
-			LoginTests.PlayUntil(player, () => goblinsHP() < goblins);
-			float before = goblinsHP();
+			LoginTests.PlayUntil(player, () => GoblinsHP() < goblins);
+			float before = GoblinsHP();
 			KPetBase pup = KSingleton<KPlayerManager>.ins.GetMyCharacter().Pet;
 			screen = player.Play("tap btn_petskill", "show");
 			Assert.Matches("btn_petskill/Label \"[1-3]\"", screen);
 			Assert.DoesNotContain("btn_petskill [Skill_PetBite_default] (tap)", screen);
 			LoginTests.PlayUntil(player, () => !pup.AnimationState.IsUsedSkill);
-			Assert.True(goblinsHP() < before, "no goblin's HP bar dropped from the bite");
+			Assert.True(GoblinsHP() < before, "no goblin's HP bar dropped from the bite");
 			Assert.Equal(25, account.Wallet.ActivePoint);
 
 			screen = player.Play("wait 360", "show");
@@ -226,6 +219,15 @@ public class PlayTests
 			Assert.Contains(account.Selected.Items, (Item) => Item.ItemTID == 6001);
 			Assert.Equal(DateTime.UtcNow.Date, account.Selected.Info.LastClearTimeDailyDungeon.Date);
 		});
+	}
+
+	// The goblins' HP bars summed: a hit on any goblin lowers it.
+	internal static float GoblinsHP()
+	{
+		float sum = 0f;
+		foreach (KEnemy goblin in UnityEngine.Object.FindObjectsOfType<KEnemy>())
+			sum += goblin.hudHP.value;
+		return sum;
 	}
 
 	/// <summary>
