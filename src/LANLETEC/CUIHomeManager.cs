@@ -765,12 +765,16 @@ namespace LANLETEC
 
         /// <summary>
         /// Another match from the result screen: the battle server is asked again and the home
-        /// opens on the room that StartMatchingRet picks, or the league when none comes.
+        /// opens on the room of the size played, as StartMatchingRet picks it; a failed match
+        /// goes back to the lobby.
         /// </summary>
         public static void ReStartPVP()
         {
             KGlobalData.Ins.isRePVPBattleStart = true;
-            KGlobalData.Ins.HomeState = HOMESTATE.STATE_PVP_CHAMPIONLEAGUE;
+            if (KGlobalData.Ins.SelectPVPMemberCount == 1)
+                KGlobalData.Ins.HomeState = HOMESTATE.STATE_PVP_SINGLE_GAME;
+            else
+                KGlobalData.Ins.HomeState = HOMESTATE.STATE_PVP_MULTI_GAME;
 
             TemplateServerEvent<BattleServerEvent, PvPS2C.Stub, PvPC2S.Proxy>.Ins.Proxy.StartMatchingReq(HostID.HostID_Server, RmiContext.ReliableSend, KGlobalData.Ins.MyCharUID);
             KSingleton<KSceneSystem>.ins.LoadScene("Home");

@@ -157,7 +157,7 @@ namespace GameServer
 
 		/// <summary>
 		/// Takes the account out of its room; the others hear of it, and a room left empty is
-		/// closed.
+		/// closed. A PvP room's leaver hears its own leave too, which takes it back to the league.
 		/// </summary>
 		void Leave(Account account, bool gameOver)
 		{
@@ -186,18 +186,19 @@ namespace GameServer
 				{
 					m_rooms.Remove(room.RoomID);
 				}
-				return;
 			}
-			if (room.Captain == account)
+			else if (room.Captain == account)
 			{
 				room.Captain = room.Members[0];
 			}
 			int charUID = account.Selected != null ? account.Selected.Info.CharUID : 0;
 			if (room.PvPType > 0)
 			{
-				m_proxy.NotifyMemberLeaveRet(Hosts(room), Reliable, room.Captain.Selected.Info.CharUID, charUID, gameOver);
+				List<HostID> hosts = new List<HostID>(Hosts(room));
+				hosts.Add(account.BattleHostID);
+				m_proxy.NotifyMemberLeaveRet(hosts.ToArray(), Reliable, room.Captain.Selected.Info.CharUID, charUID, gameOver);
 			}
-			else
+			else if (room.Members.Count > 0)
 			{
 				m_proxy.LeaveStoryBookNotify(Hosts(room), Reliable, charUID);
 				SendRoomInfo(room);

@@ -430,6 +430,8 @@ namespace GameServer
 				return true;
 			}
 			m_proxy.LeaveStoryBookRet(remote, Reliable, (int)ErrorCode.Success);
+			// the leaver is told too, and drops its room
+			m_proxy.LeaveStoryBookNotify(remote, Reliable, account.Selected.Info.CharUID);
 			Leave(account, false);
 			return true;
 		}

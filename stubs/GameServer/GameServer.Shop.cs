@@ -269,6 +269,10 @@ namespace GameServer
 					wallet.ActivePoint += (short)count;
 					m_proxy.UpdateActivityPointRet(remote, Reliable, wallet.ActivePoint, wallet.BonusActivePoint, wallet.LatelyUpdateActivePointTick);
 					return;
+				case eItemType.PvPMedal:
+					wallet.PvPMedalPoint += (short)count;
+					m_proxy.UpdateMedalPointRet(remote, Reliable, wallet.PvPMedalPoint, wallet.BonusPvPMedalPoint, wallet.LatelyUpdateMedalTick);
+					return;
 			}
 
 			AddItem(account, itemTID, count, updates);

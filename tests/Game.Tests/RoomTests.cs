@@ -274,9 +274,10 @@ public class RoomTests
 	}
 
 	// Job 13: both players start a single PvP match of the league and are matched together;
-	// the warrior beats the archer, each sees its result, the league's ranking, opened before
-	// the match, is asked again within a minute and shows both with the PvP table's points, and
-	// the winner takes the week's rewards of the PvP rank table, once: a second claim says why.
+	// the warrior beats the archer, each sees its result, both ask for another match from it
+	// and play that to its result too, the league's ranking, opened before the matches, is
+	// asked again within a minute and shows both with the PvP table's points, and the winner
+	// takes the week's rewards of the PvP rank table, once: a second claim says why.
 	[Fact]
 	public void PvPMatchEndsWithAWinnerAndTheRankingShowsBoth()
 	{
@@ -300,12 +301,21 @@ public class RoomTests
 			Assert.Contains("Result/point_val \"20\"", screen);
 			Assert.Contains("Anchor_Center/fail [Result_Lose]", other.PlayUntil("PVPResult(Clone)"));
 
+			LoginTests.PlayUntil(player, () => LoginTests.At(HOMESTATE.STATE_PVP_SINGLE_GAME), "tap Btn_Again");
+			other.PlayUntil("Team_Blue/Profile/Player_Text \"Alpha\"", "tap Btn_Again");
+			LoginTests.PlayUntil(player, InStage);
+			other.PlayUntil("InGameUI/Camera");
+			LoginTests.PlayUntil(player, () => !KGlobalData.Ins.IsGamePlayWait);
+			LoginTests.PlayUntil(player, () => UnityEngine.Object.FindObjectOfType<KPVPResultUIWindow>() != null, "drag DynamicPad 0 -100 25", "hold btn_Attack 300");
+			Assert.Contains("Result/rstPoint_val \"40\"", player.Play("wait 10", "show"));
+			Assert.Contains("Anchor_Center/fail [Result_Lose]", other.PlayUntil("PVPResult(Clone)"));
+
 			LoginTests.PlayUntil(player, () => LoginTests.At(HOMESTATE.STATE_PVP_CHAMPIONLEAGUE), "tap Btn_Gohome");
 			Stopwatch clock = Stopwatch.StartNew();
 			while (!(screen = player.Play("wait 5", "tap Tab_RankReward", "wait 5", "tap Tab_TopRanker", "wait 30", "show")).Contains("User_Text") && clock.Elapsed.TotalSeconds < 90) { }
 			Assert.Contains("Info/Info/Rank_Text \"Rank 1 (top 50%)\"", screen);
 			Assert.Contains("ScrollView/1/User_Text \"Alpha\"", screen);
-			Assert.Contains("ScrollView/1/Point_Text_Top \"20 points\"", screen);
+			Assert.Contains("ScrollView/1/Point_Text_Top \"40 points\"", screen);
 			Assert.Contains("ScrollView/2/User_Text \"Bravo\"", screen);
 			Assert.Contains("ScrollView/2/Point_Text_Top \"0 points\"", screen);
 
@@ -383,6 +393,7 @@ public class RoomTests
 
 	// A team PvP room: the captain keeps a slot of its team for a friend and invites it, the
 	// friend accepts and takes that slot, and both see the team; the other team's slots wait.
+	// The friend's back button takes it back to the league, and the captain sees it go.
 	[Fact]
 	public void PvPTeamRoomTakesAnInvitedFriendIntoTheCaptainsTeam()
 	{
@@ -405,6 +416,9 @@ public class RoomTests
 			Assert.DoesNotContain("Team_Red/Slot_1/Profile", screen);
 			Assert.Contains("Team_Blue/Slot_2/Profile/Level_Text \"Lv.1 Bravo\"", player.Play("wait 10", "show"));
 			Assert.Equal(4, host.Users.FindByNickName("Bravo").Wallet.PvPMedalPoint);
+
+			other.PlayUntil("PVPLeague/View/Anchor_Right/Start_Btn", "tap PVPMulti/View/Anchor_Left/Back_Btn");
+			Assert.DoesNotContain("Team_Blue/Slot_2/Profile/Level_Text", player.Play("wait 10", "show"));
 		});
 	}
 
