@@ -352,6 +352,18 @@ public class KGameScene : KScene
 
             (myChar as KLocalCharacter).SetIngameUI();
 
+            // The stage buffs bought in the room go on their buyers as skill buffs.
+            foreach (BuyDungeonBuff buff in KGlobalData.Ins.BuyDungeonBuffList)
+            {
+                KPlayerCharacter buyer = KSingleton<KPlayerManager>.ins.GetCharacter(buff.CharUID);
+                if (buyer != null)
+                {
+                    KAParamSkillBuff param = KUtil.CreateParamSkillBuff(EAttackSystemType.Skill, buff.SkillTID, buyer, false, buyer);
+                    param.actionSeqNo = KSingleton<KSkillBuffHost>.ins.RequestSeqNo();
+                    KSingleton<KSkillBuffHost>.ins.Create(param);
+                }
+            }
+
             if (KGlobalData.Ins.isSingle || KGlobalData.Ins.isParty)
             {
                 // Enemy balance is scaled by the party size, counting the local player and the

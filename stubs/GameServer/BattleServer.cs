@@ -24,6 +24,7 @@ namespace GameServer
 		public List<Account> Members = new List<Account>();
 		public List<Account> Loaded = new List<Account>();
 		public List<int> Kills = new List<int>();      // the NPC table IDs killed in this play
+		public List<BuyDungeonBuff> Buffs = new List<BuyDungeonBuff>();     // the stage buffs bought for the next play
 		public bool Started;
 
 		public int RoomID
@@ -179,16 +180,16 @@ namespace GameServer
 			return info;
 		}
 
-		// The members as the room screens and the game scene show them: characters, worn pets
-		// and skills.
-		void SendRoomInfo(BattleRoom room)
+		// The members as the room screens and the game scene show them: characters, worn pets,
+		// skills and the stage buffs they bought.
+		public void SendRoomInfo(BattleRoom room)
 		{
 			List<DisplayCharInfo> displays = new List<DisplayCharInfo>();
 			List<DbPetData> pets = new List<DbPetData>();
 			List<PassiveSkillInfo> passives = new List<PassiveSkillInfo>();
 			List<ActiveSkillInfo> actives = new List<ActiveSkillInfo>();
 			Collect(room, displays, pets, passives, actives);
-			m_proxy.SendRoomInfoNotify(Hosts(room), Reliable, Info(room), displays, pets, passives, actives, new List<BuyDungeonBuff>());
+			m_proxy.SendRoomInfoNotify(Hosts(room), Reliable, Info(room), displays, pets, passives, actives, room.Buffs);
 		}
 
 		void Collect(BattleRoom room, List<DisplayCharInfo> displays, List<DbPetData> pets, List<PassiveSkillInfo> passives, List<ActiveSkillInfo> actives)
@@ -378,6 +379,7 @@ namespace GameServer
 			}
 			RecBookDetailTable book = room.RoomType == (byte)eStoryBookType.STORYBOOK ? SingletonSD<BookDetailTable, int, RecBookDetailTable>.Ins.GetRecord(room.BookTID) : null;
 			room.Kills.Clear();
+			room.Buffs.Clear();
 			// what the run earns each member's guild: a raid played, or a story book cleared alone, by two or by three
 			int guildPoints = room.RoomType == (byte)eStoryBookType.RAID ? GainGuildPoint.RaidPlay : !resultClear ? 0
 				: room.Members.Count == 1 ? GainGuildPoint.SingleMagicbook : room.Members.Count == 2 ? GainGuildPoint.TwoMagicbook : GainGuildPoint.ThreeMagicbook;

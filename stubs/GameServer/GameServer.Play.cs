@@ -194,7 +194,7 @@ namespace GameServer
 
 		/// <summary>
 		/// A buff or potion of the stage's shop, at the stage's price in gold, or the raid's in a
-		/// raid room; a potion goes to the bag worn in its potion slot.
+		/// raid room; a buff goes on the room, a potion to the bag worn in its potion slot.
 		/// </summary>
 		bool BuyStageBuffShopGoodsReq(HostID remote, RmiContext rmiContext, int bookTID, int goodsType, int goodsTID)
 		{
@@ -245,6 +245,15 @@ namespace GameServer
 					m_proxy.UpdateItemRet(remote, Reliable, updates);
 					// the room waits for the potion's equip as well
 					m_proxy.EquipItemRet(remote, Reliable, Code(ErrorCode.Success), potion.ItemUID, worn != null ? worn.ItemUID : 0, (byte)equipPos);
+				}
+				else if (account.Room != null)
+				{
+					// the room keeps the buff for its next play, and every member's room info lists it
+					BuyDungeonBuff buff = new BuyDungeonBuff();
+					buff.CharUID = account.Selected.Info.CharUID;
+					buff.SkillTID = goodsTID;
+					account.Room.Buffs.Add(buff);
+					m_host.Battle.SendRoomInfo(account.Room);
 				}
 			}
 			m_proxy.BuyStageBuffShopGoodsRet(remote, Reliable, Code(result), goodsType, goodsTID);

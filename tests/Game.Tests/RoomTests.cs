@@ -230,7 +230,8 @@ public class RoomTests
 	// Job 15: a raid room is made by one player and opened to quick join, the other joins it,
 	// both see each other in its slots, and the captain's start takes both into the raid stage,
 	// where each sees the other move; the boss falls and both get the raid's pay, its score and
-	// its drop. The room's shop sells at the raid's prices.
+	// its drop. The room's shop sells at the raid's prices, and the captain's bought buff shows on
+	// it in the stage for both.
 	[Fact]
 	public void RaidRoomIsMadeJoinedAndPlayedToItsResult()
 	{
@@ -256,7 +257,8 @@ public class RoomTests
 			Assert.Contains("Slot/Slot2/Profile/Text \"Lv.1 Bravo\"", player.Play("wait 5", "show"));
 
 			LoginTests.PlayUntil(player, InStage, "tap Start_Btn");
-			other.PlayUntil("partyInfo_Pos1/UI_PartyInfo(Clone)/hero/face [Face_Warrior]");
+			Assert.Contains("myInfo/skillbuff_Att [Buff_6001]", player.Play("wait 5", "show"));
+			other.PlayUntil("partyInfo_Pos1/UI_PartyInfo(Clone)/skillbuff_Att [Buff_6001]");
 			SeesTheOtherMove(host, player, other);
 
 			screen = LoginTests.PlayUntil(player, () => UnityEngine.Object.FindObjectOfType<UIRaidResult>() != null, "hold btn_Attack 600");

@@ -54,6 +54,29 @@ public class StageJobsTests
 		});
 	}
 
+	// Job 11, the stage's levels: Hard is refused with its message until the first stage's Normal
+	// is cleared; after the clear the popup opens on Hard, and its room is made for the Hard row.
+	[Fact]
+	public void HardLevelOpensOnceNormalIsCleared()
+	{
+		AtStageSelect((player, account) =>
+		{
+			string screen = player.Play("tap Book/Container/1", "wait 5", "tap Stage_Level/Combo_Btn", "wait 2", "tap Stage_Level_Combo/Label_Hard", "wait 5", "show");
+			Assert.Contains("MessageBox(Clone)/Label \"The stage before this one is not cleared yet.\"", screen);
+			Assert.Contains("Stage_Level/Selected_Label \"Normal\"", screen);
+
+			// the clear as the server marks it and tells the client
+			account.MagicBooks.Add(1);
+			KGlobalData.Ins.BookUnlockCondition.Update(1);
+			screen = player.Play("tap MessageBox(Clone)/OK_Btn", "wait 5", "tap Stage_Box/Close_Btn", "wait 5", "tap Book/Container/1", "wait 5", "show");
+			Assert.Contains("Stage_Level/Selected_Label \"Hard\"", screen);
+			Assert.Contains("RecomLevel/RecomLevel \"Lv.3\"", screen);
+
+			player.Play("tap Stage_Box/Together_Btn", "wait 30");
+			Assert.Equal(3, account.Room.BookTID);
+		});
+	}
+
 	// Job 11, death: a player who calls the pet back and walks up to the goblins dies; the revive
 	// popup shows the shop's revive price, the server takes it from the rubies and the player
 	// clears to the reward. Dead again with too few rubies, the revive is off and btn_GoTown ends
