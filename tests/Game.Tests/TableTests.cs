@@ -225,4 +225,42 @@ public class TableTests
 		Assert.Empty(local.SaveData.UserList);
 		Directory.Delete(folder, true);
 	}
+
+	// Auto play follows waypoint 0 of the stage's batch file, and its paths hand their enemy
+	// groups to the character: each batch file that a mode with auto play loads (story stage
+	// alone or in a room, tower floor, daily dungeon) holds the path to every group it places.
+	[Fact]
+	public void AutoPlayBatchFilesLeadTheWaypointPathToEveryEnemyGroup()
+	{
+		LoadTables();
+		List<string> files = new List<string>();
+		foreach (RecBookDetailTable stage in SingletonSD<BookDetailTable, int, RecBookDetailTable>.Ins.GetList())
+		{
+			files.Add(stage.SBatchData);
+			files.Add(stage.MBatchData);
+		}
+		foreach (RecInfinityTowerTable floor in SingletonSD<InfinityTowerTable, int, RecInfinityTowerTable>.Ins.GetList())
+			files.Add(floor.BatchData);
+		foreach (RecDailyDungeonContentsTable dungeon in SingletonSD<DailyDungeonContentsTable, int, RecDailyDungeonContentsTable>.Ins.GetList())
+			files.Add(dungeon.BatchData);
+
+		foreach (string file in files)
+		{
+			KBatchFileData data = KBatchMapper.LoadFile(Path.Combine(UnityPlayer.ResourcesPath, "Etc/BatchData", file + ".txt"), false);
+			KBatchMapper.Instantiate(data);
+			UnityPlayer.Frame();
+
+			KBatchWaypoint waypoint = KBatchMapper.FindWaypoint(0);
+			Assert.True(waypoint != null, file);
+			Assert.False(waypoint.activeBatchWaypointPath.isClear);
+			List<int> targets = new List<int>();
+			foreach (KBatchWaypointPath path in waypoint.batchWaypointPathes)
+				targets.AddRange(path.targetNpcIDs);
+			foreach (KBatchEnemyGroupData group in data.enemyGroups)
+				Assert.True(targets.Contains(group.batchID), file);
+
+			KBatchMapper.DestroyBatchAll();
+			UnityPlayer.Frame();
+		}
+	}
 }
