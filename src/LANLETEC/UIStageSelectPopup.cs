@@ -51,7 +51,6 @@ namespace LANLETEC
             
             this.SetChildButtonMessage("View/Anchor_Center/Stage_Box/Together_Btn", "OnClickCreateRoom");
             this.SetChildLabel("View/Anchor_Center/Stage_Box/Stage_Name", this.recBookContentsTable.Name);
-            this.SetChildLabel("View/Anchor_Center/Stage_Box/Reward_Box/Gold_Text", this.recBookDetailTable.RewardGold.ToString("N0"));
             this.SetChildButtonMessage("View/Anchor_Center/Stage_Box/Stage_Level/Combo_Btn", "OnClickCombo");
             this.SetChildButtonMessage("View/Anchor_Center/Stage_Box/Stage_Level/Stage_Level_Combo/Label_Normal", "OnClickSelectCombo");
             this.SetChildButtonMessage("View/Anchor_Center/Stage_Box/Stage_Level/Stage_Level_Combo/Label_Hard", "OnClickSelectCombo");
@@ -205,6 +204,7 @@ namespace LANLETEC
             
             this.SetChildLabel("View/Anchor_Center/ActivityPoint/ActivityPoint", string.Format("x{0}", this.recBookDetailTable.NeedActivity));
             this.SetChildLabel("View/Anchor_Center/RecomLevel/RecomLevel", string.Format(Singleton<KLangManager>.Ins.GetData("Client_UI_Level"), this.recBookDetailTable.RecomLevel));
+            this.SetChildLabel("View/Anchor_Center/Stage_Box/Reward_Box/Gold_Text", this.recBookDetailTable.RewardGold.ToString("N0"));
 
             this.Display_Mission();
 

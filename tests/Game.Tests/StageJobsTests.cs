@@ -55,7 +55,8 @@ public class StageJobsTests
 	}
 
 	// Job 11, the stage's levels: Hard is refused with its message until the first stage's Normal
-	// is cleared; after the clear the popup opens on Hard, and its room is made for the Hard row.
+	// is cleared; after the clear the popup opens on Hard with its reward, and its room is made
+	// for the Hard row.
 	[Fact]
 	public void HardLevelOpensOnceNormalIsCleared()
 	{
@@ -71,6 +72,7 @@ public class StageJobsTests
 			screen = player.Play("tap MessageBox(Clone)/OK_Btn", "wait 5", "tap Stage_Box/Close_Btn", "wait 5", "tap Book/Container/1", "wait 5", "show");
 			Assert.Contains("Stage_Level/Selected_Label \"Hard\"", screen);
 			Assert.Contains("RecomLevel/RecomLevel \"Lv.3\"", screen);
+			Assert.Contains("Reward_Box/Gold_Text \"200\"", screen);
 
 			player.Play("tap Stage_Box/Together_Btn", "wait 30");
 			Assert.Equal(3, account.Room.BookTID);
