@@ -143,6 +143,7 @@ namespace LANLETEC
                 {
                     if (ok)
                     {
+                        StartCoroutine(RecvMedal());
                         GameC2S.Proxy proxy = TemplateServerEvent<GameServerEvent, GameS2C.Stub, GameC2S.Proxy>.Ins.Proxy;
                         proxy.BuyShopItemReq(HostID.HostID_Server, RmiContext.ReliableSend, 20006);
                     }

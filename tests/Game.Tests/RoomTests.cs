@@ -335,7 +335,8 @@ public class RoomTests
 	// and the screen shows the player's record and the ranking the server sends back after the
 	// match. The other player's match comes after: its lone pet bites while the opposing bots
 	// never cast a skill, so it may win or lose, and the first player's ranking then lists both
-	// with the points the server holds.
+	// with the points the server holds. A player with no medals buys them for rubies by the
+	// shop's medal row; with too few rubies the purchase changes nothing.
 	[Fact]
 	public void PetPvPDeckIsSetAndAMatchPlayedToItsResult()
 	{
@@ -344,8 +345,18 @@ public class RoomTests
 			int otherPet = host.Users.FindByNickName("Bravo").Pets[0].PetUID;
 			other.PlayUntil("MainTeam/" + otherPet + "/Icon", "tap btn_petpvp", "wait 30", "tap ScrollView/" + otherPet, "wait 5", "tap MainTeam/-1");
 			Account account = host.Users.FindByNickName("Alpha");
+			foreach (Wallet wallet in new[] { account.Wallet, KGlobalData.Ins.MyUserData.MyWallet })
+			{
+				wallet.PvPMedalPoint = 0;
+				wallet.Ruby = 150;
+			}
 			LoginTests.PlayUntil(player, () => LoginTests.At(HOMESTATE.STATE_PETPVP), "tap btn_petpvp");
-			player.Play("wait 10", "tap ScrollView/" + account.Pets[0].PetUID, "wait 5", "tap MainTeam/-1", "wait 10", "tap ScrollView/" + account.Pets[1].PetUID, "wait 5", "tap MainTeam/-1", "wait 10");
+			string[] shows = player.Play("wait 10", "show", "tap Medal/Ruby_Icon", "wait 5", "tap ConfirmPopup/Camera/View/Anchor_Center/OK_Btn", "wait 30", "show").Split("--\n");
+			Assert.Contains("Medal/Ruby_Icon (tap)", shows[0]);
+			Assert.Contains("Anchor_TopLeft/ruby/Label \"150\"", shows[0]);
+			Assert.Contains("Anchor_TopLeft/ruby/Label \"50\"", shows[1]);
+			Assert.Contains("Medal/Medal_Icon/Label \"5/5\"", shows[1]);
+			player.Play("tap ScrollView/" + account.Pets[0].PetUID, "wait 5", "tap MainTeam/-1", "wait 10", "tap ScrollView/" + account.Pets[1].PetUID, "wait 5", "tap MainTeam/-1", "wait 10");
 			Assert.Equal(2, account.PetDecks[account.SelectedDeckNo - 1].FindAll((PetUID) => PetUID > 0).Count);
 
 			LoginTests.PlayUntil(player, () => UnityEngine.Object.FindObjectOfType<KPetPVPResultUIWindow>() != null, "tap Start_Btn", "wait 2700");
@@ -368,6 +379,16 @@ public class RoomTests
 			screen = player.Play("tap Tab_TeamFormation", "wait 5", "tap Tab_TopRanker", "wait 10", "show");
 			Assert.Contains("Ranking/ScrollView/1/No_TopText \"2\"", screen);
 			Assert.Contains("Ranking/ScrollView/1/Point_TopText \"" + host.Users.FindByNickName("Bravo").PetPvPPoint + "\"", screen);
+
+			account.Wallet.PvPMedalPoint = KGlobalData.Ins.MyUserData.MyWallet.PvPMedalPoint = 0;
+			int ruby = account.Wallet.Ruby;
+			LoginTests.PlayUntil(player, () => LoginTests.At(HOMESTATE.STATE_LOBBY), "tap PetPVP/View/Anchor_Left/Back_Btn");
+			LoginTests.PlayUntil(player, () => LoginTests.At(HOMESTATE.STATE_PETPVP), "tap btn_petpvp");
+			screen = player.Play("wait 10", "tap Medal/Ruby_Icon", "wait 5", "tap ConfirmPopup/Camera/View/Anchor_Center/OK_Btn", "wait 30", "show");
+			Assert.Contains("Medal/Ruby_Icon (tap)", screen);
+			Assert.Contains("Anchor_TopLeft/ruby/Label \"" + ruby + "\"", screen);
+			Assert.Equal(ruby, account.Wallet.Ruby);
+			Assert.Equal(0, account.Wallet.PvPMedalPoint);
 		});
 	}
 
