@@ -149,11 +149,9 @@ namespace ABI
 			int currentPatchVer = PlayerPrefs.GetInt("PathchVer", 0);
 			int cleanCache = PlayerPrefs.GetInt(string.Format("CleanCache{0}", AssetBundleVersionMgr.PatchVersion), 2);
 			
-			int curClientVer = Convert.ToInt32(KSystemInfo.ClientVersion.Replace(".", string.Empty));
-			int newClientVersion = Convert.ToInt32(AssetBundleVersionMgr.ClientVersion.Replace(".", string.Empty));
 
 			// Android, iOS 버전이 낮을때, 업데이트를 유도하고 받았으면 끝내버림.
-			if (curClientVer < newClientVersion)
+			if (CompareVersion(KSystemInfo.ClientVersion, AssetBundleVersionMgr.ClientVersion) < 0)
 			{
 				isWait = true;
 				KMessageBoxUI.ins.ShowDwownloadInfo(string.Format(NewVerClient_Info[(int)KSystemInfo.currentLanguage], AssetBundleVersionMgr.ClientVersion),
@@ -215,6 +213,21 @@ namespace ABI
 				
 				Debug.Log ("다운로드 완료!");
 			}
+		}
+		
+		private static int CompareVersion(string a, string b)
+		{
+			string[] pa = a.Split('.');
+			string[] pb = b.Split('.');
+			int len = Math.Max(pa.Length, pb.Length);
+			for (int i = 0; i < len; i++)
+			{
+				int va = i < pa.Length ? Convert.ToInt32(pa[i]) : 0;
+				int vb = i < pb.Length ? Convert.ToInt32(pb[i]) : 0;
+				if (va != vb)
+					return va.CompareTo(vb);
+			}
+			return 0;
 		}
 		
 		IEnumerator DownLoadAssetBundle(VersionData verData, int count, int max){

@@ -90,6 +90,13 @@ public class OptionsTests
 			screen = Play(host, patch, data, "wait 150", "show");
 			Assert.Contains("Label \"Server is under maintenance.\"", screen);
 			Assert.DoesNotContain("Updated ver.", screen);
+
+			// Versions compare part by part: 0.9.10 is older than the client's 1.0.0.
+			File.WriteAllText(Path.Combine(patch.Folder, "Version.txt"), "2 0 0.9.10\nUI/IxroLia/Login 2\n");
+			File.WriteAllText(Path.Combine(patch.Folder, "IP.txt"), string.Format("Release 127.0.0.1\nCDN http://127.0.0.1:{0}/\nMaintenance false\n", patch.ListenPort));
+			screen = Play(host, patch, data, "wait 210", "show");
+			Assert.DoesNotContain("Updated ver.", screen);
+			Assert.Contains("DownloadInfoMsgBox(Clone)/Label \"Very large capacity.", screen);
 		}
 		finally
 		{
