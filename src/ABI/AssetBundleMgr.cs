@@ -96,13 +96,14 @@ namespace ABI
 						// The level is loaded before the previous scene bundle is unloaded, and
 						// one frame passes first, so the old bundle is released only after the new
 						// level has replaced the old scene.
+						AssetBundle newSceneBundle = www.assetBundle;
 						Application.LoadLevel(sceneName);
 						
 						yield return null;
 						
 						UnloadSceneAssetBundle();
 						
-						sceneAssetBundle = www.assetBundle;
+						sceneAssetBundle = newSceneBundle;
 					}
 					else
 					{
@@ -150,11 +151,12 @@ namespace ABI
 
 					if(string.IsNullOrEmpty(www.error))
 					{
+						AssetBundle newSceneBundle = www.assetBundle;
 						AsyncOperation async = Application.LoadLevelAsync(sceneName);
 						async.priority = 0;
-						progress = (www.progress + async.progress)/2f;
 						while(!async.isDone)
 						{
+							progress = (www.progress + async.progress)/2f;
 							if(scene != null)
 							{
 								scene.EnvironmentLoadAsync(nextScene, progress);
@@ -166,7 +168,7 @@ namespace ABI
 						
 						UnloadSceneAssetBundle();
 						
-						sceneAssetBundle = www.assetBundle;
+						sceneAssetBundle = newSceneBundle;
 					}
 					else
 					{
@@ -180,9 +182,9 @@ namespace ABI
 			{
 				AsyncOperation async = Application.LoadLevelAsync(sceneName);
 				async.priority = 0;
-				progress = async.progress;
 				while(!async.isDone)
 				{
+					progress = async.progress;
 					if(scene != null)
 					{
 						scene.EnvironmentLoadAsync(nextScene, progress);
@@ -443,7 +445,7 @@ namespace ABI
 		/// </summary>
 		public static void UnloadAssetBundle()
 		{
-			for(int i = 0; i < delectBundleList.Count; ++i)
+			for(int i = delectBundleList.Count - 1; i >= 0; --i)
 			{
 				AssetBundle a;
 				if(assetBundleList.TryGetValue(delectBundleList[i], out a))
