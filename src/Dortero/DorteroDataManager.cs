@@ -52,8 +52,8 @@ public class UIBoneData
 	}
 	public string GetLoadableUIFileFullPath()
 	{
-		// Built from UIObjectPath, not UIFileFullPath.
-		return GetLoadableFilePath(UIObjectPath, "Assets/", 7);	// ".prefab".length = 7
+		// Built from UIFileFullPath.
+		return GetLoadableFilePath(UIFileFullPath, "Assets/", 7);	// ".prefab".length = 7
 	}
 	public string GetUIObjectName()
 	{
