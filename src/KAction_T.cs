@@ -401,6 +401,7 @@ public class KAParamAbnormal : KAParam
     bDeleteDuplicated = false;
 
     FloatInfoEx.Initialize();
+    KnockdownInfo.Initialize();
   }
 
   /// <summary>
@@ -547,9 +548,15 @@ public class KAParamBullet : KAParam
     base.Reset();
 
     bulletTID = 0;
-    Vector3 dir = Vector3.one;
+    dir = Vector3.one;
     Speed = 0.0f;
     Scale = 0.0f;
+    currentHitCount = 0;
+    currentTarget = null;
+    oldColliders.Clear();
+    bHitObj = false;
+    hitObjPos = Vector3.zero;
+    hitObjFxName = string.Empty;
 
     
   }
