@@ -323,6 +323,7 @@ public class KBatchDailyDungeonClear : KBatch
 	{
 		if(KGlobalData.Ins.isHost && !isExcuted)
 		{
+			isExcuted = true;
 			StartCoroutine(DoExcute());
 		}
 	}

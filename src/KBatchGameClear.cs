@@ -34,9 +34,8 @@ public class KBatchGameClear : KBatch
 		}
 	}	
 	/// <summary>
-	/// Only the host reports story completion, and only once per batch; isExcuted is set after the
-	/// request is sent, so a second call before that frame runs is blocked only if isExcuted is
-	/// already true.
+	/// Only the host reports story completion, and only once per batch, since isExcuted blocks
+	/// later calls.
 	/// </summary>
 	public void Excute()
 	{
@@ -44,6 +43,7 @@ public class KBatchGameClear : KBatch
             return;
 		if (isExcuted == true)
 			return;
+		isExcuted = true;
         StartCoroutine(DoExcute());
 	}
 	IEnumerator DoExcute()
