@@ -33,11 +33,11 @@ public sealed class KBatchDataConverter
 	{
 		RecNpcTable npcRecord = SingletonSD<NpcTable, int, RecNpcTable>.Ins.GetRecord(NpcID);
 		
-		if (npcRecord.ExtraTID != 0)
+		if (npcRecord != null && npcRecord.ExtraTID != 0)
 		{
 			RecNpcExtraTable extraRecord = SingletonSD<NpcExtraTable, int, RecNpcExtraTable>.Ins.GetRecordByGroupTID(npcRecord.ExtraTID);
 			
-			if (extraRecord.AfterNpcTID != 0)
+			if (extraRecord != null && extraRecord.AfterNpcTID != 0)
 				return GetFinalNpcID(extraRecord.AfterNpcTID);
 		}
 		
