@@ -9,6 +9,7 @@ public class KBatchInfinityTowerClear : KBatch
     public bool isFinished;
     public int clearStageNo;
     public float afterDelayTime;
+    bool isStarted;
 
     public KBatchInfinityTowerClear()
     { }
@@ -44,9 +45,12 @@ public class KBatchInfinityTowerClear : KBatch
         if (KGlobalData.Ins.isHost == false)
             return;
 
-        if (this.isExcuted == true)
+        // isExcuted is set only once the requests are sent, for triggers that wait for it;
+        // isStarted keeps a second call from sending them again meanwhile.
+        if (this.isExcuted == true || this.isStarted == true)
             return;
 
+        this.isStarted = true;
         this.StartCoroutine(this.DoExcute());
     }
 

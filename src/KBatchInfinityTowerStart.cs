@@ -9,6 +9,7 @@ public class KBatchInfinityTowerStart : KBatch
 	//==================================================================//
     public int startStageNo;
     public float afterDelayTime;
+    bool isStarted;
 	public KBatchInfinityTowerStart()
 	{
 	}
@@ -43,9 +44,12 @@ public class KBatchInfinityTowerStart : KBatch
         if (KGlobalData.Ins.isHost == false)
             return;
 
-        if (this.isExcuted == true)
+        // isExcuted is set only once the clock starts, so triggers that wait for it fire after
+        // afterDelayTime; isStarted keeps a second call from restarting the stage meanwhile.
+        if (this.isExcuted == true || this.isStarted == true)
             return;
 
+        this.isStarted = true;
         this.StartCoroutine(this.DoExcute());
     }
 
