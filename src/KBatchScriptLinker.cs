@@ -19,6 +19,8 @@ public class KBatchScriptLinker : KBatch
 	public bool useDeliveryEndiingEvent = false;
 	public bool useClearToDead			= true;
 
+	private bool isPlayRunning			= false;
+
 	protected override void OnCreate()
 	{
 		base.OnCreate();
@@ -58,8 +60,9 @@ public class KBatchScriptLinker : KBatch
 	/// </summary>
 	public void Play()
 	{
-		if ( isDead == false && scriptID != 0 && KSingleton<KScriptSystem>.ins.isPlaying == false )
+		if ( isDead == false && isPlayRunning == false && scriptID != 0 && KSingleton<KScriptSystem>.ins.isPlaying == false )
 		{
+			isPlayRunning = true;
 			StartCoroutine("DoPlay");
 		}
 	}
@@ -132,6 +135,7 @@ public class KBatchScriptLinker : KBatch
 		// isDead is set before the end callbacks run, so a handler that calls Play again does
 		// nothing.
 		isDead = true;
+		isPlayRunning = false;
 
 		if ( useDeliveryOpeningEvent ) {
 			if ( KBatchMapper.OnScriptLinkerOpeningEnd != null ) {
