@@ -92,7 +92,7 @@ public class KBatchTrigger : KBatch
 			actionType = (ActionType)data.actionType;
 			// Aliases the data array first, so a null or empty list from the data replaces the
 			// default and the trigger then sends nothing.
-			actionTargetID = data.actionTargetID;
+			actionTargetID = data.actionTargetID ?? new int[0];
 			if (data.actionTargetID != null && data.actionTargetID.Length > 0)
 			{
 				actionTargetID = new int[data.actionTargetID.Length];
