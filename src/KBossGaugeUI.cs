@@ -166,6 +166,7 @@ public class KBossHpbarUI : MonoBehaviour {
 		{
 			Destroy(temp[i].gameObject);
 		}
+		gaugeList.Clear();
 	}
 	
 	public void DestroyHPObjects()
