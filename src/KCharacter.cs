@@ -691,8 +691,10 @@ public class KCharacter : KObject
         GameObject goCreatedHeadUp = null;
         KSkillBuffComp kHeadUpFx = null;
 
-        // A null slot is not checked here and is passed straight to CreateFX.
+        // A missing slot means no FX is created.
         Transform trAttachSlot = this.GetSlot(skillBuffRecord.AttachBone);
+        if (trAttachSlot == null)
+            return null;
         string fxName = string.Empty;
         // Feedback buffs use the caster-side FX and target buffs use the target-side FX, matching
         // the fb and tg stat columns.
@@ -1118,8 +1120,8 @@ public class KCharacter : KObject
 
     public void CreateFootBoardEx(string prefabName)
     {
-        // Overwrites the stored reference; a board previously stored here is not destroyed by this
-        // call.
+        // A board previously stored here is destroyed before the new one is stored.
+        this.DestroyFootBoard();
         this._footBoardObject = this.CreateFootBoard(prefabName);
     }
 
