@@ -612,7 +612,8 @@ public class KClientNetwork : KSingleton<KClientNetwork>
 				return true;
             if (KGlobalData.Ins.isHost && kAttacker != null && kAttacker.subCharacterType == SUB_CHARACTER_TYPE.PLAYER_Bot)
                 return true;
-            if (KSingleton<KCharacterManager>.ins.Find(CHARACTER_TYPE.PLAYER, attackerUID).subCharacterType == SUB_CHARACTER_TYPE.PLAYER_Bot)
+            KCharacter kPlayer = KSingleton<KCharacterManager>.ins.Find(CHARACTER_TYPE.PLAYER, attackerUID);
+            if (KGlobalData.Ins.isHost && null != kPlayer && kPlayer.subCharacterType == SUB_CHARACTER_TYPE.PLAYER_Bot)
                 return true;
         }
         if (attackerType == CHARACTER_TYPE.PET)
