@@ -1114,8 +1114,7 @@ public partial class KEnemy : KCharacter
                         // loop waits until the enemy has drifted 1.5 units from where it stood
                         // when the loop began.
                         while(Dist2d(transform.position, AdjustPosition) < 1.5f) {
-                            AdjustPosition = transform.position;
-                            MoveNavMeshAgent(AdjustPosition);
+                            MoveNavMeshAgent(transform.position);
                             yield return null;
                         }
                         StopNavMeshAgent();
@@ -1683,17 +1682,17 @@ public partial class KEnemy : KCharacter
 
         KCharacter attacker = KSingleton<KCharacterManager>.ins.Find((CHARACTER_TYPE)sendType, sendUniqueID);
 
-        // attacker can be null when the Find fails, and this line then throws.
-        Vector3 Direction = (transform.position - attacker.transform.position).normalized;
+        // attacker can be null when the Find fails; the retreat then goes backwards from the facing direction.
+        Vector3 Direction = attacker != null ? (transform.position - attacker.transform.position).normalized : -transform.forward;
 
         // 넉백 정도 파악
         RecAttackTable attackTable = SingletonSD<AttackTable, int, RecAttackTable>.Ins.GetRecord(attackTID);
 
-		float distance = attackTable.retreatDistance;
-		float speed =  attackTable.retreatSpeed;
-		// The retreat lasts retreatDistance / retreatSpeed, for example 1 / 5 = 0.2 s. The attack
-		// record must exist.
-		float durationTime = distance / speed;
+		float distance = attackTable != null ? attackTable.retreatDistance : 0;
+		float speed = attackTable != null ? attackTable.retreatSpeed : 0;
+		// The retreat lasts retreatDistance / retreatSpeed, for example 1 / 5 = 0.2 s. Without an
+		// attack record it lasts 0 s.
+		float durationTime = attackTable != null ? distance / speed : 0;
 
         // 뒤로 가는 것 종료.
         if (KGlobalData.Ins.isHost && recNpcTable.Grade < 2) {
@@ -2647,7 +2646,7 @@ public partial class KEnemy : KCharacter
             bulletAttackFailed = true;
             BulletCollsionPoint = kBullet.transform.position;
 
-            Vector3 offset = transform.position - kBullet.transform.position;
+            Vector3 offset = kBullet.transform.position - transform.position;
             float bulletRadius = Calculate_BulletRadius(kBullet.paramBullet.bulletTID);
             RaycastHit[] hits = Physics.SphereCastAll(transform.position, bulletRadius, offset.normalized, offset.magnitude);
 
