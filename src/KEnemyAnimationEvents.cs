@@ -76,6 +76,11 @@ public class KEnemyAnimationEvents : MonoBehaviour
     {
         // Outside the editable case, only the host resolves hits, and only when there is an attack
         // and a target; other clients skip the event so a hit is not counted twice.
+        if (this.mEnemy == null || this.mEnemy.recentUseAttack == null)
+        {
+            return;
+        }
+
         if( !this.mEnemy.IsEditable)
         {
             // 내 게임이 아니면 패스
