@@ -85,13 +85,14 @@ public class KEnemyAttackPattern : KObject
                         continue;
                     condition.actions.Add(toAddAction);
                 }
-                _conditions.Add(condition);
+                if (condition.actions.Count > 0)
+                    _conditions.Add(condition);
             }
         }
 
-        // With AI_TID of zero the flag stays false and NextAttackChance always returns the table's
-        // NoDecideAction default.
-        isInitialized = true;
+        // With AI_TID of zero, or no condition left after parsing, the flag stays false and
+        // DecideNextAttack keeps to its first-move default.
+        isInitialized = _conditions.Count > 0;
     }
 
     /// <summary>
@@ -142,8 +143,9 @@ public class KEnemyAttackPattern : KObject
             {
                 if (IsLastCondition())
                 {
+                    currentCondition.Reset();
                     Reset();
-                    currentCondition.Next();
+                    currentCondition.Reset();
                     return Action.CreateDefaultAction(mNpcAttackPatternTable.NoDecideAction);
                 }
                 else
