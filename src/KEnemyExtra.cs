@@ -44,13 +44,15 @@ public class KEnemyExtra : KObject
                     // part type
                     if (recRecNpcExtraTables[i].Type == 1)
                     {
+                        _isStripable = true;
+
                         if (!string.IsNullOrEmpty(recRecNpcExtraTables[i].PrevEquip))
                         {
                             Transform prev = KUtil.FindChild(gameObject, recRecNpcExtraTables[i].PrevEquip);
 
-                            // Dictionary.Add throws if two rows name the same part, so part names
-                            // must be unique within a group.
-                            _parts.Add(recRecNpcExtraTables[i].PrevEquip, prev);
+                            // A part named by more than one row, such as a chained stage, is
+                            // stored once under its name.
+                            _parts[recRecNpcExtraTables[i].PrevEquip] = prev;
                         }
 
                         if (!string.IsNullOrEmpty(recRecNpcExtraTables[i].NextEquip))
