@@ -127,7 +127,7 @@ public class KEnemyRemoter : KObject
     public int enemyID 
     { 
         get { return enemy.GetUniqueID(); } 
-        set { enemy.SetUniqueID(uniqueID); }
+        set { enemy.SetUniqueID(value); }
     }
 
     public KEnemy enemy
