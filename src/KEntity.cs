@@ -207,7 +207,7 @@ public class KEntity : KCharacter
                                     {
                                         // Entities driven by an animation event announce their
                                         // skill here before the action animation plays.
-                                        if (recEntityTable.SkillTID > 0)
+                                        if (recEntityTable.SkillTID > 0 && recSkillTable != null)
                                         {
                                             KEventManager.Ins.Notify(CHARACTER_TYPE.ENTITY, UniqueID.ToString(), KEventType.UseSkill, recSkillTable.TID);
                                         }
