@@ -19,7 +19,8 @@ public class KEventSamplePlay : MonoBehaviour
         if (Input.GetKeyDown(KeyCode.A))
         {
             iCurrentExp++;
-            // Prints the remaining exp without recomputing it first.
+            iRemainExp = iMaxExp - iCurrentExp;
+            // Prints the remaining exp.
             Debug.Log(iRemainExp);
         }
 
