@@ -52,10 +52,10 @@ public class KFAGSeqManager : Singleton<KFAGSeqManager>
 	{
 		UnityEngine.Debug.Log(string.Format("KFAGSeqManager::Process({0})", PurposeSeq));
 
-		// All entries of one batch share this key, and Remain and Cancel group on it. Its text
-		// only changes when the clock's formatted value changes, so two batches started close
-		// together can end up with the same key.
-		var key = DateTime.UtcNow.ToString();
+		// All entries of one batch share this key, and Remain and Cancel group on it. Each call
+		// gets a new unique key, so two batches never share one.
+		var key = Guid.NewGuid().ToString();
+		bool idle = 0 == SeqDataQueue.Count;
 
 		switch (PurposeSeq)
 		{
@@ -93,9 +93,12 @@ public class KFAGSeqManager : Singleton<KFAGSeqManager>
 			break;
         }
 
-		// This always sends the head of the queue. If an earlier batch is still queued, the
-		// request repeats that batch and not the new one.
-		Request(SeqDataQueue.Peek());
+		// The head is sent only when no earlier batch was queued. Otherwise the new batch is
+		// requested once the earlier one ends.
+		if ( idle )
+		{
+			Request(SeqDataQueue.Peek());
+		}
 	}
 
 	private void Request(FAGSeqData SeqData)
@@ -202,9 +205,16 @@ public class KFAGSeqManager : Singleton<KFAGSeqManager>
 			{
 				UnityEngine.Debug.Log(string.Format("KFAGSeqManager::End({0})", SeqData.PurposeSeq));
 
+				bool next = SeqDataQueue.Count > 0;
+
 				if ( SeqData.ActionEvent != null )
 				{
 					SeqData.ActionEvent(SeqData);
+				}
+
+				if ( next && SeqDataQueue.Count > 0 )
+				{
+					Request(SeqDataQueue.Peek());
 				}
 			}
 		}
