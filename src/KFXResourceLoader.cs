@@ -217,9 +217,6 @@ public class KFXResourceLoader : KSingleton<KFXResourceLoader>
         if (string.IsNullOrEmpty(prefabName)) { return null; }
         if(target == null){return null;}
 
-        // Sound Effect
-        KSoundManager.ins.Play(SoundTable.SoundType.FX, SoundTable.SoundKind.None, prefabName); 
-
         // Spawned at the origin under FXRoot first, then moved under target. Zero local position
         // and rotation and unit local scale pin it to the target so it follows it.
         GameObject go = CreateFX(prefabName, Vector3.zero, Quaternion.identity);
@@ -240,9 +237,6 @@ public class KFXResourceLoader : KSingleton<KFXResourceLoader>
         if (string.IsNullOrEmpty(prefabName)) { return null; }
         if (target == null) { return null; }
 
-        // Sound Effect
-        KSoundManager.ins.Play(SoundTable.SoundType.FX, SoundTable.SoundKind.None, prefabName); 
-
         // Same as the overload above, except that after reparenting under target the given world
         // position and rotation are applied.
         GameObject go = CreateFX(prefabName, Vector3.zero, Quaternion.identity);
@@ -251,9 +245,9 @@ public class KFXResourceLoader : KSingleton<KFXResourceLoader>
 
         go.transform.parent = target;
         go.transform.position = position;
-        go.transform.rotation = rotation;
         go.transform.localScale = Vector3.one;
         go.transform.localEulerAngles = Vector3.zero;
+        go.transform.rotation = rotation;
 
         return ins.AddFX(go);
     }
