@@ -412,7 +412,7 @@ public class KGameScene : KScene
             KPlayerCharacter player = KSingleton<KPlayerManager>.ins.GetCharacter(KGlobalData.Ins.MyCharUID);
 
             // In the daily dungeon the local player takes spawn point group 0, index 1. The loop
-            // below then places all room users by index again.
+            // below then places the other room users from index 2.
             KBatchPlayer batchPlayer = KBatchMapper.FindPlayer(0, 1);
             if (batchPlayer != null)
             {
@@ -441,6 +441,7 @@ public class KGameScene : KScene
 
         int blueCount = 0;
         int redCount = 0;
+        int dailyCount = 1;
         if (KGlobalData.Ins.isPetPVP == true)
         {
             for (int i = 0; i < KGlobalData.Ins.myPetEntryList.Count; i++)
@@ -489,12 +490,17 @@ public class KGameScene : KScene
                 int uniqueID = info.CharDisplayInfo.CharUID;
 
                 KPlayerCharacter player = KSingleton<KPlayerManager>.ins.GetCharacter(uniqueID);
+                if (KGlobalData.Ins.isDailyDungeon == true && uniqueID == KGlobalData.Ins.MyCharUID)
+                {
+                    continue;
+                }
 
                 KBatchPlayer batchPlayer = null;
                 if (KGlobalData.Ins.isPVP == true)
                 {
                     // In PVP each team has its own spawn numbering starting at 1. Otherwise all
-                    // users share group 0 and are numbered by their sorted position. A user with
+                    // users share group 0 and are numbered by their sorted position, or from 2 in
+                    // the daily dungeon. A user with
                     // no matching spawn point is skipped and is not placed.
                     if(info.PvPTeam == (int)TEAMTYPE.BLUE)
                     {
@@ -507,7 +513,7 @@ public class KGameScene : KScene
                 }
                 else
                 {
-                    batchPlayer = KBatchMapper.FindPlayer(0, i + 1);
+                    batchPlayer = KBatchMapper.FindPlayer(0, KGlobalData.Ins.isDailyDungeon == true ? ++dailyCount : i + 1);
                 }
                 
                 if (batchPlayer == null)
