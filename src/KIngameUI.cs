@@ -137,7 +137,7 @@ public class KIngameUI : LANLETEC.UIBaseRoot
             {
                 GameObject asset = (GameObject)ABI.AssetBundleMgr.LoadBundle("UI/KInGame/UI_PartyInfo", false);
                 GameObject go = NGUITools.AddChild(partyInfoPoss[idx].gameObject, asset);
-                partyInfo.transform.localPosition = Vector3.zero;
+                go.transform.localPosition = Vector3.zero;
 
                 KPartyInfoUI others = go.AddComponent<KPartyInfoUI>();
 
