@@ -101,6 +101,8 @@ public class KLocalCharacter :  KPlayerCharacter
 
 	protected bool						isShowRegenQuestionPopup	= false;			//부활할건지 물어보는 팝업이 뜨는지 체크하는 변수
 	protected float						abNormalSpeed				= 0.0f;				// Move관련 이상상태로 바뀌는 speed값
+	private Coroutine					abnormalRoutine				= null;
+	private Coroutine					abnormalMoveRoutine			= null;
 
 	protected Transform					bip001;
 	protected float						controllerColliderOrigineY;
@@ -929,7 +931,7 @@ public class KLocalCharacter :  KPlayerCharacter
 			PlayerState != PLAYER_STATE.STUN &&
 			PlayerState != PLAYER_STATE.PULL &&
 			PlayerState != PLAYER_STATE.FLOAT &&
-			PlayerState != PLAYER_STATE.FLOAT &&
+			PlayerState != PLAYER_STATE.FREEZE &&
 			PlayerState != PLAYER_STATE.KNOCKDOWN &&
 			PlayerState != PLAYER_STATE.AVOID ) {
 			playerState					= PLAYER_STATE.IDLE;
@@ -1169,7 +1171,8 @@ public class KLocalCharacter :  KPlayerCharacter
 		float durationTime		= 0.0f;
 
 		transform.rotation = Quaternion.LookRotation( -param.direction );
-		yield return StartCoroutine( ActionMove( new ActionParam( param.distance, param.speed), param.direction, PlayerState ) );
+		abnormalMoveRoutine	= StartCoroutine( ActionMove( new ActionParam( param.distance, param.speed), param.direction, PlayerState ) );
+		yield return abnormalMoveRoutine;
 
 		// The wait after the push is shortened by the animation time; a negative result means no
 		// wait.
@@ -1185,7 +1188,8 @@ public class KLocalCharacter :  KPlayerCharacter
 	IEnumerator ActionPull( ActionPullParam param )
 	{
 		transform.rotation	= Quaternion.LookRotation( param.direction );
-		yield return StartCoroutine( ActionMove( new ActionParam( param.distance, param.speed), param.direction, PlayerState ) );
+		abnormalMoveRoutine	= StartCoroutine( ActionMove( new ActionParam( param.distance, param.speed), param.direction, PlayerState ) );
+		yield return abnormalMoveRoutine;
 	}
 
 	IEnumerator ActiveFloat( KFloatInfoEx floatInfo, PLAYER_STATE state )
@@ -1222,13 +1226,22 @@ public class KLocalCharacter :  KPlayerCharacter
 
         AnimationState.PlayAnimation( AnimationState.AniTable.Knockdown );
         // The push runs without yield; the coroutine itself only waits for the stand-up time.
-        StartCoroutine( ActionMove( new ActionParam( kInfo.Distance, kInfo.MoveSpeed), newDir, PlayerState ) );
+        abnormalMoveRoutine = StartCoroutine( ActionMove( new ActionParam( kInfo.Distance, kInfo.MoveSpeed), newDir, PlayerState ) );
 
         yield return new WaitForSeconds( kInfo.StartTimeStandUp );
     }
 	#endregion
 
 	#region // 기술별 AbnormalStruck 설정
+	private void StopAbnormalMove()
+	{
+		if( abnormalRoutine != null )
+			StopCoroutine( abnormalRoutine );
+		if( abnormalMoveRoutine != null )
+			StopCoroutine( abnormalMoveRoutine );
+		abnormalRoutine			= null;
+		abnormalMoveRoutine		= null;
+	}
 	//캐릭터 멈추기
 	public override void SetAbnormalStruck( KAParamAbnormal anParam )
 	{
@@ -1242,7 +1255,7 @@ public class KLocalCharacter :  KPlayerCharacter
 			// A new knockback replaces one already running; the same is done for pull and
 			// knockdown below.
 			if( PlayerState == PLAYER_STATE.KNOCKBACK )
-				StopCoroutine( "ActionKnockBack" );
+				StopAbnormalMove();
 			PlayerState			= PLAYER_STATE.KNOCKBACK;
 
 			ActionKnockbackParam info		= new ActionKnockbackParam();
@@ -1253,7 +1266,7 @@ public class KLocalCharacter :  KPlayerCharacter
 			dir.Normalize();
 			info.direction					= dir;
 
-			StartCoroutine( ActionKnockBack( info ) );
+			abnormalRoutine		= StartCoroutine( ActionKnockBack( info ) );
 		}
 		else if( kind == EAbnormalKind.MoveSpeedUD ) {							//속도 업 다운? 일단 비율일 경우만 체크
 			// Move speed is raised by the percentage-derived value and lowered by the same value
@@ -1271,7 +1284,7 @@ public class KLocalCharacter :  KPlayerCharacter
 		}
 		else if( kind == EAbnormalKind.Pull ) {
 			if( PlayerState == PLAYER_STATE.PULL )
-				StopCoroutine( "ActionPull" );
+				StopAbnormalMove();
 			PlayerState			= PLAYER_STATE.PULL;
 
 			ActionPullParam info			= new ActionPullParam();
@@ -1281,7 +1294,7 @@ public class KLocalCharacter :  KPlayerCharacter
 			dir.Normalize();
 			info.direction					= dir;
 
-			StartCoroutine( ActionPull( info ) );
+			abnormalRoutine		= StartCoroutine( ActionPull( info ) );
 		}
 		else if( kind == EAbnormalKind.Freeze ) {
 			//액션 무브를 방해하지 않기 위함...
@@ -1295,9 +1308,9 @@ public class KLocalCharacter :  KPlayerCharacter
 		}
 		else if( kind == EAbnormalKind.KnockDown) {
 			if( PlayerState == PLAYER_STATE.KNOCKDOWN )
-				StopCoroutine( "ActionKnockDown" );
+				StopAbnormalMove();
 			PlayerState			= PLAYER_STATE.KNOCKDOWN;
-			StartCoroutine( ActionKnockDown( anParam) );
+			abnormalRoutine		= StartCoroutine( ActionKnockDown( anParam) );
 		}
 	}
 	//캐릭터 회복
@@ -1472,7 +1485,7 @@ public class KLocalCharacter :  KPlayerCharacter
 			}
 			else if(sendType == (int)CHARACTER_TYPE.PET)
 			{
-				KPetBase petBase = KSingleton<KPetManager>.ins.GetPetData(sendType);
+				KPetBase petBase = KSingleton<KPetManager>.ins.GetPetData(sendUniqueID);
 				if (petBase != null)
 				{
 					doubleRange = 2.5f * petBase.LevelTable.Level;

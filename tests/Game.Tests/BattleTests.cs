@@ -174,4 +174,27 @@ public class BattleTests : IDisposable
 			UnityPlayer.Frame();
 		Assert.True(button.IsEndCoolTime);
 	}
+
+	[Fact]
+	public void SecondKnockbackReplacesTheFirstPush()
+	{
+		KPlayerCharacter attacker = CreatePlayer(1);
+		Shared.DisplayCharInfo info = new Shared.DisplayCharInfo();
+		info.CharDisplayInfo.CharUID = 2;
+		info.CharDisplayInfo.Class = 1;
+		info.CharDisplayInfo.Level = 1;
+		KLocalCharacter target = (KLocalCharacter)KSingleton<KPlayerManager>.ins.CreateCharacter(info, true);
+		UnityPlayer.Frame();
+		attacker.transform.position = new Vector3(0f, 0f, -1f);
+		target.transform.position = Vector3.zero;
+
+		// Two knockbacks of 2 units land on the same frame; only the later one pushes.
+		KAParamAbnormal knockback = KUtil.CreateParamAbnormal(EAttackSystemType.Attack, ATTACK_TID, attacker, target);
+		knockback.recAbnormal = new RecAbnormalTable { TID = STUN_TID, Kind = (int)EAbnormalKind.KnockBack, AffectDuration = 1, distance = 2, moveSpeed = 10, AttachBone = "", FX = "", FXFoot = "" };
+		target.SetAbnormalStruck(knockback);
+		target.SetAbnormalStruck(knockback);
+		for (int i = 0; i < 60; ++i)
+			UnityPlayer.Frame();
+		Assert.InRange(target.transform.position.z, 1.5f, 2.5f);
+	}
 }
