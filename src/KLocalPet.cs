@@ -47,6 +47,12 @@ public class KLocalPet : KPetBase
     protected float curAutoSkillCoolTime = 0.0f;
     protected List<KCharacter> targetList = new List<KCharacter>();
     protected float evasionHPValue = 0.0f;
+    private Coroutine knockBackRoutine = null;
+    private Coroutine knockBackMoveRoutine = null;
+    private Coroutine pullRoutine = null;
+    private Coroutine pullMoveRoutine = null;
+    private Coroutine knockDownRoutine = null;
+    private Coroutine knockDownMoveRoutine = null;
 
     #region Prop
     public PETSTATE PetState
@@ -864,7 +870,8 @@ public class KLocalPet : KPetBase
         float durationTime = 0.0f;
         transform.rotation = Quaternion.LookRotation(-param.direction);
 
-        yield return StartCoroutine(ActionMove(new ActionParam(param.distance, param.speed), param.direction, PetState));
+        knockBackMoveRoutine = StartCoroutine(ActionMove(new ActionParam(param.distance, param.speed), param.direction, PetState));
+        yield return knockBackMoveRoutine;
 
         // The remaining hold time excludes the knockback animation length. For example, a 2 s
         // duration with a 0.5 s animation waits 1.5 s after the slide.
@@ -880,7 +887,8 @@ public class KLocalPet : KPetBase
     {
         transform.rotation = Quaternion.LookRotation(param.direction);
 
-        yield return StartCoroutine(ActionMove(new ActionParam(param.distance, param.speed), param.direction, PetState));
+        pullMoveRoutine = StartCoroutine(ActionMove(new ActionParam(param.distance, param.speed), param.direction, PetState));
+        yield return pullMoveRoutine;
     }
 
     private IEnumerator ActiveFloat(KFloatInfoEx floatInfo, PETSTATE state)
@@ -929,7 +937,7 @@ public class KLocalPet : KPetBase
         transform.rotation = Quaternion.LookRotation(-newDir);
         animationState.State = KPetAnimState.ANIMATION_STATE.KNOCKDOWN;
 
-        StartCoroutine(ActionMove(new ActionParam(kInfo.Distance, kInfo.MoveSpeed), newDir, petState));
+        knockDownMoveRoutine = StartCoroutine(ActionMove(new ActionParam(kInfo.Distance, kInfo.MoveSpeed), newDir, petState));
 
         yield return new WaitForSeconds(kInfo.StartTimeStandUp);
 
@@ -995,10 +1003,9 @@ public class KLocalPet : KPetBase
         {
             if (petState == PETSTATE.KNOCKBACK)
             {
-                // The knockback coroutine is started by reference below, so this stop-by-name does
-                // not reach it. A second knockback instead ends the earlier ActionMove through its
-                // petState check.
-                StopCoroutine("ActionKnockBack");
+                // Stops the earlier knockback and its move, so only the new knockback pushes the pet.
+                if (knockBackRoutine != null) StopCoroutine(knockBackRoutine);
+                if (knockBackMoveRoutine != null) StopCoroutine(knockBackMoveRoutine);
             }
 
             petState = PETSTATE.KNOCKBACK;
@@ -1014,7 +1021,7 @@ public class KLocalPet : KPetBase
             newDir.Normalize();
             param.direction = newDir;
 
-            StartCoroutine(ActionKnockBack(param));
+            knockBackRoutine = StartCoroutine(ActionKnockBack(param));
         }
         else if (kind == EAbnormalKind.MoveSpeedUD)
         {
@@ -1041,10 +1048,9 @@ public class KLocalPet : KPetBase
         {
             if (petState == PETSTATE.PULL)
             {
-                // ActionPull is started by reference, so this stop-by-name does not reach it.
-                // Reassigning petState does not end the earlier pull either, because it is set to
-                // the same PULL value.
-                StopCoroutine("ActionPull");
+                // Stops the earlier pull and its move, so only the new pull moves the pet.
+                if (pullRoutine != null) StopCoroutine(pullRoutine);
+                if (pullMoveRoutine != null) StopCoroutine(pullMoveRoutine);
             }
 
             petState = PETSTATE.PULL;
@@ -1058,7 +1064,7 @@ public class KLocalPet : KPetBase
             newDir.Normalize();
             param.direction = newDir;
 
-            StartCoroutine(ActionPull(param));
+            pullRoutine = StartCoroutine(ActionPull(param));
         }
         else if (kind == EAbnormalKind.Freeze)
         {
@@ -1074,13 +1080,12 @@ public class KLocalPet : KPetBase
         {
             if (petState == PETSTATE.KNOCKDOWN)
             {
-                // The knockdown coroutine is started by reference, so this stop-by-name does not
-                // reach it. The earlier knockdown's WaitForSeconds keeps running and still sets
-                // KNOCKDOWNBACK when it ends.
-                StopCoroutine("ActionKnockDown");
+                // Stops the earlier knockdown and its move, so only the new knockdown moves the pet.
+                if (knockDownRoutine != null) StopCoroutine(knockDownRoutine);
+                if (knockDownMoveRoutine != null) StopCoroutine(knockDownMoveRoutine);
             }
             petState = PETSTATE.KNOCKDOWN;
-            StartCoroutine(ActionKnockDown(anParam));
+            knockDownRoutine = StartCoroutine(ActionKnockDown(anParam));
         }
     }
 
@@ -1118,7 +1123,10 @@ public class KLocalPet : KPetBase
 
         // Restarts the state loop. Abnormal states have no coroutine of their own in NextState, so
         // the pet stays inert until a release.
-        this.NextState();
+        if (kind != EAbnormalKind.MoveSpeedUD)
+        {
+            this.NextState();
+        }
     }
 
     public void SendTransform(float deletaTime)
