@@ -55,14 +55,14 @@ public class KObject : KUnknown
     /// </summary>
     public void SetAnimationSpeed(float speed)
     {
-        // Only the first Animation found in the hierarchy is changed; others under this object
-        // keep their speed.
-        Animation ani = GetComponentInChildren<Animation>();
-        if (ani == null)
+        // Every Animation found in the hierarchy under this object is changed.
+        Animation[] anis = GetComponentsInChildren<Animation>();
+        if (anis == null)
             return;
 
-        foreach (AnimationState state in ani)
-            state.speed = speed;
+        foreach (Animation ani in anis)
+            foreach (AnimationState state in ani)
+                state.speed = speed;
     }
 
     public float GetAnimationLength(string animName)
