@@ -375,6 +375,11 @@ public class KPetBase : KUserCharacter
         if (animationState.IsUsedSkill)
         { return; }
 
+        if (isDead)
+        {
+            return;
+        }
+
         float outDamage = CalculateStruckDamage(damage, magicDamage, 0);
 
         RecAttackTable atkTable = SingletonSD<AttackTable, int, RecAttackTable>.Ins.GetRecord(attackTID);
