@@ -33,6 +33,7 @@ public class KPetPVPIngamePetSlot : LANLETEC.UIBaseRoot
 
             RecPetTable recordData = SingletonSD<PetTable, int, RecPetTable>.Ins.GetRecord(dbPetData.PetTID);
             icon.spriteName = recordData.PetIcon;
+            icon.gameObject.SetActive(true);
             level.text = string.Format("Lv.{0}", dbPetData.Level);
             // A newly set pet is shown at full HP until UpdateHP is called.
             hp.fillAmount = 1f;
@@ -41,7 +42,7 @@ public class KPetPVPIngamePetSlot : LANLETEC.UIBaseRoot
 
     public void SetNonSlot()
     {
-        // Only SetNonSlot hides the icon, and SetSlot does not reshow it.
+        // Only SetNonSlot hides the icon, and SetSlot reshows it.
         icon.gameObject.SetActive(false);
         level.text = string.Empty;
         hp.fillAmount = 0f;
