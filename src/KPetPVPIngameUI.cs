@@ -65,6 +65,10 @@ public class KPetPVPIngameUI : LANLETEC.UIBaseRoot
 	/// </summary>
 	private KPetBase selectPackingPet;
 
+	private bool timeUpReported;
+
+	private Coroutine pickingMoveRoutine;
+
 	public KSmoothFollwCamera SmoothFollwCamera
 	{
 		get
@@ -151,6 +155,7 @@ public class KPetPVPIngameUI : LANLETEC.UIBaseRoot
 	protected override void OnStart()
 	{
 		isResult = false;
+		timeUpReported = false;
 		criticalLine = base.transform.Find("Camera/view/Anchor_Center/critical").gameObject;
 		criticalAlpha = base.transform.Find("Camera/view/Anchor_Center/critical").GetComponent<TweenAlpha>();
 		criticalLine.gameObject.SetActive(false);
@@ -170,9 +175,10 @@ public class KPetPVPIngameUI : LANLETEC.UIBaseRoot
 			{
 				petPVPMsTimer.text = KGlobalData.Ins.gameStopwatch.MSTimeToString();
 			}
-			// This check runs on every frame that isEnd stays true and isResult is still false.
-			if (KGlobalData.Ins.gameStopwatch.isEnd)
+			// The time-out report is sent once, on the first frame that isEnd is true.
+			if (KGlobalData.Ins.gameStopwatch.isEnd && !timeUpReported)
 			{
+				timeUpReported = true;
 				KSingleton<KPetManager>.ins.AllStop();
 				float teamHP = 0f;
 				float maxHP = 0f;
@@ -199,8 +205,11 @@ public class KPetPVPIngameUI : LANLETEC.UIBaseRoot
 					// IsMove. Otherwise the click has no effect.
 					if (kLocalPet.IsMove)
 					{
-						StopCoroutine(kLocalPet.PickingMove(hitInfo.point));
-						StartCoroutine(kLocalPet.PickingMove(hitInfo.point));
+						if (pickingMoveRoutine != null)
+						{
+							StopCoroutine(pickingMoveRoutine);
+						}
+						pickingMoveRoutine = StartCoroutine(kLocalPet.PickingMove(hitInfo.point));
 					}
 				}
 				else
@@ -354,7 +363,7 @@ public class KPetPVPIngameUI : LANLETEC.UIBaseRoot
 		{
 			// A positive value gets a plus sign, so 12.7 shows as "+12". Zero and negative values
 			// go through the minus-prefixed format instead.
-			text = ((!(0f < value)) ? string.Format("-{0}", (int)value) : string.Format("+{0}", (int)value));
+			text = ((!(0f < value)) ? string.Format("-{0}", (int)Mathf.Abs(value)) : string.Format("+{0}", (int)value));
 		}
 		kTextHUD.SetDamage(text, color, targetObj);
 		kTextHUD.gameObject.transform.position = GetUIScreenPosition(worldPos);
