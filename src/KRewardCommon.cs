@@ -192,7 +192,7 @@ public class KRewardCommon : LANLETEC.UIDialog
 		if (this.RewardMode == ERewardMode.GameOther || this.RewardMode == ERewardMode.Home)
 		{
 			TemplateServerEvent<GameServerEvent, GameS2C.Stub, GameC2S.Proxy>.Ins.Proxy.SelectPageRewardReq((HostID)1, RmiContext.ReliableSend);
-			base.SetChildEnable("View/GameOther/Anchor_Left/Roulette_Func/Btn_Try/PVPLeagueSlot_EFT1", true);
+			base.SetChildEnable(this.BasePath + "Anchor_Left/Roulette_Func/Btn_Try/PVPLeagueSlot_EFT1", true);
 		}
 		else if (this.RewardMode == ERewardMode.GameInfinityTower)
 		{
@@ -235,7 +235,7 @@ public class KRewardCommon : LANLETEC.UIDialog
 		{
 			if (this.RewardMode == ERewardMode.GameOther || this.RewardMode == ERewardMode.Home)
 			{
-				base.SetChildEnable("View/GameOther/Anchor_Left/Roulette_Func/Btn_Try/PVPLeagueSlot_EFT1", false);
+				base.SetChildEnable(this.BasePath + "Anchor_Left/Roulette_Func/Btn_Try/PVPLeagueSlot_EFT1", false);
 			}
 			LANLETEC.UIToast.Show(Singleton<KLangManager>.Ins.GetData("Client_UI_KRewardCommon_NotPrizeRewardItem"));
 			this.OnButtonUnlockAll();
@@ -253,7 +253,7 @@ public class KRewardCommon : LANLETEC.UIDialog
 			}
 			if (this.RewardMode == ERewardMode.GameOther || this.RewardMode == ERewardMode.Home)
 			{
-				base.SetChildEnable("View/GameOther/Anchor_Left/Roulette_Func/Btn_Try/PVPLeagueSlot_EFT1", false);
+				base.SetChildEnable(this.BasePath + "Anchor_Left/Roulette_Func/Btn_Try/PVPLeagueSlot_EFT1", false);
 			}
 			this.DisplayUI();
 			GameObject EffectObj = ABI.AssetBundleMgr.LoadBundle("UI/IxroLia/Store/StoreBuyItem_Effect", false, ".txt") as GameObject;
