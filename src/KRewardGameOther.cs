@@ -15,6 +15,7 @@ public class KRewardGameOther : KRewardCommon
 	public Shared.StoryBookResult StoryBookResult;
 	public List<UIInvenItemSlot> InvenItemSlotList;
 	public UIImageButton BtnExit;
+	private bool isResetBookRequesting;
 
 	/// <summary>
 	/// This is recomputed from global stage state on every read, so it follows SelectStageTID after
@@ -196,10 +197,11 @@ public class KRewardGameOther : KRewardCommon
 	/// </summary>
 	protected void OnClickNextGame()
 	{
-		if (this.NextBookDetailTableID == 0)
+		if (this.NextBookDetailTableID == 0 || this.isResetBookRequesting)
 		{
 			return;
 		}
+		this.isResetBookRequesting = true;
 		TemplateServerEvent<GameServerEvent, GameS2C.Stub, GameC2S.Proxy>.Ins.Proxy.ResetBookDataForRoomReq(Nettention.Proud.HostID.HostID_Server, Nettention.Proud.RmiContext.ReliableSend, this.NextBookDetailTableID);
 		base.StartCoroutine(this.ResetBookDataForRoomRet());
 	}
@@ -235,6 +237,7 @@ public class KRewardGameOther : KRewardCommon
 				UIToast.Show(KErrorCodeMgr.ParseMsg());
 			}
 			// Ret is set on failure as well, so the wait always ends once a reply arrives.
+			this.isResetBookRequesting = false;
 			Ret = true;
 			return true;
 		};
