@@ -90,6 +90,8 @@ public class KScriptSystem : KSingleton<KScriptSystem>
     {
         OpenScriptUI();
 
+        StopAllCoroutines();
+        isClicked = false;
         StartCoroutine(DoPlayScriptTable(scriptGroupID));
     }
 
