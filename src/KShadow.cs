@@ -34,6 +34,7 @@ public class KShadow : MonoBehaviour
                 isVisible = true;
                 return;
             }
+            return;
         }
         else
         {
