@@ -87,6 +87,7 @@ public class KSingleton<TComponent> : KUnknown where TComponent : KSingleton<TCo
         if (_ins != null)
         {
             GameObject.Destroy(_ins.gameObject);
+            _ins.OnFinalize();
             _ins = null;
         }
     }
