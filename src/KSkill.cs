@@ -157,6 +157,7 @@ public class KSkill : KObject {
 	/// Any earlier aim mesh is removed first, so only one preview exists at a time.
 	/// </summary>
 	protected virtual void AniEventSkillAimStart()	{
+		CancelInvoke("DeleteAimMesh");
 		DeleteAimMesh();
 		
 		if( mRecSkill == null) { 	return; }
@@ -438,7 +439,10 @@ public class KSkill : KObject {
 					}
 					scp.SetInitInfo( mRecSkill, m_kCharacter, EAttackSystemType.Skill);
 
-					Rigidbody rigidbody = arrCollider[i].gameObject.AddComponent<Rigidbody>();
+					Rigidbody rigidbody = arrCollider[i].gameObject.GetComponent<Rigidbody>();
+					if( rigidbody == null) {
+						rigidbody = arrCollider[i].gameObject.AddComponent<Rigidbody>();
+					}
 					rigidbody.useGravity = false;
 					rigidbody.collisionDetectionMode = CollisionDetectionMode.Continuous;
 				}
