@@ -153,6 +153,7 @@ public class KSkillButton : LANLETEC.UIBaseRoot
             if (!petSkill)
             {
                 this.coolTime = 0f;
+                this.skillButton.isEnabled = true;
             }
             else
             {
