@@ -54,7 +54,7 @@ public class KSoundManager : KImmortalSingleton<KSoundManager> {
 	}
 
 	protected override void OnFinalize() {
-		base.OnInitialize();
+		base.OnFinalize();
 
 		StopAll();
 		UnloadAll();
@@ -90,7 +90,7 @@ public class KSoundManager : KImmortalSingleton<KSoundManager> {
 		
 		List<RecSoundTable> listTable = SingletonSD<SoundTable, string, RecSoundTable>.Ins.GetList();
 		for (int i = 0; i < listTable.Count; ++i) {
-			if (_soundAssets.ContainsKey(listTable[i].SndName) == false) {
+			if (_soundAssets.ContainsKey(listTable[i].TID) == false) {
 				string fileName = string.Format("file:///sdcard/ZalsaRio/ProjectK/Sounds/{0}.wav", listTable[i].SndName);
 
 				WWW www = new WWW(fileName);
