@@ -90,6 +90,9 @@ public class KSummonHost : KSingleton<KSummonHost> {
 	{
 		int iUID = GetMyPcID();
 		iLastGenSeqNo++;
+		if(iLastGenSeqNo >= pcID_Interval){
+			iLastGenSeqNo = 1;
+		}
 		iUID += iLastGenSeqNo;
 		return iUID;
 	}
@@ -242,7 +245,7 @@ public class KSummonHost : KSingleton<KSummonHost> {
 		
 		cParam.teamID = cParam.attacker.teamID;
 		
-		cParam.actionInstanceID =	KUtil.MakeInstanceID(cParam.attackerType, cParam.attackerUID, cParam.actionSeqNo);
+		cParam.actionInstanceID =	string.Format("{0}_{1}", KUtil.MakeInstanceID(cParam.attackerType, cParam.attackerUID, cParam.actionSeqNo), cParam.summonUID);
 
 		// The remaining time starts at the record's duration. OnUpdate counts it down and removes
 		// the summon at zero.
@@ -428,8 +431,11 @@ public class KSummonHost : KSingleton<KSummonHost> {
         {
 			interval = spawnTotalAngle / cParam.recSM.Count;
 		}
-		else{
+		else if(cParam.recSM.Count > 1){
 			interval = spawnTotalAngle / (cParam.recSM.Count-1);
+		}
+		else{
+			spawnTotalAngle = 0;
 		}
 		
 		float arcRotAngle = spawnTotalAngle / 2;
