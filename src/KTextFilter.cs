@@ -123,12 +123,13 @@ public class KTFNode
 
                     CompareOffset += 1;
                     ParentNode = ChildNode;
+                    if (true == ChildNode.End)
+                        return true;
                 }
             }
 
-            // Only the node where the walk stops is tested. With the words "ab" and "abcd", the
-            // text "abc" stops at the c node, which has End false, so it does not count as a
-            // match.
+            // Every node passed on the walk is tested. With the words "ab" and "abcd", the
+            // text "abc" still matches "ab".
             if (null != ParentNode && true == ParentNode.End)
                 return true;
         }
@@ -145,6 +146,7 @@ public class KTFNode
         for (int Position = 0; Position < Chars.Length; ++Position)
         {
             int CompareOffset = Position;
+            int MatchEnd = Position;
             KTFNode ParentNode = this;
             while ( ParentNode != null && CompareOffset < Chars.Length )
             {
@@ -158,15 +160,16 @@ public class KTFNode
 
                     CompareOffset += 1;
                     ParentNode = ChildNode;
+                    if (true == ChildNode.End)
+                        MatchEnd = CompareOffset;
                 }
             }
 
-            if (null != ParentNode && true == ParentNode.End)
+            if (MatchEnd > Position)
             {
-                // The range can end past the last letter of a word because trailing skipped
-                // characters were consumed as well. Those are left alone by the Continue check
+                // Skipped characters inside the range are left alone by the Continue check
                 // below.
-                for (int ModifyOffset = Position; ModifyOffset < CompareOffset; ++ModifyOffset)
+                for (int ModifyOffset = Position; ModifyOffset < MatchEnd; ++ModifyOffset)
                 {
                     if (true == Continue(Chars[ModifyOffset], IgnoreNumber, IgnoreWhiteSpace, IgnoreSpecialChar))
                         continue;
