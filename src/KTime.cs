@@ -12,6 +12,7 @@ public class KTime : KImmortalSingleton<KTime>
     #region - Field
     private static double _globalTime = 0;
     private static double _globalRemainTime;
+    private static double _lastEngineTime = 0;
     public static float globalTimeScale
     {
         get
@@ -102,16 +103,18 @@ public class KTime : KImmortalSingleton<KTime>
         // The scaled clock starts from the engine time so that globalTime does not jump when it
         // takes over.
         _globalTime = UnityEngine.Time.time;
+        _lastEngineTime = _globalTime;
     }
 
     protected override void OnUpdate(float deltaTime)
     {
         base.OnUpdate(deltaTime);
 
-        // The delta is the engine time since the last scaled value; for example, at scale 0.5 a
+        // The delta is the engine time since the last update; for example, at scale 0.5 a
         // 0.2 s gap adds 0.1 s to the clock.
         double updateTime = UnityEngine.Time.time;
-        double updateDelta = updateTime - _globalTime;
+        double updateDelta = updateTime - _lastEngineTime;
+        _lastEngineTime = updateTime;
         // The clock advances by the elapsed engine time times the scale.
         _globalTime += updateDelta * globalTimeScale;
     }
