@@ -91,8 +91,10 @@ public class KUnknown : MonoBehaviour
 		List<string>	removeKeys	= new List<string>(_timers.Keys);
 		for (int t = 0; t < removeKeys.Count; ++t)
 		{
-			// A callback that unsets a later timer makes this lookup throw KeyNotFoundException.
-			KTimer	timer	= _timers[removeKeys[t]];
+			// A callback may unset a later timer, so keys no longer present are skipped.
+			KTimer	timer;
+			if (_timers.TryGetValue(removeKeys[t], out timer) == false)
+				continue;
 			timer.time	+= deltaTime;
 			if (timer.time >= timer.checkTime)
 			{
