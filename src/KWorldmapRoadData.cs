@@ -35,7 +35,12 @@ public sealed class KWorldmapRoadMapper
 		string fileToLoad = "Etc/WorldmapRoadData/" + "{0}";
 		TextAsset textAsset = ABI.AssetBundleMgr.LoadBundle( string.Format(fileToLoad, fileName), false, ".txt" ) as TextAsset;
 
-		// A missing bundle gives a null asset, and reading it throws here.
+		// A missing bundle gives a null asset.
+		if (textAsset == null)
+		{
+			Debug.LogError("KWorldmapRoadData.LoadFile() : 파일을 찾을 수 없다 - " + fileName);
+			return null;
+		}
 		string json = textAsset.text;
 		return JsonMapper.ToObject<KWorldmapRoadData>(json); // 파일이 잘못되었다면 여기서 Exception 발생할 수 있음
 	}
