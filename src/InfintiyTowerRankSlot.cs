@@ -72,9 +72,9 @@ public class InfintiyTowerRankSlot : LANLETEC.UIBaseRoot
 
         stage.text = rankInfo.Stage.ToString();
         TimeSpan timeSpan = TimeSpan.FromMilliseconds(rankInfo.TotalMilliSeconds);
-        // Same format as the main screen: minutes, seconds, milliseconds. Hours are dropped, e.g.
-        // 3,723,000 ms shows "02:03:00".
-        time.text = string.Format("{0:D2}:{1:D2}:{2:D2}", timeSpan.Minutes, timeSpan.Seconds, timeSpan.Milliseconds);
+        // Same format as the main screen: whole minutes, seconds, hundredths, e.g. 3,723,000 ms
+        // shows "62:03:00".
+        time.text = string.Format("{0:D2}:{1:D2}:{2:D2}", (int)timeSpan.TotalMinutes, timeSpan.Seconds, timeSpan.Milliseconds / 10);
 
         score.text = string.Format("{0:n0}", rankInfo.Score);
     }

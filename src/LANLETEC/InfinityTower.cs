@@ -245,7 +245,7 @@ namespace LANLETEC
             TimeSpan timeSpan = TimeSpan.FromMilliseconds(infiniteRankInfo.TotalMilliSeconds);
 
             stringBuilder.Remove(0, stringBuilder.Length);
-            stringBuilder.AppendFormat("{0:D2}:{1:D2}:{2:D2}", timeSpan.Minutes, timeSpan.Seconds, timeSpan.Milliseconds);
+            stringBuilder.AppendFormat("{0:D2}:{1:D2}:{2:D2}", (int)timeSpan.TotalMinutes, timeSpan.Seconds, timeSpan.Milliseconds / 10);
             bastTimeValue.text = stringBuilder.ToString();
 
             // 포인트

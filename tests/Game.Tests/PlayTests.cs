@@ -183,7 +183,7 @@ public class PlayTests
 			screen = Until(player, "Info/Step \"1F\"", "wait 15", "tap btn_option", "wait 5", "tap Giveup_Btn");
 			TimeSpan time = TimeSpan.FromMilliseconds(account.TowerMilliSeconds[(int)eTowerType.Normal_Tower]);
 			Assert.Contains("Info/Point \"" + first + "\"", screen);
-			Assert.Contains(string.Format("Info/BestTime \"{0:D2}:{1:D2}:{2:D2}\"", time.Minutes, time.Seconds, time.Milliseconds), screen);
+			Assert.Contains(string.Format("Info/BestTime \"{0:D2}:{1:D2}:{2:D2}\"", (int)time.TotalMinutes, time.Seconds, time.Milliseconds / 10), screen);
 			Assert.InRange(time.TotalSeconds, 1, 60);
 
 			account.Tower.ClearStageTowers[(int)eTowerType.Normal_Tower] = 50;
