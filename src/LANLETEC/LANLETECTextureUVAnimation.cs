@@ -67,7 +67,10 @@ namespace LANLETEC
         IEnumerator AnimPlay()
         {
             bool end = false;
-            // w and h must be non-zero before playback starts, or the cell size divides by zero.
+            // A looping animation waits until w and h are set, since with no cells it would repeat
+            // without yielding; a single play with no cells ends at once.
+            while (animLoop == true && (w <= 0 || h <= 0))
+                yield return null;
             size.x = 1.0f / w;
             size.y = 1.0f / h;
 
