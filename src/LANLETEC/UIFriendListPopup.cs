@@ -364,10 +364,12 @@ namespace LANLETEC
                     Debug.LogError("Class가 잘못되었다.");
                 }
 
-                // Both records are dereferenced after the error log, so a missing table entry
-                // still throws here.
-                item.petIcon = string.Concat(petRecord.PetIcon, "_default");
-                item.playerIcon = pcBaseTablRecord.FaceIcon;
+                // Icons are set only for records that exist, so a missing table entry leaves
+                // that icon unset.
+                if (petRecord != null)
+                    item.petIcon = string.Concat(petRecord.PetIcon, "_default");
+                if (pcBaseTablRecord != null)
+                    item.playerIcon = pcBaseTablRecord.FaceIcon;
 
                 // Rows are added under the "FriendList" key, the same key DisplayUI clears.
                 this.AddItem("FriendList", item);
@@ -444,8 +446,10 @@ namespace LANLETEC
                     Debug.LogError("Class가 잘못되었다.");
                 }
 
-                item.petIcon = string.Concat(petRecord.PetIcon, "_default");
-                item.playerIcon = pcBaseTablRecord.FaceIcon;
+                if (petRecord != null)
+                    item.petIcon = string.Concat(petRecord.PetIcon, "_default");
+                if (pcBaseTablRecord != null)
+                    item.playerIcon = pcBaseTablRecord.FaceIcon;
 
                 this.AddItem("FriendList", item);
             }

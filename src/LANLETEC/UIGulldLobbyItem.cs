@@ -102,14 +102,17 @@ namespace LANLETEC
 		public virtual void SetPlayerIcon(int playerClass)
 		{
 			RecPcBaseTable pcData = SingletonSD<PcBaseTable, int, RecPcBaseTable>.Ins.GetRecord(playerClass);
-			playerIcon.spriteName = pcData.FaceIcon;
+			if (pcData != null)
+				playerIcon.spriteName = pcData.FaceIcon;
 		}
 
 		public virtual void SetPetIcon(int petTID)
 		{
 			RecPetTable info = SingletonSD<PetTable, int, RecPetTable>.Ins.GetRecord(petTID);
-			// Pet sprites use the table icon name with the suffix "_default".
-			petIcon.spriteName = string.Format("{0}_default", info.PetIcon);
+			// Pet sprites use the table icon name with the suffix "_default"; with no record the
+			// sprite is left as it is.
+			if (info != null)
+				petIcon.spriteName = string.Format("{0}_default", info.PetIcon);
 		}
 
 		public virtual void SetMaster(bool isMaster)
