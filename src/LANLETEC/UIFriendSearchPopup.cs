@@ -142,10 +142,11 @@ namespace LANLETEC
                         Debug.LogError("Class가 잘못되었다.");
                     }
 
-                    // Both records are dereferenced after the error log, so a missing table entry
-                    // still throws here.
-                    item.petIcon = string.Concat(petRecord.PetIcon, "_default");
-                    item.playerIcon = pcBaseTablRecord.FaceIcon;
+                    // Each icon is set only when its table record was found.
+                    if (petRecord != null)
+                        item.petIcon = string.Concat(petRecord.PetIcon, "_default");
+                    if (pcBaseTablRecord != null)
+                        item.playerIcon = pcBaseTablRecord.FaceIcon;
 
                     // Friends show first, then requests this player already sent; everyone else
                     // gets a request button.
