@@ -68,10 +68,10 @@ namespace LANLETEC
 
 				apUP.InitBuffItemSlot((int)rt.BuffSKill1TID, (int)rt.BuffSkill1Gold);
 				dpUP.InitBuffItemSlot((int)rt.BuffSKill2TID, (int)rt.BuffSkill2Gold);
-				// The HPUP slot gets Skill3's TID with Skill4's gold, and MPUP gets Skill4's TID
-				// with Skill3's gold.
-				hpUP.InitBuffItemSlot((int)rt.BuffSKill3TID, (int)rt.BuffSkill4Gold);
-				mpUP.InitBuffItemSlot((int)rt.BuffSKill4TID, (int)rt.BuffSkill3Gold);
+				// The HPUP slot gets Skill3's TID with Skill3's gold, and MPUP gets Skill4's TID
+				// with Skill4's gold.
+				hpUP.InitBuffItemSlot((int)rt.BuffSKill3TID, (int)rt.BuffSkill3Gold);
+				mpUP.InitBuffItemSlot((int)rt.BuffSKill4TID, (int)rt.BuffSkill4Gold);
 
 				hp.InitItemSlot((int)rt.HPPotionTID, (int)rt.HPPotionPrice);
 				mp.InitItemSlot((int)rt.MPPotionTID, (int)rt.MPPotionPrice);
@@ -82,8 +82,8 @@ namespace LANLETEC
 
 				apUP.InitBuffItemSlot((int)rt.BuffSKill1TID, (int)rt.BuffSkill1Gold);
 				dpUP.InitBuffItemSlot((int)rt.BuffSKill2TID, (int)rt.BuffSkill2Gold);
-				hpUP.InitBuffItemSlot((int)rt.BuffSKill3TID, (int)rt.BuffSkill4Gold);
-				mpUP.InitBuffItemSlot((int)rt.BuffSKill4TID, (int)rt.BuffSkill3Gold);
+				hpUP.InitBuffItemSlot((int)rt.BuffSKill3TID, (int)rt.BuffSkill3Gold);
+				mpUP.InitBuffItemSlot((int)rt.BuffSKill4TID, (int)rt.BuffSkill4Gold);
 
 				hp.InitItemSlot((int)rt.HPPotionTID, (int)rt.HPPotionPrice);
 				mp.InitItemSlot((int)rt.MPPotionTID, (int)rt.MPPotionPrice);
