@@ -29,6 +29,11 @@ namespace LANLETEC
 
         private void OnClickCancel()
         {
+            TwitterWrapper.LoginComplete -= OnTwitterLoginComplete;
+            SNS.FacebookWrapper.LoginComplete -= OnFacebookLoginComplete;
+            SNS.FacebookWrapper.LoginFailed   -= OnFacebookLoginFailed;
+            GooglePlayGameServicesWrapper.LoginComplete -= OnGooglePlayLoginComplete;
+            GooglePlayGameServicesWrapper.LoginFailed   -= OnGooglePlayLoginFailed;
             GameObject.Destroy(gameObject);
         }
 
@@ -94,8 +99,10 @@ namespace LANLETEC
             // Logging out first forces a fresh sign-in instead of reusing a cached session.
             SNS.FacebookWrapper.Logout();
 
-            // Added without a prior remove: each press before a callback fires adds another
-            // handler and another request.
+            // Remove before add keeps exactly one subscription if the button is pressed more than
+            // once.
+            SNS.FacebookWrapper.LoginComplete -= OnFacebookLoginComplete;
+            SNS.FacebookWrapper.LoginFailed   -= OnFacebookLoginFailed;
             SNS.FacebookWrapper.LoginComplete += OnFacebookLoginComplete;
             SNS.FacebookWrapper.LoginFailed   += OnFacebookLoginFailed;
             SNS.FacebookWrapper.Login();
@@ -136,6 +143,9 @@ namespace LANLETEC
             // Sign out first so Authenticate asks the user again rather than reusing the current
             // session.
             GooglePlayGameServicesWrapper.Signout();
+
+            GooglePlayGameServicesWrapper.LoginComplete -= OnGooglePlayLoginComplete;
+            GooglePlayGameServicesWrapper.LoginFailed   -= OnGooglePlayLoginFailed;
 
             GooglePlayGameServicesWrapper.LoginComplete += OnGooglePlayLoginComplete;
             GooglePlayGameServicesWrapper.LoginFailed   += OnGooglePlayLoginFailed;
