@@ -174,6 +174,7 @@ namespace LANLETEC
                 UIGuildDetailItem item = itemObj.GetComponent<UIGuildDetailItem>();
                 item.SetItemData(this, GuildMemberInfo, KGlobalData.Ins.LastSelectedGuildInfo.EmblemIndex);
                 item.SetChildButtonMessage(gameObject, "OnClickGuildDetailItem");
+                item.SetChildButtonMessage("Btn_GuildFriend", "OnClickGuildFirend");
 
                 AddItem("GUILDLIST", item);
             }
