@@ -70,8 +70,10 @@ namespace LANLETEC
                 Debug.LogError("Class가 잘못되었다.");
             }
 
-            SetChildSpriteName("Player/Icon", recPcBase.FaceIcon);
-            SetChildSpriteName("Pet/Icon", recPet.PetIcon);
+            if (recPcBase != null)
+                SetChildSpriteName("Player/Icon", recPcBase.FaceIcon);
+            if (recPet != null)
+                SetChildSpriteName("Pet/Icon", recPet.PetIcon);
         }
 
         #endregion

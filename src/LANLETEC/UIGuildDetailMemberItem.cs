@@ -63,11 +63,13 @@ namespace LANLETEC
             SetChildLabel("gp", string.Format("{0:N0}", GuildMemberInfo.GuildContributePoint));
 
             RecPcBaseTable pcRec = SingletonSD<PcBaseTable, int, RecPcBaseTable>.Ins.GetRecord(GuildMemberInfo.Class);
-            SetChildSpriteName("Player/Icon", pcRec.FaceIcon);
+            if (pcRec != null)
+                SetChildSpriteName("Player/Icon", pcRec.FaceIcon);
 
             RecPetTable PetRec = SingletonSD<PetTable, int, RecPetTable>.Ins.GetRecord(GuildMemberInfo.PetTID);
             // The pet sprite name is the table icon plus "_default".
-            SetChildSpriteName("Pet/Icon", string.Format("{0}_default", PetRec.PetIcon));
+            if (PetRec != null)
+                SetChildSpriteName("Pet/Icon", string.Format("{0}_default", PetRec.PetIcon));
         }
     }
 }
