@@ -145,9 +145,11 @@ namespace LANLETEC
 
 		public void ActiveCharacterAll(bool active)
 		{
-			// Only the warrior and wizard are toggled here.
+			// The warrior, wizard, archer and assassin are toggled here.
 			ActiveCharacter(CHARCLASS.CLASS_WARRIOR, active);
 			ActiveCharacter(CHARCLASS.CLASS_WIZARD, active);
+			ActiveCharacter(CHARCLASS.CLASS_ARCHER, active);
+			ActiveCharacter(CHARCLASS.CLASS_ASSISSIN, active);
 		}
 
 		public void ActiveCharacter(CHARCLASS job, bool active)
