@@ -242,10 +242,9 @@ namespace LANLETEC
                 if (timeRemaining.Minutes <= 0 && timeRemaining.Seconds <= 0)
                 {
                     // Only ActivePoint is incremented here. The label is then set to ActivePoint
-                    // alone, while UpdateData shows ActivePoint plus BonusActivePoint, so the two
-                    // paths can display different totals.
+                    // plus BonusActivePoint, matching the total that UpdateData shows.
                     ++KGlobalData.Ins.MyUserData.MyWallet.ActivePoint;
-                    Stamina = KGlobalData.Ins.MyUserData.MyWallet.ActivePoint;
+                    Stamina = KGlobalData.Ins.MyUserData.MyWallet.ActivePoint + KGlobalData.Ins.MyUserData.MyWallet.BonusActivePoint;
 
                     // A new 5-minute deadline is set only while still below 30. On reaching 30 the
                     // deadline is left in the past, and refill stops because the outer check

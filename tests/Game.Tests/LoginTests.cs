@@ -165,6 +165,11 @@ public class LoginTests
 			Assert.Contains("Anchor_TopLeft/gold/Label \"12,345\"", screen);
 			Assert.Contains("Anchor_TopLeft/ruby/Label \"67\"", screen);
 			Assert.Contains("Anchor_TopLeft/Stamina/Label \"30/30\"", screen);
+			// a refill point due keeps the bonus points in the shown stamina
+			KGlobalData.Ins.MyUserData.MyWallet.ActivePoint = 28;
+			KGlobalData.Ins.MyUserData.MyWallet.BonusActivePoint = 5;
+			KGlobalData.Ins.MyUserData.MyWallet.LatelyUpdateActivePointTime = DateTime.UtcNow;
+			Assert.Contains("Anchor_TopLeft/Stamina/Label \"34/30\"", player.Play("wait 2", "show"));
 
 			screen = PlayUntil(player, () => At(HOMESTATE.STATE_EVENT), "tap btn_event", "wait 2", "show");
 			Assert.Contains("Event/Camera/View/Anchor_Center/Tab/Attend <on> (tap)", screen);
