@@ -24,8 +24,9 @@ namespace LANLETEC
 
             RecPetTable detail = SingletonSD<PetTable, int, RecPetTable>.Ins.GetRecord(petData.PetTID);
 
-            // Unlike the DisplayPetInfo overload, this does not reactivate the icon after NonSlot
+            // Like the DisplayPetInfo overload, this reactivates the icon after NonSlot
             // has hidden it.
+            iCon.gameObject.SetActive(true);
             iCon.spriteName = detail.PetIcon;
             level.text = petData.Level.ToString();
         }
@@ -39,6 +40,7 @@ namespace LANLETEC
 
             RecPcBaseTable charDetail = SingletonSD<PcBaseTable, int, RecPcBaseTable>.Ins.GetRecord(charInfo.CharDisplayInfo.Class);
 
+            iCon.gameObject.SetActive(true);
             iCon.spriteName = charDetail.FaceIcon;
             level.text = charInfo.CharDisplayInfo.Level.ToString();
         }
