@@ -445,7 +445,7 @@ namespace LANLETEC
 
                     // Uses the same enchant limit as SetItemInfo, enabled only below enchantMax -
                     // 1.
-                    if (itemInfo.ItemLv < enchantMax - 1)
+                    if (itemInfo.ItemLv < enchantMax - 1 && itemTable.Type != 3 && itemTable.Type != (int)Shared.eItemType.Costume)
                     {
                         enchantBtn.isEnabled = true;
                     }
