@@ -211,7 +211,7 @@ namespace LANLETEC
         {
             for (int i = 0; i < gemSlots.Length; ++i)
             {
-                if (gemSlots[i].UID <= 0)
+                if (gemSlots[i].UID <= 0 && GetHoleCnt() > i)
                 {
                     gemSlots[i].SetItemData(gemItem);
                     return true;
