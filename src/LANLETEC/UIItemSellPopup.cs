@@ -20,10 +20,10 @@ namespace LANLETEC
 			itemName = transform.Find("Camera/View/Anchor_Center/ItemName").GetComponent<UILabel>();
 			sellGold = transform.Find("Camera/View/Anchor_Center/sell_gold").GetComponent<UILabel>();
 
-			// These button paths use "anchor_Center" in lowercase, while the lookups above use
-			// "Anchor_Center". The child path must match the hierarchy exactly.
-			SetChildButtonMessage("Camera/View/anchor_Center/ok_btn", "ClickOK", string.Empty, UIPlaySound.Trigger.OnClick);
-			SetChildButtonMessage("Camera/View/anchor_Center/cancle_btn", "ClickCancle", string.Empty, UIPlaySound.Trigger.OnClick);
+			// These button paths use "Anchor_Center", like the lookups above.
+			// The child path must match the hierarchy exactly.
+			SetChildButtonMessage("Camera/View/Anchor_Center/ok_btn", "ClickOK", string.Empty, UIPlaySound.Trigger.OnClick);
+			SetChildButtonMessage("Camera/View/Anchor_Center/cancle_btn", "ClickCancle", string.Empty, UIPlaySound.Trigger.OnClick);
 		}
 
 		/// <summary>
