@@ -151,10 +151,11 @@ namespace LANLETEC
                 }
 				else
                 {
-                    // The bar is clamped at the maximum and the overflow is not carried into the
+                    // The bar is filled to the maximum and the rest of the bonus carries into the
                     // next level.
-                    Int32 tmpStep = (int)expGauge.BarValue + expStep - (int)expGauge.MaxValue;
+                    Int32 tmpStep = (int)expGauge.MaxValue - (int)expGauge.BarValue;
                     expGauge.BarValue += tmpStep;
+                    bonusExp -= tmpStep;
                     yield return null;
 
                     levelUp.SetActive(true);
