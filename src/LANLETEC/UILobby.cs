@@ -110,7 +110,7 @@ namespace LANLETEC
             LobbyBottomUI.gameObject.SetActive(true);
             // Each time the lobby is shown, the battle panel goes back to its collapsed start,
             // whatever state a previous tween left it in.
-            BattleTweenPosition.transform.position = BattleStretchFrom;
+            BattleTweenPosition.transform.localPosition = BattleStretchFrom;
             BattleTweenPosition.from = BattleStretchFrom;
             BattleTweenPosition.to = BattleStretchTo;
             // The tween stays off until ClickBattle starts it, so it doesn't play on enable.
@@ -183,7 +183,8 @@ namespace LANLETEC
                     SetChildEnable("Camera/view/Anchor_TopRight/btn_quest/New", true);
                     // The New marker pulses only when the quest manager is working and reports at
                     // least one completed quest; otherwise it stays hidden and still.
-                    questNew.enabled = true;
+                    if (null != questNew)
+                        questNew.enabled = true;
                 }
             }
 
