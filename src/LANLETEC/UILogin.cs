@@ -76,7 +76,7 @@ namespace LANLETEC
 		{
 			if (accountPopup != null)
 			{
-				DestroyObject(accountPopup);
+				DestroyObject(accountPopup.gameObject);
 				accountPopup = null;
 			}
 		}
