@@ -189,9 +189,11 @@ namespace LANLETEC
 					
 					if (XmlDocument.DocumentElement.ChildNodes.Count > 0)
 					{
-						foreach (System.Xml.XmlElement BannerElement in XmlDocument.DocumentElement.ChildNodes)
+						foreach (System.Xml.XmlNode BannerNode in XmlDocument.DocumentElement.ChildNodes)
 						{
-							if (BannerElement.Name.ToUpper().CompareTo("BANNER") == 0)
+							System.Xml.XmlElement BannerElement = BannerNode as System.Xml.XmlElement;
+							
+							if (BannerElement != null && BannerElement.Name.ToUpper().CompareTo("BANNER") == 0)
 							{
 								BannerXmlData Data = new BannerXmlData();
 								Data.Position = Position;
