@@ -225,8 +225,8 @@ namespace LANLETEC
 	        }
 			else if(ActiveToggle.name == "Tab_FriendRanker")
 			{
-				// This tab draws nothing itself when no request is sent. The list is only shown
-				// through Display_FriendRankingList once the reply arrives.
+				// A fresh request is sent only when the timeout flag allows it. Otherwise the
+				// cached friend list is redrawn without a request.
 				if (TimeTask.UIPVPLeagueFriendListReqTimeoutEnable == true)
 	            {
 					CUIHomeManager.Ins.FriendRankingDataDone = true;
@@ -234,6 +234,10 @@ namespace LANLETEC
 	                GameC2S.Proxy proxy = TemplateServerEvent<GameServerEvent, GameS2C.Stub, GameC2S.Proxy>.Ins.Proxy;
 	                proxy.FriendListReq(HostID.HostID_Server, RmiContext.ReliableSend);
 				}
+	            else
+	            {
+	                Display_FriendRankingList();
+	            }
 			}                        
 	    }
 
@@ -443,7 +447,7 @@ namespace LANLETEC
 
                 var SelectPet = SingletonSD<PetTable, int, RecPetTable>.Ins.GetRecord(ranking.PetTID);
 			    // Both of these lookups only log an error on a missing record. The icon
-			    // assignments further down would still dereference the null record.
+			    // assignments further down then fall back to an empty name.
 			    if (SelectPet == null){
                     Debug.LogError("PetTID가 잘못되었다.");
                 }
@@ -477,10 +481,10 @@ namespace LANLETEC
                 }
 				Element.point = string.Format(KLangManager.Ins.GetData("Client_UI_UIPVPLeague_Point"), ranking.TotalPoint);
 				Element.user = ranking.Nickname;
-				Element.playerIcon = Player.FaceIcon;
+				Element.playerIcon = (Player != null) ? Player.FaceIcon : string.Empty;
                 Element.accountUID = ranking.AccountUID;
                 Element.charUID = ranking.CharUID;
-                Element.petIcon = SelectPet.PetIcon + "_default";
+                Element.petIcon = (SelectPet != null) ? SelectPet.PetIcon + "_default" : string.Empty;
 		    });
 		}
         #endregion
