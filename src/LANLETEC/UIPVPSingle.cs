@@ -30,6 +30,9 @@ namespace LANLETEC
 
 		private List<string> deletePetList = new List<string> ();
 
+		private Coroutine bluePetLoadRoutine;
+		private Coroutine redPetLoadRoutine;
+
 		public UIPVPSingle() { }
 
 		protected override void OnCreate()
@@ -114,7 +117,7 @@ namespace LANLETEC
 				Shared.CharacterData pvpRecord = pvpRecordList.Find (x => x.CharUID == displayInfo [i].CharDisplayInfo.CharUID);
 				RecPcBaseTable recPcBase = SingletonSD<PcBaseTable, int, RecPcBaseTable>.Ins.GetRecord (displayInfo[i].CharDisplayInfo.Class);
 				SetPlayerProfile (teamType, recPcBase.FaceIcon, recPet != null ? recPet.PetIcon : string.Empty,
-					string.Format(string.Format(Singleton<KLangManager>.Ins.GetData ("Client_UI_Nickname"), displayInfo [i].CharDisplayInfo.NickName)),
+					string.Format(Singleton<KLangManager>.Ins.GetData ("Client_UI_Nickname"), displayInfo [i].CharDisplayInfo.NickName),
 					(string.Format("[FFFFFF]{0}", pvpRecord.Ranking == -1 ? Singleton<KLangManager>.Ins.GetData ("Client_UI_Nothing") : (pvpRecord.Ranking + 1).ToString ())),
 					(string.Format("{0}", pvpRecord.TotalPoint.ToString ("N0"))),
 					string.Format(Singleton<KLangManager>.Ins.GetData ("Client_UI_WinLose"), pvpRecord.Win, pvpRecord.Lose),
@@ -339,8 +342,12 @@ namespace LANLETEC
 				bluePlayerUI.transform.localScale = Vector3.one;
 				bluePlayerUI.transform.localRotation = Quaternion.identity;
 
+				if (bluePetLoadRoutine != null) {
+					StopCoroutine (bluePetLoadRoutine);
+					bluePetLoadRoutine = null;
+				}
 				if (dbPetData != null) {
-					StartCoroutine (BluePetLoadAsync (dbPetData, viewportCamera, petParentTransform));
+					bluePetLoadRoutine = StartCoroutine (BluePetLoadAsync (dbPetData, viewportCamera, petParentTransform));
 				}
 			}
 			else if (teamType == TEAMTYPE.RED)
@@ -368,8 +375,12 @@ namespace LANLETEC
 				redPlayerUI.transform.localScale = Vector3.one;
 				redPlayerUI.transform.localRotation = Quaternion.identity;
 
+				if (redPetLoadRoutine != null) {
+					StopCoroutine (redPetLoadRoutine);
+					redPetLoadRoutine = null;
+				}
 				if (dbPetData != null) {
-					StartCoroutine (RedPetLoadAsync (dbPetData, viewportCamera, petParentTransform));
+					redPetLoadRoutine = StartCoroutine (RedPetLoadAsync (dbPetData, viewportCamera, petParentTransform));
 				}
 			}
 		}
