@@ -171,6 +171,8 @@ namespace LANLETEC {
 		
 		public void ClickSubSlot() {
 			SetPetSlot2(null);
+			combinationBtn.isEnabled = false;
+			petInventory.UpdatePetSlots();
 		}
 		
 		public void Click_Combination(){

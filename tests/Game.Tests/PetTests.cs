@@ -67,9 +67,12 @@ public class PetTests
 				Assert.Contains("Anchor_Left/Level \"Lv.2\"", shows[1]);
 				Assert.Contains("Anchor_Left/Exp/Value \"0/30\"", shows[1]);
 
-				// both pups at the top of grade 1 compose into the combination table's pet, which the effect names
+				// both pups at the top of grade 1 compose into the combination table's pet, which the effect names;
+				// emptying the partner slot first turns the merge off until it is filled again
 				screen = player.Play("tap Anchor_Left/Close_btn", Grow(frostB, snack), "tap Anchor_Left/Close_btn", "tap Btn_Evolution",
-					"tap Inven_Area/" + frostA, "tap Inven_Area/" + frostB, "tap Btn_Combination");
+					"tap Inven_Area/" + frostA, "tap Inven_Area/" + frostB, "tap Pet_Combination(Clone)/View/Anchor_Left/" + frostB, "show");
+				Assert.DoesNotMatch(@"Anchor_Left/Btn_Combination[^\n]*\(tap\)", screen);
+				screen = player.Play("tap Inven_Area/" + frostB, "tap Btn_Combination");
 				for (int i = 0; i < 40 && !screen.Contains("Pet_CombinationEffect(Clone)/Camera/View/Anchor_Center/Name \"Frost Hound\""); i++)
 					screen = player.Play("wait 2", "show");
 				Assert.Contains("Pet_CombinationEffect(Clone)/Camera/View/Anchor_Center/Name \"Frost Hound\"", screen);
