@@ -27,6 +27,11 @@ namespace LANLETEC
 
         public override void OnBackKey()
         {
+            if (EnchantAnimation.gameObject.activeSelf)
+            {
+                return;
+            }
+
             base.OnBackKey();
 
             OnClickClose();
