@@ -284,7 +284,7 @@ namespace LANLETEC
 					}
 					petItemSources[i].NoneSlot();
 				} else {
-					break;
+					continue;
 				}
 			}
 			
