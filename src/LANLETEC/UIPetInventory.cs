@@ -341,8 +341,7 @@ namespace LANLETEC
 				bm.functionName = "ClickPetItem";
 			}
 			
-			// Items of other types inside range keep whatever the reused slot showed before; only
-			// indices past the end call NoneSlot.
+			// Items of other types inside range and indices past the end both call NoneSlot.
 			if(idx < KGlobalData.Ins.MyUserData.MyCharInfo.EquipItemList.Count)
 			{
 				Shared.ItemInfo data = KGlobalData.Ins.MyUserData.MyCharInfo.EquipItemList[idx];
@@ -367,6 +366,11 @@ namespace LANLETEC
 					}else{
 						UpateItemSlotState(objSlot, (Shared.eItemType)itemTable.Type, ActiveItemType.NORMAL);
 					}
+				}
+				else
+				{
+					objSlot.NoneSlot();
+					objSlot.gameObject.name = "-1";
 				}
 			}
 			else
@@ -962,7 +966,7 @@ namespace LANLETEC
 		public void ItemSort()
 		{
 			// Item sort puts Collection and JemStone ahead of everything else, in descending TID.
-			// The comparer never returns 0, even for equal items, so their order against each
+			// Items that compare equal return 0; the sort is unstable, so their order against each
 			// other is not fixed.
 			if(tabState == TabState.TAB_ITEM)
 			{
@@ -980,12 +984,12 @@ namespace LANLETEC
 							{
 								if(aTable.TID > bTable.TID)
 									return -1;
-								else
+								else if(aTable.TID < bTable.TID)
 									return 1;
 							}else if( aTable.Type == (int)Shared.eItemType.Collection){
 								if(aTable.TID > bTable.TID)
 									return -1;
-								else
+								else if(aTable.TID < bTable.TID)
 									return 1;
 							}
 					}
@@ -993,9 +997,13 @@ namespace LANLETEC
 					{
 						return -1;
 					}
+					else if(isB)
+					{
+						return 1;
+					}
 					
 					
-					return 1;
+					return 0;
 				});
 				
 				UpdateItemSlots();
