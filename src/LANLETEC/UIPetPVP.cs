@@ -603,8 +603,7 @@ namespace LANLETEC
 			UIPetInvnSlot petSlot = obj.GetComponent<UIPetInvnSlot>();
 			if (petSlot != null && petSlot.DBPetData != null)
 			{
-				// Clicking a team member in the list removes it from the team without sending the
-				// deck; the server only sees the change on the next team-slot edit.
+				// Clicking a team member in the list removes it from the team and sends the deck.
 				if (!IsPetTeamMember(petSlot.DBPetData.PetUID))
 				{
 					if (petSlot.IsSelected)
@@ -626,6 +625,8 @@ namespace LANLETEC
 					{
 						teamSlot.SetSlotData(null);
 						petSlot.SetPVPUsed(false);
+
+						SendPetPVPDeck();
 					}
 				}
 			}
