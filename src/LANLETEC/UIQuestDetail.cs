@@ -242,8 +242,8 @@ namespace LANLETEC
 			string			strTitle	= Singleton<KLangManager>.Ins.GetData("Client_UIQuestDetail_SentQuestRewardItemtitle");
 			string			strContent	= Singleton<KLangManager>.Ins.GetData("Client_UIQuestDetail_SentQuestRewardItemPost");
 			string			name		= Singleton<KLangManager>.Ins.GetData("UI_RaidResult_Label_Gold");
-			// "#,###" gives "1,500" for 1500, but an empty string for 0 gold.
-			string			value		= string.Format("{0:#,###}", record.RewardGold);
+			// "#,##0" gives "1,500" for 1500 and "0" for 0 gold.
+			string			value		= string.Format("{0:#,##0}", record.RewardGold);
 
 			KMessageBoxUI.ins.ShowQuestReward(strTitle, strContent, name, value,
 				delegate(bool ok) 
