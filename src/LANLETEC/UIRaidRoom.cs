@@ -211,9 +211,8 @@ namespace LANLETEC
 					SetChildSpriteName("View/Anchor_Left/Top/Item_02/Value", record.Item3Img);
 				}
 
-				// record is not checked for null here, so a missing raid record throws at
-				// record.NpcTID.
-				RecNpcTable						recBoss							= SingletonSD<NpcTable, int, RecNpcTable>.Ins.GetRecord(record.NpcTID);
+				// With no raid record there is no boss to look up.
+				RecNpcTable						recBoss							= (record != null) ? SingletonSD<NpcTable, int, RecNpcTable>.Ins.GetRecord(record.NpcTID) : null;
 
 				if (recBoss != null)
 				{
