@@ -278,15 +278,18 @@ namespace LANLETEC
         public IEnumerator CreateUIPet(Shared.DbPetData mainPetData, Shared.DbPetData subPetData)
         {
             Debug.Log("CreateUIPet1 MainPet:" + mainPetData + "   SubPet:" + subPetData);
-            // The main pet is loaded even when mainPetData is null, and PetLoadAsync reads
-            // petData.PetTID without a null check.
+            // The main slot is always cleared, but the main pet is loaded only when mainPetData
+            // is set, since PetLoadAsync reads petData.PetTID without a null check.
             if( myUIPet[ 0 ] != null )
             {
                 UnityEngine.Object.DestroyObject(myUIPet[ 0 ].gameObject);
                 myUIPet[ 0 ] = null;
             }
             Debug.Log("CreateUIPet2");
-            yield return StartCoroutine(PetLoadAsync(mainPetData, PETPOSITION.MAIN));
+            if( mainPetData != null )
+            {
+                yield return StartCoroutine(PetLoadAsync(mainPetData, PETPOSITION.MAIN));
+            }
             Debug.Log("CreateUIPet3");
             // With no sub pet the existing sub slot is left as it is rather than cleared.
             if( subPetData != null )
@@ -318,6 +321,10 @@ namespace LANLETEC
             Debug.Log("PetLoadAsync2 RecPetTable:" + petTable);
             yield return StartCoroutine(ABI.AssetBundleMgr.LoadPet(petTable.PrefabFolder));
             Debug.Log("PetLoadAsync3 ABI.AssetBundleMgr.LoadPet");
+            if( myUIPet[ (int)petPos - 1 ] != null )
+            {
+                UnityEngine.Object.DestroyObject(myUIPet[ (int)petPos - 1 ].gameObject);
+            }
             //HUD 사용 x
             myUIPet[ (int)petPos - 1 ] = LANLETEC.CUIHomeManager.Ins.CreateUIPetEx(petTable, petData.Level, IxroLiaHUDAgency.CreateCommonHomeHUDAgency());
             Debug.Log("PetLoadAsync4 myUIPet:" + myUIPet[ (int)petPos - 1 ]);
