@@ -355,7 +355,7 @@ namespace LANLETEC
 				GameObject bossObj = (GameObject)Instantiate(resObj);
 				bossObj.transform.parent = ThisCamera.transform;
 				bossObj.transform.position = NewPos;
-				bossObj.transform.localScale = new Vector3(24, 24, 24);
+				bossObj.transform.localScale = new Vector3(scale, scale, scale);
 				bossObj.transform.localEulerAngles = new Vector3(0, 180, 0);
 				// Pushed back along depth after being placed, so the boss renders behind the
 				// nearer UI.
