@@ -110,8 +110,8 @@ namespace LANLETEC
                 InvenItemSlot.SetItemIconColor(Color.white);
             }
 
-            // Set_Star does not hide the other star, so the old one stays visible until Init_Title
-            // runs.
+            // Set_Star does not hide the other star, so Init_Title clears both first.
+            Init_Title();
             Set_Star(missionData);
         }
 
