@@ -22,15 +22,15 @@ namespace LANLETEC{
 		 */
 		public void SetBaseValue(int baseStatusValue, int addStatusValue){
 			stringBuilder.Remove(0, stringBuilder.Length);
-			// The sign is written literally. A negative add keeps its own minus after "- ", so -5
-			// shows as "- -5".
+			// The sign is written literally. A negative add is shown by its absolute value after "- ",
+			// so -5 shows as "- 5".
 			if(addStatusValue == 0){
 				stringBuilder.Append(baseStatusValue);
 			}else{
 				if(addStatusValue > 0){
 					stringBuilder.AppendFormat("{0:n0} [FFD085]+ {1}[-]", baseStatusValue, addStatusValue);
 				}else{
-					stringBuilder.AppendFormat("{0:n0} [FFD085]- {1}[-]", baseStatusValue, addStatusValue);
+					stringBuilder.AppendFormat("{0:n0} [FFD085]- {1}[-]", baseStatusValue, Mathf.Abs(addStatusValue));
 				}
 			}
 			baseValue.text = stringBuilder.ToString();
@@ -46,8 +46,10 @@ namespace LANLETEC{
 				float value = System.Convert.ToSingle(string.Format("{0:f1}", (addStatusValue / 100)));
 				if(value > 0){
 					stringBuilder.AppendFormat("{0:f1} [FFD085]+ {1:f1}[-]", baseStatusValue, value);
-				}else{
+				}else if(value < 0){
 					stringBuilder.AppendFormat("{0:f1} [FFD085]- {1:f1}[-]", baseStatusValue, Mathf.Abs(value));
+				}else{
+					stringBuilder.AppendFormat("{0:f1}", baseStatusValue);
 				}
 			}
 			baseValue.text = stringBuilder.ToString();
