@@ -141,7 +141,15 @@ namespace LANLETEC
 		public static IEnumerator SmoothNextToast(UIToast OldToast, UIToast NewToast)
 		{
 			if (OldToast != null)
+			{
+				// Fade-out continues from the current alpha; a toast still in None stays hidden.
+				if (OldToast.UIToastState == EUIToastState.Fadein)
+					OldToast.FadeoutDeltaTime = OldToast.FadeoutTime * (1.0f - Mathf.Clamp01(OldToast.FadeinDeltaTime / OldToast.FadeinTime));
+				else if (OldToast.UIToastState == EUIToastState.None)
+					OldToast.FadeoutDeltaTime = OldToast.FadeoutTime;
+
 				OldToast.UIToastState = EUIToastState.Fadeout;
+			}
 
 			while (OldToast != null)
 				yield return null;
