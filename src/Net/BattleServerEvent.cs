@@ -366,7 +366,7 @@ namespace Net
 			if ((int)KGlobalData.Ins.gameNetMode == (int)GAMENETMODE.MODE_SINGLE ||
 				(int)KGlobalData.Ins.gameNetMode == (int)GAMENETMODE.MODE_MULTI)
 			{
-				KSingleton<KTuneManager>.ins.Track_GameResult(KGlobalData.Ins.gameNetMode.ToString(), KGlobalData.Ins.SelectStageTID, EPlayState.Clear.ToString());
+				KSingleton<KTuneManager>.ins.Track_GameResult(KGlobalData.Ins.gameNetMode.ToString(), KGlobalData.Ins.SelectStageTID, (storyBookResult.resultClear == true ? EPlayState.Clear : EPlayState.Fail).ToString());
 			}
 
 			if (storyBookResult.resultClear == true)
