@@ -824,7 +824,7 @@ namespace Net
                     NicName, raidContent.Name);
             }
 
-            var wholeMsg = string.Format(msg);
+            var wholeMsg = msg;
 
             // The prompt uses a 5-second timeout. The reply sends 0 to accept or 1 to refuse, and
             // a refusal carries the reason Manually.
@@ -2150,8 +2150,8 @@ namespace Net
 
         bool StrengthenPetRet(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, int errorCode, Shared.DbPetData petData)
         {
-            // The log name here is GetPvPRewardRet, so pet strengthen errors show under that name.
-            KErrorCodeMgr.SetErrorLogName("GetPvPRewardRet");
+            // Pet strengthen errors are logged under this handler's own name.
+            KErrorCodeMgr.SetErrorLogName("StrengthenPetRet");
             KErrorCodeMgr.SetErrorCode(errorCode);
 
             if (KErrorCodeMgr.IsSuccess())
