@@ -300,6 +300,8 @@ public class QuestManager : SingletonSD<QuestManager,int, QuestData> {
                 // record for 0.
                 if ( eAimCategory == EQAimCategory.Item &&
                     eAimSubCategory == EQAimSubCategory.Stage_SingleClear &&
+                    (int)eAimCategory == aimData.recAim.Category &&
+                    (int)eAimSubCategory == aimData.recAim.SubCategory &&
                     aimData.recAim.RefTID == 0 ) {
                     idTable = idInfo;
                     bTargetQuest = true;
