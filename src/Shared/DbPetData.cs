@@ -44,7 +44,7 @@ namespace Shared
         public int GetNotUsedSlot()
         {
             if (SocketCnt <= 0) return 0; // 슬롯이 없습니다.
-            if (SocketCnt == 1 && Socket1 <= 0) return 1; // 남은 슬롯을 리턴한다.
+            if (SocketCnt == 1) return (Socket1 <= 0) ? 1 : 0; // 남은 슬롯을 리턴한다.
             if (SocketCnt > 2) return 0; // 남은 슬롯이 없다.
             if (Socket1 <= 0) return 1;
             else if (Socket2 <= 0) return 2;
