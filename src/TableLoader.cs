@@ -122,15 +122,16 @@ public class TableLoader : Singleton<TableLoader>
         if (!bLoadJson)
 			return;
 
-		// Stays null when parsing throws, because the exception is swallowed. The null check below
-		// then skips the whole update.
+		// Stays null when parsing throws, because the exception is caught and logged here. The null
+		// check below then skips the whole update.
 		JsonData kJson = null;
 		try
 		{
 			kJson = JsonMapper.ToObject(sbTableData.ToString());
 		}
-		catch (System.Exception)
+		catch (System.Exception e)
 		{
+			Debug.LogError("TableLoader==> Load_JSonTable(): JSON parse failed : strFileName:" + strFileName + " : " + e.Message);
         }
 
 		// Each case follows the same pattern. It clears the target table, maps the parsed JSON to
@@ -371,8 +372,7 @@ public class TableLoader : Singleton<TableLoader>
 
                 case ETableID.PetDetailTable:
                     {
-                        // This table is filled without being cleared first. Existing entries are
-                        // kept when the asset is reloaded.
+                        SingletonSD<PetDetailTable, int, RecPetDetailTable>.Ins.Clear();
                         RecPetDetailTable[] recArr = JsonMapper.ToObject<RecPetDetailTable[]>(kJson.ToJson());
                         for (int i = 0; i < recArr.Length; ++i)
                         {
