@@ -269,6 +269,7 @@ public class TestLangManager : SingletonSD<TestLangManager, int, TestLangData>
 				// An Item/Stage_SingleClear aim with RefTID 0 matches any item. The passed id is
 				// used as the table id, so the comparison below always succeeds.
 				if (eAimCategory == EQAimCategory.Item && eAimSubCategory == EQAimSubCategory.Stage_SingleClear
+					&& eAimCategory == (EQAimCategory)aimData.recAim.Category && eAimSubCategory == (EQAimSubCategory)aimData.recAim.SubCategory
 					&& aimData.recAim.RefTID == 0)
 				{
 					idTable = idInfo;
@@ -540,6 +541,9 @@ public class TestLangManager : SingletonSD<TestLangManager, int, TestLangData>
 			if (!IsCompletedMultiAND(qData))
 				continue;
 
+			if (qData.bCompletedAllAim || IsConfirmedAllAim(qData))
+				continue;
+
 			for (int x = 0; x < qData.aimList.Count; x++)
 			{
 				aimData = qData.aimList[x];
@@ -553,6 +557,16 @@ public class TestLangManager : SingletonSD<TestLangManager, int, TestLangData>
 			}
 			Send_ProgressQuest_MultiAndReq(qData);
 		}
+	}
+
+	private bool IsConfirmedAllAim(TestLangData qData)
+	{
+		for (int x = 0; x < qData.aimList.Count; x++)
+		{
+			if (qData.aimList[x] == null || !qData.aimList[x].bCompletedAtServer)
+				return false;
+		}
+		return true;
 	}
 
 	/// <summary>
@@ -821,6 +835,7 @@ public class TestLangManager : SingletonSD<TestLangManager, int, TestLangData>
 				QuestAimData aimData = new QuestAimData();
 
 				aimData.recAim = recAimList[i];
+				CheckImmediateSend(execQData, ref aimData);
 
 				bIs = KGlobalData.Ins.MyUserData.Quest_IsCompletedAim(execQData.recQuest.TID, aimData.recAim.TID);
 				if (bIs)
