@@ -21,6 +21,6 @@ public class TweenRotation360 : TweenRotation
     {
         // This interpolates Euler angles rather than quaternions. A from of 0 and a to of 360
         // turns the object all the way round, where a quaternion lerp would see no change.
-        cachedTransform.localRotation = Quaternion.Euler(Vector3.Slerp(from, to, factor));
+        cachedTransform.localRotation = Quaternion.Euler(Vector3.Lerp(from, to, factor));
     }
 }
