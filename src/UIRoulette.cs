@@ -135,8 +135,8 @@ public class UIRoulette : MonoBehaviour
 		float BaseWhileAngle = 360.0f * BaseWhileCount;	// 룰렛의 기본 회전 : 현재 위치 + N번
 		float CurrentAngle = Roulette.transform.eulerAngles.z;
 		float PrizeAngle = PrizeAngleCW(PrizePositionIndex);
-		// With 8 slots and PrizePosition 3, the prize angle is 90, so TargetAngle is z + 89.
-		float TargetAngle = (CurrentAngle + PrizeAngle + -1);
+		// With 8 slots and PrizePosition 3, the prize angle is 90, so TargetAngle is z - 91.
+		float TargetAngle = (CurrentAngle - PrizeAngle + -1);
 
 		// 최소 최대 회전값
 		float RandomMinMax = Random.Range(MinAnglePercent, MaxAnglePercent);

@@ -6,6 +6,7 @@ using LANLETEC;
 using Net;
 using Nettention.Proud;
 using Shared;
+using UnityEngine;
 using Xunit;
 
 // Jobs 5, 9, 10, 20, 21 and 25, typed at the start as a player would: the lobby's roulette,
@@ -188,6 +189,26 @@ public class HomeJobsTests
 			Assert.Contains("HomeTop/Camera/View/Anchor_TopLeft/gold/Label \"20,000\"", screen);
 			Assert.Contains("Lobby/Camera/view/Anchor_TopLeft/btn_roulette (tap)", screen);
 		});
+	}
+
+	// The lobby roulette's wheel, spun to the third slot the server drew, stops with that slot lit alone.
+	[Fact]
+	public void RouletteStopsWithThePrizeSlotLit()
+	{
+		UnityPlayer.Reset();
+		UnityPlayer.ResourcesPath = GameStart.FindResources(AppContext.BaseDirectory);
+		GameObject reward = (GameObject)UnityEngine.Object.Instantiate(Resources.Load<GameObject>("UI/IxroLia/SelectStage/StageReward"));
+		UIRoulette roulette = reward.transform.Find("View/Home/Anchor_Left/Roulette").GetComponent<UIRoulette>();
+		UnityPlayer.Frame();
+
+		roulette.PrizePosition = 3;
+		roulette.Spin();
+		while (roulette.IsPlaying)
+			UnityPlayer.Frame();
+		UnityPlayer.Frame();
+
+		for (int i = 0; i < roulette.TotalPosition; i++)
+			Assert.Equal(i == 2 ? 1f : 0f, roulette.transform.Find("Circle/Center/" + i + "/Focus").GetComponent<UISprite>().alpha);
 	}
 
 	// Job 21: the attendance shows today counted with its reward, and the coupon gives its ruby
