@@ -5,7 +5,7 @@ using LANLETEC;
 using UnityEngine;
 using Xunit;
 
-// Job 2's account screen, ID login and agreement, typed at the start as a player would.
+// The account screen, ID login and agreement, typed at the start as a player would.
 public class AccountLoginTests
 {
 	// The account screen and the ID login first join the game server of the server picked from
@@ -19,7 +19,7 @@ public class AccountLoginTests
 		LoginTests.PlayUntil(player, () => LoginTests.At(HOMESTATE.STATE_LOGIN), "tap Server_Btn");
 	}
 
-	// Job 2: an account made with an ID, password and nickname on the account screen logs in by
+	// An account made with an ID, password and nickname on the account screen logs in by
 	// that ID and password, and goes on to making a character.
 	[Fact]
 	public void AccountMadeOnTheAccountScreenLogsIn()
@@ -65,7 +65,7 @@ public class AccountLoginTests
 		});
 	}
 
-	// Job 2: the shipped patch names the agreement's version, so a first start shows the terms
+	// The shipped patch names the agreement's version, so a first start shows the terms
 	// before the title; agreeing saves it, and the next start goes straight to the title.
 	[Fact]
 	public void FirstStartShowsTheAgreementOnce()
@@ -88,7 +88,7 @@ public class AccountLoginTests
 		};
 		try
 		{
-			// Jobs 5 and 27 on from the title: in the lobby the notice and the banner list come from the patch server.
+			// From the title on: in the lobby the notice and the banner list come from the patch server.
 			string screen = play(new[] { "wait 150", "tap OK_Btn", "wait 60", "show", "tap Btn_OK", "wait 30", "show", "tap Center/Message", "wait 30",
 				"tap Btn_Guest", "wait 30", "tap OK_btn", "wait 30", "tap Server_Btn", "wait 30", "type Input_Box Reader", "tap OK_btn", "wait 30",
 				"tap Equ_Warrior_Base_Select/Body", "tap btn_select", "wait 60", "show", "tap NoticePopup/View/btn_Close", "wait 30", "show" });

@@ -9,7 +9,7 @@ using Shared;
 using UnityEngine;
 using Xunit;
 
-// Jobs 5, 9, 10, 20, 21 and 25, typed at the start as a player would: the lobby's roulette,
+// Typed at the start as a player would: the lobby's roulette,
 // skills, quests and missions, mail, attendance and coupons, the tutorial; and the rules of the
 // server stand-in's answers.
 public class HomeJobsTests
@@ -37,7 +37,7 @@ public class HomeJobsTests
 		return player.Play("tap Tab/CouponEvent", "wait 2", "type CouponEvent/Input " + code, "tap CouponEvent/Btn_OK", "wait 15", "show", "tap OK_Btn", "wait 2");
 	}
 
-	// Job 9: the first skill learned spends the level's one point and shows level 1, and is worn
+	// The first skill learned spends the level's one point and shows level 1, and is worn
 	// in its slot; in the first stage its button, tapped when the goblins have come, takes from
 	// their HP bars and counts its cooldown down to take a tap again; level 2, gained there, adds
 	// its point, and a reset paid with a coupon's ruby gives the level's two points back.
@@ -96,7 +96,7 @@ public class HomeJobsTests
 		});
 	}
 
-	// Job 10, quests: the class quest, met by the character's creation, pays its gold into the top
+	// Quests: the class quest, met by the character's creation, pays its gold into the top
 	// bar and its ring by mail; the ring taken and worn in the inventory meets the next quest,
 	// which pays too, and the list is left empty.
 	[Fact]
@@ -129,7 +129,7 @@ public class HomeJobsTests
 		});
 	}
 
-	// Job 20: the mails' arrival shows the top bar's mark until the mail is opened; the mail
+	// The mails' arrival shows the top bar's mark until the mail is opened; the mail
 	// lists the day's attendance potion, the quest's ring and the coupon's potion; one is taken
 	// into the bag, one deleted, and the rest taken all at once: the two
 	// potions of three make one stack of six, as the item's Stack allows.
@@ -168,7 +168,7 @@ public class HomeJobsTests
 		});
 	}
 
-	// Job 5: ten reward points spin the lobby's roulette, as the stage result's, to the prize the
+	// Ten reward points spin the lobby's roulette, as the stage result's, to the prize the
 	// server drew; the top bar is hidden while it is open and Btn_Exit brings the lobby back with it.
 	[Fact]
 	public void LobbyRouletteSpinsAndExitsToTheLobby()
@@ -211,7 +211,7 @@ public class HomeJobsTests
 			Assert.Equal(i == 2 ? 1f : 0f, roulette.transform.Find("Circle/Center/" + i + "/Focus").GetComponent<UISprite>().alpha);
 	}
 
-	// Job 21: the attendance shows today counted with its reward, and the coupon gives its ruby
+	// The attendance shows today counted with its reward, and the coupon gives its ruby
 	// and potion once; the same coupon again is refused with the client's error.
 	[Fact]
 	public void AttendanceCountedAndCouponUsedOnce()
@@ -246,7 +246,7 @@ public class HomeJobsTests
 		});
 	}
 
-	// Job 25: a new character's tutorial starts in the lobby with its script line, steps on when
+	// A new character's tutorial starts in the lobby with its script line, steps on when
 	// the arrow's stage button is tapped, and ends with its reward by mail.
 	[Fact]
 	public void TutorialStepsToItsEnd()

@@ -249,7 +249,7 @@ public class InventoryTests
 	const string Gold = "Anchor_TopLeft/gold/Label ";
 
 	/// <summary>
-	/// Job 6 typed at the start: in the inventory a new warrior wears its sword and the attack
+	/// Typed at the start: in the inventory a new warrior wears its sword and the attack
 	/// on the screen rises, takes it off, sells its necklace for the top bar's gold, enchants the
 	/// sword with its armor, composes its two rings under the compose popup's title, and puts a
 	/// jewel into the sword and takes it out again, the open socket window showing each step; the

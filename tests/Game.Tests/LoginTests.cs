@@ -6,7 +6,7 @@ using Shared;
 using UnityEngine;
 using Xunit;
 
-// Jobs 2 to 5, typed at the start as a player would: login, server select, characters, lobby.
+// Typed at the start as a player would: login, server select, characters, lobby.
 public class LoginTests
 {
 	// Plays the lines, then waits until the condition holds (30 seconds at most); returns the screen.
@@ -57,7 +57,7 @@ public class LoginTests
 		});
 	}
 
-	// Job 2: a guest logs in, and on its first server a nickname too short and a taken one are
+	// A guest logs in, and on its first server a nickname too short and a taken one are
 	// refused and a free one names the account, which goes on to making a character.
 	[Fact]
 	public void GuestLogsInAndNamesItself()
@@ -83,7 +83,7 @@ public class LoginTests
 		});
 	}
 
-	// Job 3: the server list shows the stand-in's server and its load, and picking it goes on to
+	// The server list shows the stand-in's server and its load, and picking it goes on to
 	// that server's game server.
 	[Fact]
 	public void ServerListShowsTheServerAndPickingItGoesOn()
@@ -102,7 +102,7 @@ public class LoginTests
 		});
 	}
 
-	// Job 4: a character made with a name and class is listed, a second one lists both, and
+	// A character made with a name and class is listed, a second one lists both, and
 	// selecting one loads it into the lobby.
 	[Fact]
 	public void CharactersAreMadeListedAndSelected()
@@ -131,7 +131,7 @@ public class LoginTests
 		});
 	}
 
-	// Job 5: a returning player goes from the login through the notice to the lobby, whose top
+	// A returning player goes from the login through the notice to the lobby, whose top
 	// bar shows the account's wallet; the event screen opens from the lobby and back returns.
 	[Fact]
 	public void ReturningPlayerSeesNoticeLobbyAndTopBar()

@@ -96,7 +96,7 @@ public class NetworkTests
 	}
 
 	/// <summary>
-	/// Issue 5: the front session's proxy reaches a server built on the first commit's front stub
+	/// The front session's proxy reaches a server built on the first commit's front stub
 	/// and proxy, and the replies reach FrontServerEvent's handlers with the values sent.
 	/// </summary>
 	[Fact]
@@ -237,7 +237,7 @@ public class NetworkTests
 	}
 
 	/// <summary>
-	/// Issue 11: the client's sessions log in through the front, balance and game servers of the
+	/// The client's sessions log in through the front, balance and game servers of the
 	/// server stand-in, create a character and list it back from the lobby.
 	/// </summary>
 	[Fact]

@@ -43,7 +43,7 @@ public class OptionsTests
 		Directory.Delete(data, true);
 	}
 
-	// Job 27: the first run asks before it downloads, shows the bundle it fetches and reaches the
+	// The first run asks before it downloads, shows the bundle it fetches and reaches the
 	// title; the second finds the bundle in the cache, with the patch server no longer holding it.
 	[Fact]
 	public void PackingSystemDownloadsTheBundlesOnceThenReachesTheTitle()
@@ -104,7 +104,7 @@ public class OptionsTests
 		}
 	}
 
-	// Job 23, the title: a language toggle changes the title's message, and the next start of the
+	// The title: a language toggle changes the title's message, and the next start of the
 	// program on the same data folder shows the language chosen; the lobby keeps it after the
 	// option popup's server change, which logs in again with no exception, and the title after
 	// logging out.
@@ -156,7 +156,7 @@ public class OptionsTests
 		}
 	}
 
-	// Job 23, the lobby: the option popup shows the account's sign-in, and a push option turned off
+	// The lobby: the option popup shows the account's sign-in, and a push option turned off
 	// is saved on the device and kept by the server for the account when the popup closes. A
 	// guest's popup offers a move to a sign-in account, and a sign-in that fails says so.
 	[Fact]
@@ -187,7 +187,7 @@ public class OptionsTests
 		}
 	}
 
-	// Job 26: in the lobby the game session keeps alive every 25 seconds of play time; when the
+	// In the lobby the game session keeps alive every 25 seconds of play time; when the
 	// game server stops, the indicator shows while the client retries, and once the server is back
 	// TryReconnectReq binds the account again and the lobby returns, keeping alive every 25
 	// seconds still after the failed tries.
@@ -247,7 +247,7 @@ public class OptionsTests
 		}
 	}
 
-	// Job 26: links lost as a lost network loses them come back. Alice's game link cut in the
+	// Links lost as a lost network loses them come back. Alice's game link cut in the
 	// lobby: the lobby returns on a new link and joins the chat again, so her line reaches Bobby.
 	// Her battle link cut in stage 1: the room waits for her, and the stage goes on to its reward.
 	[Fact]

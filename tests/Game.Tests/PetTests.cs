@@ -31,7 +31,7 @@ public class PetTests
 	}
 
 	/// <summary>
-	/// Job 8 from the start: a new account's pets go beside the character and off, grow on pet
+	/// From the start: a new account's pets go beside the character and off, grow on pet
 	/// snacks by the experience table, compose into the table's pet, which is enchanted, the
 	/// other pup is upgraded, and the pet book then counts every pet met.
 	/// </summary>

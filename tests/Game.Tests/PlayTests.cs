@@ -11,7 +11,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 11, 16 and 17: a story stage, an infinity tower floor and a daily dungeon level, played
+/// A story stage, an infinity tower floor and a daily dungeon level, played
 /// through the start's typed input from their screens to their results.
 /// </summary>
 public class PlayTests
@@ -46,7 +46,7 @@ public class PlayTests
 	}
 
 	/// <summary>
-	/// Job 11: the second stage, still locked, says why; the first stage is picked and started;
+	/// The second stage, still locked, says why; the first stage is picked and started;
 	/// the pup's skill button counts its cooldown down, then takes a tap and the bite strikes a
 	/// goblin; the goblins come and strike the waiting warrior, the pad moves the warrior, the
 	/// attack button kills the goblins, and the stage clears to its reward: the goblins' experience
@@ -107,7 +107,7 @@ public class PlayTests
 	}
 
 	/// <summary>
-	/// Job 11, the result's next stage: Btn_Next on the first stage's reward takes the player to
+	/// The result's next stage: Btn_Next on the first stage's reward takes the player to
 	/// the second stage's room; its clear pays the second stage's gold, 40 of the goblins and
 	/// its own 150, and the stage select shows it cleared.
 	/// </summary>
@@ -161,7 +161,7 @@ public class PlayTests
 	}
 
 	/// <summary>
-	/// Job 16: the tower's first floor is started from its screen for the floor's stamina, its
+	/// The tower's first floor is started from its screen for the floor's stamina, its
 	/// goblin is killed and the run goes on to the second floor; given up there, the tower screen
 	/// shows the run's score and time as the record. With the fiftieth floor set as reached, on the
 	/// server and in the client's copy, its tab opens, and that floor, the top, ends the run: the
@@ -205,7 +205,7 @@ public class PlayTests
 	}
 
 	/// <summary>
-	/// Job 17: today's dungeon is started from its screen, its goblins are killed, and the result
+	/// Today's dungeon is started from its screen, its goblins are killed, and the result
 	/// shows the level's gamble box, whose item is in the bag.
 	/// </summary>
 	[Fact]

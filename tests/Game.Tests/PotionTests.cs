@@ -3,7 +3,7 @@ using Shared;
 using Xunit;
 
 /// <summary>
-/// Job 6's use of a potion, typed at the start: a health potion bought in the stage room is
+/// The use of a potion, typed at the start: a health potion bought in the stage room is
 /// drunk from the stage's potion button.
 /// </summary>
 public class PotionTests

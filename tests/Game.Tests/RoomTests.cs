@@ -8,7 +8,7 @@ using LANLETEC;
 using Shared;
 using Xunit;
 
-// Jobs 12 to 15, two players side by side: the in-process player and a second start, each with
+// Two players side by side: the in-process player and a second start, each with
 // its own data folder, against one server stand-in.
 public class RoomTests
 {
@@ -175,7 +175,7 @@ public class RoomTests
 		other.MagicBooks.Add(1);
 	}
 
-	// Job 12: a multi room is made from the stage select, its captain invites a friend from the
+	// A multi room is made from the stage select, its captain invites a friend from the
 	// invite list, the friend accepts and joins, the captain starts, each sees the other move in
 	// the stage, the goblins reach and strike the waiting captain, and both get the stage's result
 	// when the goblins are down. Out of the result, the captain makes a new room and the friend,
@@ -227,7 +227,7 @@ public class RoomTests
 		});
 	}
 
-	// Job 15: a raid room is made by one player and opened to quick join, the other joins it,
+	// A raid room is made by one player and opened to quick join, the other joins it,
 	// both see each other in its slots, and the captain's start takes both into the raid stage,
 	// where each sees the other move; the boss falls and both get the raid's pay, its score and
 	// its drop. The room's shop sells at the raid's prices, and the captain's bought buff shows on
@@ -275,7 +275,7 @@ public class RoomTests
 		});
 	}
 
-	// Job 13: both players start a single PvP match of the league and are matched together;
+	// Both players start a single PvP match of the league and are matched together;
 	// the warrior beats the archer, each sees its result, both ask for another match from it
 	// and play that to its result too, the league's ranking, opened before the matches, is
 	// asked again within a minute and shows both with the PvP table's points, and the winner
@@ -330,7 +330,7 @@ public class RoomTests
 		});
 	}
 
-	// Job 14: each player sets a pet PvP deck from its pets; the in-process player's two pets meet
+	// Each player sets a pet PvP deck from its pets; the in-process player's two pets meet
 	// the other's one until a side falls or the time runs out, the side with more HP left wins,
 	// and the screen shows the player's record and the ranking the server sends back after the
 	// match. The other player's match comes after: its lone pet bites while the opposing bots

@@ -44,7 +44,7 @@ public class ShopTests
 	}
 
 	/// <summary>
-	/// Job 7 typed at the start: a box of equipment and a potion bought with gold each lower the
+	/// Typed at the start: a box of equipment and a potion bought with gold each lower the
 	/// gold in the top bar by their table price, the result box names the box's draw and the
 	/// potion, and both show in the inventory; with too little gold the purchase is refused with
 	/// the error shown.
@@ -140,7 +140,7 @@ public class ShopTests
 	}
 
 	/// <summary>
-	/// Issue 17: the server stand-in sells the rows of the client's shop table: the price in the
+	/// The server stand-in sells the rows of the client's shop table: the price in the
 	/// row's currency reaches the client's wallet, the item its bag, a gamble box gives a draw of
 	/// its group; too little gold and cash goods are refused and change nothing.
 	/// </summary>

@@ -3,7 +3,7 @@ using LANLETEC;
 using Xunit;
 
 /// <summary>
-/// Jobs 18, 19 and 22 with two players side by side: Alice plays in this process, Bobby is the
+/// With two players side by side: Alice plays in this process, Bobby is the
 /// start in a process of its own; both type what a player would and read the screen.
 /// </summary>
 public class SocialTests
@@ -27,7 +27,7 @@ public class SocialTests
 	}
 
 	/// <summary>
-	/// Job 18: a name too short is not looked for; Alice finds Bobby by name and asks him to be
+	/// A name too short is not looked for; Alice finds Bobby by name and asks him to be
 	/// her friend; he accepts and both lists show the other; her friendship point, once a day,
 	/// comes to his mail and his top bar; she deletes him and he is gone from both lists.
 	/// </summary>
@@ -86,7 +86,7 @@ public class SocialTests
 	}
 
 	/// <summary>
-	/// Job 19: Alice makes a guild, which Bobby's recommended list shows with its rank; his empty
+	/// Alice makes a guild, which Bobby's recommended list shows with its rank; his empty
 	/// search and the taken name are turned away, then he finds her guild and asks to join; she
 	/// consents, which earns him and the guild a point, and both see the two members and her
 	/// notice; Bobby buys from the guild shop with his guild points and leaves the guild.
@@ -164,7 +164,7 @@ public class SocialTests
 	}
 
 	/// <summary>
-	/// Job 22: an empty chat line is not sent; Alice's line shows on Bobby's chat through the chat
+	/// An empty chat line is not sent; Alice's line shows on Bobby's chat through the chat
 	/// server; the cheat command she types goes to the game server, which makes the pet it names.
 	/// </summary>
 	[Fact]

@@ -4,7 +4,7 @@ using LANLETEC;
 using UnityEngine;
 using Xunit;
 
-// The parts of jobs 10 and 23 that happen in a story stage: the stage's missions, and the game
+// What happens in a story stage: the stage's missions, and the game
 // option popup.
 public class StageJobsTests
 {
@@ -34,7 +34,7 @@ public class StageJobsTests
 		}
 	}
 
-	// Job 10, missions: the first stage's popup lists its mission undone; the goblins killed in
+	// Missions: the first stage's popup lists its mission undone; the goblins killed in
 	// the stage meet it, the result's mission popup counts it, and its reward comes by mail.
 	[Fact]
 	public void StageMissionMetByItsKillsPaysByMail()
@@ -54,7 +54,7 @@ public class StageJobsTests
 		});
 	}
 
-	// Job 11, the stage's levels: Hard is refused with its message until the first stage's Normal
+	// The stage's levels: Hard is refused with its message until the first stage's Normal
 	// is cleared; after the clear the popup opens on Hard with its reward, and its room is made
 	// for the Hard row.
 	[Fact]
@@ -79,7 +79,7 @@ public class StageJobsTests
 		});
 	}
 
-	// Job 11, death: a player who calls the pet back and walks up to the goblins dies; the revive
+	// Death: a player who calls the pet back and walks up to the goblins dies; the revive
 	// popup shows the shop's revive price, the server takes it from the rubies and the player
 	// clears to the reward. Dead again with too few rubies, the revive is off and btn_GoTown ends
 	// the stage.
@@ -125,7 +125,7 @@ public class StageJobsTests
 		});
 	}
 
-	// Job 22, in a stage: an emoticon picked shows in a bubble over the character for its time,
+	// In a stage: an emoticon picked shows in a bubble over the character for its time,
 	// and the picker closes.
 	[Fact]
 	public void EmoticonPickedShowsOverTheCharacter()
@@ -143,7 +143,7 @@ public class StageJobsTests
 		});
 	}
 
-	// Job 23, in a stage: the music slider of the game option popup, dragged to half, is saved
+	// In a stage: the music slider of the game option popup, dragged to half, is saved
 	// on the device, Resume closes the popup, and the popup opened again shows it.
 	[Fact]
 	public void GameOptionPopupKeepsAChangedVolume()

@@ -3,10 +3,10 @@ using Shared;
 using Xunit;
 
 /// <summary>
-/// Issues 16 to 18, what the inventory, shop and pet tests leave: jewels in a pet, a pet bought
+/// Jewels in a pet, a pet bought
 /// with ruby from the pet book, and the stage reward's roulette, each typed at the start.
 /// </summary>
-public class ItemGapsTests
+public class PetAndRouletteTests
 {
 	const string Equip = "Inventory_jewalEquip(Clone)/Camera/view/Anchor_Left/", Jewel = "Inventory_JewalDesc(Clone)/Camera/view/Anchor_Right/";
 
@@ -22,7 +22,7 @@ public class ItemGapsTests
 	}
 
 	/// <summary>
-	/// Job 8: a jewel the pet screen picks goes into the pet's first socket and is taken out again
+	/// A jewel the pet screen picks goes into the pet's first socket and is taken out again
 	/// into the bag.
 	/// </summary>
 	[Fact]
@@ -64,7 +64,7 @@ public class ItemGapsTests
 	}
 
 	/// <summary>
-	/// Job 7: a pet bought for its table's ruby price from the pet book joins the pets, and the top
+	/// A pet bought for its table's ruby price from the pet book joins the pets, and the top
 	/// bar's ruby drops by it; its page, the pet screen and the lobby build it and name its skill,
 	/// as the wolf's page does; with too few rubies left the book offers the shop and buys nothing.
 	/// </summary>
@@ -109,7 +109,7 @@ public class ItemGapsTests
 	}
 
 	/// <summary>
-	/// Jobs 16 and 17 on the way through a stage: a health potion bought in the room goes on the
+	/// On the way through a stage: a health potion bought in the room goes on the
 	/// stage's potion button, and ten reward points spin the reward's roulette to the prize the
 	/// server drew, shown in its result box.
 	/// </summary>
