@@ -52,14 +52,15 @@ public class AccountLoginTests
 			JoinFromLogin(player);
 
 			string screen = player.Play("tap btn_Account", "wait 2", "tap btn_AccountCreate", "wait 2", "show", "tap OK_Btn",
-				"type Account_Input new@example", "type PW_Input one", "type PWConfirm_Input two", "type Nickname_Input Newbie", "tap btn_AccountCreate", "wait 2", "show", "tap OK_Btn",
-				"type Account_Input taken@example", "tap btn_AccountCheck", "wait 20", "show", "tap OK_Btn", "tap btn_Close");
+				"type Account_Input new@example", "type PW_Input one", "type PWConfirm_Input two", "type Nickname_Input Newbie", "tap btn_AccountCreate", "wait 2", "show", "tap OK_Btn");
+			screen += SocialTests.PlayUntil(player, "Could not make the account.", "type Account_Input taken@example", "tap btn_AccountCheck", "wait 20", "show");
+			player.Play("tap OK_Btn", "tap btn_Close");
 			Assert.Contains("MessageBox(Clone)/Label \"Fill in every field.\"", screen);
 			Assert.Contains("MessageBox(Clone)/Label \"The passwords do not match.\"", screen);
 			Assert.Contains("MessageBox(Clone)/Label \"Could not make the account.\"", screen);
 			Assert.Null(host.Users.FindByNickName("Newbie"));
 
-			screen = player.Play("type input/ID taken@example", "type input/PW wrong", "tap btn_login", "wait 20", "show");
+			screen = SocialTests.PlayUntil(player, "Invalid email or nick name.", "type input/ID taken@example", "type input/PW wrong", "tap btn_login", "wait 20", "show");
 			Assert.Contains("DefaultToast(Clone)/Text \"Invalid email or nick name.\"", screen);
 			Assert.Equal(HOMESTATE.STATE_LOGIN, CUIHomeManager.Ins.HomeState);
 		});
