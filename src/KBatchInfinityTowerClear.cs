@@ -46,8 +46,8 @@ public class KBatchInfinityTowerClear : KBatch
             return;
 
         // isExcuted is set only once the requests are sent, for triggers that wait for it;
-        // isStarted keeps a second call from sending them again meanwhile.
-        if (this.isExcuted == true || this.isStarted == true)
+        // isStarted, set first, keeps a second call from sending them again.
+        if (this.isStarted == true)
             return;
 
         this.isStarted = true;

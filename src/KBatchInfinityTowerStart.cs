@@ -45,8 +45,8 @@ public class KBatchInfinityTowerStart : KBatch
             return;
 
         // isExcuted is set only once the clock starts, so triggers that wait for it fire after
-        // afterDelayTime; isStarted keeps a second call from restarting the stage meanwhile.
-        if (this.isExcuted == true || this.isStarted == true)
+        // afterDelayTime; isStarted, set first, keeps a second call from restarting the stage.
+        if (this.isStarted == true)
             return;
 
         this.isStarted = true;

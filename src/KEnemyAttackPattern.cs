@@ -143,7 +143,6 @@ public class KEnemyAttackPattern : KObject
             {
                 if (IsLastCondition())
                 {
-                    currentCondition.Reset();
                     Reset();
                     currentCondition.Reset();
                     return Action.CreateDefaultAction(mNpcAttackPatternTable.NoDecideAction);

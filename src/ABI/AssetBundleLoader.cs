@@ -149,7 +149,6 @@ namespace ABI
 			int currentPatchVer = PlayerPrefs.GetInt("PathchVer", 0);
 			int cleanCache = PlayerPrefs.GetInt(string.Format("CleanCache{0}", AssetBundleVersionMgr.PatchVersion), 2);
 			
-
 			// Android, iOS 버전이 낮을때, 업데이트를 유도하고 받았으면 끝내버림.
 			if (CompareVersion(KSystemInfo.ClientVersion, AssetBundleVersionMgr.ClientVersion) < 0)
 			{
