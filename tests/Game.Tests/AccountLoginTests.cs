@@ -16,7 +16,7 @@ public class AccountLoginTests
 		Net.ServerSessionTemplate<Net.GameServerSession>.Ins.Disconnect();
 		LoginTests.PlayUntil(player, () => LoginTests.At(HOMESTATE.STATE_LOGIN), "wait 2", "tap Center/Message");
 		LoginTests.PlayUntil(player, () => LoginTests.At(HOMESTATE.STATE_SELECTSERVER), "tap btn_Account");
-		LoginTests.PlayUntil(player, () => LoginTests.At(HOMESTATE.STATE_LOGIN), "tap Server_Btn");
+		LoginTests.PlayUntil(player, () => LoginTests.At(HOMESTATE.STATE_LOGIN), "wait 2", "tap Server_Btn");
 	}
 
 	// An account made with an ID, password and nickname on the account screen logs in by

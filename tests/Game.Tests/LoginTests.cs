@@ -67,7 +67,7 @@ public class LoginTests
 			host.Users.Create().NickName = "Taken";
 			PlayUntil(player, () => At(HOMESTATE.STATE_LOGIN), "wait 2", "tap Center/Message");
 			PlayUntil(player, () => At(HOMESTATE.STATE_SELECTSERVER), "tap Btn_Guest", "wait 2", "tap OK_btn");
-			PlayUntil(player, () => UINickNamePopup.Ins != null, "tap Server_Btn");
+			PlayUntil(player, () => UINickNamePopup.Ins != null, "wait 2", "tap Server_Btn");
 
 			string screen = player.Play("type Input_Box Ab", "tap OK_btn", "wait 2", "show");
 			Assert.Contains("DefaultToast(Clone)/Text \"What you typed is too short or too long.\"", screen);

@@ -63,7 +63,8 @@ public sealed class Player : IDisposable
 		};
 		step(() => at(LANLETEC.HOMESTATE.STATE_LOGIN), new[] { "wait 2", "tap Center/Message" });
 		step(() => at(LANLETEC.HOMESTATE.STATE_SELECTSERVER), new[] { "tap Btn_Guest", "wait 2", "tap OK_btn" });
-		step(() => LANLETEC.UINickNamePopup.Ins != null, new[] { "tap Server_Btn" });
+		// the server rows are drawn by the list screen's Start, a frame after the list comes
+		step(() => LANLETEC.UINickNamePopup.Ins != null, new[] { "wait 2", "tap Server_Btn" });
 		step(() => at(LANLETEC.HOMESTATE.STATE_CHAR_CREATEANDSELECT), new[] { "type Input_Box " + nickName, "tap OK_btn" });
 		// the first character may skip the notice, and the lobby opens the day's event screen
 		step(() => at(LANLETEC.HOMESTATE.STATE_NOTICE) || at(LANLETEC.HOMESTATE.STATE_EVENT), new[] { "wait 2", "tap Equ_" + characterClass + "_Base_Select/Body", "wait 2", "tap btn_select" });
