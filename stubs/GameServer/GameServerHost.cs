@@ -52,7 +52,7 @@ namespace GameServer
 			ins.Host = host;
 			ins.Started = DateTime.UtcNow;
 			ins.Users = new UserStore();
-						ins.Chat = new ChatServer(ins);
+			ins.Chat = new ChatServer(ins);
 			ins.Battle = new BattleServer(ins);
 			ins.Game = new GameServer(ins);
 			ins.Balance = new BalanceServer(ins);
