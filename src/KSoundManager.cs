@@ -220,15 +220,19 @@ public class KSoundManager : KImmortalSingleton<KSoundManager> {
 
 	public void PauseAll() {
 		sounds.ForEach(delegate(KSound sound) {
-			if (sound != null && sound.isPaused == false)
+			if (sound != null && sound.isPaused == false) {
 				sound.audio.Pause();
+				sound.isPaused = true;
+			}
 		});
 	}
 
 	public void ResumeAll() {
 		sounds.ForEach(delegate(KSound sound) {
-			if (sound != null && sound.isPaused == true)
+			if (sound != null && sound.isPaused == true) {
 				sound.audio.Play();
+				sound.isPaused = false;
+			}
 		});
 	}
 
