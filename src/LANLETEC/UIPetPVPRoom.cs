@@ -117,7 +117,7 @@ namespace LANLETEC
 		{
 			SetChildLabel(string.Format("View/{0}/Profile/Point_Text", teamPath),pvpRanking.TotalPoint.ToString("N0"));
 			SetChildLabel(string.Format("View/{0}/Profile/WinLose_Text", teamPath), string.Format(Singleton<KLangManager>.Ins.GetData("Client_UI_WinLose"), pvpRanking.Win, pvpRanking.Lose));
-			SetChildLabel(string.Format("View/{0}/Profile/Victory_Text", teamPath), string.Format(Singleton<KLangManager>.Ins.GetData("Client_UI_ConsecutiveWin"), pvpRanking.ParticipatingCnt));
+			SetChildLabel(string.Format("View/{0}/Profile/Victory_Text", teamPath), string.Format(Singleton<KLangManager>.Ins.GetData("Client_UI_ConsecutiveWin"), pvpRanking.StraightWin));
 			string rankText = string.Empty;
 			// A Ranking of -1 means unranked. Otherwise the shown rank is 1-based, so a Ranking of
 			// 0 displays as 1.

@@ -359,7 +359,11 @@ public class RoomTests
 			player.Play("tap ScrollView/" + account.Pets[0].PetUID, "wait 5", "tap MainTeam/-1", "wait 10", "tap ScrollView/" + account.Pets[1].PetUID, "wait 5", "tap MainTeam/-1", "wait 10");
 			Assert.Equal(2, account.PetDecks[account.SelectedDeckNo - 1].FindAll((PetUID) => PetUID > 0).Count);
 
-			LoginTests.PlayUntil(player, () => UnityEngine.Object.FindObjectOfType<KPetPVPResultUIWindow>() != null, "tap Start_Btn", "wait 2700");
+			// the room shows each side's wins in a row, as the server holds them
+			account.PetPvPStraightWin = 2;
+			LoginTests.PlayUntil(player, () => LoginTests.At(HOMESTATE.STATE_PETPVPROOM), "tap Start_Btn");
+			Assert.Contains("Team_Blue/Profile/Victory_Text \"2 wins in a row\"", player.Play("wait 2", "show"));
+			LoginTests.PlayUntil(player, () => UnityEngine.Object.FindObjectOfType<KPetPVPResultUIWindow>() != null, "wait 2700");
 			string screen = player.Play("wait 10", "show");
 			Assert.Contains("Anchor_Center/win [Result_Win]", screen);
 			Assert.Contains("Result/point_val \"20\"", screen);
