@@ -143,9 +143,9 @@ namespace LANLETEC
 
 			KMessageBoxUI.ins.Show(KLangManager.Ins.GetData("Client_UIQuestDetail_SentQuestRewardItemPost"), (bool ok) =>
 			{
-				SingletonSD<QuestManager, int, QuestData>.Ins.RefreshQuestData();
-				KEventManager.Ins.Notify(CHARACTER_TYPE.UI, "UIQuestMain", KEventType.DisplayQuestList);
-				KEventManager.Ins.Notify(CHARACTER_TYPE.UI, "UIQuestMain", KEventType.SelectDefaultQuestItem);
+				TestLangManager.Ins.RefreshQuestData();
+				KEventManager.Ins.Notify(CHARACTER_TYPE.UI, "UITestLangMain", KEventType.DisplayQuestList);
+				KEventManager.Ins.Notify(CHARACTER_TYPE.UI, "UITestLangMain", KEventType.SelectDefaultQuestItem);
 			});
 		}
 	}
