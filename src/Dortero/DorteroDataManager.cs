@@ -168,7 +168,7 @@ public class UIBoneRuntime : Singleton<UIBoneRuntime>
 	public UIBoneExtractData BoneExtractData { get; private set; }
 	public GameObject ApplyRuntimeUIBone(string UIFullPath)
 	{
-		if (BoneExtractData.BoneDataDictionary.ContainsKey(UIFullPath))
+		if (BoneExtractData != null && BoneExtractData.BoneDataDictionary.ContainsKey(UIFullPath))
 		{
 		}
 		return null;
