@@ -165,10 +165,8 @@ public class KBullet : KObject
 				}
 				else
 				{
-					// No null check is made on this lookup. The host path assumes the bot pet is
-					// always registered when the event lookup returns null.
 					KBotPet kBotPet = KSingleton<KCharacterManager>.ins.Find<KBotPet>(paramBullet.attackerUID);
-					if (kBotPet.subCharacterType == SUB_CHARACTER_TYPE.PET_Bot)
+					if (kBotPet != null && kBotPet.subCharacterType == SUB_CHARACTER_TYPE.PET_Bot)
 					{
 						result = true;
 					}
@@ -591,12 +589,17 @@ public class KCamera : KObject
 
     /// <summary>
     /// Takes over from target: hides it, becomes current, and keeps it so Unacquire can restore it.
-    /// Acquiring itself does nothing.
+    /// Acquiring itself does nothing; with no target, the camera only becomes current.
     /// </summary>
     public void Acquire(KCamera target, bool isCopied)
     {
         if (target == this)
         {
+            return;
+        }
+        if (target == null)
+        {
+            KCamera._current = this;
             return;
         }
         this._isAcquire = true;
