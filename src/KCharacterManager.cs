@@ -80,13 +80,14 @@ public class KCharacterManager : KSingleton<KCharacterManager>
 		}
 
 		#region Console Test
-		// Debug keys: X locks every MOB enemy, and C unlocks those whose AI is in the Lock state.
-		if( Input.GetKeyDown(KeyCode.X) )
+		// Debug keys, on console builds only: X locks every MOB enemy, and C unlocks those whose AI
+		// is in the Lock state.
+		if( KSystemUI.ins.isConsoleBuild && Input.GetKeyDown(KeyCode.X) )
 		{
 			//주위에 몹이 있으면 다 잠깐 멈추게 하기
 			EnemyLockAll();
 		}
-		if( Input.GetKeyDown(KeyCode.C) )
+		if( KSystemUI.ins.isConsoleBuild && Input.GetKeyDown(KeyCode.C) )
 		{
 			//멈췄던 몹 진행시키기
 			EnemyUnlockAll();
@@ -278,6 +279,7 @@ public class KCharacterManager : KSingleton<KCharacterManager>
 					continue;
 
 				b = character.transform.position;
+				b.y = 0f;
 				if (Vector3.Distance(a, b) <= Radius)
 				{					
 					ActionEventHandler((TCharacter)character);

@@ -197,4 +197,18 @@ public class BattleTests : IDisposable
 			UnityPlayer.Frame();
 		Assert.InRange(target.transform.position.z, 1.5f, 2.5f);
 	}
+
+	[Fact]
+	public void RadiusDetectionMeasuresAlongTheGround()
+	{
+		KPlayerCharacter self = CreatePlayer(1);
+		KPlayerCharacter other = CreatePlayer(2);
+		self.transform.position = Vector3.zero;
+		other.transform.position = new Vector3(3f, 3f, 0f);
+
+		// 3 units away on the ground and 3 higher: within a radius of 4
+		int found = 0;
+		KSingleton<KCharacterManager>.ins.DetectRadiusActionFST<KPlayerCharacter>(self, 4f, (KPlayerCharacter character) => found++);
+		Assert.Equal(1, found);
+	}
 }
