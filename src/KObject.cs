@@ -134,9 +134,10 @@ public class KObject : KUnknown
     /// </summary>
     public Vector3 ToCircumPosition(float radius)
     {
-        // The point lies in the XY plane, since the Vector2 converts with z = 0; radius 2 gives an
-        // offset up to 2 units in x and y from this position.
-        Vector3 temp = (Vector3)UnityEngine.Random.insideUnitCircle;
+        // The point lies on the ground (XZ) plane; radius 2 gives an offset up to 2 units in x and
+        // z from this position.
+        Vector2 circle = UnityEngine.Random.insideUnitCircle;
+        Vector3 temp = new Vector3(circle.x, 0f, circle.y);
         return transform.position + temp * radius;
     }
 
