@@ -23,6 +23,7 @@ namespace Net
 			AliveCoolTime = 0f;
 
 			NetClient = new NetClient();
+			NetConnectionParam = new NetConnectionParam();
 			RegisterEvent();
 		}
 
@@ -59,8 +60,7 @@ namespace Net
 
 		public void SetEnableAutoConnectionRecovery(bool Enable)
 		{
-			// NetConnectionParam is created only in Connect; this call before the first Connect
-			// finds it null.
+			// Connect carries this setting over to the parameters it builds.
 			NetConnectionParam.enableAutoConnectionRecovery = Enable;
 		}
 
@@ -188,7 +188,9 @@ namespace Net
 			KSingleton<KServerNetwork>.ins.UpdateEventHandler -= this.UpdateEvent;
 			KSingleton<KServerNetwork>.ins.UpdateEventHandler += this.UpdateEvent;
 
+			bool EnableAutoConnectionRecovery = NetConnectionParam.enableAutoConnectionRecovery;
 			NetConnectionParam = new NetConnectionParam();
+			NetConnectionParam.enableAutoConnectionRecovery = EnableAutoConnectionRecovery;
 			// The protocol version has to match the server's or the join fails.
 			NetConnectionParam.protocolVersion = new Guid();
 			NetConnectionParam.protocolVersion.Set(new System.Guid("{0x1da8b75d,0xffbb,0x4963,{0x8e,0x63,0x93,0x4a,0xdb,0x85,0xe0,0x20}}"));

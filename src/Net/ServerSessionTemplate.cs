@@ -27,11 +27,12 @@ namespace Net
 		{
 			if (mIns != null)
 			{
+				// The old instance's link and update handler go before it is dropped.
+				mIns.Disconnect();
+				mIns.Dispose();
 				mIns = default(TClass);
 			}
 
-			// The old instance is dropped without Disconnect or Dispose, so its NetClient and
-			// update handler are left as they were.
 			mIns = new TClass();
 		}
 
