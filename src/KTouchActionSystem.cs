@@ -9,7 +9,7 @@ public class KTouchActionSystem : KSingleton<KTouchActionSystem>
 	{
 		base.OnCreate();
 		
-		_touchProcessor = new KTouchProcessor();
+		_touchProcessor = gameObject.AddComponent<KTouchProcessor>();
 	}
 
 	public void StartTouchActionMode()
