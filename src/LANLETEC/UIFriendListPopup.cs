@@ -227,25 +227,25 @@ namespace LANLETEC
             if (FRIENDLISTPOPUPTYPE == EFRIENDLISTPOPUPTYPE.DEFAULT)
             {
                 SetChildLabel("View/Anchor_Center/Popup_Bg/header/Label", KLangManager.Ins.GetData("Client_UI_FriendListPopup_Default_Caption"));
-                SetChildLabel("View/Anchor_Center/Tab_FriendMember/Label", KLangManager.Ins.GetData("Client_UI_FriendListPopup_Default_Tap_Left"));
+                SetChildLabel("View/Anchor_Center/Tab_Friend/Label", KLangManager.Ins.GetData("Client_UI_FriendListPopup_Default_Tap_Left"));
                 SetChildLabel("View/Anchor_Center/Tab_GuildMember/Label", KLangManager.Ins.GetData("Client_UI_FriendListPopup_Default_Tap_Right"));
             }
             else if (FRIENDLISTPOPUPTYPE == EFRIENDLISTPOPUPTYPE.SHOP)
             {
                 SetChildLabel("View/Anchor_Center/Popup_Bg/header/Label", KLangManager.Ins.GetData("Client_UI_FriendListPopup_Shop_Caption"));
-                SetChildLabel("View/Anchor_Center/Tab_FriendMember/Label", KLangManager.Ins.GetData("Client_UI_FriendListPopup_Shop_Tap_Left"));
+                SetChildLabel("View/Anchor_Center/Tab_Friend/Label", KLangManager.Ins.GetData("Client_UI_FriendListPopup_Shop_Tap_Left"));
                 SetChildLabel("View/Anchor_Center/Tab_GuildMember/Label", KLangManager.Ins.GetData("Client_UI_FriendListPopup_Shop_Tap_Right"));
             }
             else if (FRIENDLISTPOPUPTYPE == EFRIENDLISTPOPUPTYPE.INVITE)
             {
                 SetChildLabel("View/Anchor_Center/Popup_Bg/header/Label", KLangManager.Ins.GetData("Client_UI_FriendListPopup_Invite_Caption"));
-                SetChildLabel("View/Anchor_Center/Tab_FriendMember/Label", KLangManager.Ins.GetData("Client_UI_FriendListPopup_Invite_Tap_Left"));
+                SetChildLabel("View/Anchor_Center/Tab_Friend/Label", KLangManager.Ins.GetData("Client_UI_FriendListPopup_Invite_Tap_Left"));
                 SetChildLabel("View/Anchor_Center/Tab_GuildMember/Label", KLangManager.Ins.GetData("Client_UI_FriendListPopup_Invite_Tap_Right"));
             }
             else if (FRIENDLISTPOPUPTYPE == EFRIENDLISTPOPUPTYPE.CHATRECEIVER)
             {
                 SetChildLabel("View/Anchor_Center/Popup_Bg/header/Label", KLangManager.Ins.GetData("Client_UI_FriendListPopup_ChatReceive_Caption"));
-                SetChildLabel("View/Anchor_Center/Tab_FriendMember/Label", KLangManager.Ins.GetData("Client_UI_FriendListPopup_ChatReceive_Tap_Left"));
+                SetChildLabel("View/Anchor_Center/Tab_Friend/Label", KLangManager.Ins.GetData("Client_UI_FriendListPopup_ChatReceive_Tap_Left"));
                 SetChildLabel("View/Anchor_Center/Tab_GuildMember/Label", KLangManager.Ins.GetData("Client_UI_FriendListPopup_ChatReceive_Tap_Right"));
             }
             // Text Setting End

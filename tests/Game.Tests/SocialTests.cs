@@ -62,6 +62,7 @@ public class SocialTests
 				screen = PlayUntil(alice, "UIFriendListPopupItem", "tap OK_Btn", "tap FriendSearchPopup/View/Anchor_Center/Cancel_Btn", "tap btn_friend", "wait 10",
 					"tap FriendList_Btn", "wait 30", "show");
 				Assert.Contains("UIFriendListPopupItem/Profile/Profile_Text \"Lv.1 Bobby\"", screen);
+				Assert.Contains("Anchor_Center/Tab_Friend/Label \"Friends\"", screen);
 				Assert.Contains("\"Friendship point sent.\"", PlayUntil(alice, "Friendship point sent.", "tap Send_Btn", "wait 20", "show"));
 				screen = bobby.Play("ScrollView/0/From", "tap FriendListPopup/View/Anchor_Center/Cancel_Btn", "tap btn_letter", "wait 30", "tap Tab_Friend", "wait 20", "show");
 				Assert.Contains("Post/Camera/ScrollView/0/From \"Alice\"", screen);
